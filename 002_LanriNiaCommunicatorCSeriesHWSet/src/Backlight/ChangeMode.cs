@@ -1,0 +1,12 @@
+namespace LanriNia.Communicator.CSeriesHWSettingsPlugin.Backlight
+{
+    /// <summary>
+    /// Stored as integers, so these values must not be renumbered.
+    /// </summary>
+    public enum ChangeMode
+    {
+        Absolute = 0,
+        Increase = 1,
+        Decrease = 2,
+    }
+}

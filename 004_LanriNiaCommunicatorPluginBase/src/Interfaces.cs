@@ -1,0 +1,17 @@
+using VSCommunicatorLib;
+
+namespace LanriNia.Communicator.PluginBase
+{
+    // ReSharper disable RedundantBraces
+
+   
+    #region Interfaces
+
+  
+    #endregion
+
+    #region Class implementations
+  
+  
+    #endregion
+}

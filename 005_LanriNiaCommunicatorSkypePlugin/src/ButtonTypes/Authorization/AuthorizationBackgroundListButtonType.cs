@@ -1,0 +1,65 @@
+using System.Collections.Generic;
+using Microsoft.Win32;
+using LanriNia.Communicator.PluginBase;
+using LanriNia.Communicator.PluginUtilities.Displays;
+using LanriNia.Communicator.SkypePlugin.Commands;
+using LanriNia.Communicator.SkypePlugin.Utilities;
+using VSCommunicatorLib;
+using LanriNia.Communicator.SkypePlugin.Properties;
+
+namespace LanriNia.Communicator.SkypePlugin.ButtonTypes.Authorization
+{
+    public class AuthorizationBackgroundListButtonType : MultiStateButtonType<SkypeDocument>
+    {
+        public const string ButtonId = "{A792E88C-F2E1-4663-8CB7-82A02694EE4C}";
+
+        public AuthorizationBackgroundListButtonType()
+            : base(ButtonId, Resources.BackgroundItem, Resources.AuthorizationBackgroundButtonTypeDescription, Resources.MainGroupName, Resources.AuthorizationSubGroup)
+        {
+            IsList = true;
+            DefaultCommands = new List<string>();
+            DefaultCommands.Add(SelectAuthContactAction.CommandID);
+        }
+
+        /// <summary>
+        /// Loads the highlight style from plugin properties once, until the document reports it
+        /// applied; int.Parse throws if any stored value is missing or not an integer.
+        /// </summary>
+        protected override void OnBeforeUpdateButton(DisplayButton button)
+        {
+            if (!Document.ContactListButtonStyle.StyleIsApplied)
+            {
+                string border = GetPluginPropertyValue(ContactListButtonStyle.BorderThicknessId, button);
+                string color = GetPluginPropertyValue(ContactListButtonStyle.ColorId, button);
+                string background = GetPluginPropertyValue(ContactListButtonStyle.BackgroundId, button);
+                Document.ContactListButtonStyle.SetStyle(int.Parse(color),int.Parse(border),int.Parse(background));
+            }
+
+        }
+
+        /// <summary>
+        /// Hides slots beyond the last request and highlights only the slot whose absolute index
+        /// equals the selected request.
+        /// </summary>
+        protected override ButtonAttributes GetAttributes(int index)
+        {
+            ButtonAttributes attributes = new ButtonAttributes();
+            // Same index arithmetic as the picture slots, so the highlight lines up with the shown
+            // request.
+            int currentIndex = Document.AuthListScroll.CurrentScrollIndex + index;
+            attributes.SetDefaultVisibility(currentIndex, Document.AuthListScroll.TotalItemsCount);
+            if (Document.SelectedAuthIndex == currentIndex)
+            {
+                attributes.BorderColor = Document.ContactListButtonStyle.BorderColor;
+                attributes.BorderThickness = Document.ContactListButtonStyle.BorderThickeness;
+                attributes.BGColor = Document.ContactListButtonStyle.BackgroundColor;
+            }
+            return attributes;
+        }
+
+        public override void UpdateButtonSetupView(int buttonID, List<IProperty> properties)
+        {
+            ButtonTypeExtensions.UpdateListButtonTextView(Plugin, buttonID, Resources.BackgroundListItem);
+        }
+    }
+}

@@ -1,0 +1,66 @@
+namespace LanriNia.Communicator.SkypePlugin.ButtonTypes.Search
+{
+    using System.Collections.Generic;
+    using System.ComponentModel.Composition;
+    using LanriNia.Communicator.PluginBase;
+    using LanriNia.Communicator.PluginUtilities;
+    using LanriNia.Communicator.PluginUtilities.Displays;
+    using LanriNia.Communicator.SkypePlugin.Commands;
+    using LanriNia.Communicator.SkypePlugin.Properties;
+
+    /// <summary>
+    /// Name text of a search result row; pressing it selects that contact by default.
+    /// </summary>
+    [Export(typeof(IPluginButtonType))]
+    internal class FoundContactNameButtonType : MultiStateButtonType<SkypeDocument>
+    {
+        public static string ButtonId
+        {
+            get { return "{DBFD3DF0-A540-4DF5-8164-BE0DA45C5150}"; }
+        }
+
+        #region Class Initialization
+
+        public FoundContactNameButtonType()
+            : base(ButtonId,
+                   Resources.FoundContactName,
+                   Resources.FoundContactNameButtonTypeDescription,
+                   Resources.MainGroupName,
+                   Resources.SearchSubGroup)
+        {
+            this.IsList = true;
+            this.DefaultCommands = new List<string>();
+            this.DefaultCommands.Add(SelectFoundContactAction.CommandID);
+        }
+
+        #endregion
+
+        #region Button Attributes
+        protected override void UpdateButtonAfterSelection(int buttonID, List<IProperty> properties)
+        {
+            // Text comes from the scrolled search list, so each slot shows the name of the result
+            // at offset plus slot.
+            Plugin.UpdateListButtonTextAfterSelection(buttonID, ID, Document.SearchListScroll, Document.GetFoundContactName);
+        }
+
+        /// <summary>
+        /// Empty attributes, since the text is filled in after selection.
+        /// </summary>
+        protected override ButtonAttributes GetAttributes(int index)
+        {
+            return new ButtonAttributes();
+        }
+        #endregion
+
+        #region Setup View Update
+
+        /// <summary>
+        /// Setup view shows a generic name label for every slot.
+        /// </summary>
+        public override void UpdateButtonSetupView(int buttonID,List<IProperty> properties)
+        {
+            Plugin.UpdateListButtonTextView(buttonID, LanriNia.Communicator.SkypePlugin.Properties.Resources.NameListItem);
+        }
+        #endregion
+    }
+}

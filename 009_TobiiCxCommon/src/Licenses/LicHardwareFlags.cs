@@ -1,0 +1,20 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace Tobii.Cx.Common.Licenses
+{
+    [Flags]
+    [DataContract]
+    public enum LicHardwareFlags
+    {
+        // NOTE! This data is mirrored in the prod. addons, and therefore should not be modified - just added!
+        None = 0x00,
+        [EnumMember] GPS = 0x01,
+        [EnumMember] GSM = 0x02,
+        [EnumMember] WLAN = 0x04,
+        [EnumMember] IR = 0x08,
+        [EnumMember] Bluetooth = 0x10,
+        [EnumMember] Joystick = 0x20,
+        // future flags can be added, just use a left shifted int
+    }
+}

@@ -1,0 +1,42 @@
+namespace Tobii.Cx.Common
+{
+  public enum PowerBoardSetting
+  {
+    LcdSuspendAllowed,
+    PowerButtonState,
+    MountedModeAllow,
+    SpeakerOperationAllow,
+    FanSpeed,
+    FanMode,
+    RgbLedValue,
+    LcdBacklight,
+    LcdBacklightParameters,
+    LcdMode,
+    AudioChannel,
+    BlueToothEnabled,
+    GpsEnabled,
+    TiraEnabled,
+    JoystickEnabled,
+    WLanRfEnabled,
+    PowerSwithRoute,
+    HeadPhoneOutputEnabled,
+    ButtonBacklight,
+    TouchScreenEnabled,
+    Temperature,
+    Voltage12V,
+    Voltage5V,
+    UnitType,
+    FirmwareVersion,
+    SerialNumber,
+    CurrentConsumption,
+    PowerConsumption,
+    LightSensor,
+    PowerMeter,
+    SupplyVoltage,
+    ExternalPowerEnabled,
+    FanControlTemperature,
+    ThermalManagementMode,
+    ShutdownTemperatureLimits,
+    FanSlope
+  }
+}

@@ -1,0 +1,13 @@
+using System.Runtime.Serialization;
+
+namespace Tobii.Cx.Common
+{
+  [DataContract]
+  public enum ThermalManagementMode
+  {
+    [EnumMember]
+    Portable = 0,
+    [EnumMember]
+    Mounted = 1
+  }
+}

@@ -1,0 +1,172 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+
+using LanriNia.Communicator.PluginBase;
+using LanriNia.Communicator.Utilities;
+using VSCommunicatorLib;
+using LanriNia.Communicator.PluginUtilities.Commands;
+
+namespace LanriNia.Communicator.PictureViewer.ButtonTypes
+{
+    /// <summary>
+    /// List button type showing the description of the item at this button's list position. Unlike
+    /// the date list types, any non-null item keeps the button visible; non-pictures just show
+    /// empty text.
+    /// </summary>
+    public class BrowserDescriptionItem : ResetableMultiselectableList
+    {
+        public const string ButtonTypeID = "{72C371B8-6518-416a-ABDF-87ADBBA1E0D7}";
+
+        public BrowserDescriptionItem(PictureViewerDocument document)
+            : base(ButtonTypeID, Properties.Resources.ButtonTypeBrowserDescriptionItem,
+                                 Properties.Resources.ButtonTypeBrowserDescriptionItemDescription,
+                                 Properties.Resources.PluginName,
+                                 Properties.Resources.PictureBrowserItemsSubGroup)
+        {
+            IsList = true;
+
+            Document = document;
+            DefaultCommands = new List<string>();
+            DefaultCommands.Add("{BD300CE4-ABC8-4abc-9ADF-962EB8638979}");
+            // Both item changes and description edits refresh this type, since either can change
+            // the text shown at a list position.
+            Document.OnItemsChange += new OnItemsChangeEventHandler(_document_OnItemsChange);
+            Document.OnDescriptionChanged += new DescriptionChangedEventHandler(Document_OnDescriptionChanged);
+        }
+
+        /// <summary>
+        /// Description edits can arrive before the plugin or display document is attached; the
+        /// guard avoids a null dereference.
+        /// </summary>
+        private void Document_OnDescriptionChanged(object sender, EventArgs args)
+        {
+            // If we don't have a plugin or a displaydocument, return.
+            if (Plugin == null || Plugin.DisplayDocument == null)
+            {
+                return;
+            }
+
+            Plugin.DisplayDocument.Application.Tools.ButtonTypeHandler.UpdateButtonsByType(ButtonTypeID);
+        }
+
+        private void _document_OnItemsChange(object sender, EventArgs e)
+        {
+            // If we don't have a plugin or a displaydocument, return.
+            if (Plugin == null || Plugin.DisplayDocument == null)
+            {
+                return;
+            }
+
+            Plugin.DisplayDocument.Application.Tools.ButtonTypeHandler.UpdateButtonsByType(ButtonTypeID);
+        }
+
+        protected override void UpdateButtonAfterSelection(int buttonID, List<IProperty> properties)
+        {
+            var button = Plugin.DisplayDocument.Display.GetButtonFromID(buttonID);
+
+            if (button != null)
+            {
+                var pageHandler = Document.GetPageHandler(((PictureViewerPlugin)Plugin).GetBrowserName(), String.Empty);
+
+                var item = (Item)null;
+                // ListIndex is the button's zero-based position among list buttons of this type on
+                // its page.
+                var index = button.ButtonType.ListIndex;
+
+                if (((PictureViewerPlugin)Plugin).GetUseOnlyPictures())
+                {
+                    // If only pictures are displayed, groups are shown in the menu.
+                    index += ((PictureViewerFilter)pageHandler.LastFilter).GetGroupsCount();
+                    // In picture-only mode groups sit in the menu list, so the index skips the
+                    // group count and then the menu scroll level. For example list index 1 with 3
+                    // groups and scroll level 2 reads output item 6.
+                    index += Document.OtherListsScrollManager.GetScrollLevel("{45E054D8-9399-453b-8485-DDC72B31F7CB}");
+                    item = pageHandler.LastFilter.OutputItems.GetAt(index);
+                }
+                else
+                {
+                    // The flag is cleared before the check so the saved scroll position is
+                    // restored only once, on the first button updated after startup.
+                    if (((PictureViewerPlugin)Plugin).ThumbnailScrollCheck == true)
+                    {
+                        ((PictureViewerPlugin)Plugin).ThumbnailScrollCheck = false;
+                        ScrollInfo scrollInfo;
+                        // Initial startup. Sets the scrolling to the place it was when it was last seen.
+                        if ((scrollInfo = pageHandler.GetScrollInfo()) != null)
+                        {
+                            // Save the included amount of menu itmes so as to not calculate seperately while setting the scrolling.
+                            var menuItems = button.Page.GetHighestListIndexByType("{45E054D8-9399-453b-8485-DDC72B31F7CB}") + 1;
+                            // Scrolling is reset to the top only when the page's menu size differs
+                            // from the size the saved scroll info was taken with; menuItems is the
+                            // highest menu list index plus one.
+                            if (menuItems != scrollInfo.UiListSize)
+                            {
+                                pageHandler.SetScrolling(ScrollType.ABSOLUTESCROLLLEVEL, 0, menuItems);
+                            }
+                        }
+                    }
+
+                    item = pageHandler.GetItemByIndex(index);
+                }
+
+                if (item != null)
+                {
+                    button.Visible = true;
+
+                    if (item is Picture)
+                    {
+                        // Set the word ellipsis text attribute to make the ellipsis break on words instead of
+                        // characters.
+                        button.TextObject.WordEllipsis = (!button.TextObject.WrapText && button.TextObject.CutText);
+                        button.TextObject.Text = ((Picture)item).Description;
+                    }
+                    else
+                    {
+                        // Clearing the text keeps a group or other item from showing the previous
+                        // picture's description.
+                        button.TextObject.Text = String.Empty;
+                    }
+                    return;
+                }
+
+                button.Visible = false;
+            }
+        }
+
+        /// <summary></b>Important:</b> Only update the button attempt of being too smart to save a few update calls might cause problems when buttons are initially instanced         
+        /// on the inter-panel containers.
+        /// </summary>
+        /// <param name="buttonID">
+        ///     The ID of the button that get's set up.
+        /// </param>
+        public override void UpdateButtonSetupView(int buttonID, List<IProperty> properties)
+        {
+            var button = Plugin.DisplayDocument.Display.GetButtonFromID(buttonID);
+            
+            if (button != null)
+            {
+                // The setup label numbers list buttons from one, so list index 0 shows as "Name
+                // 1".
+                button.FixedSetupViewText = Name + " " + (button.ButtonType.ListIndex + 1);
+
+                button.LockNormalText = true;
+            }
+        }
+
+        protected override bool IsSelected(int index)
+        {
+            var pageHandler = Document.GetPageHandler(((PictureViewerPlugin)Plugin).GetBrowserName(), String.Empty);
+            // The index is passed straight to the page handler, without the picture-only offset
+            // used when filling the button.
+            var pageItem = pageHandler.GetItemByIndex(index);
+
+            if (pageItem != null && pageItem.IsSelected)
+            {
+                return true;
+            }
+
+            return false;
+        }
+    }
+}

@@ -1,0 +1,87 @@
+using LanriNia.Communicator.PluginUtilities.Displays;
+using LanriNia.Communicator.Utilities;
+using LanriNia.Communicator.PluginBase;
+using VSCommunicatorLib;
+
+namespace LanriNia.Communicator.PictureViewer.ButtonTypes
+{
+    /// <summary>
+    /// Base for list buttons that show one album entry per list index and recolour the entries
+    /// reported as selected by IsSelected.
+    /// </summary>
+    public abstract class ResetableMultiselectableList : MultiStateButtonType<PictureViewerDocument>
+    {
+        protected ResetableMultiselectableList(string id, string name, string description, string groupName, string subGroupName)
+            : base(id, name, description, groupName, subGroupName)
+        {
+        }
+
+        /// <summary>
+        /// Colours are read from the plugin properties only once and are shared through the
+        /// document's ColorManager, so later buttons reuse the first button's values until
+        /// Initiated is cleared.
+        /// </summary>
+        protected override void OnBeforeUpdateButton(DisplayButton button)
+        {
+            if (!Document.ColorManager.Initiated)
+            {
+                // int.Parse throws if the property value is missing or not an integer, and
+                // Initiated then stays false.
+                Document.ColorManager.BackgruoundColor =
+                    int.Parse(GetPluginPropertyValue(
+                                  "{60FD097A-F333-4cef-949E-9B8FDEEA4D5F}",
+                                  button));
+                Document.ColorManager.BorderColor =
+                    int.Parse(GetPluginPropertyValue(
+                                  "{B647CCFD-A88E-4c0e-8841-3243B04FBDF6}",
+                                  button));
+                Document.ColorManager.TextColor =
+                    int.Parse(GetPluginPropertyValue(
+                                  "{A7190271-C366-467d-A7F6-8ADC276A447E}",
+                                  button));
+                // Set last so a parse failure above leaves the manager uninitialised and the read
+                // is tried again on the next update.
+                Document.ColorManager.Initiated = true;
+            }
+        }
+        protected override ButtonAttributes GetAttributes(int index)
+        {
+            var att = new ButtonAttributes();
+            if (IsSelected(index))
+            {
+                // A negative colour leaves that attribute unset, so the button keeps its own
+                // configured colour.
+                if (Document.ColorManager.BorderColor >= 0)
+                {
+                    att.BorderColor = Document.ColorManager.BorderColor;
+                }
+
+                if (Document.ColorManager.TextColor >= 0)
+                {
+                    att.FGColor = Document.ColorManager.TextColor;
+                }
+
+                if (Document.ColorManager.BackgruoundColor >= 0)
+                {
+                    att.BGColor = Document.ColorManager.BackgruoundColor;
+                    // A filled background has no effect on a transparent button, so transparency
+                    // is turned off together with it.
+                    att.Transparang = Tristate.False;
+                }
+            }
+            // Unselected entries get empty attributes and keep their normal look.
+            return att;
+        }
+
+        protected abstract bool IsSelected(int index);
+
+        /// <summary>
+        /// Drops the stored attributes so the next update starts again from the buttons' own
+        /// settings.
+        /// </summary>
+        public void Reset()
+        {
+            _orginalAttributes.Clear();
+        }
+    }
+}

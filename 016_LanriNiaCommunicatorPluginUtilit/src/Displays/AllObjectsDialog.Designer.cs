@@ -1,0 +1,79 @@
+using VSCommunicatorLib;
+using LanriNia.Communicator.PluginUtilities.Properties;
+
+
+namespace LanriNia.Communicator.PluginUtilities.Displays
+{
+    partial class AllObjectsDialog
+    {
+        /// <summary>
+        /// Required designer variable.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary> 
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Windows Form Designer generated code
+
+        /// <summary>
+        /// Required method for Designer support - do not modify
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(AllObjectsDialog));
+            this.label1 = new System.Windows.Forms.Label();
+            this._objectNamesComboBox = new System.Windows.Forms.ComboBox();
+            this.SuspendLayout();
+            // 
+            // _cancelButton
+            // 
+            resources.ApplyResources(this._cancelButton, "_cancelButton");
+            // 
+            // _okButton
+            // 
+            resources.ApplyResources(this._okButton, "_okButton");
+            // 
+            // label1
+            // 
+            resources.ApplyResources(this.label1, "label1");
+            this.label1.Name = "label1";
+            // 
+            // _objectNamesComboBox
+            // 
+            this._objectNamesComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this._objectNamesComboBox.FormattingEnabled = true;
+            resources.ApplyResources(this._objectNamesComboBox, "_objectNamesComboBox");
+            this._objectNamesComboBox.Name = "_objectNamesComboBox";
+            // 
+            // AllObjectsDialog
+            // 
+            resources.ApplyResources(this, "$this");
+            this.Controls.Add(this.label1);
+            this.Controls.Add(this._objectNamesComboBox);
+            this.Name = "AllObjectsDialog";
+            this.Controls.SetChildIndex(this._okButton, 0);
+            this.Controls.SetChildIndex(this._cancelButton, 0);
+            this.Controls.SetChildIndex(this._objectNamesComboBox, 0);
+            this.Controls.SetChildIndex(this.label1, 0);
+            this.ResumeLayout(false);
+
+        }
+
+        #endregion
+
+        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.ComboBox _objectNamesComboBox;
+    }
+}

@@ -1,0 +1,9 @@
+namespace LanriNia.Communicator.GSM.Notifications
+{
+    /// <summary>
+    /// A marker type with no members; its type alone carries the notification.
+    /// </summary>
+    public class SMSPartArrivedNotification : INotification
+    {
+    }
+}

@@ -1,0 +1,56 @@
+namespace LanriNia.Communicator.GSMPlugin.UserControls
+{
+    partial class CurrentCallButtonTypeControl
+    {
+        /// <summary> 
+        /// Required designer variable.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary> 
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Component Designer generated code
+
+        /// <summary> 
+        /// Required method for Designer support - do not modify 
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(CurrentCallButtonTypeControl));
+            this.properties = new System.Windows.Forms.ListBox();
+            this.SuspendLayout();
+            // 
+            // properties
+            // 
+            this.properties.FormattingEnabled = true;
+            resources.ApplyResources(this.properties, "properties");
+            this.properties.Name = "properties";
+            // 
+            // CurrentCallButtonTypeControl
+            // 
+            resources.ApplyResources(this, "$this");
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.Controls.Add(this.properties);
+            this.Name = "CurrentCallButtonTypeControl";
+            this.ResumeLayout(false);
+
+        }
+
+        #endregion
+
+        private System.Windows.Forms.ListBox properties;
+
+    }
+}

@@ -1,0 +1,138 @@
+using System.Collections.Generic;
+using LanriNia.Communicator.PluginBase;
+
+namespace LanriNia.Communicator.VariablePlugin
+{
+    #region class ScriptBuilder
+    /// <summary>
+    /// Turns a flat command list into nodes whose NextTrue and NextFalse hold list indexes, so
+    /// if/elseif/else can be followed as jumps. -1 means no target.
+    /// </summary>
+    public class ScriptBuilder
+    {
+        #region Fields
+        private readonly List<ScriptCommandNode> _script;
+        #endregion
+
+        #region constructor
+        public ScriptBuilder()
+        {
+            _script = new List<ScriptCommandNode>();
+        } 
+        #endregion
+        
+        #region Script building
+        /// <summary>
+        /// Returns null as soon as any command is null. Otherwise each command adds exactly one
+        /// node, in list order.
+        /// </summary>
+        public List<ScriptCommandNode> BuildScript(List<IPluginCommand> commadList)
+        {
+            Stack<int> stack = new Stack<int>();
+            for (int i = 0; i < commadList.Count; i++)
+            {
+
+                IPluginCommand scriptCommand = commadList[i];
+                if (scriptCommand == null)
+                    return null;
+                if (IsIForELSEIF(scriptCommand))
+                {
+                    ScriptCommandNode scriptCommandNode = new ScriptCommandNode();
+                    scriptCommandNode.ScriptCommand = scriptCommand;
+                    // The true branch continues with the next command. An if or elseif at the end
+                    // of the list has no target.
+                    if (i < commadList.Count - 1)
+                        scriptCommandNode.NextTrue = i + 1;
+                    else
+                        scriptCommandNode.NextTrue = -1;
+                    // Finds the false target. Nested ifs are pushed, and each endif pops one. The
+                    // first elseif, else or endif at depth zero wins. Example: if(0) if(1)
+                    // endif(2) else(3) gives NextFalse 3. If none is found, the value stays -1.
+                    stack.Clear();
+                    for (int j = i + 1; j < commadList.Count; j++)
+                    {
+                        if (commadList[j] is VariablePluginIfCommand)
+                            stack.Push(j);
+                        else if (commadList[j] is VariablePluginElseifCommand)
+                        {
+                            if (stack.Count == 0)
+                            {
+                                scriptCommandNode.NextFalse = j;
+                                break;
+                            }
+                        }
+                        else if (commadList[j] is VariablePluginElseCommand)
+                        {
+                            if (stack.Count == 0)
+                            {
+                                scriptCommandNode.NextFalse = j;
+                                break;
+                            }
+                        }
+                        else if (commadList[j] is VariablePluginEndIfCommand)
+                        {
+                            if (stack.Count > 0)
+                                stack.Pop();
+                            else if (stack.Count == 0)
+                            {
+                                scriptCommandNode.NextFalse = j;
+                                break;
+                            }
+                        }
+                    }
+                    _script.Add(scriptCommandNode);
+                }
+                else
+                {
+
+                    ScriptCommandNode scriptCommandNode = new ScriptCommandNode();
+                    scriptCommandNode.ScriptCommand = scriptCommand;
+                    if (i < commadList.Count - 1)
+                    {
+                        // A command just before an else or elseif ends a taken branch, so it jumps
+                        // to the matching endif and skips the rest of the chain. Example: if(0)
+                        // a(1) else(2) b(3) endif(4) gives a NextTrue 4. The last command, or one
+                        // with no matching endif, keeps -1.
+                        if ((commadList[i + 1] is VariablePluginElseCommand) ||
+                            (commadList[i + 1] is VariablePluginElseifCommand))
+                        {
+                            stack.Clear();
+                            for (int j = i + 1; j < commadList.Count; j++)
+                            {
+                                if(commadList[j] is VariablePluginIfCommand)
+                                    stack.Push(j);
+                                else if (commadList[j] is VariablePluginEndIfCommand)
+                                {
+                                    if (stack.Count == 0)
+                                    {
+                                        scriptCommandNode.NextTrue = j;
+                                        break;
+                                    }
+                                    else if (stack.Count > 0)
+                                        stack.Pop();
+                                }
+                            }
+                        }
+                        else
+                            scriptCommandNode.NextTrue = i + 1;
+                    }
+                    _script.Add(scriptCommandNode);
+                }
+            }
+            return _script;
+        }
+        #endregion
+        
+        #region private methods
+        private bool IsIForELSEIF(IPluginCommand command)
+        {
+            if (command is VariablePluginIfCommand)
+                return true;
+            else if (command is VariablePluginElseifCommand)
+                return true;
+            return false;
+        } 
+        #endregion
+    }
+    #endregion
+}

@@ -1,0 +1,89 @@
+using System.Collections.Generic;
+using System.Windows.Forms;
+using LanriNia.Communicator.MusicPlayerPlugin.Properties;
+using LanriNia.Communicator.PluginBase;
+using LanriNia.Communicator.PluginUtilities.Forms;
+using LanriNia.Communicator.Utilities;
+namespace LanriNia.Communicator.MusicPlayerPlugin
+{
+    /// <summary>
+    /// Scrolls the playlist view one step up or down, as stored in the command's properties.
+    /// </summary>
+    class MusicPlayerPlayListScrollCommand : PluginCommandClass<MusicPlayerDocument>
+    {
+        private const string ScrollDirectionPropertyName = "ScrollDirection";
+        public MusicPlayerPlayListScrollCommand()
+            : base(CommandID, MusicPlayerResources.MusicPlayerPlayListScrollCommandName,
+                   MusicPlayerResources.MusicPlayerPlayListScrollCommandInfo,MusicPlayerResources.MusicPlayerCommandGroupName,
+                    MusicPlayerResources.PlayListSubGroup)
+        {
+            HasDialog = true;
+        }
+
+        static private string CommandID
+        {
+            get { return "{A85939FD-ED00-4fdf-84B4-028FFFD2DF9B}"; }
+        }
+
+        public override void Execute(List<IProperty> properties)
+        {
+            // A missing direction means down. Any value other than DOWN scrolls up.
+            int direction = GetPropertyValue(properties,ScrollDirectionPropertyName,(int)ScrollDirection.DOWN);
+            if (direction == (int) ScrollDirection.DOWN)
+            {
+                Document.PlayListViewHandler.PlayListNext();
+            }
+            else
+            {
+                Document.PlayListViewHandler.PlayListPrev();
+            }
+        }
+
+
+        /// <summary>
+        /// If the stored direction cannot be read, the error is shown and the dialog still opens.
+        /// Properties change only on OK, and the result tells the caller whether they did.
+        /// </summary>
+        public override bool ShowDialog(List<IProperty> properties)
+        {
+            VerticalScrollDirectionDialog dlg = new VerticalScrollDirectionDialog(Name);
+
+            try
+            {
+                dlg.ScrollDirection = (ScrollDirection)GetPropertyValue(properties, ScrollDirectionPropertyName, (int)ScrollDirection.DOWN);
+            }
+            catch (System.Exception e)
+            {
+
+                ExceptionHandler.ShowException(e);
+            }
+          
+            if (dlg.ShowDialog() == DialogResult.OK)
+            {
+                // Cleared first, so exactly one direction property is stored.
+                properties.Clear();
+                properties.Add(new PropertyClass(ScrollDirectionPropertyName, ((int)dlg.ScrollDirection).ToString()));
+
+                return true;
+            }
+
+            return false;
+        }
+
+        public override string GetDetails(List<IProperty> properties)
+        {
+            // An unknown direction value gives empty detail text.
+            ScrollDirection direction = (ScrollDirection)GetPropertyValue(properties,ScrollDirectionPropertyName,(int)ScrollDirection.DOWN);
+            switch (direction)
+            {
+                case ScrollDirection.DOWN:
+                    return MusicPlayerResources.Down;
+                case ScrollDirection.UP:
+                    return MusicPlayerResources.Up;
+                default:
+                    return string.Empty;
+            }
+        }
+
+    }
+}

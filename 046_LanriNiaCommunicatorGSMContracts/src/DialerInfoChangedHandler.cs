@@ -1,0 +1,7 @@
+namespace LanriNia.Communicator.GSMContracts
+{
+    /// <summary>
+    /// Raised when the DialerInfo values change.
+    /// </summary>
+    public delegate void DialerInfoChangedHandler(DialerInfo info);
+}

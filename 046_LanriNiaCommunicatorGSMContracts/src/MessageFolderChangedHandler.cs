@@ -1,0 +1,7 @@
+namespace LanriNia.Communicator.GSMContracts
+{
+    /// <summary>
+    /// Raised with the folder whose contents changed.
+    /// </summary>
+    public delegate void MessageFolderChangedHandler(FolderType folder);
+}

@@ -1,0 +1,15 @@
+namespace LanriNia.Communicator.GSMContracts
+{
+    /// <summary>
+    /// Steps reported while pairing is in progress.
+    /// </summary>
+    public enum PairingProgressEventType 
+    {
+        ProgrRequesting, 
+        ProgAuthent, 
+        ProgWaitKeys, 
+        ProgStoring, 
+        ProgQueryService ,
+        ProgCanceling 
+    }
+}

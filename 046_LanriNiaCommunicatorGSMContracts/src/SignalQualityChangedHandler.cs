@@ -1,0 +1,7 @@
+namespace LanriNia.Communicator.GSMContracts
+{
+    /// <summary>
+    /// Raised with the new signal quality.
+    /// </summary>
+    public delegate void SignalQualityChangedHandler(ISignalQuality signalQuality);
+}

@@ -1,0 +1,5 @@
+namespace LanriNia.Communicator.GSMContracts.Utils
+{
+    // Template for methods to be executed
+    public delegate void OnTickHandler();
+}

@@ -1,0 +1,11 @@
+namespace LanriNia.Communicator.ImePlugin.Dialogs
+{
+    /// <summary>
+    /// ToMessageWindow is the default value 0.
+    /// </summary>
+    public enum PressType
+    {
+        ToMessageWindow,
+        ToOtherApplication
+    }
+}

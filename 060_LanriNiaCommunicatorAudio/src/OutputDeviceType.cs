@@ -1,0 +1,6 @@
+// ReSharper disable CheckNamespace
+namespace LanriNia.Communicator.Audio
+// ReSharper restore CheckNamespace
+{
+
+}

@@ -37,6 +37,7 @@ namespace Tobii.Cx.Common
     FanControlTemperature,
     ThermalManagementMode,
     ShutdownTemperatureLimits,
-    FanSlope
+    FanSlope,
+    Prewarm
   }
 }

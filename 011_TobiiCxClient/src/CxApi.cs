@@ -37,7 +37,7 @@ namespace Tobii.Cx.Client
         private RgbLedState         _rightLedState;
         private LcdBacklightLevel   _lcdBacklightLevel;
         private LcdBacklightLevelParameters _lcdBacklightCfg;
-        private AudioChannel        _audioChannel       = AudioChannel.SpeakerAndHeadFoneLeftRight;
+        private AudioChannel        _audioChannel       = AudioChannel.Stereo;
         private bool                _blueToothEnabled   = false;
         private bool                _gsmEnabled         = false;
         private bool                _gpsEnabled         = false;
@@ -49,7 +49,7 @@ namespace Tobii.Cx.Client
         private bool                _buttonBacklightEnabled = false;
         private PowerSwitchRouting  _pwrSwRouting;
         private bool                _headphoneOutputEnabled = false;
-        private FanMode             _fanMode            = FanMode.Automatic;
+        private FanMode             _fanMode            = FanMode.Auto;
         private int                 _boardTemperature   = 0;
         private int                 _chassiTemperature  = 0;
         private float               _voltageLevel12V    = 0.0f;
@@ -394,9 +394,9 @@ namespace Tobii.Cx.Client
                 try
                 {
                     // The setter only sends the command. The getter keeps returning the old state
-                    // until SetRgbLedValueCompleted updates the field, and if the command fails it
+                    // until RgbLedValueCompleted updates the field, and if the command fails it
                     // never changes.
-                    _proxy.SetRgbLedValue(RgbLedId.Left, value);
+                    _proxy.SetRgbLedValue(RgbLedId.Led1, value);
                 }
                 catch (Exception ex)
                 {
@@ -420,7 +420,7 @@ namespace Tobii.Cx.Client
             {
                 try
                 {
-                    _proxy.SetRgbLedValue(RgbLedId.Right, value);
+                    _proxy.SetRgbLedValue(RgbLedId.Led2, value);
                 }
                 catch (Exception ex)
                 {
@@ -592,7 +592,7 @@ namespace Tobii.Cx.Client
                 {
                     // When the GPS module is not present, GPS is forced off whatever value was
                     // requested.
-                    if((GetAvailableModules() & HwModules.Gps) > 0)
+                    if((GetAvailableModules() & HwModules.GPS) > 0)
                         _proxy.SetGpsEnabled(value);
                     else
                         _proxy.SetGpsEnabled(false);
@@ -621,7 +621,7 @@ namespace Tobii.Cx.Client
                 {
                     // When the GSM module is not present, GSM is forced off whatever value was
                     // requested.
-                    if((GetAvailableModules() & HwModules.Gsm) > 0)
+                    if((GetAvailableModules() & HwModules.GSM) > 0)
                         _proxy.SetGsmEnabled(value);
                     else
                         _proxy.SetGsmEnabled(false);
@@ -665,7 +665,7 @@ namespace Tobii.Cx.Client
                 {
                     // When the WLAN module is not present, WLAN RF is forced off whatever value
                     // was requested.
-                    if((GetAvailableModules() & HwModules.Wlan) > 0)
+                    if((GetAvailableModules() & HwModules.WLAN) > 0)
                         _proxy.SetWLanRfEnabled(value);
                     else
                         _proxy.SetWLanRfEnabled(false);
@@ -693,7 +693,7 @@ namespace Tobii.Cx.Client
                 {
                    // When the Tira module is not present, it is forced off whatever value was
                    // requested.
-                   if((GetAvailableModules() & HwModules.Tira) > 0)
+                   if((GetAvailableModules() & HwModules.IR) > 0)
                         _proxy.SetTiraEnabled(value);
                    else
                        _proxy.SetTiraEnabled(false);
@@ -767,13 +767,13 @@ namespace Tobii.Cx.Client
                 // set locally, and only this one bit is toggled. If two switch setters run before
                 // the first completion arrives, the second one starts from the old mask and sends
                 // it with the first change missing. For example, with a stored mask of
-                // Switch1AsOn, setting PowerDownOnSwitch1 sends Switch1AsOn | Switch1AsOff.
+                // UseSwitch1AsPowerUp, setting PowerDownOnSwitch1 sends UseSwitch1AsPowerUp | UseSwitch1AsPowerDown.
                 PowerSwitchRouting routing = _pwrSwRouting;
 
                 if (value)
-                    routing |= PowerSwitchRouting.Switch1AsOn;
+                    routing |= PowerSwitchRouting.UseSwitch1AsPowerUp;
                 else
-                    routing &= ~PowerSwitchRouting.Switch1AsOn;
+                    routing &= ~PowerSwitchRouting.UseSwitch1AsPowerUp;
 
                 // This goes through the PowerSwitchRouting property setter, so the command is
                 // logged and rethrown the same way as the direct setter. The local switch fields
@@ -796,9 +796,9 @@ namespace Tobii.Cx.Client
                 PowerSwitchRouting routing = _pwrSwRouting;
 
                 if (value)
-                    routing |= PowerSwitchRouting.Switch1AsOff;
+                    routing |= PowerSwitchRouting.UseSwitch1AsPowerDown;
                 else
-                    routing &= ~PowerSwitchRouting.Switch1AsOff;
+                    routing &= ~PowerSwitchRouting.UseSwitch1AsPowerDown;
 
                 PowerSwitchRouting = routing;
             }
@@ -818,9 +818,9 @@ namespace Tobii.Cx.Client
                 PowerSwitchRouting routing = _pwrSwRouting;
 
                 if (value)
-                    routing |= PowerSwitchRouting.Switch2AsOn;
+                    routing |= PowerSwitchRouting.UseSwitch2AsPowerUp;
                 else
-                    routing &= ~PowerSwitchRouting.Switch2AsOn;
+                    routing &= ~PowerSwitchRouting.UseSwitch2AsPowerUp;
 
                 PowerSwitchRouting = routing;
             }
@@ -840,9 +840,9 @@ namespace Tobii.Cx.Client
                 PowerSwitchRouting routing = _pwrSwRouting;
 
                 if (value)
-                    routing |= PowerSwitchRouting.Switch2AsOff;
+                    routing |= PowerSwitchRouting.UseSwitch2AsPowerDown;
                 else
-                    routing &= ~PowerSwitchRouting.Switch2AsOff;
+                    routing &= ~PowerSwitchRouting.UseSwitch2AsPowerDown;
 
                 PowerSwitchRouting = routing;
             }
@@ -1423,30 +1423,28 @@ namespace Tobii.Cx.Client
                 {
                     //The following do not have to be processed, just a confirmation is enought
                     case PowerBoardEvent.StoreSettingsCompleted:
-                    case PowerBoardEvent.RestoreSettingsCompleted:
-                    case PowerBoardEvent.PushResetButtonCompleted:
-                    case PowerBoardEvent.RefreshAllSettingsCompleted:
-                    case PowerBoardEvent.RefreshSettingsCompleted:
+                    case PowerBoardEvent.RecallSettingsCompleted:
+                    case PowerBoardEvent.PushResetCompleted:
                         break;
 
-                    case PowerBoardEvent.SetRgbLedValueCompleted:   HandleRgbLedValueCompleted( e as RgbLedEventArgs); break;
-                    case PowerBoardEvent.SetLcdBacklightCompleted:  HandleLcdBacklightCompleted( e as LcdBacklightLevelEventArgs ); break;
-                    case PowerBoardEvent.SetLcdBacklightLevelParametersCompleted: HandleLcdBacklightParametersCompleted( e as LcdBacklightLevelParametersEventArgs ); break;
-                    case PowerBoardEvent.SetLcdModeCompleted:       HandleLcdModeCompleted( e as LcdModeEventArgs ); break;
-                    case PowerBoardEvent.SetAudioChannelCompleted:  HandleAudioChannelCompleted( e as AudioChannelEventArgs ); break;
-                    case PowerBoardEvent.SetFlightModeEnabledCompleted: HandleFlightModeEnabledCompleted( e as EnabledEventArgs ); break;
-                    case PowerBoardEvent.SetGsmEnabledCompleted: HandleGsmEnabledCompleted(e as EnabledEventArgs); break;
-                    case PowerBoardEvent.SetBlueToothEnabledCompleted: HandleBlueToothEnabledCompleted( e as EnabledEventArgs); break;
-                    case PowerBoardEvent.SetGpsEnabledCompleted:    HandleGpsEnabledCompleted( e as EnabledEventArgs); break;
-                    case PowerBoardEvent.SetTiraEnabledCompleted:   HandleTiraEnabledCompleted(e as EnabledEventArgs); break;
-                    case PowerBoardEvent.SetJoystickEnabledCompleted: HandleJoystickEnabledCompleted(e as EnabledEventArgs); break;
-                    case PowerBoardEvent.SetWLanRfEnabledCompleted: HandleWLanRfEnabledCompleted( e as WLanRfEnabledEventArgs); break;
-                    case PowerBoardEvent.SetPowerSwitchRouteCompleted: HandlePowerSwithRouteCompleted(e as PowerSwitchRoutingEventArgs); break;
+                    case PowerBoardEvent.RgbLedValueCompleted:   HandleRgbLedValueCompleted( e as RgbLedEventArgs); break;
+                    case PowerBoardEvent.LcdBacklightCompleted:  HandleLcdBacklightCompleted( e as LcdBacklightLevelEventArgs ); break;
+                    case PowerBoardEvent.LcdBacklightParametersCompleted: HandleLcdBacklightParametersCompleted( e as LcdBacklightLevelParametersEventArgs ); break;
+                    case PowerBoardEvent.LcdModeCompleted:       HandleLcdModeCompleted( e as LcdModeEventArgs ); break;
+                    case PowerBoardEvent.AudioChannelCompleted:  HandleAudioChannelCompleted( e as AudioChannelEventArgs ); break;
+                    case PowerBoardEvent.FlightModeEnabledCompleted: HandleFlightModeEnabledCompleted( e as EnabledEventArgs ); break;
+                    case PowerBoardEvent.GsmEnabledCompleted: HandleGsmEnabledCompleted(e as EnabledEventArgs); break;
+                    case PowerBoardEvent.BlueToothEnabledCompleted: HandleBlueToothEnabledCompleted( e as EnabledEventArgs); break;
+                    case PowerBoardEvent.GpsEnabledCompleted:    HandleGpsEnabledCompleted( e as EnabledEventArgs); break;
+                    case PowerBoardEvent.TiraEnabledCompleted:   HandleTiraEnabledCompleted(e as EnabledEventArgs); break;
+                    case PowerBoardEvent.JoystickEnabledCompleted: HandleJoystickEnabledCompleted(e as EnabledEventArgs); break;
+                    case PowerBoardEvent.WLanRfEnabledCompleted: HandleWLanRfEnabledCompleted( e as WLanRfEnabledEventArgs); break;
+                    case PowerBoardEvent.PowerSwithRouteCompleted: HandlePowerSwithRouteCompleted(e as PowerSwitchRoutingEventArgs); break;
                     case PowerBoardEvent.HeadPhoneOutputEnabledCompleted: HandleHeadPhoneOutputEnabledCompleted(e as EnabledEventArgs); break;
-                    case PowerBoardEvent.SetLcdSuspendAllowedCompleted: HandleLcdSuspendAllowedCompleted(e as LcdSuspendAllowedEventArgs); break;
-                    case PowerBoardEvent.SetFanModeCompleted: HandleFanModeCompleted(e as FanModeEventArgs); break;
-                    case PowerBoardEvent.SetButtonBacklightCompleted: HandleButtonBacklightCompleted(e as EnabledEventArgs); break;
-                    case PowerBoardEvent.SetTouchScreenEnabledCompleted: HandleTouchScreenEnabledCompleted(e as EnabledEventArgs); break;
+                    case PowerBoardEvent.LcdSuspendAllowedCompleted: HandleLcdSuspendAllowedCompleted(e as LcdSuspendAllowedEventArgs); break;
+                    case PowerBoardEvent.FanModeCompleted: HandleFanModeCompleted(e as FanModeEventArgs); break;
+                    case PowerBoardEvent.ButtonBacklightCompleted: HandleButtonBacklightCompleted(e as EnabledEventArgs); break;
+                    case PowerBoardEvent.TouchScreenEnabledCompleted: HandleTouchScreenEnabledCompleted(e as EnabledEventArgs); break;
                     case PowerBoardEvent.TemperatureCompleted: HandleTemperatureCompleted(e as TemperatureEventArgs); break;
                     case PowerBoardEvent.Voltage12VCompleted: HandleVoltage12VCompleted(e as LevelEventArgs); break;
                     case PowerBoardEvent.Voltage5VCompleted: HandleVoltage5VCompleted(e as LevelEventArgs); break;
@@ -1460,7 +1458,7 @@ namespace Tobii.Cx.Client
                     case PowerBoardEvent.PowerMeterCompleted: HandlePowerMeterCompleted(e as LevelEventArgs); break;
                     case PowerBoardEvent.SupplyVoltageCompleted: HandleSupplyVoltageCompleted(e as LevelEventArgs); break;
                     case PowerBoardEvent.PowerButtonStateCompleted: HandlePowerButtonStateCompleted(e as EnabledEventArgs); break;
-                    case PowerBoardEvent.ExternalPowerModeCompleted: HandleExternalPowerEnabledCompleted(e as ExternalPowerEventArgs); break;
+                    case PowerBoardEvent.ExternalPowerEnabledCompleted: HandleExternalPowerEnabledCompleted(e as ExternalPowerEventArgs); break;
                     case PowerBoardEvent.FanControlTemperatureCompleted: HandleFanControlTemperatureCompleted(e as FanControlTemperatureEventArgs); break;
                     case PowerBoardEvent.AudioLoopbackActiveCompleted: HandleAudioLoopbackActiveCompleted(e as EnabledEventArgs); break;
                     case PowerBoardEvent.MountedModeAllowCompleted: HandleMountedModeAllowCompleted(e as IntEventArgs); break;
@@ -1501,13 +1499,13 @@ namespace Tobii.Cx.Client
         {
             // One completion can name both LEDs. Each LED whose bit is set receives the same
             // reported state and its own notification.
-            if ((e.Leds & RgbLedId.Left) > 0)
+            if ((e.Leds & RgbLedId.Led1) > 0)
             {
                 _leftLedState = e.LedState;
                 OnPropertyChanged("LeftLedState");
             }
 
-            if ((e.Leds & RgbLedId.Right) > 0)
+            if ((e.Leds & RgbLedId.Led2) > 0)
             {
                 _rightLedState = e.LedState;
                 OnPropertyChanged("RightLedState");
@@ -1604,10 +1602,10 @@ namespace Tobii.Cx.Client
             // Each switch flag is extracted from the reported mask, and a notification is raised
             // only for flags whose value actually changed. This keeps bound check boxes from
             // firing change events for switches the board did not alter.
-            bool newSwitch1On = ( (e.Routing & PowerSwitchRouting.Switch1AsOn) > 0 );
-            bool newSwitch1Off = ( (e.Routing & PowerSwitchRouting.Switch1AsOff) > 0 );
-            bool newSwitch2On = ( (e.Routing & PowerSwitchRouting.Switch2AsOn) > 0 );
-            bool newSwitch2Off = ( (e.Routing & PowerSwitchRouting.Switch2AsOff) > 0 );
+            bool newSwitch1On = ( (e.Routing & PowerSwitchRouting.UseSwitch1AsPowerUp) > 0 );
+            bool newSwitch1Off = ( (e.Routing & PowerSwitchRouting.UseSwitch1AsPowerDown) > 0 );
+            bool newSwitch2On = ( (e.Routing & PowerSwitchRouting.UseSwitch2AsPowerUp) > 0 );
+            bool newSwitch2Off = ( (e.Routing & PowerSwitchRouting.UseSwitch2AsPowerDown) > 0 );
 
             if (newSwitch1On != _switch1AsOn)
             {
@@ -1764,19 +1762,19 @@ namespace Tobii.Cx.Client
             _serialNumber = e.Text;
 
             // The unit type is derived from the serial number prefix. For example, "MTC12…" gives
-            // MT12, and any prefix not listed resets the unit type to Unknown. Both SerialNumber
+            // C12, and any prefix not listed resets the unit type to Unknown. Both SerialNumber
             // and UnitType are notified every time, even when the value did not change.
             if (_serialNumber.StartsWith("MTC08"))
             {
-                _unitType = UnitType.MT08;
+                _unitType = UnitType.C8;
             }
             else if (_serialNumber.StartsWith("MTC12"))
             {
-                _unitType = UnitType.MT12;
+                _unitType = UnitType.C12;
             }
             else if (_serialNumber.StartsWith("MTC15"))
             {
-                _unitType = UnitType.MT15;
+                _unitType = UnitType.C15;
             }
             else
             {

@@ -27,14 +27,14 @@ namespace Tobii.Cx.Client
             {
                 licenseCode = "12345-67890-ABCDE-FGHIJ",
                 licensedApplications = LicApplicationFlags.None,
-                licensedHardware = LicHardwareFlags.Hardware3 | LicHardwareFlags.Hardware4,
+                licensedHardware = LicHardwareFlags.WLAN | LicHardwareFlags.IR,
             };
             _licenses.Add(license);
             license = new LicenseListData
             {
                 licenseCode = "ABCDE-FGHIJ-12345-67890",
                 licensedApplications = LicApplicationFlags.None,
-                licensedHardware = LicHardwareFlags.Hardware2
+                licensedHardware = LicHardwareFlags.GSM
             };
             _licenses.Add(license);
         }
@@ -94,8 +94,8 @@ namespace Tobii.Cx.Client
         /// </summary>
         public LicHardwareFlags EnabledDevices()
         {
-            // Hardware6 is always included, even with no licenses.
-            LicHardwareFlags allDevices = LicHardwareFlags.Hardware6;
+            // Joystick is always included, even with no licenses.
+            LicHardwareFlags allDevices = LicHardwareFlags.Joystick;
             if (IsTrying())
             {
                 LicHardwareFlags[] setFlags = (LicHardwareFlags[])System.Enum.GetValues(typeof(LicHardwareFlags));
@@ -182,12 +182,12 @@ namespace Tobii.Cx.Client
         /// </summary>
         public bool AddLicense(string license)
         {
-            // Any string is accepted, duplicates included, and always grants Hardware1 only.
+            // Any string is accepted, duplicates included, and always grants GPS only.
             LicenseListData data = new LicenseListData
             {
                 licenseCode = license,
                 licensedApplications = LicApplicationFlags.None,
-                licensedHardware = LicHardwareFlags.Hardware1
+                licensedHardware = LicHardwareFlags.GPS
             };
             _licenses.Add(data);
 

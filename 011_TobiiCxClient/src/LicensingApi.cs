@@ -211,10 +211,10 @@ namespace Tobii.Cx.Client
         /// <param name="sink">Observer reference to event aggregator.</param>
         public void Subscribe(EventHandler<LicenseEventArgs> sink)
         {
-            Log.Debug("Subscribe: add subscription:" + LicensingEvent.LICENSE_CHANGE);
+            Log.Debug("Subscribe: add subscription:" + LicensingEvent.LicenseChanged);
             lock (this)
             {
-                EventListnerPool.Subscribe(LicensingEvent.LICENSE_CHANGE, sink);
+                EventListnerPool.Subscribe(LicensingEvent.LicenseChanged, sink);
             }
         }
         #endregion
@@ -368,8 +368,8 @@ namespace Tobii.Cx.Client
             get 
             {
                 UpdateDevicesIfNeeded();
-                // Hardware6 alone is treated as no device enabled.
-                return (_licensedDevices != LicHardwareFlags.None && _licensedDevices != LicHardwareFlags.Hardware6);
+                // Joystick alone is treated as no device enabled.
+                return (_licensedDevices != LicHardwareFlags.None && _licensedDevices != LicHardwareFlags.Joystick);
             }
         }
 

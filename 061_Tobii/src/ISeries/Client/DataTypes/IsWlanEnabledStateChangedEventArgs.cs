@@ -1,0 +1,8 @@
+using System;
+
+namespace Tobii.ISeries.Client.DataTypes
+{
+    public class IsWlanEnabledStateChangedEventArgs : EventArgs
+    {
+    }
+}

@@ -15,6 +15,7 @@ using ZalreRia.FrameworkAbstraction.Client.Proxies.EyeTracking.GazeData;
 using ZalreRia.FrameworkAbstraction.Client.Proxies.EyeTracking.RegionInteraction;
 using ZalreRia.FrameworkAbstraction.Client.Proxies.EyeTracking.RegionInteraction.Config;
 using HasGazeFocusChangedEventArgs = ZalreRia.FrameworkAbstraction.Client.Proxies.EyeTracking.RegionInteraction.HasGazeFocusChangedEventArgs;
+using Interaction = Tobii.Interaction;
 
 namespace ZalreRia.Redbox.FrameworkAbstraction
 {
@@ -319,6 +320,7 @@ namespace ZalreRia.Redbox.FrameworkAbstraction
                     throw new ArgumentNullException(nameof(ISettingsHost));
                 }
 
+                settingsHost.SetThreadContext(_threadContext);
                 settingsHost.EyeTrackingProfileSwitched += OnEyeTrackingProfileSwitched;
                 settingsHost.WindowsControlTypeChanged += OnWindowsControlTypeChanged;
                 settingsHost.GlobalDwellTimeChanged += OnDwellTimeChanged;
@@ -576,9 +578,9 @@ namespace ZalreRia.Redbox.FrameworkAbstraction
 
         private void OnDetectingEyesChanged(object sender, IsDetectingEyesChangedEventArgs e)
         {
-            // The tracker only reports detecting eyes or not, so this maps to Both or None and
+            // The tracker only reports detecting eyes or not, so this maps to Any or None and
             // never to a single eye.
-            TrackedEyeChanged?.Invoke(this, new EyeChangedEventArgs(e.IsDetectingEyes ? TrackedEye.Both : TrackedEye.None));
+            TrackedEyeChanged?.Invoke(this, new EyeChangedEventArgs(e.IsDetectingEyes ? TrackedEye.Any : TrackedEye.None));
         }
 
         public void Calibrate()
@@ -590,6 +592,16 @@ namespace ZalreRia.Redbox.FrameworkAbstraction
 
             // Calibration is not null-checked. A host without calibration throws here.
             EyeTrackingHost?.Calibration.Calibrate();
+        }
+
+        public void OpenSettingsApplication()
+        {
+            if (!_initialized || !HostManager.Instance.IsAppletHostInitialized)
+            {
+                return;
+            }
+
+            HostManager.Instance.AppletHost.GetApplet(AppletType.Settings)?.Launch();
         }
 
         public bool TrackStatusWindowVisible

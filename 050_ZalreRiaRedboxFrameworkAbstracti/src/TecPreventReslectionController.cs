@@ -1,5 +1,4 @@
 using System;
-using ZalreRia.Redbox.Controls.Primitives;
 using ZalreRia.Redbox.FrameworkAbstraction.Eyetracking;
 using ZalreRia.Redbox.FrameworkAbstraction.SettingsHost;
 

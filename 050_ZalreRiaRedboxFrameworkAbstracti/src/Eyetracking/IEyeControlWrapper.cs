@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using ZalreRia.Redbox.FrameworkAbstraction.Communication;
 
 namespace ZalreRia.Redbox.FrameworkAbstraction.Eyetracking
 {

@@ -1,4 +1,3 @@
-using ZalreRia.FrameworkAbstraction.Client.Proxies.Eyetracking;
 
 namespace ZalreRia.Redbox.FrameworkAbstraction.Eyetracking
 {

@@ -428,10 +428,10 @@ namespace ZalreRia.Redbox.FrameworkAbstraction.SettingsHost
         {
             if (DwellFeedbackTypeChanged != null)
             {
-                // A missing previous value is reported as Off.
+                // A missing previous value is reported as Invisible.
                 var previousValue = e.ChangedSetting != null && e.ChangedSetting.PreviousValue != null
                     ? ((ZalreRia.EyeAssist.Client.Interaction.DwellFeedbackType)e.ChangedSetting.PreviousValue).ToBridge()
-                    : Eyetracking.DwellFeedbackType.Off;
+                    : Eyetracking.DwellFeedbackType.Invisible;
                 DwellFeedbackTypeChanged(this, new SettingChangedEventArgs<Eyetracking.DwellFeedbackType>(previousValue, e.NewValue.ToBridge()));
             }
         }
@@ -511,7 +511,7 @@ namespace ZalreRia.Redbox.FrameworkAbstraction.SettingsHost
             {
                 var previousValue = e.ChangedSetting != null && e.ChangedSetting.PreviousValue != null
                     ? (Eyetracking.StaticFeedbackType)e.ChangedSetting.PreviousValue
-                    : Eyetracking.StaticFeedbackType.Default;
+                    : Eyetracking.StaticFeedbackType.Invisible;
                 StaticFeedbackTypeChanged(this, new SettingChangedEventArgs<Eyetracking.StaticFeedbackType>(previousValue, e.NewValue.ToBridge()));
             }
         }

@@ -5,7 +5,6 @@ using System.Threading.Tasks;
 using ZalreRia.FrameworkAbstraction.Client.Proxies.TecSDK.Settings;
 using ZalreRia.Redbox.FrameworkAbstraction.Eyetracking;
 using ZalreRia.Redbox.FrameworkAbstraction.EyeTrackingExtensions;
-using ZalreRia.Redbox.FrameworkAbstraction.Settings;
 using ZalreRia.Redbox.FrameworkAbstraction.Utilities;
 using Tobii.TecSDK.Client;
 using Tobii.TecSDK.Client.Interaction;
@@ -67,16 +66,16 @@ namespace ZalreRia.Redbox.FrameworkAbstraction.SettingsHost
     {
       get
       {
-        return TecClient.InteractionMode;
+        return TecClient.InteractionMode.ToBridge();
       }
       set
       {
-        TecClient.InteractionMode = value;
+        TecClient.InteractionMode = value.ToTec();
       }
     }
 
     /// <summary>
-    /// Only Off maps to Off. Every other bridge value, Invalid included, is written as On.
+    /// Invalid is written as gaze selection, as ToTec does with any value it does not know.
     /// </summary>
     public WindowsControlMode WindowsControlType
     {
@@ -90,7 +89,7 @@ namespace ZalreRia.Redbox.FrameworkAbstraction.SettingsHost
         // profile back. The getter keeps returning the old value until the profile-changed event
         // runs CheckSettings.
         UserProfile profile = Settings.CurrentUser.GetProfile();
-        profile.WindowsControlSettings.WindowsControlMode = value == WindowsControlMode.Off ? Tobii.TecSDK.Client.WindowsControlMode.Off : Tobii.TecSDK.Client.WindowsControlMode.On;
+        profile.WindowsControlSettings.WindowsControlMode = value.ToTec();
         Settings.CurrentUser.UpdateProfile(profile);
       }
     }
@@ -137,7 +136,7 @@ namespace ZalreRia.Redbox.FrameworkAbstraction.SettingsHost
       set
       {
         UserProfile profile = Settings.CurrentUser.GetProfile();
-        profile.InteractionSettings.FeedbackSettings.StaticFeedbackType = value;
+        profile.InteractionSettings.FeedbackSettings.StaticFeedbackType = value.ToTec();
         Settings.CurrentUser.UpdateProfile(profile);
       }
     }
@@ -183,7 +182,7 @@ namespace ZalreRia.Redbox.FrameworkAbstraction.SettingsHost
       set
       {
         UserProfile profile = Settings.CurrentUser.GetProfile();
-        profile.InteractionSettings.ActivationMethod = value;
+        profile.InteractionSettings.ActivationMethod = value.ToTec();
         Settings.CurrentUser.UpdateProfile(profile);
       }
     }
@@ -341,9 +340,7 @@ namespace ZalreRia.Redbox.FrameworkAbstraction.SettingsHost
         TriggerSettingChanged(FeedbackSizeChanged, new ZalreRia.FrameworkAbstraction.Client.Proxies.Settings.SettingChangedEventArgs<double>(feedbackSize1, _feedbackSize));
       }
       Tobii.TecSDK.Client.StaticFeedbackType? staticFeedbackType = interactionSettings.FeedbackSettings.StaticFeedbackType;
-      // This compares the SDK enum to the cached bridge value directly, but it stores the
-      // converted value on the next line.
-      if (staticFeedbackType.HasValue && staticFeedbackType.Value != _staticFeedbackType)
+      if (staticFeedbackType.HasValue && staticFeedbackType.Value.ToBridge() != _staticFeedbackType)
       {
         StaticFeedbackType staticFeedbackType1 = _staticFeedbackType;
         _staticFeedbackType = staticFeedbackType.Value.ToBridge();
@@ -377,8 +374,8 @@ namespace ZalreRia.Redbox.FrameworkAbstraction.SettingsHost
         _activationMethod = activationMethod.Value.ToBridge();
         TriggerSettingChanged(ActivationMethodChanged, new ZalreRia.FrameworkAbstraction.Client.Proxies.Settings.SettingChangedEventArgs<ActivationMethod>(activationMethod2, _activationMethod));
       }
-      // A missing WindowsControlSettings is reported as On. Only an explicit Off gives Off.
-      WindowsControlMode windowsControlType = windowsControlSettings == null || windowsControlSettings.WindowsControlMode != Tobii.TecSDK.Client.WindowsControlMode.Off ? WindowsControlMode.On : WindowsControlMode.Off;
+      // A missing WindowsControlSettings is reported as gaze selection.
+      WindowsControlMode windowsControlType = windowsControlSettings == null ? WindowsControlMode.GazeSelection : windowsControlSettings.WindowsControlMode.ToBridge();
       if (windowsControlType != _windowsControlType)
       {
         WindowsControlMode windowsControlType1 = _windowsControlType;
@@ -453,7 +450,7 @@ namespace ZalreRia.Redbox.FrameworkAbstraction.SettingsHost
 
     private void OnInteractionModeChanged(object sender, InteractionModeChangedEventArgs e)
     {
-      InteractionModeChanged?.Invoke((object) this, e.InteractionMode);
+      InteractionModeChanged?.Invoke((object) this, e.InteractionMode.ToBridge());
     }
 
     /// <summary>

@@ -13,7 +13,6 @@ namespace LanriNia.Communicator.Utilities.Logger
     using System.Windows;
     using System.Xml;
 
-    using LogLevel = global::LanriNia.Communicator.Utilities.Logger.LogLevel;
 
     /// <summary>
     /// Wraps a log4net logger per name. Until Initialize runs, every instance, including Global,

@@ -15,6 +15,8 @@ namespace LanriNia.Communicator.EmailEngine.Dart
 		Implicit = 1,
 		Explicit = 2,
 		ExplicitOptional = 3,
+		Ssl = Implicit,
+		Tls = Explicit,
 	}
 	/// <summary>
 	/// Cast directly to and from the component's SectionFetch; keep the numeric values aligned with

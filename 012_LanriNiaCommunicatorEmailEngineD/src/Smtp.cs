@@ -206,12 +206,12 @@ namespace LanriNia.Communicator.EmailEngine.Dart
 		{
 			get
 			{
-				try { return _smtp.Security; }
+				try { return (Security)_smtp.Security; }
 				catch (global::Dart.PowerTCP.Mail.ProtocolException ex) { throw new ProtocolException(ex); }
 			}
 			set
 			{
-				try { _smtp.Security = value; }
+				try { _smtp.Security = (SecurityMode)value; }
 				catch (global::Dart.PowerTCP.Mail.ProtocolException ex) { throw new ProtocolException(ex); }
 			}
 		}

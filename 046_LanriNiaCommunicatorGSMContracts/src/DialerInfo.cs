@@ -91,7 +91,7 @@ namespace LanriNia.Communicator.GSMContracts
 
         /// <summary>
         /// Only InProgress, or Initializing with a known direction, maps to a call state. Every
-        /// other combination maps to Idle, including Initializing with Direction_UNKNOWN and any
+        /// other combination maps to Idle, including Initializing with Unknown and any
         /// state other than these two.
         /// </summary>
         public GSMDeviceStateType ToDeviceStateType()
@@ -111,7 +111,7 @@ namespace LanriNia.Communicator.GSMContracts
                 return GSMDeviceStateType.OutgoingCall;
             }
             else if (_dialState == DialState.Initializing &&
-                _direction == DialDirection.Direction_UNKNOWN)
+                _direction == DialDirection.Unknown)
             {
                 return GSMDeviceStateType.Idle;
             }

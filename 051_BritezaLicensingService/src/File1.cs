@@ -2,12 +2,21 @@ using System;
 using System.Runtime.InteropServices;
 using Briteza.HardwareLicensing.Client;
 using Briteza.HardwareLicensing.Client.Wpf;
+using Tobii.ISeries.Client.DataTypes;
+using ZalreRia.HardwareLicensing.Service;
 
 namespace BritezaLicensingService
 {
     internal sealed partial class LicensingService_private
     {
         private LicensingServiceClient client;
+
+        public LicensingService_private()
+        {
+            // The licensing service can't be had here: the client is handed its stand-in, which refuses.
+            var service = new LicensingServiceStandIn();
+            Client = new LicensingServiceClient(service, service);
+        }
 
         private LicensingServiceClient Client
         {

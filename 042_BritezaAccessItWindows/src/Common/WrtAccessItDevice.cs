@@ -349,6 +349,52 @@ namespace Briteza.AccessIt.Windows.Common
             return Task.FromResult(true);
         }
 
+        // assumes lock is held; drops every handle ConnectLockedAsync set up, in reverse order
+        void DisconnectLocked()
+        {
+            if (_communicationCharacteristic != null)
+            {
+                _communicationCharacteristic.ValueChanged -= OnCommunicationCharacteristicValueChanged;
+                _communicationCharacteristic = null;
+            }
+
+            if (_gattSession != null)
+            {
+                _gattSession.SessionStatusChanged -= OnGattSessionStatusChanged;
+                _gattSession.Dispose();
+                _gattSession = null;
+            }
+
+            // disposing the services ends MaintainConnection
+            _communicationService?.Dispose();
+            _communicationService = null;
+            _deviceInformationService?.Dispose();
+            _deviceInformationService = null;
+
+            if (_bleDevice != null)
+            {
+                _bleDevice.ConnectionStatusChanged -= OnDeviceConnectionStatusChanged;
+                _bleDevice.Dispose();
+                _bleDevice = null;
+            }
+
+            SetIsConnected(false);
+        }
+
+        // assumes lock is held; with the handles of an earlier connection still open, the session
+        // (MaintainConnection) brings the link back by itself, so only the current status is read
+        Task<bool> TryReconnectLockedAsync()
+        {
+            if (_bleDevice == null || _gattSession == null || _communicationCharacteristic == null)
+            {
+                return Task.FromResult(false);
+            }
+
+            SetIsConnected(_bleDevice.ConnectionStatus == BluetoothConnectionStatus.Connected
+                && _gattSession.SessionStatus == GattSessionStatus.Active);
+            return Task.FromResult(IsConnected);
+        }
+
         async Task<bool> CreateDeviceLockedAsync()
         {
             var tag = $"CreateDeviceLockedAsync -";
@@ -386,11 +432,11 @@ namespace Briteza.AccessIt.Windows.Common
                 });
             }
 
-            // Failure here throws DeviceUnreachable instead of returning false, so
+            // Failure here throws CouldNotGetDevice instead of returning false, so
             // ConnectLockedAsync's false path is not reached for this step.
             if (_bleDevice == null)
             {
-                throw new AccessItConnectionFailureException(ConnectionFailureReason.DeviceUnreachable);
+                throw new AccessItConnectionFailureException(ConnectionFailureReason.CouldNotGetDevice);
             }
 
             return true;
@@ -436,7 +482,7 @@ namespace Briteza.AccessIt.Windows.Common
 
                 if (_deviceInformationService == null || _communicationService == null)
                 {
-                    throw new AccessItConnectionFailureException(ConnectionFailureReason.ServiceNotAvailable);
+                    throw new AccessItConnectionFailureException(ConnectionFailureReason.CouldNotFindService);
                 }
             }, _disposeTcs.Token);
 
@@ -446,17 +492,17 @@ namespace Briteza.AccessIt.Windows.Common
                 {
                     try
                     {
-                        // Timeout or cancellation both become DeviceUnreachable. An
+                        // Timeout or cancellation both become CouldNotGetDevice. An
                         // AggregateException is unwrapped so an inner failure such as
-                        // ServiceNotAvailable reaches the caller with its own reason.
+                        // CouldNotFindService reaches the caller with its own reason.
                         if (!getServicesTask.Wait(ConnectionTimoutDelayInMilliseconds, _disposeTcs.Token))
                         {
-                            throw new AccessItConnectionFailureException(ConnectionFailureReason.DeviceUnreachable);
+                            throw new AccessItConnectionFailureException(ConnectionFailureReason.CouldNotGetDevice);
                         }
                     }
                     catch (OperationCanceledException)
                     {
-                        throw new AccessItConnectionFailureException(ConnectionFailureReason.DeviceUnreachable);
+                        throw new AccessItConnectionFailureException(ConnectionFailureReason.CouldNotGetDevice);
                     }
                     catch (AggregateException ae)
                     {
@@ -470,7 +516,7 @@ namespace Briteza.AccessIt.Windows.Common
             }
             catch (TaskCanceledException)
             {
-                throw new AccessItConnectionFailureException(ConnectionFailureReason.DeviceUnreachable);
+                throw new AccessItConnectionFailureException(ConnectionFailureReason.CouldNotGetDevice);
             }
 
             return true;
@@ -483,11 +529,11 @@ namespace Briteza.AccessIt.Windows.Common
             var getResult = await _bleDevice.GetGattServicesForUuidAsync(uuid, BleCacheMode);
             if (getResult.Status != GattCommunicationStatus.Success)
             {
-                throw new AccessItConnectionFailureException(ConnectionFailureReason.ServiceNotAvailable);
+                throw new AccessItConnectionFailureException(ConnectionFailureReason.CouldNotFindService);
             }
             if (getResult.Services.Count <= 0)
             {
-                throw new AccessItConnectionFailureException(ConnectionFailureReason.ServiceNotAvailable);
+                throw new AccessItConnectionFailureException(ConnectionFailureReason.CouldNotFindService);
             }
             // Only the first matching service is used if the device reports several.
             return getResult.Services[0];
@@ -551,11 +597,11 @@ namespace Briteza.AccessIt.Windows.Common
             var result = await _communicationService.GetCharacteristicsForUuidAsync(AccessItBleConstants.AccessItCommunicationCharacteristic, BleCacheMode);
             if (result.Status != GattCommunicationStatus.Success)
             {
-                throw new AccessItConnectionFailureException(ConnectionFailureReason.ServiceCharacteristicFailure);
+                throw new AccessItConnectionFailureException(ConnectionFailureReason.CoundNotFindCharacteristic);
             }
             if (result.Characteristics.Count <= 0 || result.Characteristics[0] == null)
             {
-                throw new AccessItConnectionFailureException(ConnectionFailureReason.ServiceCharacteristicFailure);
+                throw new AccessItConnectionFailureException(ConnectionFailureReason.CoundNotFindCharacteristic);
             }
             _communicationCharacteristic = result.Characteristics[0];
 
@@ -568,7 +614,7 @@ namespace Briteza.AccessIt.Windows.Common
             if (!success)
             {
                 _logger.Error($"{tag} failed to write characteristic configuration for indicate and notify");
-                throw new AccessItConnectionFailureException(ConnectionFailureReason.CannotListenForInit);
+                throw new AccessItConnectionFailureException(ConnectionFailureReason.CouldNotConfigureCharacteristic);
             }
 
             // Subscribe only after the descriptor write succeeded, so LED reports decoded by the
@@ -642,12 +688,12 @@ namespace Briteza.AccessIt.Windows.Common
 
             if (!await MaybeConnectLockedAsync())
             {
-                throw new AccessItEventFailedToSendException(aevent, EventFailedReason.NotConnected);
+                throw new AccessItEventFailedToSendException(aevent, EventFailedReason.Unreachable);
             }
 
             if (_communicationCharacteristic == null)
             {
-                throw new AccessItEventFailedToSendException(aevent, EventFailedReason.NotConnected);
+                throw new AccessItEventFailedToSendException(aevent, EventFailedReason.Unreachable);
             }
 
             // create messages
@@ -673,7 +719,7 @@ namespace Briteza.AccessIt.Windows.Common
                         if (buffer == null)
                         {
                             _logger.Error($"{tag} failed to encode accessit message");
-                            throw new AccessItEventFailedToSendException(aevent, EventFailedReason.MalformedMessage);
+                            throw new AccessItEventFailedToSendException(aevent, EventFailedReason.ProtocolError);
                         }
 
                         // even though we aren't awaiting (i.e. some form of acknowledgement or response), sending without response
@@ -686,7 +732,7 @@ namespace Briteza.AccessIt.Windows.Common
                         }
                         else if (status == GattCommunicationStatus.Unreachable)
                         {
-                            throw new AccessItEventFailedToSendException(aevent, EventFailedReason.NotConnected);
+                            throw new AccessItEventFailedToSendException(aevent, EventFailedReason.Unreachable);
                         }
                         else
                         {
@@ -961,11 +1007,11 @@ namespace Briteza.AccessIt.Windows.Common
             }
             if (status == GattCommunicationStatus.ProtocolError)
             {
-                return EventFailedReason.MalformedMessage;
+                return EventFailedReason.ProtocolError;
             }
             if (status == GattCommunicationStatus.Unreachable)
             {
-                return EventFailedReason.NotConnected;
+                return EventFailedReason.Unreachable;
             }
             return EventFailedReason.Unknown;
         }

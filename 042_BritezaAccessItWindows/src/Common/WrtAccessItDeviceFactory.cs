@@ -43,7 +43,7 @@ namespace Briteza.AccessIt.Windows.Common
             });
 
             if (bleDevice == null) {
-                throw new AccessItConnectionFailureException(ConnectionFailureReason.Unknown);
+                throw new AccessItConnectionFailureException(ConnectionFailureReason.CouldNotGetDevice);
             }
 
             return new WrtAccessItDevice(bleDevice, _logger, _dispatcher, this);

@@ -102,6 +102,29 @@ namespace Briteza.AccessIt.Windows.Common
             }
         }
 
+        public void Stop()
+        {
+            lock (_watcherLock)
+            {
+                // Undoes Start: the handlers go first, so the Stopped handler cannot start the
+                // watcher again, then the token is cancelled so waiting handlers leave.
+                if (_watcherTcs != null)
+                {
+                    _watcher.Added -= OnDeviceWatcherDeviceAdded;
+                    _watcher.Updated -= OnDeviceWatcherDeviceUpdated;
+                    _watcher.Removed -= OnDeviceWatcherDeviceRemoved;
+                    _watcher.EnumerationCompleted -= OnDeviceWatcherEnumerationCompleted;
+                    _watcher.Stopped -= OnDeviceWatcherEnumerationStopped;
+
+                    _watcher.Stop();
+
+                    _watcherTcs.Cancel();
+                    _watcherTcs.Dispose();
+                    _watcherTcs = null;
+                }
+            }
+        }
+
         private void Dispose(bool disposing)
         {
             Stop();

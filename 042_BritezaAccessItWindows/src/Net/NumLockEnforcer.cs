@@ -48,11 +48,11 @@ namespace Briteza.AccessIt.Windows.Net
 			{
 				return true;
 			}
-			if (_Led.HasFlag(KeyboardLed.NumLock))
+			if (_Led.HasFlag(KeyboardLed.Led_NumLock))
 			{
 				return true;
 			}
-			return _DeviceToEnforce.SendEventAsync(KeyboardEvent.NumLock + KeyboardEvent.Stroke, useMicrophoneMute: true).Result;
+			return _DeviceToEnforce.SendEventAsync(KeyboardEvent.NumLock + KeyboardEvent.Stroke, waitForResponse: true).Result;
 		}
 	}
 }

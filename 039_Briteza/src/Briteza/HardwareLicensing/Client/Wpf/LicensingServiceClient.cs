@@ -3,7 +3,7 @@ using System.Linq;
 using System.ServiceProcess;
 using System.Threading;
 using ZalreRia.HardwareLicensing.Client.Contracts;
-using ZalreRia.HardwareLicensing.Client.DataTypes;
+using Tobii.ISeries.Client.DataTypes;
 
 namespace Briteza.HardwareLicensing.Client.Wpf
 {

@@ -1,7 +1,7 @@
 using System.ServiceModel;
 using System.ServiceModel.Channels;
 using ZalreRia.HardwareLicensing.Client.Contracts;
-using ZalreRia.HardwareLicensing.Client.DataTypes;
+using Tobii.ISeries.Client.DataTypes;
 
 namespace Briteza.HardwareLicensing.Client.Wpf
 {

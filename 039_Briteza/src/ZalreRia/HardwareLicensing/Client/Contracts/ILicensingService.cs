@@ -1,5 +1,5 @@
 using System.ServiceModel;
-using ZalreRia.HardwareLicensing.Client.DataTypes;
+using Tobii.ISeries.Client.DataTypes;
 
 namespace ZalreRia.HardwareLicensing.Client.Contracts
 {

@@ -135,6 +135,11 @@ namespace LanriNia.Communicator.PluginBase
         void PrepareSwitchUser();
 
         /// <summary>
+        /// Converts a version 3 script line into the plugin's commands; false when the line is not the plugin's.
+        /// </summary>
+        bool ConvertCommand(string line);
+
+        /// <summary>
         /// The three lists hold property values at page, display and all-pages level. Return true
         /// to accept the edits.
         /// </summary>

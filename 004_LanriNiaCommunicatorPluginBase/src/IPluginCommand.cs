@@ -80,6 +80,12 @@ namespace LanriNia.Communicator.PluginBase
         bool HasDialog { get; }
 
         /// <summary>
+        /// Returns true if the command belongs on a button's script only, so the script editor
+        /// offers it only when a button is edited.
+        /// </summary>
+        bool ButtonOnlyCommand { get; }
+
+        /// <summary>
         /// Returns the last called result from Execute(). Can be successfully executed or the execution failed.
         /// </summary>
         string ExecuteResult { get; }

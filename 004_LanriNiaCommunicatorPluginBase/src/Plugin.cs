@@ -9,56 +9,6 @@ namespace LanriNia.Communicator.PluginBase
 
     #region Interfaces
 
-    public interface IPlugin
-    {
-        /// <summary>
-        /// Members an add-on exposes to the host: identity, lifecycle, and the operations,
-        /// commands, properties, variables, templates and user settings it supports.
-        /// </summary>
-        string ID { get; }
-        string Name { get; }
-        string Version { get; }
-        DisplayDocument DisplayDocument { get; }
-        /// <summary>
-        /// isFirstStart and isLastStop let the add-on tell the first start and the last stop apart
-        /// from repeated starts and stops.
-        /// </summary>
-        void Start(IDisplayDocument document, bool isFirstStart);
-        void Stop(bool isLastStop); // The plugin should stop all work.
-        void Shutdown(); // The plugin can perform clean up before it is unloaded
-
-        IOperationCollection GetSupportedOperations();
-        ICommandCollection GetSupportedCommands();
-        IPropertyCollection GetSupportedProperties();
-        IVariableCollection GetSupportedVariables();
-        List<IPluginUserSetting> GetSupportedUserSettings();
-        List<IPluginButtonTemplate> GetSupportedButtonTemplates();
-    
-        void DoWhenDocumentWasOpened();
-        void DoWhenDocumentWasClosed();
-
-        IScriptCommand CreateDefaultScriptCommand(int commandId, List<IProperty> properties);
-    }
-
-    public interface IPluginVariable
-    {
-        string ID { get; set; }
-        string Name { get; set; }
-        IPlugin Plugin { get; set; }
-
-        KeyboardContextType PreferedKeyboardContext { get; }
-    }
-
-    public interface IPluginProperty
-    {
-        string ID { get; set; }
-        PluginPropertyType Type { get; set; }
-        string DefaultValue { get; set; }
-        IPlugin Plugin { get; set; }
-
-        bool IsTranslatable { get; }
-    }
-
     public interface IOperationCollection
     {
         int GetCount();
@@ -73,14 +23,6 @@ namespace LanriNia.Communicator.PluginBase
         IPluginCommand GetAt(int index);
         bool IsCommandSupported(string id);
         IPluginCommand GetCommand(string id);
-    }
-
-    public interface IPropertyCollection
-    {
-        int GetCount();
-        IPluginProperty GetAt(int index);
-        bool IsPropertySupported(string id);
-        IPluginProperty GetPropertySetting(string id);
     }
 
     public interface IVariableCollection

@@ -8,7 +8,7 @@ namespace LanriNia.Communicator.PluginBase
         /// Linear scan in collection order, so when several commands share an id the first one
         /// wins. Returns null when none matches, so callers must check.
         /// </summary>
-        public static ScriptCommand GetFirstScriptCommandById(this ScriptCommandCollection collection, string id)
+        public static VSCommunicatorLib.ScriptCommand GetFirstScriptCommandById(this ScriptCommandCollection collection, string id)
         {
             for (int i = 0, count = collection.Count; i < count; i++)
             {

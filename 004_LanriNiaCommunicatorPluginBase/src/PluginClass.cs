@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using LanriNia.Communicator.PluginBase.Manager;
 using VSCommunicatorLib;
 
 namespace LanriNia.Communicator.PluginBase
@@ -225,6 +224,16 @@ namespace LanriNia.Communicator.PluginBase
         /// </summary>
         public virtual void PrepareSwitchUser()
         {
+        }
+
+        /// <summary>
+        /// Converts a version 3 script line into the plugin's commands.
+        /// </summary>
+        /// <param name="line">Version 3 script line.</param>
+        /// <returns><c>true</c> if the line was the plugin's and is converted; otherwise <c>false</c>.</returns>
+        public virtual bool ConvertCommand(string line)
+        {
+            return false;
         }
 
         /// <summary>

@@ -125,6 +125,11 @@ namespace LanriNia.Communicator.PluginBase
         public bool HasDialog { get; protected set; }
 
         /// <summary>
+        /// Command is offered for button scripts only.
+        /// </summary>
+        public bool ButtonOnlyCommand { get; protected set; }
+
+        /// <summary>
         /// (Optional) Shows the command user control 
         /// </summary>
         /// <param name="properties">Command properties</param>

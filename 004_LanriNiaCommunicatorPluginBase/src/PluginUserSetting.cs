@@ -6,26 +6,6 @@ namespace LanriNia.Communicator.PluginBase
 {
     // ReSharper disable RedundantBraces
 
-    #region Interfaces
-
-    public interface IPluginUserSetting
-    {
-        string Name { get; }
-        string Description { get; }
-        IPluginUserSettingPath GetAt(int index);
-        int GetUserSettingsCount();
-        int Level { get; }
-    }
-
-    public interface IPluginUserSettingPath
-    {
-        string Path { get; set; }
-        bool IsFolder { get; set; }
-        bool IsInMyDocumnetsFolder { get; set; }
-    }
-
-    #endregion
-
     #region Class implementations
 
     /// <summary>

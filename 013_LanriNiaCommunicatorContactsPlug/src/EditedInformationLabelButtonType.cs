@@ -1,5 +1,5 @@
 using LanriNia.Communicator.PluginBase;
-using CalteTix;
+using VSCommunicatorLib;
 using LanriNia.Communicator.ContactsPlugin.Properties;
 using System.Collections.Generic;
 using System.Globalization;

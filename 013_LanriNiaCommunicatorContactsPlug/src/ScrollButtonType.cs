@@ -11,7 +11,7 @@ using LanriNia.Communicator.PluginBase.Dialogs;
 
 using LanriNia.Communicator.PluginUtilities.Forms;
 
-using CalteTix;
+using VSCommunicatorLib;
 
 namespace LanriNia.Communicator.ContactsPlugin
 {

@@ -9,7 +9,7 @@ using LanriNia.Communicator.ContactsPlugin.Properties;
 using LanriNia.Communicator.PluginBase;
 using LanriNia.Communicator.PluginBase.Dialogs;
 
-using CalteTix;
+using VSCommunicatorLib;
 
 namespace LanriNia.Communicator.ContactsPlugin
 {

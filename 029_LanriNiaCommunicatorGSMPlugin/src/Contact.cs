@@ -1,6 +1,6 @@
 using System;
 using LanriNia.Communicator.PluginUtilities;
-using SollaRaLib;
+using VSCommunicatorLib;
 using LanriNia.Communicator.GSMPlugin.Properties;
 
 namespace LanriNia.Communicator.GSMPlugin

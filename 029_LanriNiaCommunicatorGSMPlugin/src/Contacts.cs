@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using SollaRaLib;
+using VSCommunicatorLib;
 using Contact = LanriNia.Communicator.GSMPlugin.Contact;
 
 namespace LanriNia.Communicator.GSMPlugin

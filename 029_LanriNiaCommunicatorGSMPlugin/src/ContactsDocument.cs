@@ -1,5 +1,5 @@
 using LanriNia.Communicator.PluginUtilities.Displays;
-using SollaRaLib;
+using VSCommunicatorLib;
 using FastColorTranslator = LanriNia.Communicator.PluginUtilities.Performance.FastColorTranslator;
 
 namespace LanriNia.Communicator.GSMPlugin

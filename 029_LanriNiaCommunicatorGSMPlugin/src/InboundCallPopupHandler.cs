@@ -1,7 +1,7 @@
 using System;
 using LanriNia.Communicator.GSMContracts;
 using LanriNia.Communicator.GSMContracts.Utils;
-using SollaRaLib;
+using VSCommunicatorLib;
 
 namespace LanriNia.Communicator.GSMPlugin
 {

@@ -1,5 +1,5 @@
 using LanriNia.Communicator.GSMContracts.Utils;
-using SollaRaLib;
+using VSCommunicatorLib;
 
 namespace LanriNia.Communicator.GSMPlugin
 {

@@ -18,7 +18,7 @@ namespace LanriNia.Communicator.GSMPlugin
 
         public override void Execute(List<IProperty> properties)
         {
-            SollaRaLib.MessageWindow activeMessageWindow = this.Plugin.DisplayDocument.Application.Tools.MessageWindowCollection.ActiveMessageWindow;
+            VSCommunicatorLib.MessageWindow activeMessageWindow = this.Plugin.DisplayDocument.Application.Tools.MessageWindowCollection.ActiveMessageWindow;
             if (activeMessageWindow != null)
             {
                 string number = activeMessageWindow.Text;

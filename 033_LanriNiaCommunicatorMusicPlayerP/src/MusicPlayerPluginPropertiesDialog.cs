@@ -9,7 +9,7 @@ namespace LanriNia.Communicator.MusicPlayerPlugin
     public partial class MusicPlayerPluginPropertiesDialog : LanriNia.Communicator.PluginUtilities.Forms.PluginPropertiesDialog
     {
         // Constructor
-        public MusicPlayerPluginPropertiesDialog(CalteTix.DisplayDocument DispDoc, 
+        public MusicPlayerPluginPropertiesDialog(VSCommunicatorLib.DisplayDocument DispDoc, 
                                                  IPlugin plugin,
                                                  ref List<PluginPropertyValue> page,
                                                  ref List<PluginPropertyValue> display,

@@ -28,7 +28,7 @@ namespace LanriNia.Communicator.TicTacToe
         public override void Execute(System.Collections.Generic.List<IProperty> properties)
         {
             ExecuteCount += 1;
-            CalteTix.DisplayButton button = Document.DisplayDocument.PressedButton;
+            VSCommunicatorLib.DisplayButton button = Document.DisplayDocument.PressedButton;
 
             if (button != null)
             {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using System.IO;
-using CalteTix;
+using VSCommunicatorLib;
 using System.Drawing;
 using LanriNia.Communicator.PluginBase;
 using LanriNia.Communicator.Email.ButtonTypes;

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using LanriNia.Communicator.PluginBase;
 using LanriNia.Communicator.TextFiles.Properties;
-using CalteTix;
+using VSCommunicatorLib;
 
 namespace LanriNia.Communicator.TextFiles
 {

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using SollaRaLib;
+using VSCommunicatorLib;
 using LanriNia.Communicator.PluginBase;
 using LanriNia.Communicator.TextFiles.Dialogs;
 using LanriNia.Communicator.TextFiles.PluginProperties;

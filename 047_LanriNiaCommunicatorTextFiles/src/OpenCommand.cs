@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using LanriNia.Communicator.PluginBase;
-using SollaRaLib;
+using VSCommunicatorLib;
 using LanriNia.Communicator.TextFiles.Dialogs;
 using LanriNia.Communicator.TextFiles.PluginProperties;
 using LanriNia.Communicator.TextFiles.Properties;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using LanriNia.Communicator.PluginBase;
 using LanriNia.Communicator.TextFiles.Properties;
 using LanriNia.Communicator.TextFiles.PluginProperties;
-using SollaRaLib;
+using VSCommunicatorLib;
 using LanriNia.Communicator.TextFiles.Dialogs;
 
 namespace LanriNia.Communicator.TextFiles

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using LanriNia.Communicator.PluginBase;
 using LanriNia.Communicator.TextFiles.Dialogs;
 using LanriNia.Communicator.TextFiles.Properties;
-using SollaRaLib;
+using VSCommunicatorLib;
 
 namespace LanriNia.Communicator.TextFiles
 {

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using LanriNia.Communicator.PluginBase.Scripting.Execution;
 
 namespace LanriNia.Communicator.PluginBase.ListButton
 {

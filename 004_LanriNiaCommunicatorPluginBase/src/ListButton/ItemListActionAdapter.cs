@@ -1,11 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Properties = System.Collections.Generic.List<LanriNia.Communicator.PluginBase.IProperty>;
 using VSCommunicatorLib;
 
 namespace LanriNia.Communicator.PluginBase.ListButton
 {
+    using Properties = System.Collections.Generic.List<LanriNia.Communicator.PluginBase.IProperty>;
     /// <summary>
     /// Wraps an item action as a plugin command that only runs from a button, and resolves the item
     /// shown on the pressed list button before calling the action.

@@ -4,10 +4,10 @@ using System.Globalization;
 using System.Linq;
 using LanriNia.Communicator.PluginBase.ListButton.Scrolling;
 using VSCommunicatorLib;
-using Properties = System.Collections.Generic.List<LanriNia.Communicator.PluginBase.IProperty>;
 
 namespace LanriNia.Communicator.PluginBase.ListButton
 {
+    using Properties = System.Collections.Generic.List<LanriNia.Communicator.PluginBase.IProperty>;
     /// <summary>
     /// Presents an item button type to the host as a list button type, filling each slot from the
     /// controller's current view of its list.

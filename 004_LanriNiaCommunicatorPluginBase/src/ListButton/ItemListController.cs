@@ -106,6 +106,7 @@ namespace LanriNia.Communicator.PluginBase.ListButton
             if (!_scrollButtonTypes.Contains(pluginObjectId))
                 _scrollButtonTypes.Add(pluginObjectId);
 
+            buttonType.Plugin = _plugin;
             _plugin.ButtonTypes.Add(buttonType);
             _plugin.Commands.Add(action);
         }
@@ -118,6 +119,7 @@ namespace LanriNia.Communicator.PluginBase.ListButton
         {
             _scrollStatusButtonType = buttonType;
 
+            buttonType.Plugin = _plugin;
             _plugin.ButtonTypes.Add(buttonType);
         }
 

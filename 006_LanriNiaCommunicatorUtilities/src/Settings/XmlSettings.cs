@@ -76,7 +76,7 @@ namespace LanriNia.Communicator.Utilities.Settings
 		/// <param name="key">The key to get.</param>
 		/// <param name="defaultValue">The default value to return if the key does not exist.</param>
 		/// <returns>The value of the key, or <c>defaultValue</c> if the specified key does not exist.</returns>
-		public string GetKeyValue(string section, string key, string defaultValue)
+		public string GetKeyValue(string section, string key, string defaultValue = null)
 		{
 			string keyValue = defaultValue;
 

@@ -33,6 +33,7 @@ namespace LanriNia.Communicator.Utilities.Win32
         public enum EFileAttributes : uint
         {
             Normal = 0x80,
+            EFA_Overlapped = 0x40000000,
         }
 
         [DllImport("kernel32.dll", CharSet = CharSet.Unicode, SetLastError = true)]

@@ -6,7 +6,7 @@ namespace LanriNia.Communicator.Utilities.Win32
     /// <summary>
     /// user32.dll functions. Partial: each caller's members may stand in their own file.
     /// </summary>
-    public static partial class User
+    public partial class User
     {
         [DllImport("user32.dll", CharSet = CharSet.Auto)]
         public static extern IntPtr SendMessage(IntPtr hWnd, uint msg, IntPtr wParam, IntPtr lParam);

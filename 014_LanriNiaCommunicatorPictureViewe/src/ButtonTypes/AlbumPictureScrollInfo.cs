@@ -37,7 +37,7 @@ namespace LanriNia.Communicator.PictureViewer.ButtonTypes
 
         public override void UpdateButton(int buttonID, List<IProperty> properties)
         {
-            CalteTix.DisplayButton button = Plugin.DisplayDocument.Display.GetButtonFromID(buttonID);
+            VSCommunicatorLib.DisplayButton button = Plugin.DisplayDocument.Display.GetButtonFromID(buttonID);
 
             if (button != null)
             {
@@ -53,7 +53,7 @@ namespace LanriNia.Communicator.PictureViewer.ButtonTypes
                     // buttons on this page.
                     if (scrollInfo == null || scrollInfo.UiListSize == 0)
                     {
-                        CalteTix.Page page = button.Page;
+                        VSCommunicatorLib.Page page = button.Page;
                         // The highest index is zero-based, so one is added. For example, buttons
                         // with indexes 0 to 5 give a list size of 6.
                         int listSize = page.GetHighestListIndexByType("{6D21B7E5-FC7F-4f88-8BC3-B3957F718CF5}") + 1;
@@ -91,7 +91,7 @@ namespace LanriNia.Communicator.PictureViewer.ButtonTypes
 
         public override void UpdateButtonSetupView(int buttonID, List<IProperty> properties)
         {
-            CalteTix.DisplayButton button = Plugin.DisplayDocument.Display.GetButtonFromID(buttonID);
+            VSCommunicatorLib.DisplayButton button = Plugin.DisplayDocument.Display.GetButtonFromID(buttonID);
 
             if (button != null)
             {

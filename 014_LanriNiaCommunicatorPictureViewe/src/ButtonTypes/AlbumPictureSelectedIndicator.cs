@@ -34,7 +34,7 @@ namespace LanriNia.Communicator.PictureViewer.ButtonTypes
 
         public override void UpdateButton(int buttonID, List<IProperty> properties)
         {
-            CalteTix.DisplayButton button = Plugin.DisplayDocument.Display.GetButtonFromID(buttonID);
+            VSCommunicatorLib.DisplayButton button = Plugin.DisplayDocument.Display.GetButtonFromID(buttonID);
 
             if (button != null)
             {
@@ -60,7 +60,7 @@ namespace LanriNia.Communicator.PictureViewer.ButtonTypes
 
         public override void UpdateButtonSetupView(int buttonID, List<IProperty> properties)
         {
-            CalteTix.DisplayButton button = Plugin.DisplayDocument.Display.GetButtonFromID(buttonID);
+            VSCommunicatorLib.DisplayButton button = Plugin.DisplayDocument.Display.GetButtonFromID(buttonID);
 
             if (button != null)
             {

@@ -32,7 +32,7 @@ namespace LanriNia.Communicator.PictureViewer.ButtonTypes
 
         public override void UpdateButton(int buttonID, List<IProperty> properties)
         {
-            CalteTix.DisplayButton button = Plugin.DisplayDocument.Display.GetButtonFromID(buttonID);
+            VSCommunicatorLib.DisplayButton button = Plugin.DisplayDocument.Display.GetButtonFromID(buttonID);
 
             if (button != null)
             {
@@ -41,7 +41,7 @@ namespace LanriNia.Communicator.PictureViewer.ButtonTypes
                 // on this page. The highest zero-based index plus one gives the count.
                 if (scrollInfo == null || scrollInfo.UiListSize == 0)
                 {
-                    CalteTix.Page page = button.Page;
+                    VSCommunicatorLib.Page page = button.Page;
                     int listSize = page.GetHighestListIndexByType("{D3890AC3-E451-4ead-A22A-07CDBFE9B22C}") + 1;
                     
                     Document.PictureLibrary.AlbumManager.SetScrolling(PluginUtilities.Commands.ScrollType.ListSize, 0, listSize, Plugin.DisplayDocument);
@@ -71,7 +71,7 @@ namespace LanriNia.Communicator.PictureViewer.ButtonTypes
 
         public override void UpdateButtonSetupView(int buttonID, List<IProperty> properties)
         {
-            CalteTix.DisplayButton button = Plugin.DisplayDocument.Display.GetButtonFromID(buttonID);
+            VSCommunicatorLib.DisplayButton button = Plugin.DisplayDocument.Display.GetButtonFromID(buttonID);
 
             if (button != null)
             {

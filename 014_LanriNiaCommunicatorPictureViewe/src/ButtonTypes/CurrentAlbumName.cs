@@ -32,7 +32,7 @@ namespace LanriNia.Communicator.PictureViewer.ButtonTypes
 
         public override void UpdateButton(int buttonID, List<IProperty> properties)
         {
-            CalteTix.DisplayButton button = Plugin.DisplayDocument.Display.GetButtonFromID(buttonID);
+            VSCommunicatorLib.DisplayButton button = Plugin.DisplayDocument.Display.GetButtonFromID(buttonID);
 
             if (button != null)
             {
@@ -54,7 +54,7 @@ namespace LanriNia.Communicator.PictureViewer.ButtonTypes
 
         public override void UpdateButtonSetupView(int buttonID, List<IProperty> properties)
         {
-            CalteTix.DisplayButton button = Plugin.DisplayDocument.Display.GetButtonFromID(buttonID);
+            VSCommunicatorLib.DisplayButton button = Plugin.DisplayDocument.Display.GetButtonFromID(buttonID);
 
             if (button != null)
             {

@@ -27,7 +27,7 @@ namespace LanriNia.Communicator.PictureViewer.Commands
 
         public override void Execute(List<IProperty> properties)
         {
-            CalteTix.DisplayButton button = Plugin.DisplayDocument.PressedButton;
+            VSCommunicatorLib.DisplayButton button = Plugin.DisplayDocument.PressedButton;
 
             if (button == null)
             {

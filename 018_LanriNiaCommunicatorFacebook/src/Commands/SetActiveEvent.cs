@@ -2,7 +2,7 @@ using System.Windows.Forms;
 using LanriNia.Communicator.Facebook.Engine;
 using LanriNia.Communicator.Facebook.Properties;
 using LanriNia.Communicator.PluginBase;
-using CalteTix;
+using VSCommunicatorLib;
 
 namespace LanriNia.Communicator.Facebook.Commands
 {

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using LanriNia.Communicator.Facebook.Properties;
 using LanriNia.Communicator.PluginBase;
-using CalteTix;
+using VSCommunicatorLib;
 
 namespace LanriNia.Communicator.Facebook.Commands
 {

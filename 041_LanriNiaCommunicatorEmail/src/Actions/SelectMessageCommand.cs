@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-using CalteTix;
+using VSCommunicatorLib;
 using LanriNia.Communicator.Email.Engine;
 using LanriNia.Communicator.Email.Properties;
 using LanriNia.Communicator.PluginBase;

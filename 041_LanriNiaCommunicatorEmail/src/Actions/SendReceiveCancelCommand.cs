@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-using CalteTix;
+using VSCommunicatorLib;
 using LanriNia.Communicator.Email.Engine;
 using LanriNia.Communicator.Email.Properties;
 using LanriNia.Communicator.PluginBase;

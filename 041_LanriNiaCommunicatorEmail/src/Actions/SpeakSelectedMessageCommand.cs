@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-using CalteTix;
+using VSCommunicatorLib;
 using LanriNia.Communicator.PluginBase;
 using LanriNia.Communicator.EmailEngine;
 using LanriNia.Communicator.Email.Engine;

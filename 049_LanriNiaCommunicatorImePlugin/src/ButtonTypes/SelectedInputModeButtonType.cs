@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using CalteTix;
+using VSCommunicatorLib;
 using LanriNia.Communicator.ImePlugin.Properties;
 using LanriNia.Communicator.PluginBase;
 

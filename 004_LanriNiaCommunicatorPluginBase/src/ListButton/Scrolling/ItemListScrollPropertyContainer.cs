@@ -32,6 +32,7 @@ namespace LanriNia.Communicator.PluginBase.ListButton.Scrolling
             properties.Clear();
             properties.SetScrollDirection(ScrollDirection);
             properties.SetAssociatedButtonIndex(AssociatedButtonIndex);
+            GetListId(properties);
         }
 
         public bool Validate()

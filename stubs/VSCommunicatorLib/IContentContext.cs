@@ -1,0 +1,11 @@
+// Stand-in for the host program's type library VSCommunicatorLib (the host is not rebuilt; this holds what it is given).
+namespace VSCommunicatorLib
+{
+    public interface IContentContext
+    {
+        string Name { get; set; }
+        string HomePagePath { get; set; }
+        SelectedDisplaysCollection SelectedPageSets { get; }
+        string GetHomePageReference();
+    }
+}

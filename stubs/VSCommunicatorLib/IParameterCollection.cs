@@ -1,0 +1,10 @@
+// Stand-in for the host program's type library VSCommunicatorLib (the host is not rebuilt; this holds what it is given).
+namespace VSCommunicatorLib
+{
+    public interface IParameterCollection
+    {
+        int Count { get; }
+        Parameter GetAt(int index);
+        void Add(string name, string value);
+    }
+}

@@ -154,7 +154,7 @@ namespace LanriNia.Communicator.DeviceAccess
                 {
                     if (OnDeviceReady != null)
                     {
-                        OnDeviceReady.Fire(null, EventArgs.Empty);
+                        EventHelper.Fire(OnDeviceReady, null, EventArgs.Empty);
                     }
                     OnDeviceReady = null;
                 }
@@ -265,6 +265,8 @@ namespace LanriNia.Communicator.DeviceAccess
                     return new CSeries.CSeriesDevice();
                 case DeviceType.ISeries:
                     return new ISeries.ISeriesDevice();
+                case DeviceType.PigletM8:
+                    return new PigletM8.PigletM8Device();
             }
 
             return GenericPC.Factory.CreateGenericPcDevice();
@@ -316,6 +318,11 @@ namespace LanriNia.Communicator.DeviceAccess
             if (P10.P10Identifier.IdentifyDevice())
             {
                 return DeviceType.P10;
+            }
+
+            if (PigletM8.PigletM8Identifier.IdentifyDevice())
+            {
+                return DeviceType.PigletM8;
             }
 
             return DeviceType.GenericPc;

@@ -13,6 +13,7 @@ namespace LanriNia.Communicator.DeviceAccess
         GenericPc,
         P10,
         CSeries,
-        ISeries
+        ISeries,
+        PigletM8
     }
 }

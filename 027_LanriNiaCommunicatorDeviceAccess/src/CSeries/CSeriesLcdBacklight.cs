@@ -14,20 +14,20 @@ namespace LanriNia.Communicator.DeviceAccess.CSeries
         internal CSeriesLcdBacklight()
         {
             // Both arrays are matched by index and must stay the same length. For example, 56%
-            // corresponds to Level5.
+            // corresponds to Level_6.
             var supportedPercents = new[] { 0, 11, 22, 33, 44, 56, 67, 78, 89, 100 };
             var cxBlLevelMap = new[]
                                         {
-                                            LcdBacklightLevel.Level0,
-                                            LcdBacklightLevel.Level1,
-                                            LcdBacklightLevel.Level2,
-                                            LcdBacklightLevel.Level3,
-                                            LcdBacklightLevel.Level4,
-                                            LcdBacklightLevel.Level5,
-                                            LcdBacklightLevel.Level6,
-                                            LcdBacklightLevel.Level7,
-                                            LcdBacklightLevel.Level8,
-                                            LcdBacklightLevel.Level9,
+                                            LcdBacklightLevel.Level_1,
+                                            LcdBacklightLevel.Level_2,
+                                            LcdBacklightLevel.Level_3,
+                                            LcdBacklightLevel.Level_4,
+                                            LcdBacklightLevel.Level_5,
+                                            LcdBacklightLevel.Level_6,
+                                            LcdBacklightLevel.Level_7,
+                                            LcdBacklightLevel.Level_8,
+                                            LcdBacklightLevel.Level_9,
+                                            LcdBacklightLevel.Level_10,
                                         };
             _converter = new LevelConverter<LcdBacklightLevel>(supportedPercents, cxBlLevelMap);
 

@@ -45,7 +45,7 @@ namespace LanriNia.Communicator.DeviceAccess.CSeries
         {
             using (Process process = Process.GetProcessById((int)processId))
             {
-                Win32.User.SetForegroundWindow(process.MainWindowHandle);
+                Utilities.Win32.User.SetForegroundWindow(process.MainWindowHandle);
             }
             
             return true;

@@ -21,7 +21,7 @@ namespace LanriNia.Communicator.DeviceAccess.GenericPC
 
             if (_watcher != null)
             {
-                _watcher.EventArrived += (s, e) => InvokeHelper.InvokeIfRequired(() => LevelChanged.Fire(this, EventArgs.Empty));
+                _watcher.EventArrived += (s, e) => InvokeHelper.InvokeIfRequired(() => EventHelper.Fire(LevelChanged, this, EventArgs.Empty));
                 _watcher.Start();
             }
             else

@@ -20,7 +20,7 @@ namespace LanriNia.Communicator.DeviceAccess.ISeries
                     _service.IsHeadphoneAttachedChanged += (s, e) =>
                                                 InvokeHelper.InvokeIfRequired
                                                     (
-                                                     () => AudioJackConnectedChanged.Fire(this, new AudioJackConnectedChangedEventArgs { IsConnected = e.IsHeadphoneAttached })
+                                                     () => EventHelper.Fire(AudioJackConnectedChanged, this, new AudioJackConnectedChangedEventArgs { IsConnected = e.IsHeadphoneAttached })
                                                     );
                 }
             }

@@ -8,6 +8,14 @@ namespace LanriNia.Communicator.DeviceAccess.ISeries
 	/// </summary>
 	internal class ISeriesDevice : Device
 	{
+		internal ISeriesDevice()
+			: base(DeviceType.ISeries, GenericPC.WmiLcdBacklight.Create(), null, new ISeriesSettingsDialog(),
+				  new ISeriesCustomActionsController(), null, new ISeriesBlueTooth(ISeriesManager.Instance, new ISeriesBluetoothPort()),
+				  new ISeriesEchoCancellationController(), new ISeriesSwitchController(),
+				  new ISeriesTemperatureInformationController(), new ISeriesAudioJack())
+		{
+		}
+
 		public override bool IsFeatureEnabled(Feature feature)
 		{
 			try

@@ -15,7 +15,7 @@ namespace LanriNia.Communicator.DeviceAccess.ISeries
 		/// Modal: the parent window stays disabled until the control center window is gone.
 		/// </summary>
 		public ISeriesSettingsDialog()
-			: base(isModal: true)
+			: base(supportModalWindow: true)
 		{
 		}
 
@@ -68,7 +68,7 @@ namespace LanriNia.Communicator.DeviceAccess.ISeries
 		{
 			var sw = Stopwatch.StartNew();
 			var iccWindow = FindIccWindowHandle(applicationWindow);
-			while (iccWindow == User.INVALID_HANDLE_VALUE && sw.ElapsedMilliseconds < 10000)
+			while (iccWindow == Win32Defs.INVALID_HANDLE_VALUE && sw.ElapsedMilliseconds < 10000)
 			{
 				Thread.Sleep(50);
 
@@ -86,10 +86,10 @@ namespace LanriNia.Communicator.DeviceAccess.ISeries
 
 			if (iccProcess == null)
 			{
-				return User.INVALID_HANDLE_VALUE;
+				return Win32Defs.INVALID_HANDLE_VALUE;
 			}
 
-			var resultWnd = User.INVALID_HANDLE_VALUE;
+			var resultWnd = Win32Defs.INVALID_HANDLE_VALUE;
 
 			User.EnumWindows((wndHandle, _) =>
 			{
@@ -187,7 +187,7 @@ namespace LanriNia.Communicator.DeviceAccess.ISeries
 						break;
 					case Feature.Bluetooth:
 					case Feature.IR:
-						serviceClient.ShowControlCenterAsChildWithSection(parent, ControlCenterSection.Connections, false);
+						serviceClient.ShowControlCenterAsChildWithSection(parent, ControlCenterSection.Wireless, false);
 						break;
 					default:
 						serviceClient.ShowControlCenterAsChild(parent, false);

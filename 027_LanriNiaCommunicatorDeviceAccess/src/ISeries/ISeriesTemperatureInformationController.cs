@@ -17,7 +17,7 @@ namespace LanriNia.Communicator.DeviceAccess.ISeries
                 IServiceClient isc = ISeriesManager.Instance;
                 if (isc != null)
                 {
-                    isc.CriticalTemperature += (s, e) => InvokeHelper.InvokeIfRequired(() => CriticalTemperaturWarning.Fire(this, e));
+                    isc.CriticalTemperature += (s, e) => InvokeHelper.InvokeIfRequired(() => EventHelper.Fire(CriticalTemperaturWarning, this, e));
                 }
             }
             catch (Exception e)

@@ -37,8 +37,8 @@ namespace LanriNia.Communicator.DeviceAccess.Interop
 
 		private void OnSwitchTriggered(object sender, SwitchTriggeredEventArgs switchTriggeredEventArgs)
 		{
-			// Any event type other than Pressed is reported as a release.
-			var down = switchTriggeredEventArgs.EventType == SwitchTriggeredEventType.Pressed;
+			// Any event type other than Down is reported as a release.
+			var down = switchTriggeredEventArgs.EventType == SwitchTriggeredEventType.Down;
 			NotifyObservers(switchTriggeredEventArgs.Id, down);
 		}
 

@@ -28,7 +28,8 @@ namespace LanriNia.Communicator.Metrics
                 {
                     if (_instance == null)
                     {
-                        string folder = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "\\Tobii\\Communicator\\5";
+                        // The program's common data folder, as PluginUtilities' ApplicationPaths names it.
+                        string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "Tobii", "Communicator", "5");
                         _instance = new MetricsSingleton(Path.Combine(folder, "Metrics.xml"));
                     }
                     return _instance;

@@ -142,7 +142,7 @@ namespace VSCommunicatorLib
         WAV,
         SoundFile = WAV,
         SAPI,
-        TTS = SAPI
+        TTS
     }
 
     public enum WindowsControlType { WindowsControlType_None, WindowsControlType_GazeSelection, WindowsControlType_MouseEmulation }
@@ -161,7 +161,7 @@ namespace VSCommunicatorLib
         PastTense = Past,
         TENSE_PAST_SIMPLE = Past,
         vtPast = Past,
-        vtPreterite = Past,
+        vtPreterite,
         PastParticiple,
         PastParticipleTense = PastParticiple,
         TENSE_PERFECT_PARTICIPLE = PastParticiple,

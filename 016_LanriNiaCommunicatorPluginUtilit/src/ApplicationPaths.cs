@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using LanriNia.Communicator.Utilities.Logging;
 
 namespace LanriNia.Communicator.PluginUtilities
 {

@@ -1,5 +1,4 @@
 using VSCommunicatorLib;
-using LanriNia.Communicator.Utilities.CommunicatorEditor;
 using LanriNia.Communicator.Utilities.Files;
 using LanriNia.Communicator.Utilities.TextFormat;
 

@@ -25,7 +25,7 @@ namespace LanriNia.Communicator.PluginUtilities
                 wordPrediction.ActiveAutoCorrect = false;
                 dispDoc.Application.Tools.SendKeysHandler.SendKeys(text);
                 Thread.Sleep(100); // wait for sent keys to arrive at the prediction window, let them overtake us.
-                Application.DoEvents(); // apply this change before auto correct is set back.
+                System.Windows.Forms.Application.DoEvents(); // apply this change before auto correct is set back.
                 wordPrediction.ActiveAutoCorrect = acutalStateOfAutoCorrection;
             }
             else

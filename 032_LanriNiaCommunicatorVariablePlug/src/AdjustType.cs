@@ -5,7 +5,7 @@ namespace LanriNia.Communicator.VariablePlugin
     /// </summary>
     public enum AdjustType
     {
-        AppentText  = 0,
+        Append      = 0,
         Plus        = 1,
         Minus       = 2,
         Divide      = 3,

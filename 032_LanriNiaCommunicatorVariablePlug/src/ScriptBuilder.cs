@@ -39,10 +39,11 @@ namespace LanriNia.Communicator.VariablePlugin
                 {
                     ScriptCommandNode scriptCommandNode = new ScriptCommandNode();
                     scriptCommandNode.ScriptCommand = scriptCommand;
-                    // The true branch continues with the next command. An if or elseif at the end
+                    // The true branch continues with the next command; an empty one (an else or
+                    // elseif comes next) ends at the matching endif. An if or elseif at the end
                     // of the list has no target.
                     if (i < commadList.Count - 1)
-                        scriptCommandNode.NextTrue = i + 1;
+                        scriptCommandNode.NextTrue = IsELSEorELSEIF(commadList[i + 1]) ? FindENDIF(commadList, i + 1) : i + 1;
                     else
                         scriptCommandNode.NextTrue = -1;
                     // Finds the false target. Nested ifs are pushed, and each endif pops one. The
@@ -93,26 +94,8 @@ namespace LanriNia.Communicator.VariablePlugin
                         // to the matching endif and skips the rest of the chain. Example: if(0)
                         // a(1) else(2) b(3) endif(4) gives a NextTrue 4. The last command, or one
                         // with no matching endif, keeps -1.
-                        if ((commadList[i + 1] is VariablePluginElseCommand) ||
-                            (commadList[i + 1] is VariablePluginElseifCommand))
-                        {
-                            stack.Clear();
-                            for (int j = i + 1; j < commadList.Count; j++)
-                            {
-                                if(commadList[j] is VariablePluginIfCommand)
-                                    stack.Push(j);
-                                else if (commadList[j] is VariablePluginEndIfCommand)
-                                {
-                                    if (stack.Count == 0)
-                                    {
-                                        scriptCommandNode.NextTrue = j;
-                                        break;
-                                    }
-                                    else if (stack.Count > 0)
-                                        stack.Pop();
-                                }
-                            }
-                        }
+                        if (IsELSEorELSEIF(commadList[i + 1]))
+                            scriptCommandNode.NextTrue = FindENDIF(commadList, i + 1);
                         else
                             scriptCommandNode.NextTrue = i + 1;
                     }
@@ -124,6 +107,31 @@ namespace LanriNia.Communicator.VariablePlugin
         #endregion
         
         #region private methods
+        private static bool IsELSEorELSEIF(IPluginCommand command)
+        {
+            return (command is VariablePluginElseCommand) || (command is VariablePluginElseifCommand);
+        }
+
+        /// <summary>
+        /// The index of the endif that closes the block open at start, or -1 when there is none.
+        /// </summary>
+        private static int FindENDIF(List<IPluginCommand> commadList, int start)
+        {
+            Stack<int> stack = new Stack<int>();
+            for (int j = start; j < commadList.Count; j++)
+            {
+                if(commadList[j] is VariablePluginIfCommand)
+                    stack.Push(j);
+                else if (commadList[j] is VariablePluginEndIfCommand)
+                {
+                    if (stack.Count == 0)
+                        return j;
+                    stack.Pop();
+                }
+            }
+            return -1;
+        }
+
         private bool IsIForELSEIF(IPluginCommand command)
         {
             if (command is VariablePluginIfCommand)

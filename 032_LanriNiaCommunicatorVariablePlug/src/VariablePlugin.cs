@@ -116,7 +116,7 @@ namespace LanriNia.Communicator.VariablePlugin
                 
                 return true;
             }
-            if(String.Compare("Else", commandName, true)==0)
+            if(String.Compare("Else", line, true)==0)
             {
                 converter.AddCommand(VariablePluginElseCommand.CommandID);
                 return true;

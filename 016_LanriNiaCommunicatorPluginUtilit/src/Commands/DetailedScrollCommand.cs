@@ -14,7 +14,45 @@ namespace LanriNia.Communicator.PluginUtilities.Commands
 		toBottom,
 		customUp,
 		customDown,
-		specific
+		specific,
+
+		// The same moves under the names the plug-ins use for them.
+		fromTop = pageUp,
+		fromBottom = pageDown,
+		PageUp = pageUp,
+		PageDown = pageDown,
+		PAGE_UP = pageUp,
+		PAGE_DOWN = pageDown,
+		Top = toTop,
+		GoToBeginning = toTop,
+		ScrollToStart = toTop,
+		Bottom = toBottom,
+		GoToEnd = toBottom,
+		ScrollToEnd = toBottom,
+		MAX_POSITION = toBottom,
+		CustomUp = customUp,
+		ScrollUp = customUp,
+		ScrollUpCustom = customUp,
+		NAVIGATE_UP = customUp,
+		CustomDown = customDown,
+		ScrollDown = customDown,
+		ScrollDownCustom = customDown,
+		NAVIGATE_DOWN = customDown,
+		ToSpecific = specific,
+		GoTo = specific,
+		ScrollToCustom = specific,
+		CUSTOM = specific,
+
+		// Requests that only hand a scroll manager a new list size: its scroll switch moves
+		// nothing for them.
+		All,
+		ABSOLUTESCROLLLEVEL,
+		reset,
+		toClosest,
+		toLocation,
+		Absolute,
+		scrollLast,
+		ListSize
 	};
 
 	public abstract class DetailedScrollCommand<T> : PluginCommandClass<T>

@@ -15,7 +15,7 @@ namespace LanriNia.Communicator.PluginUtilities.ActionBasics.EnableDisableToggle
         {
             // The operation is stored as an int, with 0 passed as the fallback. The cast does no
             // range check.
-            Operation = (Operation) properties.GetPropertyValue(OperationProperty, 0);
+            Operation = (Operation) properties.GetValue(OperationProperty, 0);
         }
 
         public void GetProperties(List<IProperty> properties)

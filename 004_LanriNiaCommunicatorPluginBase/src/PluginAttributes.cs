@@ -29,4 +29,20 @@ namespace LanriNia.Communicator.PluginBase
 
         public string Name { get; private set; }
     }
+
+    /// <summary>
+    /// Marks a class as a plugin command.
+    /// </summary>
+    [AttributeUsage(AttributeTargets.Class, Inherited = false)]
+    public sealed class PluginCommandDescriptionAttribute : Attribute
+    {
+    }
+
+    /// <summary>
+    /// Marks a class as a plugin button template.
+    /// </summary>
+    [AttributeUsage(AttributeTargets.Class, Inherited = false)]
+    public sealed class PluginButtonTemplateDescriptionAttribute : Attribute
+    {
+    }
 }

@@ -253,6 +253,14 @@ namespace LanriNia.Communicator.PluginBase
         /// <returns><c>true</c> if succesful; otherwise <c>false</c>.</returns>
         public virtual bool ShowPropertySettingsDialog(List<PluginPropertyValue> propertiesPage, List<PluginPropertyValue> propertiesDisplay, List<PluginPropertyValue> propertiesAllPages)
         {
+            return ShowPropertySettingsDialog(ref propertiesPage, ref propertiesDisplay, ref propertiesAllPages);
+        }
+
+        /// <summary>
+        /// The form the plug-ins override; the call above hands on to it.
+        /// </summary>
+        public virtual bool ShowPropertySettingsDialog(ref List<PluginPropertyValue> propertiesPage, ref List<PluginPropertyValue> propertiesDisplay, ref List<PluginPropertyValue> propertiesAllPages)
+        {
             // Returning false by default means no settings dialog was shown and nothing was
             // changed.
             return false;

@@ -229,6 +229,28 @@ namespace LanriNia.Communicator.PluginBase
             return PropertyHelper.GetPropertyValue(properties, name, defaultValue);
         }
 
+        /// <summary>
+        /// Gets the value of a property as string, int or bool, read as the helpers above read it.
+        /// </summary>
+        protected T GetPropertyValue<T>(List<IProperty> properties, string name, T defaultValue)
+        {
+            object value;
+            if (typeof(T) == typeof(int))
+            {
+                value = PropertyHelper.GetPropertyValue(properties, name, (int)(object)defaultValue);
+            }
+            else if (typeof(T) == typeof(bool))
+            {
+                value = PropertyHelper.GetPropertyValue(properties, name, (bool)(object)defaultValue);
+            }
+            else
+            {
+                value = PropertyHelper.GetPropertyValue(properties, name, (string)(object)defaultValue);
+            }
+
+            return (T)value;
+        }
+
         #endregion
     }
 }

@@ -10,6 +10,17 @@ namespace LanriNia.Communicator.PluginBase
         Bool,
         Color,
         PageRef,
-        PictureRef
+        PictureRef,
+        Selection,
+        Range,
+        // The same kinds under the names other plug-ins give them.
+        Integer = Int,
+        ShortString = String,
+        QUERY_TEXTVALUE = String,
+        Picture = PictureRef,
+        QUERY_PICTURE = PictureRef,
+        CheckboxOnOff = Bool,
+        ptCheckbox = Bool,
+        ptColor = Color
     }
 }

@@ -28,5 +28,20 @@ namespace LanriNia.Communicator.PluginUtilities
             Text = _dialogText;
         }
 
+        /// <summary>Whether the entries allow closing with OK; a dialog with required entries overrides it.</summary>
+        public virtual bool ValidateForm()
+        {
+            return true;
+        }
+
+        protected override void OnFormClosing(FormClosingEventArgs e)
+        {
+            if (DialogResult == DialogResult.OK && !ValidateForm())
+            {
+                e.Cancel = true;
+            }
+            base.OnFormClosing(e);
+        }
+
     }
 }

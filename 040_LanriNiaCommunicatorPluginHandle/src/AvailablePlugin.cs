@@ -54,11 +54,11 @@ namespace LanriNia.Communicator.PluginHandler
                     {
                         shortName = _assemblyPath.Substring(index);
                     }
-                    if (shortName.Length > 28)
+                    if (shortName.Length > 22)
                     {
-                        // Drops the first 28 characters of the text that starts at the prefix,
+                        // Drops the first 22 characters of the text that starts at the prefix,
                         // which is the prefix text and one more character.
-                        shortName = shortName.Remove(0, 28);
+                        shortName = shortName.Remove(0, 22);
                     }
                     // Only the first ".dll" counts, and everything after it is cut off too.
                     index = shortName.IndexOf(".dll");

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using VSCommunicatorLib;
+using ScriptCommand = LanriNia.Communicator.PluginBase.ScriptCommand;
 using LanriNia.Communicator.PluginBase;
 using LanriNia.Communicator.VariablePlugin;
 using LanriNia.Communicator.PluginHandler.Properties;
@@ -2114,7 +2115,7 @@ namespace LanriNia.Communicator.PluginHandler
         {
 
             ScriptValidator.ScriptValidateResult scriptValidateResult = ScriptValidator.ValidateScript(this._addedScriptCommands);
-            if (scriptValidateResult == ScriptValidator.ScriptValidateResult.PASS)
+            if (scriptValidateResult == ScriptValidator.ScriptValidateResult.NO_ERROR)
             {
                 this.DialogResult = DialogResult.OK;
                 this.Close();

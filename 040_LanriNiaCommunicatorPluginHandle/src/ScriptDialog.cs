@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Linq;
 using System.Runtime.InteropServices;
 using System.Threading.Tasks;
 using LanriNia.Communicator.DeviceAccess;
@@ -14,6 +15,7 @@ using LanriNia.Communicator.Utilities.Logger;
 using LanriNia.Communicator.Utilities.Win32;
 using LanriNia.Communicator.VariablePlugin;
 using VSCommunicatorLib;
+using ScriptCommand = LanriNia.Communicator.PluginBase.ScriptCommand;
 
 namespace LanriNia.Communicator.PluginHandler
 {
@@ -727,8 +729,8 @@ namespace LanriNia.Communicator.PluginHandler
         }
 
         /// <summary>
-        /// If several plugins match the ID, the last one wins. The three working lists are passed
-        /// by reference, so the dialog may replace them.
+        /// If several plugins match the ID, the last one wins. The dialog changes the three working
+        /// lists in place.
         /// </summary>
         public bool ShowPluginPropertyForPlugin(string pluginId)
         {
@@ -743,7 +745,7 @@ namespace LanriNia.Communicator.PluginHandler
             if (plugin != null)
             {
                 bool result = plugin.ShowPropertySettingsDialog(
-                    ref _propertyValuesPage, ref _propertyValuesDisplay, ref _pagePropertiesAllPages);
+                    _propertyValuesPage, _propertyValuesDisplay, _pagePropertiesAllPages);
                 // On confirm, the ForSaving fields point at the same list objects as the working
                 // lists, not copies; a later Clear of a working list also empties what the getters
                 // below report.
@@ -1223,7 +1225,7 @@ namespace LanriNia.Communicator.PluginHandler
             {
                 if (pp.ID.Equals(pluginPropertyId))
                 {
-                    return pp.Type == PluginPropertyType.PageSelector;
+                    return pp.Type == PluginPropertyType.PageRef;
                 }
             }
             return false;
@@ -1235,7 +1237,7 @@ namespace LanriNia.Communicator.PluginHandler
             {
                 if (pp.ID.Equals(pluginPropertyId))
                 {
-                    return pp.Type == PluginPropertyType.PictureSelector;
+                    return pp.Type == PluginPropertyType.PictureRef;
                 }
             }
             return false;
@@ -1435,6 +1437,25 @@ namespace LanriNia.Communicator.PluginHandler
             public List<IPluginProperty> PluginProperties
             {
                 get { return _scriptDialog._pluginProperties; }
+            }
+
+            public List<IPluginOperation> Operations
+            {
+                get { return _scriptDialog._pluginCollection.GetPlugins().SelectMany(plugin => plugin.Operations).ToList(); }
+            }
+
+            /// <summary>
+            /// Added through the same document as the other global variables, that of the first
+            /// loaded VariablePluginIfCommand; without that plugin command nothing is added.
+            /// </summary>
+            public void AddGlobalVariable(IGlobalVariable globalVariable)
+            {
+                VariablePluginIfCommand command = (VariablePluginIfCommand)Commands.Find(IsVariablePluginIfCommand);
+
+                if (command != null)
+                {
+                    command.Document.AddGlobaleVariable(globalVariable.Name, globalVariable.Value, globalVariable.Persistent);
+                }
             }
 
             /// <summary>

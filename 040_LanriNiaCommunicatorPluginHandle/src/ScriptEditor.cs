@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using LanriNia.Communicator.PluginBase;
 using LanriNia.Communicator.PluginHandler.Dialogs;
 using VSCommunicatorLib;
+using ScriptCommand = LanriNia.Communicator.PluginBase.ScriptCommand;
 
 namespace LanriNia.Communicator.PluginHandler
 {

@@ -5,6 +5,7 @@ using LanriNia.Communicator.PluginBase;
 using LanriNia.Communicator.PluginUtilities.Displays;
 using LanriNia.Communicator.VariablePlugin;
 using VSCommunicatorLib;
+using ScriptCommand = LanriNia.Communicator.PluginBase.ScriptCommand;
 
 namespace LanriNia.Communicator.PluginHandler
 {

@@ -6,6 +6,7 @@ namespace LanriNia.Communicator.MiscellaneousPlugin
     using LanriNia.Communicator.PluginBase;
     using LanriNia.Communicator.PluginUtilities.Displays;
     using LanriNia.Communicator.Utilities.Win32;
+    using User = LanriNia.Communicator.Utilities.Win32.User;
     using VSCommunicatorLib;
 
     #endregion

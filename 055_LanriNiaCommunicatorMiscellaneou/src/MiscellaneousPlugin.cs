@@ -321,15 +321,15 @@ namespace LanriNia.Communicator.MiscellaneousPlugin
                 String objectName = parser.GetParameter(0);                
                 converter.AddParameter("objectName", objectName);
                 String visibility = parser.GetParameter(1);
-                // Only an exact "False" hides the object as Gone; any other value, including
-                // "false", maps to Default visibility.
+                // Only an exact "False" hides the object (Off); any other value, including
+                // "false", shows it (On).
                 if (visibility.Equals("False"))
                 {
-                    converter.AddParameter("objectVis", ((int)ObjectsVisibilityAction.Gone).ToString());
+                    converter.AddParameter("objectVis", ((int)SetObjectVisibleCommand.Visibility.Off).ToString());
                 }
                 else
                 {
-                    converter.AddParameter("objectVis", ((int)ObjectsVisibilityAction.Default).ToString());
+                    converter.AddParameter("objectVis", ((int)SetObjectVisibleCommand.Visibility.On).ToString());
                 }
                 return true;
             }
@@ -340,8 +340,8 @@ namespace LanriNia.Communicator.MiscellaneousPlugin
                 if (converter.Source == CommandConverterSource.Element)
                 {
                     converter.AddCommand(GoToCommand.CommandID);
-                    converter.AddParameter("destination", ((int)GoToCommand.Destination.Page).ToString());
-                    converter.AddParameter("action", ((int)GoToCommand.PageAction.Back).ToString());
+                    converter.AddParameter("destination", ((int)GoToCommand.DestinationType.page).ToString());
+                    converter.AddParameter("action", ((int)GoToCommand.Action.back).ToString());
                 }
                 return true;
             }
@@ -350,8 +350,8 @@ namespace LanriNia.Communicator.MiscellaneousPlugin
                 if (converter.Source == CommandConverterSource.Element)
                 {
                     converter.AddCommand(GoToCommand.CommandID);
-                    converter.AddParameter("destination", ((int)GoToCommand.Destination.Page).ToString());
-                    converter.AddParameter("action", ((int)GoToCommand.PageAction.Forward).ToString());
+                    converter.AddParameter("destination", ((int)GoToCommand.DestinationType.page).ToString());
+                    converter.AddParameter("action", ((int)GoToCommand.Action.forward).ToString());
                 }
                 return true;
             }
@@ -360,11 +360,11 @@ namespace LanriNia.Communicator.MiscellaneousPlugin
                 if (converter.Source == CommandConverterSource.Element)
                 {
                     converter.AddCommand(GoToCommand.CommandID);
-                    converter.AddParameter("destination", ((int)GoToCommand.Destination.DefaultDisplay).ToString());
-                    converter.AddParameter("action", ((int)GoToCommand.DefaultDisplayAction.SetDefaultDisplay).ToString());
+                    converter.AddParameter("destination", ((int)GoToCommand.DestinationType.display).ToString());
+                    converter.AddParameter("action", ((int)GoToCommand.Action.standard).ToString());
                     // The favorite-display branches differ only in the Defaults value passed as
                     // "third".
-                    converter.AddParameter("third", ((int)GoToCommand.Defaults.CommunicationBoard).ToString());
+                    converter.AddParameter("third", ((int)GoToCommand.StandardDisplay.board).ToString());
                 }
                 return true;
             }
@@ -373,9 +373,9 @@ namespace LanriNia.Communicator.MiscellaneousPlugin
                 if (converter.Source == CommandConverterSource.Element)
                 {
                     converter.AddCommand(GoToCommand.CommandID);
-                    converter.AddParameter("destination", ((int)GoToCommand.Destination.DefaultDisplay).ToString());
-                    converter.AddParameter("action", ((int)GoToCommand.DefaultDisplayAction.SetDefaultDisplay).ToString());
-                    converter.AddParameter("third", ((int)GoToCommand.Defaults.EMailDisplay).ToString());
+                    converter.AddParameter("destination", ((int)GoToCommand.DestinationType.display).ToString());
+                    converter.AddParameter("action", ((int)GoToCommand.Action.standard).ToString());
+                    converter.AddParameter("third", ((int)GoToCommand.StandardDisplay.email).ToString());
                 }
                 return true;
             }
@@ -384,9 +384,9 @@ namespace LanriNia.Communicator.MiscellaneousPlugin
                 if (converter.Source == CommandConverterSource.Element)
                 {
                     converter.AddCommand(GoToCommand.CommandID);
-                    converter.AddParameter("destination", ((int)GoToCommand.Destination.DefaultDisplay).ToString());
-                    converter.AddParameter("action", ((int)GoToCommand.DefaultDisplayAction.SetDefaultDisplay).ToString());
-                    converter.AddParameter("third", ((int)GoToCommand.Defaults.Keyboard).ToString());
+                    converter.AddParameter("destination", ((int)GoToCommand.DestinationType.display).ToString());
+                    converter.AddParameter("action", ((int)GoToCommand.Action.standard).ToString());
+                    converter.AddParameter("third", ((int)GoToCommand.StandardDisplay.keyboard).ToString());
                 }
                 return true;
             }
@@ -395,9 +395,9 @@ namespace LanriNia.Communicator.MiscellaneousPlugin
                 if (converter.Source == CommandConverterSource.Element)
                 {
                     converter.AddCommand(GoToCommand.CommandID);
-                    converter.AddParameter("destination", ((int)GoToCommand.Destination.DefaultDisplay).ToString());
-                    converter.AddParameter("action", ((int)GoToCommand.DefaultDisplayAction.SetDefaultDisplay).ToString());
-                    converter.AddParameter("third", ((int)GoToCommand.Defaults.TextMessagingDisplay).ToString());
+                    converter.AddParameter("destination", ((int)GoToCommand.DestinationType.display).ToString());
+                    converter.AddParameter("action", ((int)GoToCommand.Action.standard).ToString());
+                    converter.AddParameter("third", ((int)GoToCommand.StandardDisplay.sms).ToString());
                 }
                 return true;
             }
@@ -407,8 +407,8 @@ namespace LanriNia.Communicator.MiscellaneousPlugin
                 if (converter.Source == CommandConverterSource.Element)
                 {
                     converter.AddCommand(GoToCommand.CommandID);
-                    converter.AddParameter("destination", ((int)GoToCommand.Destination.DefaultDisplay).ToString());
-                    converter.AddParameter("action", ((int)GoToCommand.DefaultDisplayAction.Forward).ToString());
+                    converter.AddParameter("destination", ((int)GoToCommand.DestinationType.display).ToString());
+                    converter.AddParameter("action", ((int)GoToCommand.Action.forward).ToString());
                 }
                 return true;
             }
@@ -418,8 +418,8 @@ namespace LanriNia.Communicator.MiscellaneousPlugin
                 if (converter.Source == CommandConverterSource.Element)
                 {
                     converter.AddCommand(GoToCommand.CommandID);
-                    converter.AddParameter("destination", ((int)GoToCommand.Destination.DefaultDisplay).ToString());
-                    converter.AddParameter("action", ((int)GoToCommand.DefaultDisplayAction.Back).ToString());
+                    converter.AddParameter("destination", ((int)GoToCommand.DestinationType.display).ToString());
+                    converter.AddParameter("action", ((int)GoToCommand.Action.back).ToString());
                 }
                 return true;
             }
@@ -428,9 +428,9 @@ namespace LanriNia.Communicator.MiscellaneousPlugin
                 if (converter.Source == CommandConverterSource.Element)
                 {
                     converter.AddCommand(GoToCommand.CommandID);
-                    converter.AddParameter("destination", ((int)GoToCommand.Destination.DefaultDisplay).ToString());
-                    converter.AddParameter("action", ((int)GoToCommand.DefaultDisplayAction.SetDefaultDisplay).ToString());
-                    converter.AddParameter("third", ((int)GoToCommand.Defaults.HomeDisplay).ToString());
+                    converter.AddParameter("destination", ((int)GoToCommand.DestinationType.display).ToString());
+                    converter.AddParameter("action", ((int)GoToCommand.Action.standard).ToString());
+                    converter.AddParameter("third", ((int)GoToCommand.StandardDisplay.home).ToString());
                 }
                 return true;
             }
@@ -441,8 +441,8 @@ namespace LanriNia.Communicator.MiscellaneousPlugin
                 if (converter.Source == CommandConverterSource.Element)
                 {
                     converter.AddCommand(GoToCommand.CommandID);
-                    converter.AddParameter("destination", ((int)GoToCommand.Destination.DefaultDisplay).ToString());
-                    converter.AddParameter("action", ((int)GoToCommand.DefaultDisplayAction.GoTo).ToString());
+                    converter.AddParameter("destination", ((int)GoToCommand.DestinationType.display).ToString());
+                    converter.AddParameter("action", ((int)GoToCommand.Action.certain).ToString());
                     // The first script parameter is passed through unchanged as the target page
                     // name.
                     converter.AddParameter("third", parser.GetParameter(0)); // page name parameter
@@ -455,8 +455,8 @@ namespace LanriNia.Communicator.MiscellaneousPlugin
                 if (converter.Source == CommandConverterSource.Element)
                 {
                     converter.AddCommand(GoToCommand.CommandID);
-                    converter.AddParameter("destination", ((int)GoToCommand.Destination.Page).ToString());
-                    converter.AddParameter("action", ((int)GoToCommand.PageAction.GoTo).ToString());
+                    converter.AddParameter("destination", ((int)GoToCommand.DestinationType.page).ToString());
+                    converter.AddParameter("action", ((int)GoToCommand.Action.certain).ToString());
                     converter.AddParameter("third", parser.GetParameter(0));
                 }
                 return true;
@@ -467,8 +467,8 @@ namespace LanriNia.Communicator.MiscellaneousPlugin
                 if (converter.Source == CommandConverterSource.Element)
                 {
                     converter.AddCommand(GoToCommand.CommandID);
-                    converter.AddParameter("destination", ((int)GoToCommand.Destination.Page).ToString());
-                    converter.AddParameter("action", ((int)GoToCommand.PageAction.GoTo).ToString());
+                    converter.AddParameter("destination", ((int)GoToCommand.DestinationType.page).ToString());
+                    converter.AddParameter("action", ((int)GoToCommand.Action.certain).ToString());
                     converter.AddParameter("third", parser.GetParameter(0));
                     // This flag is the only difference from GoToPage: the parameter name is
                     // spelled "immidiate", and the consumer has to use that exact spelling.

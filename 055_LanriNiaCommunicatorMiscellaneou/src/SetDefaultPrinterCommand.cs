@@ -5,6 +5,7 @@ using System.Runtime.InteropServices;
 using VSCommunicatorLib;
 using LanriNia.Communicator.PluginBase;
 using LanriNia.Communicator.Utilities;
+using Win32 = LanriNia.Communicator.Utilities.Win32;
 using LanriNia.Communicator.MiscellaneousPlugin.Properties;
 
 namespace LanriNia.Communicator.MiscellaneousPlugin

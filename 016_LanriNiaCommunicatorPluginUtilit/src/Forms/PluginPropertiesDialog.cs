@@ -38,7 +38,7 @@ namespace LanriNia.Communicator.PluginUtilities.Forms
         /// The three lists are kept by reference and changed in place when OK is clicked, so the
         /// caller sees the result without copying it back.
         /// </summary>
-        public PluginPropertiesDialog(DisplayDocument DispDoc, IPlugin plugin, List<PluginPropertyValue> page, List<PluginPropertyValue> display, List<PluginPropertyValue> propertiesAllPages)
+        public PluginPropertiesDialog(DisplayDocument DispDoc, IPlugin plugin, ref List<PluginPropertyValue> page, ref List<PluginPropertyValue> display, ref List<PluginPropertyValue> propertiesAllPages)
             : this()
         {
             _plugin = plugin;

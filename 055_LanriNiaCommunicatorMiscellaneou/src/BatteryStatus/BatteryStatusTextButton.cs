@@ -3,6 +3,7 @@ using LanriNia.Communicator.MiscellaneousPlugin.Properties;
 using LanriNia.Communicator.MiscellaneousPlugin.BatteryStatus;
 using LanriNia.Communicator.PluginBase;
 using LanriNia.Communicator.PluginUtilities.Displays;
+using ButtonAttributes = LanriNia.Communicator.PluginUtilities.Displays.ButtonAttributes;
 using LanriNia.Communicator.Utilities;
 using VSCommunicatorLib;
 using LanriNia.Communicator.Utilities.Power;

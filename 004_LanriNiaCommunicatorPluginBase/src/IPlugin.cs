@@ -161,6 +161,8 @@ namespace LanriNia.Communicator.PluginBase
         /// </summary>
         IPluginCommand GetCommandByID(string id);
 
+        IPluginVariable GetVariableByID(string id);
+
         IPluginButtonType GetButtonTypeByID(string id);
 
         IPluginProperty GetPluginPropertyByID(string id);

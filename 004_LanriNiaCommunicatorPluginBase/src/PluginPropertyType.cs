@@ -21,6 +21,8 @@ namespace LanriNia.Communicator.PluginBase
         QUERY_PICTURE = PictureRef,
         CheckboxOnOff = Bool,
         ptCheckbox = Bool,
-        ptColor = Color
+        ptColor = Color,
+        ColorPicker = Color,
+        GoToPage = PageRef
     }
 }

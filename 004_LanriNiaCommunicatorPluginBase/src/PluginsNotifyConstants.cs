@@ -52,6 +52,33 @@ namespace LanriNia.Communicator.PluginBase
         /// Parameter[n] - N=1..Number of parameters. Will return when adding all filters to the parameter 
         /// list.
         /// </summary>
-        FileChooserOpenForSelectFilePath
+        FileChooserOpenForSelectFilePath,
+
+        /// <summary>
+        /// Starts the file chooser popup for the invoking plugin (also named PIC_FILECHOOSER_START).
+        /// Parameter[0] - The invoker's key, Parameter[1] - The start folder, Parameter[2] - Extensions separated with ';'
+        /// </summary>
+        NOTIFY_INVOKE_PLUGIN,
+        PIC_FILECHOOSER_START = NOTIFY_INVOKE_PLUGIN,
+
+        /// <summary>
+        /// The file chooser popup's answer to its invoker (also named PIC_FILECHOOSER_ANSWER).
+        /// Parameter[0] - The invoker's key, Parameter[1] - The chosen path, empty when cancelled
+        /// </summary>
+        NOTIFY_ENABLE_PLUGIN,
+        PIC_FILECHOOSER_ANSWER = NOTIFY_ENABLE_PLUGIN,
+
+        /// <summary>
+        /// A picture chosen in the Picture Viewer, handed to the file chooser popup (also named PictureSelectedForContact).
+        /// Parameter[0] - The path to the picture
+        /// </summary>
+        NOTIFY_NEW_PICTURE_RETURNED_FROM_CONCRETE_PICTURE_CHOOSER_POPUP,
+        PictureSelectedForContact = NOTIFY_NEW_PICTURE_RETURNED_FROM_CONCRETE_PICTURE_CHOOSER_POPUP,
+
+        /// <summary>
+        /// The file chooser popup hands the Picture Viewer's picture on to its invoker.
+        /// Parameter[0] - The invoker's key, Parameter[1] - The path to the picture
+        /// </summary>
+        PluginsNotifyConstant_FileChooserPopup_PictureUpdated
     }
 }

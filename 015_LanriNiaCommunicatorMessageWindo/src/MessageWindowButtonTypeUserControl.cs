@@ -84,7 +84,8 @@ namespace LanriNia.Communicator.MessageWindow
             None,
             variable,
             groupe,
-            active
+            active,
+            list
         }
 
         /// <summary>

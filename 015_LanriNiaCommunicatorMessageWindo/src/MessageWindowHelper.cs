@@ -2,6 +2,7 @@ using System.Windows.Forms;
 using LanriNia.Communicator.MessageWindow.Dialogs;
 using LanriNia.Communicator.PluginUtilities;
 using VSCommunicatorLib;
+using Application = System.Windows.Forms.Application;
 
 namespace LanriNia.Communicator.MessageWindow
 {

@@ -60,23 +60,23 @@ namespace LanriNia.Communicator.SystemStartup
 		/// <returns>Descriptive String</returns>
 		public override string GetDetails(List<IProperty> properties)
 		{
-			StartupDisplay startupDisplay = (StartupDisplay)GetStartupDisplay(properties);
+			SystemStartupDocument.StartupDisplay startupDisplay = GetStartupDisplay(properties);
 
 			string display = string.Empty;
-			if (startupDisplay == StartupDisplay.WelcomePage)
+			if (startupDisplay == SystemStartupDocument.StartupDisplay.Welcome)
 			{
 				display = Properties.Resources.StartOnWelcomPage;
 			}
-			else if (startupDisplay == StartupDisplay.UserHomePage)
+			else if (startupDisplay == SystemStartupDocument.StartupDisplay.UserHome)
 			{
 				display = Properties.Resources.StartOnUserHomePage;
 			}
-			else if (startupDisplay == StartupDisplay.None)
+			else if (startupDisplay == SystemStartupDocument.StartupDisplay.NoDisplay)
 			{
 				display = Properties.Resources.StartInEditView;
 			}
 
-			// Empty when the cast value matches none of the three options.
+			// Empty when the value matches none of the three options.
 			return display;
 		}
 

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using VSCommunicatorLib;
 using LanriNia.Communicator.PluginUtilities.Displays;
+using ButtonAttributes = LanriNia.Communicator.PluginUtilities.Displays.ButtonAttributes;
 using LanriNia.Communicator.PluginBase;
 using LanriNia.Communicator.Users.Properties;
 using LanriNia.Communicator.Utilities;

@@ -49,7 +49,11 @@ namespace LanriNia.Communicator.Calculator
                 b1.Checked = true;
                 _currentSelection = b1.Name;
             }
-            else _buttons.Find(box => box.Name.Equals(prevButton)).Checked = true;
+            else
+            {
+                _buttons.Find(box => box.Name.Equals(prevButton)).Checked = true;
+                _currentSelection = prevButton;
+            }
         }
 
         public string CurrentSelection

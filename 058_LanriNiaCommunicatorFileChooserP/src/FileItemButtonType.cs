@@ -5,6 +5,7 @@ using LanriNia.Communicator.PluginBase;
 using VSCommunicatorLib;
 using LanriNia.Communicator.Utilities;
 using LanriNia.Communicator.PluginUtilities.Displays;
+using ButtonAttributes = LanriNia.Communicator.PluginUtilities.Displays.ButtonAttributes;
 using System.Drawing;
 using LanriNia.Communicator.PluginUtilities.Performance;
 

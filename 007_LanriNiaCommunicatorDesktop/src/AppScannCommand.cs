@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using LanriNia.Communicator.PluginBase;
 using LanriNia.Communicator.PluginUtilities.Displays;
-using LanriNia.Communicator.PluginUtilities.VSInterfaces;
 using VSCommunicatorLib;
 using LanriNia.Communicator.Desktop.Properties;
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using LanriNia.Communicator.PluginBase;
-using LanriNia.Communicator.PluginUtilities.VSInterfaces;
 using LanriNia.Communicator.Utilities;
 using LanriNia.Communicator.Desktop.Properties;
 

@@ -3,10 +3,10 @@ using LanriNia.Communicator.PluginBase;
 using LanriNia.Communicator.Utilities;
 using System.Windows.Forms;
 using LanriNia.Communicator.Utilities.Logger;
-using LanriNia.Communicator.Utilities.IO;
 using VSCommunicatorLib;
 using LanriNia.Communicator.Utilities.Win32;
 using LanriNia.Communicator.Desktop.Properties;
+using User = LanriNia.Communicator.Utilities.Win32.User;
 
 
 namespace LanriNia.Communicator.Desktop

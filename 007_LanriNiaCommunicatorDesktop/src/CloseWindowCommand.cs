@@ -4,6 +4,7 @@ using LanriNia.Communicator.Desktop.Properties;
 using LanriNia.Communicator.PluginBase;
 using LanriNia.Communicator.Utilities.Win32;
 using VSCommunicatorLib;
+using User = LanriNia.Communicator.Utilities.Win32.User;
 
 namespace LanriNia.Communicator.Desktop
 {

@@ -3,9 +3,9 @@ using LanriNia.Communicator.PluginBase;
 using LanriNia.Communicator.Utilities;
 using LanriNia.Communicator.Utilities.Logger;
 using System.Windows.Forms;
-using LanriNia.Communicator.Utilities.IO;
 using VSCommunicatorLib;
 using LanriNia.Communicator.Desktop;
+using Application = System.Windows.Forms.Application;
 
 namespace LanriNia.Communicator.Desktop
 {

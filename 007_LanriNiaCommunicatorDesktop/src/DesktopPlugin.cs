@@ -92,11 +92,11 @@ namespace LanriNia.Communicator.Desktop
     /// </summary>
     public override void Notify(int notifyID, string extraInformation)
     {
-      if (notifyID == (int)PluginEvents.ButtonReleased)
+      if (notifyID == (int)NotifyConstants.ButtonUp)
       {
         LanriNia.Communicator.PluginUtilities.Forms.DoContiuouslyDialog.Released = true;
       }
-      else if (notifyID == (int)PluginEvents.ButtonPressed)
+      else if (notifyID == (int)NotifyConstants.ButtonDown)
       {
         LanriNia.Communicator.PluginUtilities.Forms.DoContiuouslyDialog.Released = false;
       }
@@ -142,7 +142,7 @@ namespace LanriNia.Communicator.Desktop
       if (string.Compare(commandName, "Shift", true) == 0)
       {
         converter.AddCommand(CasingForSendCommand.CommandID);
-        converter.AddParameter("caseType", ((int)CasingForSendCommand.Casing.shiftOn).ToString());
+        converter.AddParameter("caseType", ((int)CasingForSendCommand.Casing.shift).ToString());
         return true;
       }
       else if (string.Compare(commandName, "ToggleCapsLock", true) == 0)
@@ -201,7 +201,7 @@ namespace LanriNia.Communicator.Desktop
       else if (string.Compare(commandName, "Minimize", true) == 0)
       {
         converter.AddCommand(ManageCommunicatorCommand.CommandID);
-        converter.AddParameter("action", ((int)ManageCommunicatorCommand.ManageCommunicatorAction.actionMinimize).ToString());
+        converter.AddParameter("action", ((int)ManageCommunicatorCommand.Action.minimize).ToString());
         return true;
       }
       else if (string.Compare(commandName, "MoveCommunicator", true) == 0)
@@ -217,13 +217,13 @@ namespace LanriNia.Communicator.Desktop
         // As with MoveWindow, an unrecognised direction leaves out "action" entirely while still
         // returning true.
         if (direction.Equals("Left"))
-          converter.AddParameter("action", ((int)ManageCommunicatorCommand.ManageCommunicatorAction.actionMoveLeft).ToString());
+          converter.AddParameter("action", ((int)ManageCommunicatorCommand.Action.left).ToString());
         else if (direction.Equals("Right"))
-          converter.AddParameter("action", ((int)ManageCommunicatorCommand.ManageCommunicatorAction.actionMoveRight).ToString());
+          converter.AddParameter("action", ((int)ManageCommunicatorCommand.Action.right).ToString());
         else if (direction.Equals("Up"))
-          converter.AddParameter("action", ((int)ManageCommunicatorCommand.ManageCommunicatorAction.actionMoveUp).ToString());
+          converter.AddParameter("action", ((int)ManageCommunicatorCommand.Action.up).ToString());
         else if (direction.Equals("Down"))
-          converter.AddParameter("action", ((int)ManageCommunicatorCommand.ManageCommunicatorAction.actionMoveDown).ToString());
+          converter.AddParameter("action", ((int)ManageCommunicatorCommand.Action.down).ToString());
         return true;
       }
       else if ((string.Compare(commandName, "CloseWindow", true) == 0) ||
@@ -275,13 +275,13 @@ namespace LanriNia.Communicator.Desktop
         // Corner names must match exactly, including the space and capitals. Otherwise no
         // DesktopCorner parameter is added.
         if (param.Equals("Upper Left"))
-          converter.AddParameter("DesktopCorner", ((int)DockCommunicatorCommand.DockPosition.upperLeft).ToString());
+          converter.AddParameter("DesktopCorner", ((int)DockCommunicatorCommand.DesktopCorner.UpperLeft).ToString());
         else if (param.Equals("Upper Right"))
-          converter.AddParameter("DesktopCorner", ((int)DockCommunicatorCommand.DockPosition.upperRight).ToString());
+          converter.AddParameter("DesktopCorner", ((int)DockCommunicatorCommand.DesktopCorner.UpperRight).ToString());
         else if (param.Equals("Lower Right"))
-          converter.AddParameter("DesktopCorner", ((int)DockCommunicatorCommand.DockPosition.lowerRight).ToString());
+          converter.AddParameter("DesktopCorner", ((int)DockCommunicatorCommand.DesktopCorner.LowerRight).ToString());
         else if (param.Equals("Lower Left"))
-          converter.AddParameter("DesktopCorner", ((int)DockCommunicatorCommand.DockPosition.lowerLeft).ToString());
+          converter.AddParameter("DesktopCorner", ((int)DockCommunicatorCommand.DesktopCorner.LowerLeft).ToString());
         return true;
       }                  
       else if (string.Compare(commandName, "RunProgram", true) == 0)
@@ -311,7 +311,7 @@ namespace LanriNia.Communicator.Desktop
         if (!toCompile.IsMatch(toSend))
         {          
           converter.AddCommand(PressKeyCommand.CommandID);
-          converter.AddParameter("Method", ((int)PressKeyCommand.keypressMethod.playString).ToString());
+          converter.AddParameter("Method", ((int)PressKeyCommand.Method.Custom).ToString());
           converter.AddParameter("Parameter", toSend);
           return true;
         }
@@ -333,7 +333,7 @@ namespace LanriNia.Communicator.Desktop
           toSend = toSend.Substring(begin, length);
 
           converter.AddCommand(PressKeyCommand.CommandID);
-          converter.AddParameter("Method", ((int)PressKeyCommand.keypressMethod.playKeyStroke).ToString());
+          converter.AddParameter("Method", ((int)PressKeyCommand.Method.HotKey).ToString());
           converter.AddParameter("Parameter", toSend);
           converter.AddParameter("Shift", shiftKey.ToString());
           converter.AddParameter("Alt", altKey.ToString());
@@ -353,7 +353,7 @@ namespace LanriNia.Communicator.Desktop
       else if (string.Compare(commandName, "SendButtonText", true) == 0)
       {          
         converter.AddCommand(PressKeyCommand.CommandID);
-        converter.AddParameter("Method", ((int)PressKeyCommand.keypressMethod.playButtonText).ToString());
+        converter.AddParameter("Method", ((int)PressKeyCommand.Method.ThisButton).ToString());
         bool shiftKey = false;
         bool ctrlKey = false;
         bool altKey = false;
@@ -376,7 +376,7 @@ namespace LanriNia.Communicator.Desktop
         converter.AddCommand(PressKeyCommand.CommandID);
         // Same method as SendButtonText, but with all modifiers forced off. No text parameter is
         // added.
-        converter.AddParameter("Method", ((int)PressKeyCommand.keypressMethod.playButtonText).ToString());
+        converter.AddParameter("Method", ((int)PressKeyCommand.Method.ThisButton).ToString());
         converter.AddParameter("Shift", false.ToString());
         converter.AddParameter("Alt", false.ToString());
         converter.AddParameter("Ctrl", false.ToString());
@@ -385,7 +385,7 @@ namespace LanriNia.Communicator.Desktop
       else if (string.Compare(commandName, "SendHotKey", true) == 0)
       {          
         converter.AddCommand(PressKeyCommand.CommandID);
-        converter.AddParameter("Method", ((int)PressKeyCommand.keypressMethod.hotkey).ToString());
+        converter.AddParameter("Method", ((int)PressKeyCommand.Method.HotKey).ToString());
         converter.AddParameter("Parameter", parser.GetParameter(0));
         bool shiftKey = false;
         bool ctrlKey = false;
@@ -412,31 +412,31 @@ namespace LanriNia.Communicator.Desktop
       else if (string.Compare(commandName, "Mouse.BeginDrag", true) == 0)
       {
         converter.AddCommand(ClickMouseCommand.CommandID);
-        converter.AddParameter("ClickType", ((int)ClickMouseCommand.MouseEvent.beginDrag).ToString());
+        converter.AddParameter("ClickType", ((int)ClickMouseCommand.ClickType.startDrag).ToString());
         return true;
       }
       else if (string.Compare(commandName, "Mouse.EndDrag", true) == 0)
       {
         converter.AddCommand(ClickMouseCommand.CommandID);
-        converter.AddParameter("ClickType", ((int)ClickMouseCommand.MouseEvent.endDrag).ToString());
+        converter.AddParameter("ClickType", ((int)ClickMouseCommand.ClickType.stopDrag).ToString());
         return true;
       }
       else if (string.Compare(commandName, "Mouse.LeftDoubleClick", true) == 0)
       {
         converter.AddCommand(ClickMouseCommand.CommandID);
-        converter.AddParameter("ClickType", ((int)ClickMouseCommand.MouseEvent.leftDoubleClick).ToString());
+        converter.AddParameter("ClickType", ((int)ClickMouseCommand.ClickType.doubleLeft).ToString());
         return true;
       }
       else if (string.Compare(commandName, "Mouse.LeftSingleClick", true) == 0)
       {
         converter.AddCommand(ClickMouseCommand.CommandID);
-        converter.AddParameter("ClickType", ((int)ClickMouseCommand.MouseEvent.leftClick).ToString());
+        converter.AddParameter("ClickType", ((int)ClickMouseCommand.ClickType.singleLeft).ToString());
         return true;
       }
       else if (string.Compare(commandName, "Mouse.RightSingleClick", true) == 0)
       {
         converter.AddCommand(ClickMouseCommand.CommandID);
-        converter.AddParameter("ClickType", ((int)ClickMouseCommand.MouseEvent.rightClick).ToString());
+        converter.AddParameter("ClickType", ((int)ClickMouseCommand.ClickType.right).ToString());
         return true;
       }
       else if (string.Compare(commandName, "Mouse.StartAppScanAndMinimize", true) == 0)
@@ -458,56 +458,56 @@ namespace LanriNia.Communicator.Desktop
         // Every converted compass move uses a fixed step of 30, because the old commands carried
         // no distance.
         converter.AddParameter("Distance", 30.ToString());
-        converter.AddParameter("Direction", ((int)MoveMouseCommand.direction.east).ToString());
+        converter.AddParameter("Direction", ((int)MoveMouseCommand.Direction.E).ToString());
         return true;
       }
       else if (string.Compare(commandName, "Mouse.North", true) == 0)
       {
         converter.AddCommand(MoveMouseCommand.CommandID);
         converter.AddParameter("Distance", 30.ToString());
-        converter.AddParameter("Direction", ((int)MoveMouseCommand.direction.north).ToString());
+        converter.AddParameter("Direction", ((int)MoveMouseCommand.Direction.N).ToString());
         return true;
       }
       else if (string.Compare(commandName, "Mouse.NorthEast", true) == 0)
       {
         converter.AddCommand(MoveMouseCommand.CommandID);
         converter.AddParameter("Distance", 30.ToString());
-        converter.AddParameter("Direction", ((int)MoveMouseCommand.direction.northeast).ToString());
+        converter.AddParameter("Direction", ((int)MoveMouseCommand.Direction.EN).ToString());
         return true;
       }
       else if (string.Compare(commandName, "Mouse.NorthWest", true) == 0)
       {
         converter.AddCommand(MoveMouseCommand.CommandID);
         converter.AddParameter("Distance", 30.ToString());
-        converter.AddParameter("Direction", ((int)MoveMouseCommand.direction.northwest).ToString());
+        converter.AddParameter("Direction", ((int)MoveMouseCommand.Direction.NW).ToString());
         return true;
       }
       else if (string.Compare(commandName, "Mouse.South", true) == 0)
       {
         converter.AddCommand(MoveMouseCommand.CommandID);
         converter.AddParameter("Distance", 30.ToString());
-        converter.AddParameter("Direction", ((int)MoveMouseCommand.direction.south).ToString());
+        converter.AddParameter("Direction", ((int)MoveMouseCommand.Direction.S).ToString());
         return true;
       }
       else if (string.Compare(commandName, "Mouse.SouthEast", true) == 0)
       {
         converter.AddCommand(MoveMouseCommand.CommandID);
         converter.AddParameter("Distance", 30.ToString());
-        converter.AddParameter("Direction", ((int)MoveMouseCommand.direction.southeast).ToString());
+        converter.AddParameter("Direction", ((int)MoveMouseCommand.Direction.SE).ToString());
         return true;
       }
       else if (string.Compare(commandName, "Mouse.SouthWest", true) == 0)
       {
         converter.AddCommand(MoveMouseCommand.CommandID);
         converter.AddParameter("Distance", 30.ToString());
-        converter.AddParameter("Direction", ((int)MoveMouseCommand.direction.southwest).ToString());
+        converter.AddParameter("Direction", ((int)MoveMouseCommand.Direction.WS).ToString());
         return true;
       }
       else if (string.Compare(commandName, "Mouse.West", true) == 0)
       {
         converter.AddCommand(MoveMouseCommand.CommandID);
         converter.AddParameter("Distance", 30.ToString());
-        converter.AddParameter("Direction", ((int)MoveMouseCommand.direction.west).ToString());
+        converter.AddParameter("Direction", ((int)MoveMouseCommand.Direction.W).ToString());
         return true;     
       }
       return false;

@@ -4,7 +4,6 @@ using LanriNia.Communicator.PluginBase;
 using LanriNia.Communicator.Utilities;
 using LanriNia.Communicator.Utilities.Logger;
 using System.Windows.Forms;
-using LanriNia.Communicator.Utilities.IO;
 using VSCommunicatorLib;
 using LanriNia.Communicator.Utilities.Win32;
 using LanriNia.Communicator.Desktop.Properties;

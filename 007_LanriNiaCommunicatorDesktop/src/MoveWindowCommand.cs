@@ -7,6 +7,7 @@ using LanriNia.Communicator.PluginBase;
 using LanriNia.Communicator.Utilities.Forms;
 
 using VSCommunicatorLib;
+using User = LanriNia.Communicator.Utilities.Win32.User;
 
 
 namespace LanriNia.Communicator.Desktop

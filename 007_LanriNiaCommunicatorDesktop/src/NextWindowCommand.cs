@@ -6,6 +6,7 @@ using LanriNia.Communicator.PluginBase;
 using LanriNia.Communicator.Utilities.Win32;
 using LanriNia.Communicator.Utilities;
 using VSCommunicatorLib;
+using User = LanriNia.Communicator.Utilities.Win32.User;
 
 namespace LanriNia.Communicator.Desktop
 {

@@ -9,6 +9,7 @@ using LanriNia.Communicator.PluginUtilities.Forms;
 using VSCommunicatorLib;
 using System.Collections.Generic;
 using LanriNia.Communicator.Utilities.Win32;
+using User = LanriNia.Communicator.Utilities.Win32.User;
 
 namespace LanriNia.Communicator.Desktop
 {

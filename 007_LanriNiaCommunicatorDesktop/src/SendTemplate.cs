@@ -1,6 +1,5 @@
 using LanriNia.Communicator.PluginBase;
 using LanriNia.Communicator.Desktop.Properties;
-using LanriNia.Communicator.Utilities.Forms.KeyBoard;
 
 namespace LanriNia.Communicator.Desktop
 {

@@ -37,8 +37,8 @@ namespace LanriNia.Communicator.Desktop
 		public override void Execute(List<IProperty> properties)
 		{
 			// With no stored properties the pointer moves to the centre.
-			SetMousePositionDialog.MoveType type = (SetMousePositionDialog.MoveType) GetPropertyValue(properties, MoveTypeProperty, (int) SetMousePositionDialog.MoveType.MoveToMidle);
-			if(type == SetMousePositionDialog.MoveType.MoveToMidle)
+			SetMousePositionDialog.MoveType type = (SetMousePositionDialog.MoveType) GetPropertyValue(properties, MoveTypeProperty, (int) SetMousePositionDialog.MoveType.MoveToMiddleOfScreen);
+			if(type == SetMousePositionDialog.MoveType.MoveToMiddleOfScreen)
 			{
 				// Uses the primary monitor only, e.g. 1920x1080 puts the pointer at (960, 540). A
 				// zero size leaves the pointer where it is.
@@ -64,7 +64,7 @@ namespace LanriNia.Communicator.Desktop
 		{
 			SetMousePositionDialog dlg = new SetMousePositionDialog();
 			dlg.DialogText = Name;
-			dlg.MovePointerType = (SetMousePositionDialog.MoveType)GetPropertyValue(properties, MoveTypeProperty, (int)SetMousePositionDialog.MoveType.MoveToMidle);
+			dlg.MovePointerType = (SetMousePositionDialog.MoveType)GetPropertyValue(properties, MoveTypeProperty, (int)SetMousePositionDialog.MoveType.MoveToMiddleOfScreen);
 			dlg.Vertical = GetPropertyValue(properties, HeightProperty, (int)500);
 			dlg.Horizontal = GetPropertyValue(properties, WidthProperty, (int)500);
 			if(dlg.ShowDialog() == DialogResult.OK)
@@ -86,9 +86,9 @@ namespace LanriNia.Communicator.Desktop
 
 		public override string GetDetails(List<IProperty> properties)
 		{
-			SetMousePositionDialog.MoveType type = (SetMousePositionDialog.MoveType) GetPropertyValue(properties, MoveTypeProperty, (int) SetMousePositionDialog.MoveType.MoveToMidle);
+			SetMousePositionDialog.MoveType type = (SetMousePositionDialog.MoveType) GetPropertyValue(properties, MoveTypeProperty, (int) SetMousePositionDialog.MoveType.MoveToMiddleOfScreen);
 
-			if(type == SetMousePositionDialog.MoveType.MoveToMidle)
+			if(type == SetMousePositionDialog.MoveType.MoveToMiddleOfScreen)
 			{
 				return DesktopResources.MoveToMiddleOfScreen;
 			}

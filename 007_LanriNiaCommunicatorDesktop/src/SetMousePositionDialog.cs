@@ -112,7 +112,7 @@ namespace LanriNia.Communicator.Desktop {
       LanriNia.Communicator.Utilities.Win32.POINT cursorPosition = new LanriNia.Communicator.Utilities.Win32.POINT();
       // This fires even while a child control has focus, because KeyPreview is set on the form.
       if (e.Control && e.KeyCode == Keys.M) {
-        LanriNia.Communicator.Utilities.Win32.User.GetCursorPos(ref cursorPosition);
+        LanriNia.Communicator.Utilities.Win32.User.GetCursorPos(out cursorPosition);
         _xPositionNummericUpDown.Value = cursorPosition.x;
         _yPositionNummericUpDown.Value = cursorPosition.y;
       }

@@ -26,8 +26,10 @@ namespace VSCommunicatorLib
             return _items[index];
         }
 
+        /// <summary>An empty name stands for the default context, as the context chooser (016) gives it.</summary>
         public ContentContext GetByName(string name)
         {
+            if (string.IsNullOrEmpty(name)) return Default;
             return _items.Find(c => c.Name == name);
         }
 

@@ -31,6 +31,7 @@ namespace VSCommunicatorLib
         CsidlPersonal = Documents,
         ufPictures,
         MyWebCam,
+        vsWebCamDefFolder = MyWebCam,
         Displays,
         DefaultFolder_Plugins,
         EDefaultFolder_DefaultSettings,

@@ -5,7 +5,9 @@ namespace VSCommunicatorLib
     public class HostApplicationPaths
     {
         public string ProgramPath { get; set; }
-        public string InstalledKeyboardLayoutFilesPath { get; set; }
+        /// <summary>The installed keyboard layouts (*.dta), with a closing separator; the host installs them in Keyboards beside the program.</summary>
+        public string InstalledKeyboardLayoutFilesPath { get; set; } =
+            System.IO.Path.Combine(System.IO.Path.GetDirectoryName(typeof(HostApplicationPaths).Assembly.Location), "Keyboards") + System.IO.Path.DirectorySeparatorChar;
         public string WelcomeDisplayFile { get; set; }
         public string SelectUserDisplay { get; set; }
         public string ViewReadyMadePageSetsPath { get; set; }

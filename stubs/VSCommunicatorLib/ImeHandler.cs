@@ -21,6 +21,9 @@ namespace VSCommunicatorLib
         /// <summary>Whether a composition is going on.</summary>
         public bool InComposition { get; set; }
 
+        /// <summary>The keys typed so far for the current composition, as the input method shows them.</summary>
+        public string ReadingString { get; set; }
+
         /// <summary>The input language (0 when the input method is not Japanese).</summary>
         public int InputLanguage { get; set; }
 
@@ -28,6 +31,7 @@ namespace VSCommunicatorLib
 
         public bool IsInComposition() { return InComposition; }
         public int GetInputLanguage() { return InputLanguage; }
+        public string GetReadingString() { return ReadingString ?? string.Empty; }
         public bool GetIsImeOn() { return _isImeOn; }
         public void TurnImeOn() { _isImeOn = true; }
         public void TurnImeOff() { _isImeOn = false; }

@@ -24,16 +24,16 @@ namespace VSCommunicatorLib
         public int MpaciVersion { get; set; }
         public bool IsConnected { get; set; }
         public bool Pause { get; set; }
-        public int ClickType { get; set; }
-        public int DwellTime { get; set; }
-        public int FeedBackType { get; set; }
-        public int StaticFeedBackType { get; set; }
+        public short ClickType { get; set; }
+        public short DwellTime { get; set; }
+        public short FeedBackType { get; set; }
+        public short StaticFeedBackType { get; set; }
         public int FeedBackColorIdle { get; set; }
-        public int FocusDotRadius { get; set; }
-        public int MinBlinkTime { get; set; }
-        public int MaxBlinkTime { get; set; }
-        public int SwitchPressDuration { get; set; }
-        public int SwitchRepeateDuration { get; set; }
+        public short FocusDotRadius { get; set; }
+        public short MinBlinkTime { get; set; }
+        public short MaxBlinkTime { get; set; }
+        public short SwitchPressDuration { get; set; }
+        public short SwitchRepeateDuration { get; set; }
         public bool EyeTrackerPreventReselection { get; set; }
         public bool EyeTrackerShowPreventReselectionArea { get; set; }
         public bool EyeTrackerClearPreventReselectAreaOnPageChange { get; set; }
@@ -47,6 +47,7 @@ namespace VSCommunicatorLib
         public bool GetComponentVisible(short component) { return _visibleComponents.Contains(component); }
         public void ShowTrackStatusWindow() { _visibleComponents.Add(TrackStatusComponent); }
         public void HideTrackStatusWindow() { _visibleComponents.Remove(TrackStatusComponent); }
+        public bool IsWindowsControlTypeSupported(WindowsControlType type) { return IsConnected && type != WindowsControlType.WindowsControlType_None; }
         public void EnableWindowsControl(bool enable) { WindowsControlEnabled = enable; }
         public void ToggleWindowsControl() { WindowsControlEnabled = !WindowsControlEnabled; }
         public void RegisterPauseButton(DisplayButton button) { PauseButton = button; }

@@ -8,12 +8,14 @@ namespace VSCommunicatorLib
         private readonly ContentContextCollection _contentContextCollection = new ContentContextCollection();
         private readonly FavoriteOptions _favoriteOptions = new FavoriteOptions();
         private readonly ScanOptions _scanOptions = new ScanOptions();
+        private readonly MouseOptions _mouseOptions = new MouseOptions();
         private readonly SelectedDisplaysCollection _selectedDisplaysCollection = new SelectedDisplaysCollection();
 
         public GeneralOptions GeneralOptions { get { return _generalOptions; } }
         public ContentContextCollection ContentContextCollection { get { return _contentContextCollection; } }
         public FavoriteOptions FavoriteOptions { get { return _favoriteOptions; } }
         public ScanOptions ScanOptions { get { return _scanOptions; } }
+        public MouseOptions MouseOptions { get { return _mouseOptions; } }
         public SelectedDisplaysCollection SelectedDisplaysCollection { get { return _selectedDisplaysCollection; } }
     }
 }

@@ -24,7 +24,8 @@ namespace VSCommunicatorLib
         public int MaximumHeight { get; private set; }
         public int MaximumWidth { get; private set; }
 
-        public string GetDeviceFriendlyName(int index) { return _devices[index].Key; }
+        /// <summary>The camera's friendly name; empty where the list has no camera at that index.</summary>
+        public string GetDeviceFriendlyName(int index) { return index >= 0 && index < _devices.Count ? _devices[index].Key : string.Empty; }
         public string GetDeviceUniqueName(int index) { return _devices[index].Value; }
 
         public string GetDeviceFriendlyName2(string uniqueName)

@@ -12,5 +12,10 @@ namespace LanriNia.Communicator.PluginUtilities.Forms
 		/// </summary>
 		Up,
 		Down,
+		// The same two directions under the names the paging lists give them.
+		Previous = Up,
+		Next = Down,
+		Left = Up,
+		Right = Down,
 	}
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using LanriNia.Communicator.Grammar.Commands;
 using LanriNia.Communicator.Grammar.CustomProperties;
 using LanriNia.Communicator.Grammar.Properties;
 using LanriNia.Communicator.Grammar.UserControls;
@@ -33,11 +34,11 @@ namespace LanriNia.Communicator.Grammar.ButtonTypes
                 GrammarRes.Grammar,
                 GrammarRes.WriteWord)
         {
-            // New buttons of this type get the hyper-button command by default.
+            // New buttons of this type get the command that writes their word by default.
             DefaultCommands = new List<string>(
                     new[]
                         {
-                            SetButtonToHyperButtonCommand.CommandID
+                            WriteInflectedWordCommand.CommandID
                         }
                 );
         }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using LanriNia.Communicator.PluginUtilities.Displays;
 using VSCommunicatorLib;
 using LanriNia.Communicator.PluginBase;
+using ButtonAttributes = LanriNia.Communicator.PluginUtilities.Displays.ButtonAttributes;
 
 namespace LanriNia.Communicator.ImePlugin.ButtonTypes
 {
@@ -76,10 +77,10 @@ namespace LanriNia.Communicator.ImePlugin.ButtonTypes
             if (!this.Document.IsInitialized)
             {
                 // Get the stored properties
-                string pluginProp = this.GetPluginPropertyValue(PluginProperties.CandidateListBackgroundColorPage.PluginPropertyID, button);
+                string pluginProp = this.GetPluginPropertyValue(PluginProperties.CandidateListSelectedBackgroundColor.PluginPropertyID, button);
                 this.Document.SelectedBackGroundColor = Convert.ToInt32(pluginProp);
 
-                pluginProp = this.GetPluginPropertyValue(PluginProperties.CandidateListBorderColorPage.PluginPropertyID, button);
+                pluginProp = this.GetPluginPropertyValue(PluginProperties.CandidateListSelectedBorderColor.PluginPropertyID, button);
                 this.Document.SelectedBorderColor = Convert.ToInt32(pluginProp);
 
                 this.Document.IsInitialized = true;

@@ -3,6 +3,7 @@ using LanriNia.Communicator.ImePlugin.Properties;
 using LanriNia.Communicator.PluginBase;
 using LanriNia.Communicator.PluginUtilities.Displays;
 using LanriNia.Communicator.Utilities;
+using ButtonAttributes = LanriNia.Communicator.PluginUtilities.Displays.ButtonAttributes;
 
 namespace LanriNia.Communicator.ImePlugin.ButtonTypes
 {
@@ -23,7 +24,7 @@ namespace LanriNia.Communicator.ImePlugin.ButtonTypes
         {
             this.IsList = true;
             this.DefaultCommands = new System.Collections.Generic.List<string>();
-            this.DefaultCommands.Add(SendKana25KeyAction.CommandID);
+            this.DefaultCommands.Add(PressJapaneseKeyBoardKeyAction.CommandID);
         }
 
         protected override void UpdateButtonAfterSelection(int buttonID, System.Collections.Generic.List<IProperty> properties)

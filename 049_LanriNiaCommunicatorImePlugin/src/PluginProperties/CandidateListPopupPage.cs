@@ -14,7 +14,7 @@ namespace LanriNia.Communicator.ImePlugin.PluginProperties
         /// PluginPropertyID, so that ID must stay fixed.
         /// </summary>
         public CandidateListPopupPage()
-            : base(PluginPropertyID, PluginPropertyType.ePopup, string.Empty)
+            : base(PluginPropertyID, PluginPropertyType.PageRef, string.Empty)
         {
            
         }      

@@ -23,6 +23,13 @@ namespace LanriNia.Communicator.PluginBase
         ptCheckbox = Bool,
         ptColor = Color,
         ColorPicker = Color,
-        GoToPage = PageRef
+        GoToPage = PageRef,
+        Page = PageRef,
+        Document = PageRef,
+        OpenFile = PageRef,
+        FileName = PictureRef,
+        SingleLineText = String,
+        Boolean = Bool,
+        COLOR = Color
     }
 }

@@ -143,7 +143,7 @@ namespace LanriNia.Communicator.Match
 
 			for( int ii = 0; ii < m_objBtBoard.Size; ++ii )
 			{
-				while( !arPositions[ii].Equals_Renamed( ii ) )
+				while( !arPositions[ii].Equals( ii ) )
 				{
 					BoardPosition curPos = new BoardPosition();
 	                BoardPosition objNewPos = new BoardPosition();

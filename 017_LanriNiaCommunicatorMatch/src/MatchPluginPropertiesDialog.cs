@@ -14,6 +14,21 @@ namespace LanriNia.Communicator.Match
 {
     public partial class MatchPluginPropertiesDialog : LanriNia.Communicator.PluginUtilities.Forms.PluginPropertiesDialog
     {
+        private System.ComponentModel.IContainer components = null;
+
+        // Win32 colours read from the stored values or the defaults, and whether each option was
+        // stored (Set) or stored as off (NoValue).
+        private int _selectedBorderColor;
+        private int _selectedBGColor;
+        private bool _cardBackBackgroundColor;
+        private bool _cardBackFrontColorSet;
+        private bool _selectedBorderThicnessSet;
+        private bool _selectedBorderThicnessNoValue;
+        private bool _selectedBorderColorSet;
+        private bool _selectedBorderColorNoValue;
+        private bool _selectedBGColorSet;
+        private bool _selectedBGColorNoValue;
+
         public MatchPluginPropertiesDialog(VSCommunicatorLib.DisplayDocument DispDoc, IPlugin plugin,
             ref List<PluginPropertyValue> page, ref List<PluginPropertyValue> display, ref List<PluginPropertyValue> propertiesAllPages)
             : base(DispDoc, plugin, ref page, ref display, ref propertiesAllPages)

@@ -1,5 +1,4 @@
 using LanriNia.Communicator.PluginBase;
-using LanriNia.Communicator.PluginBase.FilterAid;
 using LanriNia.Communicator.TicTacToe.Engine;
 using LanriNia.Communicator.TicTacToe.Properties;
 

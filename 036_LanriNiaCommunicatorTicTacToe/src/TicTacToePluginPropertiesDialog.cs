@@ -13,6 +13,30 @@ namespace LanriNia.Communicator.TicTacToe
 {
 	public partial class TicTacToePluginPropertiesDialog : PluginPropertiesDialog
 	{
+		private IContainer components;
+		private ComboBox comboBox1;
+		private ComboBox comboBox2;
+		private Label label1;
+		private Label label2;
+		private Label label4;
+		private Label label5;
+		private Button _playerOneColorBtn;
+		private Button _playerTwoColorBtn;
+		private Button button1;
+		private Utilities.Forms.LabelWithDivider labelWithDivider2;
+		private Utilities.Forms.LabelWithDivider labelWithDivider3;
+
+		// Player modes (1 human, 2 computer) and Win32 colours, and whether each was read from
+		// the stored values.
+		private int _playerOne;
+		private int _playerTwo;
+		private int _playerOneColor;
+		private int _playerTwoColor;
+		private bool _defaultPlayerOneSet;
+		private bool _dafaultPlayerTwoSet;
+		private bool _playerOneColorSet;
+		private bool _playerTwoColorSet;
+
 		public TicTacToePluginPropertiesDialog(DisplayDocument DispDoc, IPlugin plugin, ref List<PluginPropertyValue> page, ref List<PluginPropertyValue> display, ref List<PluginPropertyValue> propertiesAllPages) :
 			base(DispDoc, plugin, ref page, ref display, ref propertiesAllPages)
 		{

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using LanriNia.Communicator.PluginBase;
 using LanriNia.Communicator.PluginUtilities.Displays;
+using ButtonAttributes = LanriNia.Communicator.PluginUtilities.Displays.ButtonAttributes;
 using LanriNia.Communicator.WordPrediction.Properties;
 using VSCommunicatorLib;
 
@@ -19,7 +20,7 @@ namespace LanriNia.Communicator.WordPrediction
         {
             IsList = true;
             DefaultCommands = new List<string>();
-            DefaultCommands.Add(PredictionCommandTypes.WritePredictedText);
+            DefaultCommands.Add(WritePredictedTextCommand.CommandID);
         }
 
         protected override void UpdateButtonAfterSelection(int buttonID, List<IProperty> properties)
@@ -83,11 +84,11 @@ namespace LanriNia.Communicator.WordPrediction
             // update, and are then cached on the handler for all buttons.
             if (!Document.Handler.IsInitialized)
             {
-                string selectedBackGroundColor = GetPluginPropertyValue(WordPredictionPlugin.SelectedBackGroundColorPropertyID, button);
+                string selectedBackGroundColor = GetPluginPropertyValue(DictionaryListSelectedBackgroundColor.PluginPropertyID, button);
                 // Convert.ToInt32 throws if the property value is not a number, and a null value
                 // gives 0.
                 Document.Handler.SelectedBackGroundColor = Convert.ToInt32(selectedBackGroundColor);
-                string selectedBorderColor = GetPluginPropertyValue(WordPredictionPlugin.SelectedBorderColorPropertyID, button);
+                string selectedBorderColor = GetPluginPropertyValue(DictionaryListSelectedBorderColor.PluginPropertyID, button);
                 Document.Handler.SelectedBorderColor = Convert.ToInt32(selectedBorderColor);
 
                 Document.Handler.IsInitialized = true;

@@ -289,12 +289,12 @@ namespace LanriNia.Communicator.WordPrediction
                     // passed through with the Specified scheme.
                     if (!_dict.Equals(""))
                     {
-                        _converter.AddParameter("DictionaryLoadScheme",((int)DictionarySchemeType.Specified).ToString());
+                        _converter.AddParameter("DictionaryLoadScheme",((int)LoadWordListCommand.DictionaryLoadScheme.LoadByName).ToString());
                         _converter.AddParameter("DictionaryName",(_dict));
                     }
                     else
                     {
-                        _converter.AddParameter("DictionaryLoadScheme",((int)DictionarySchemeType.Default).ToString());
+                        _converter.AddParameter("DictionaryLoadScheme",((int)LoadWordListCommand.DictionaryLoadScheme.LoadAsListed).ToString());
                     }
                 }
                 // The command is reported as handled for every source, although output is added

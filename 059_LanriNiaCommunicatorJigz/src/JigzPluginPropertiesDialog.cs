@@ -15,6 +15,25 @@ namespace LanriNia.Communicator.Jigz
     /// </summary>
     public partial class JigzPluginPropertiesDialog : PluginPropertiesDialog
     {
+        private IContainer components;
+        private Label label1;
+        private Label label4;
+        private Label label5;
+        private TextBox _victoryPageTextBox;
+        private Button _seletcVictoryPageBtn;
+        private Button _clearVictoryPageBtn;
+        private Button _foreGroundColorBtn;
+        private Button _backgroundColorBtn;
+        private Button button1;
+        private LabelWithDivider labelWithDivider2;
+        private LabelWithDivider labelWithDivider3;
+
+        // Win32 colours, and whether each was read from the stored values.
+        private int _foreColor;
+        private int _bgcolor;
+        private bool _foreColorSet;
+        private bool _bgcolorSet;
+
         public JigzPluginPropertiesDialog(
             DisplayDocument DispDoc,
             IPlugin plugin,

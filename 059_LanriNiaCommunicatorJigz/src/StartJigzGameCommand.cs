@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
 using LanriNia.Communicator.PluginBase;
-using SC = LanriNia.Communicator.PluginBase.PluginSubdivision.ContainerType.ContainerName;
-using PV = LanriNia.Communicator.PluginBase.PluginSubdivision.ContainerType.PluginVersion;
 using DisplayDocument = VSCommunicatorLib.DisplayDocument;
 using LanriNia.Communicator.Jigz.Properties;
 

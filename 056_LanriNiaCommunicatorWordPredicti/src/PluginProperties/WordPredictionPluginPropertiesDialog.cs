@@ -16,6 +16,21 @@ namespace LanriNia.Communicator.WordPrediction.PluginProperties
     /// </summary>
     public class WordPredictionPluginPropertiesDialog : PluginPropertiesDialog
     {
+        private IContainer components = null;
+        private Button _borderColorButton;
+        private Button _backgroundColorButton;
+        private CheckBox _applyBorderCheckBox;
+        private CheckBox _applyBGColorCheckBox;
+        private Utilities.Forms.LabelWithDivider labelWithDivider2;
+
+        // Win32 colours, and whether each was stored (Set) or stored as "-1" (NoValue).
+        private int _bgColor;
+        private int _borderColor;
+        private bool _bgcolorSet;
+        private bool _bgcolorNoValue;
+        private bool _borderColorSet;
+        private bool _borderColorNoValue;
+
         public WordPredictionPluginPropertiesDialog(DisplayDocument dispDoc, IPlugin plugin, 
             ref List<PluginPropertyValue> page, ref List<PluginPropertyValue> display, 
             ref List<PluginPropertyValue> propertiesAllPages)

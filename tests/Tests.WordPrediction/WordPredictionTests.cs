@@ -1,0 +1,37 @@
+using VSCommunicatorLib;
+using Xunit;
+
+namespace Tests.WordPrediction
+{
+    public class WordPredictionTests
+    {
+        private const string PredictionButtonTypeId = "{63B41E99-E450-49ff-8B40-0386D77B3B66}";
+        private const string WordListButtonTypeId = "{7A23BAE9-3384-49b8-B924-F0A60B1F6717}";
+        private const string WriteCommandId = "{4121E384-ACB1-47c0-8F63-2459B9FC4955}";
+        private const string LoadWordListCommandId = "{135FBC1C-072F-4a1d-A22E-D603829D7B85}";
+
+        [Fact]
+        public void PredictionButtonsShowTheHostsWordsAPressWritesOneAndAWordListButtonLoadsItsList()
+        {
+            var host = new PluginHost("Page 1");
+            var prediction = host.Document.Application.Tools.WordPrediction;
+            prediction.Predictions.AddRange(new[] { "hello", "help" });
+            prediction.WordLists.AddRange(new[] { "English", "Medical" });
+            DisplayButton first = host.AddButton(PredictionButtonTypeId, 0);
+            DisplayButton second = host.AddButton(PredictionButtonTypeId, 1);
+            host.AddButton(WordListButtonTypeId, 0);
+            DisplayButton medical = host.AddButton(WordListButtonTypeId, 1);
+            host.ShowPage();
+            Assert.Equal(new[] { "hello", "help" }, new[] { first.TextObject.Text, second.TextObject.Text });
+
+            MessageWindow window = host.Document.Application.Tools.MessageWindowCollection.ActiveMessageWindow;
+            window.Clear();
+            host.Press(second, WriteCommandId);
+            Assert.Equal("help ", window.Text);
+
+            host.Press(medical, LoadWordListCommandId);
+            Assert.Equal("Medical", prediction.LoadedWordList);
+            Assert.Empty(host.Dialogs);
+        }
+    }
+}

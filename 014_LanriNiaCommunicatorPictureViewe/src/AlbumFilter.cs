@@ -1,4 +1,3 @@
-using Leadtools.Codecs;
 
 using System;
 using System.Collections.Generic;

@@ -134,7 +134,7 @@ namespace LanriNia.Communicator.PictureViewer
             // _loaded stays false.
             if ( !_library.Ready ) return;
             string file = Path.Combine( dirPath, _fileName );
-            if (!File.Exists(file))
+            if (!System.IO.File.Exists(file))
             {
                 // No file means no albums yet; it counts as loaded so the first Save may write
                 // one.
@@ -176,7 +176,7 @@ namespace LanriNia.Communicator.PictureViewer
                 if ( stream != null ) stream.Close();
                 // A file that cannot be parsed is deleted, so the next save starts afresh; albums
                 // read before the error stay in the list.
-                File.Delete(file);
+                System.IO.File.Delete(file);
             }finally
             {
                 if ( reader != null ) reader.Close();

@@ -8,10 +8,8 @@ using ExceptionHandler = LanriNia.Communicator.Utilities.ExceptionHandler;
 using LanriNia.Communicator.PictureViewer.Forms;
 using System.IO;
 using LanriNia.Communicator.PluginUtilities.Displays;
-using Leadtools.Codecs;
 using Microsoft.Win32;
 using LanriNia.Communicator.Utilities.DotNet;
-using LanriNia.Communicator.Utilities.Displays;
 
 namespace LanriNia.Communicator.PictureViewer
 {
@@ -219,7 +217,7 @@ namespace LanriNia.Communicator.PictureViewer
         {
             // Needs a display document and an active user. Before the user logs in, this throws a
             // NullReferenceException.
-            return this._displayDocument.Application.ActiveUser.GetDefaultFolder(UserFolder.vsWebCamDefFolder);
+            return this._displayDocument.Application.ActiveUser.GetDefaultFolder(VSCommunicatorLib.UserFolder.vsWebCamDefFolder);
         }
 
         public static Picture CreatePicture(FileInfo fileInfo)

@@ -114,7 +114,7 @@ namespace LanriNia.Communicator.PictureViewer
             }
         }
 
-        public void ChangeSelectionType(PluginBase.SelectionType type)
+        public void ChangeSelectionType(SelectionType type)
         {
             foreach (PageHandler ph in _pageHandlerCollection)
             {

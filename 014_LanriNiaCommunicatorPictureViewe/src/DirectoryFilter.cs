@@ -136,7 +136,7 @@ namespace LanriNia.Communicator.PictureViewer
             return false;
         }
 
-        public override bool PerformSelect(Item selected, PluginBase.SelectionType type)
+        public override bool PerformSelect(Item selected, SelectionType type)
         {
             if (selected.IsGroup)
             {

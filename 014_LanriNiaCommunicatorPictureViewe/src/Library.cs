@@ -335,12 +335,12 @@ namespace LanriNia.Communicator.PictureViewer
             if (pic.IsGroup)
                 return;
             else
-                if (!File.Exists(pic.ID))
+                if (!System.IO.File.Exists(pic.ID))
                     return;
 
             // The display cache is dropped before the file is deleted.
             _document.DisplayDocument.PictureCollection.RemovePictureCache(pic.ID);
-            File.Delete(pic.ID);
+            System.IO.File.Delete(pic.ID);
 
             if (pic.IsSelected)
                 _lastSelectedItems.Remove(_lastSelectedItems.Find(i => i.ID == pic.ID));
@@ -367,10 +367,10 @@ namespace LanriNia.Communicator.PictureViewer
             List<Picture> deletedPics = new List<Picture>();
             foreach (Item item in _lastSelectedItems)
             {
-                if (!item.IsGroup && File.Exists(item.ID))
+                if (!item.IsGroup && System.IO.File.Exists(item.ID))
                 {
                     _document.DisplayDocument.PictureCollection.RemovePictureCache(item.ID);
-                    File.Delete(item.ID);
+                    System.IO.File.Delete(item.ID);
                     deletedPics.Add((Picture)item);
                     this._pictures.Items.Remove(QuickFind(item));
 
@@ -393,7 +393,7 @@ namespace LanriNia.Communicator.PictureViewer
                 return;
             _fileLock = true;
 
-            if (!File.Exists(userLibPath))
+            if (!System.IO.File.Exists(userLibPath))
             {
                 _fileLock = false;
                 return;
@@ -427,7 +427,7 @@ namespace LanriNia.Communicator.PictureViewer
 
                         // Entries whose file is gone, or whose folder is no longer watched, are
                         // dropped without a message.
-                        if (File.Exists(p) && Library.IsInUserFolders(p))
+                        if (System.IO.File.Exists(p) && Library.IsInUserFolders(p))
                         {
                             pictures.Items.Add(new Picture(p, descr, new DateTime(created), new DateTime(ticksC)));
                         }
@@ -438,7 +438,7 @@ namespace LanriNia.Communicator.PictureViewer
             {
                 // Any parse or read error deletes the whole cache, so the next scan rebuilds it
                 // from disk.
-                File.Delete(userLibPath);
+                System.IO.File.Delete(userLibPath);
             }
 
             _fileLock = false;

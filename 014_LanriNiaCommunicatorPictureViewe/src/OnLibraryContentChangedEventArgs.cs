@@ -8,6 +8,11 @@ namespace LanriNia.Communicator.PictureViewer
         private ChangeReason _reason;
         private List<Item> _itemsIds = new List<Item>();
 
+        public OnLibraryContentChangedEventArgs(ChangeReason reason)
+        {
+            _reason = reason;
+        }
+
         public OnLibraryContentChangedEventArgs(ChangeReason reason, List<Item> itemsIds)
         {
             _reason = reason;

@@ -188,7 +188,7 @@ namespace LanriNia.Communicator.PictureViewer
             {
                 // Clears per-page state so the next page opened starts fresh: album scrolling,
                 // colours, the cached browser name and the cached show-only-pictures value.
-                case NotifyConstants.PageClosed:
+                case NotifyConstants.PageClose:
                     _document.PictureLibrary.AlbumManager.ResetAfterPageClose();
                     PictureAlbum openedPictureAlbum = _document.PictureLibrary.AlbumManager.CurrentAlbum;
                     if (openedPictureAlbum != null) 
@@ -205,7 +205,7 @@ namespace LanriNia.Communicator.PictureViewer
                     // Ensures the next page rechecks thumbnail scrolling.
                     _thumbnailScrollCheck = true;
                     break;
-                case NotifyConstants.PageChanged: //new page is loaded
+                case NotifyConstants.PageOpen: //new page is loaded
                     // Only acts while the view is running. A page change outside run mode leaves
                     // the cached state untouched.
                     if (DisplayDocument != null && DisplayDocument.RunView)
@@ -225,7 +225,7 @@ namespace LanriNia.Communicator.PictureViewer
                         _lastShowOnlyPictures = Tristate.Undefined;
                     }
                     break;
-                case NotifyConstants.WebPictureTaken:
+                case NotifyConstants.WebcamPictureTaken:
                     _document.FireOnWebPictureTaken();
                     break;
             }

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using PluginBase;
 using System.IO;
 using LanriNia.Communicator.PictureViewer.Properties;
 

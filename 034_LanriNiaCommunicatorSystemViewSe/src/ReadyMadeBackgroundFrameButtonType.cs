@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using VSCommunicatorLib;
 using LanriNia.Communicator.Utilities;
 using LanriNia.Communicator.Utilities.Files;
-using LanriNia.Communicator.Utilities.Imaging;
 using LanriNia.Communicator.SystemViewSelect.Properties;
 
 

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using LanriNia.Communicator.PluginBase;
 using VSCommunicatorLib;
-using Properties = LanriNia.Communicator.SystemViewSelect.Properties.SVSResources;
 
 namespace LanriNia.Communicator.SystemViewSelect
 {
@@ -14,7 +13,7 @@ namespace LanriNia.Communicator.SystemViewSelect
 		public static string ButtonTypeID { get { return "{394B0BF4-607F-46b8-AF1C-6EB63B41165C}"; } }
 
 		public ReadyMadeImagePreviewButtonType()
-			: base(ButtonTypeID, Properties.ReadyMadeImagePreviewButtonTypeName, Properties.ReadyMadeImagePreviewButtonTypeDescription, Properties.SubSystem, Properties.SystemViewSelect, true)
+			: base(ButtonTypeID, Properties.SVSResources.ReadyMadeImagePreviewButtonTypeName, Properties.SVSResources.ReadyMadeImagePreviewButtonTypeDescription, Properties.SVSResources.SubSystem, Properties.SVSResources.SystemViewSelect, true)
 		{
 			IsList = true;
 		}
@@ -53,7 +52,7 @@ namespace LanriNia.Communicator.SystemViewSelect
 		{
 			DisplayButton displayButton = Document.DisplayDocument.Display.GetButtonFromID(buttonID);
 			// The setup label shows the list index counted from 1. Index 0 shows "<text> 1".
-			displayButton.FixedSetupViewText = Properties.ReadyMadeImagePreviewButtonTypeSetupViewText + @" " + (displayButton.ButtonType.ListIndex + 1);
+			displayButton.FixedSetupViewText = Properties.SVSResources.ReadyMadeImagePreviewButtonTypeSetupViewText + @" " + (displayButton.ButtonType.ListIndex + 1);
 			displayButton.LockNormalText = true;
 		}
 	}

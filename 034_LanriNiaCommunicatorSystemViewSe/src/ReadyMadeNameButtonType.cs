@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using LanriNia.Communicator.PluginBase;
 using VSCommunicatorLib;
-using Properties = LanriNia.Communicator.SystemViewSelect.Properties.SVSResources;
 
 namespace LanriNia.Communicator.SystemViewSelect
 {
@@ -13,7 +12,7 @@ namespace LanriNia.Communicator.SystemViewSelect
 		public static string ButtonTypeID { get { return "{1FD9F3FD-5AEB-4cc2-99CE-240B46806F18}"; } }
 
 		public ReadyMadeNameButtonType()
-			: base(ButtonTypeID, Properties.ReadyMadeNameButtonTypeName, Properties.ReadyMadeNameButtonTypeDescription, Properties.SubSystem, Properties.SystemViewSelect, false)
+			: base(ButtonTypeID, Properties.SVSResources.ReadyMadeNameButtonTypeName, Properties.SVSResources.ReadyMadeNameButtonTypeDescription, Properties.SVSResources.SubSystem, Properties.SVSResources.SystemViewSelect, false)
 		{
 			IsList = true;
 		}
@@ -21,7 +20,7 @@ namespace LanriNia.Communicator.SystemViewSelect
 		public override void UpdateButtonSetupView(int buttonID, List<IProperty> properties)
 		{
 			DisplayButton displayButton = Document.DisplayDocument.Display.GetButtonFromID(buttonID);
-			displayButton.FixedSetupViewText = Properties.ReadyMadeNameButtonTypeSetupViewText + @" " + (displayButton.ButtonType.ListIndex + 1);
+			displayButton.FixedSetupViewText = Properties.SVSResources.ReadyMadeNameButtonTypeSetupViewText + @" " + (displayButton.ButtonType.ListIndex + 1);
 			displayButton.LockNormalText = true;
 		}
 

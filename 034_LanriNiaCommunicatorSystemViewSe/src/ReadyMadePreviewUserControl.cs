@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using LanriNia.Communicator.PluginBase;
-using Properties = LanriNia.Communicator.SystemViewSelect.Properties.SVSResources;
 namespace LanriNia.Communicator.SystemViewSelect
 {
 	public partial class ReadyMadePreviewUserControl : ButtonPropertiesUserControl
@@ -10,7 +9,7 @@ namespace LanriNia.Communicator.SystemViewSelect
 		{
 			InitializeComponent();
 
-			_showNameCheck.Text = Properties.ShowNameCheckBoxText;
+			_showNameCheck.Text = Properties.SVSResources.ShowNameCheckBoxText;
 			_folderRadio.Checked = true;
 
 			InitializeCategories();
@@ -25,16 +24,16 @@ namespace LanriNia.Communicator.SystemViewSelect
 		{
 			_categoryCombo.BeginUpdate();
 
-			_categoryCombo.Items.Add(Properties.Text);
-			_categoryCombo.Items.Add(Properties.Symbol);
-			_categoryCombo.Items.Add(Properties.Keyboards);
-			_categoryCombo.Items.Add(Properties.Email);
-			_categoryCombo.Items.Add(Properties.TextMessaging);
-			_categoryCombo.Items.Add(Properties.Games);
-			_categoryCombo.Items.Add(Properties.Miscellaneous);
-			_categoryCombo.Items.Add(Properties.MyDisplays);
-			_categoryCombo.Items.Add(Properties.Telecommunication);
-            _categoryCombo.Items.Add(Properties.Paper);
+			_categoryCombo.Items.Add(Properties.SVSResources.Text);
+			_categoryCombo.Items.Add(Properties.SVSResources.Symbol);
+			_categoryCombo.Items.Add(Properties.SVSResources.Keyboards);
+			_categoryCombo.Items.Add(Properties.SVSResources.Email);
+			_categoryCombo.Items.Add(Properties.SVSResources.TextMessaging);
+			_categoryCombo.Items.Add(Properties.SVSResources.Games);
+			_categoryCombo.Items.Add(Properties.SVSResources.Miscellaneous);
+			_categoryCombo.Items.Add(Properties.SVSResources.MyDisplays);
+			_categoryCombo.Items.Add(Properties.SVSResources.Telecommunication);
+            _categoryCombo.Items.Add(Properties.SVSResources.Paper);
 
 			_categoryCombo.EndUpdate();
 		}

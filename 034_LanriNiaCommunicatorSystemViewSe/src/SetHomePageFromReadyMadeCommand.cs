@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using LanriNia.Communicator.PluginBase;
 using LanriNia.Communicator.PluginUtilities.Displays;
-using LanriNia.Communicator.PluginUtilities.Templates;
 using LanriNia.Communicator.SystemViewSelect.Properties;
 using VSCommunicatorLib;
 

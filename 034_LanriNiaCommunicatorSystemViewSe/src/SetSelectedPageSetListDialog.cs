@@ -4,7 +4,6 @@ using Microsoft.Win32;
 using LanriNia.Communicator.PluginUtilities;
 using LanriNia.Communicator.PluginUtilities.UserControls;
 using LanriNia.Communicator.Utilities.Forms;
-using LanriNia.Communicator.Utilities.Media;
 using VSCommunicatorLib;
 
 namespace LanriNia.Communicator.SystemViewSelect

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 
 using LanriNia.Communicator.PictureViewer.Properties;
 
+using LanriNia.Communicator.PluginBase;
 using VSCommunicatorLib;
 
 namespace LanriNia.Communicator.PictureViewer.ButtonTypes

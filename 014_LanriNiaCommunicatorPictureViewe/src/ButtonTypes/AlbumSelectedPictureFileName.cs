@@ -3,7 +3,6 @@ using System.Collections.Generic;
 
 using LanriNia.Communicator.PluginBase;
 using LanriNia.Communicator.PluginUtilities.Commands;
-using LanriNia.Communicator.PluginUtilities.Interfaces;
 using LanriNia.Communicator.Utilities;
 using VSCommunicatorLib;
 

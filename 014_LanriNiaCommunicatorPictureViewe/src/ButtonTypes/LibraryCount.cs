@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using LanriNia.Communicator.PluginBase;
 using VSCommunicatorLib;
-using LanriNia.Communicator.ExceptionFramework;
-using LanriNia.Communicator.PluginUtilities.Drawing;
 
 namespace LanriNia.Communicator.PictureViewer.ButtonTypes
 {

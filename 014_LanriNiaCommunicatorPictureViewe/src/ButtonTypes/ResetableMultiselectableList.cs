@@ -2,6 +2,7 @@ using LanriNia.Communicator.PluginUtilities.Displays;
 using LanriNia.Communicator.Utilities;
 using LanriNia.Communicator.PluginBase;
 using VSCommunicatorLib;
+using ButtonAttributes = LanriNia.Communicator.PluginUtilities.Displays.ButtonAttributes;
 
 namespace LanriNia.Communicator.PictureViewer.ButtonTypes
 {

@@ -30,7 +30,7 @@ namespace LanriNia.Communicator.PictureViewer.ButtonTypes
             DefaultCommands = new List<string>();
             // Pressing a label toggles selection of its picture unless the user assigns other
             // commands.
-            DefaultCommands.Add(ChangePictureSelection.CommandID);
+            DefaultCommands.Add(Commands.SelectThumbnail.CommandID);
 
             Document.OnItemsChange += new OnItemsChangeEventHandler(Document_OnItemsChange);
             // Set after subscribing, but before any update can run, so slot indexes are assigned
@@ -75,7 +75,7 @@ namespace LanriNia.Communicator.PictureViewer.ButtonTypes
                     itemIndex += ((PictureViewerFilter)pageHandler.LastFilter).GetGroupsCount();
                     // Uses the thumbnail list's scroll level, not a separate one, so labels scroll
                     // together with the pictures.
-                    itemIndex += Document.OtherListsScrollManager.GetScrollLevel(ThumbnailPicture.ButtonTypeID);
+                    itemIndex += Document.OtherListsScrollManager.GetScrollLevel(PictureThumbnail.ButtonTypeID);
                     item = pageHandler.LastFilter.OutputItems.GetAt(itemIndex);
                 }
 
@@ -92,7 +92,7 @@ namespace LanriNia.Communicator.PictureViewer.ButtonTypes
                         {
                             // Visible slot count is taken from the thumbnail buttons on the page,
                             // not from the labels, so both lists share one page size.
-                            newSize = button.Page.GetHighestListIndexByType(ThumbnailPicture.ButtonTypeID) + 1;
+                            newSize = button.Page.GetHighestListIndexByType(PictureThumbnail.ButtonTypeID) + 1;
                             if (newSize != scrollInfo.UiListSize)
                             {
                                 pageHandler.SetScrolling(ScrollType.All, 0, newSize);

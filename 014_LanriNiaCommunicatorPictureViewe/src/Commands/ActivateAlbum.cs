@@ -39,7 +39,7 @@ namespace LanriNia.Communicator.PictureViewer.Commands
             // ignored.
             if (ConnectedButtonTypeIDs.Contains(buttonTypeId))
             {
-                PictureAlbum album = Document.PictureLibrary.AlbumManager.SetCurrentByIndex(button.ButtonType.ListIndex, Plugin.DisplayDocument);
+                Document.PictureLibrary.AlbumManager.SetCurrentByIndex(button.ButtonType.ListIndex, Plugin.DisplayDocument);
             }
         }
     }

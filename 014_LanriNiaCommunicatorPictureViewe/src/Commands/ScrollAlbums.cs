@@ -1,7 +1,5 @@
 using LanriNia.Communicator.PluginBase;
 using VSCommunicatorLib;
-using LanriNia.Communicator.ExceptionFramework;
-using LanriNia.Communicator.PluginUtilities.Drawing;
 using LanriNia.Communicator.PluginUtilities.Commands;
 
 namespace LanriNia.Communicator.PictureViewer.Commands

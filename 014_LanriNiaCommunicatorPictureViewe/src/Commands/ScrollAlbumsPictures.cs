@@ -1,8 +1,6 @@
 using LanriNia.Communicator.PluginBase;
 using VSCommunicatorLib;
-using LanriNia.Communicator.ExceptionFramework;
 using LanriNia.Communicator.PluginUtilities.Commands;
-using LanriNia.Communicator.PluginUtilities.Drawing;
 
 namespace LanriNia.Communicator.PictureViewer.Commands
 {

@@ -10,6 +10,9 @@ namespace LanriNia.Communicator.PictureViewer.Commands
     public class ScrollOnlyGroups : DetailedScrollCommand<PictureViewerDocument>
     {
         public const string CommandID = "{7879740C-A2E4-4eed-9AC6-DC90A38295FE}";
+        // The folder list buttons, and the button showing how far they are scrolled.
+        public const string GroupListID = ButtonTypes.OnlyGroups.ButtonTypeID;
+        public const string LargeGroupsListID = ButtonTypes.OnlyGroupsScrollStatus.ButtonTypeID;
 
         public ScrollOnlyGroups()
             : base(CommandID, Resources.CommandScrollOnlyGroups, Resources.CommandScrollOnlyGroupsDescription,

@@ -1,8 +1,6 @@
 using LanriNia.Communicator.PluginUtilities.Commands;
 using VSCommunicatorLib;
-using LanriNia.Communicator.PictureViewer.Extras;
 using LanriNia.Communicator.PictureViewer.Properties;
-using LanriNia.Communicator.PluginUtilities.Collections;
 
 namespace LanriNia.Communicator.PictureViewer.Commands
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using LanriNia.Communicator.PluginBase;
 using VSCommunicatorLib;
-using LanriNia.Communicator.ExceptionFramework;
 
 namespace LanriNia.Communicator.PictureViewer.Commands
 {

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using LanriNia.Communicator.PluginBase;
 using VSCommunicatorLib;
-using LanriNia.Communicator.ExceptionFramework;
 
 namespace LanriNia.Communicator.PictureViewer.Commands
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using VSCommunicatorLib;
-using LanriNia.Communicator.PictureViewer.Extras;
 using LanriNia.Communicator.PluginBase;
 using LanriNia.Communicator.PictureViewer.Properties;
 

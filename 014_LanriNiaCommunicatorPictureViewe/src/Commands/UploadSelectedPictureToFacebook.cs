@@ -34,7 +34,7 @@ namespace LanriNia.Communicator.PictureViewer.Commands
                 strings.Add(pic.Path);
                 strings.Add(pic.Description);
 
-                Plugin.PluginHandler.NotifyOtherPlugins(PluginsNotifyConstants.SEND_TO_FACEBOOK, strings);
+                Plugin.PluginHandler.NotifyOtherPlugins(PluginsNotifyConstants.FacebookUploadPictureSelected, strings);
             }
             else
             {

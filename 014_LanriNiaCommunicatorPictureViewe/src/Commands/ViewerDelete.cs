@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using VSCommunicatorLib;
 using LanriNia.Communicator.PluginBase;
-using LanriNia.Communicator.PictureViewer.Extras;
 using LanriNia.Communicator.PictureViewer.Commands.Dialogs;
 using System.Windows.Forms;
 using LanriNia.Communicator.PluginUtilities.Displays;

@@ -231,5 +231,23 @@ namespace LanriNia.Communicator.PictureViewer.Forms
 
         }
         #endregion
+
+        private System.Windows.Forms.TabPage tabPage2;
+        private LanriNia.Communicator.Utilities.Forms.GetColorButton _frameGetColorButton;
+        private System.Windows.Forms.CheckBox _frameCheckBox;
+        private LanriNia.Communicator.Utilities.Forms.GetColorButton _backgroundGetColorButton;
+        private LanriNia.Communicator.Utilities.Forms.GetColorButton _textGetColorButton;
+        private System.Windows.Forms.CheckBox _textColorCheckBox;
+        private System.Windows.Forms.CheckBox _backgroundColorCheckBox;
+        private System.Windows.Forms.TabPage tabPage1;
+        private System.Windows.Forms.GroupBox groupBox2;
+        private System.Windows.Forms.RadioButton _groupsAlsoRadioButton;
+        private System.Windows.Forms.RadioButton _filesOnlyRadioButton;
+        private System.Windows.Forms.GroupBox groupBox1;
+        private System.Windows.Forms.RadioButton _globalRadioButton;
+        private System.Windows.Forms.RadioButton _localRadioButton;
+        private System.Windows.Forms.TextBox _localNameTextBox;
+        private System.Windows.Forms.TabControl tabControl1;
+        private System.Windows.Forms.ErrorProvider _errorProvider;
     }
 }

@@ -13,7 +13,7 @@ namespace LanriNia.Communicator.PictureViewer.PluginProperties
 
         public IsGlobal() 
             : base(PluginPropertyID, 
-            PluginPropertyType.CheckBox, 
+            PluginPropertyType.Bool, 
             true.ToString()) 
         {}
     }

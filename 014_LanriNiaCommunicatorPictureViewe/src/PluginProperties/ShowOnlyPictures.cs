@@ -14,7 +14,7 @@ namespace LanriNia.Communicator.PictureViewer.PluginProperties
         public const string PluginPropertyID = "{4BAD2BAE-7FA9-473b-9EB2-7F20E0655EC7}";
         public ShowOnlyPictures()
             : base(PluginPropertyID, 
-            PluginPropertyType.CheckBox, 
+            PluginPropertyType.Bool, 
             false.ToString())
         { }
     }

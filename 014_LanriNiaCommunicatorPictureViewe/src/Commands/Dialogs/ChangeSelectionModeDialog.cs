@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using LanriNia.Communicator.PictureViewer.Extras;
 
 namespace LanriNia.Communicator.PictureViewer.Commands.Dialogs
 {

@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using LanriNia.Communicator.PictureViewer.Extras;
 
 namespace LanriNia.Communicator.PictureViewer.Commands.Dialogs
 {

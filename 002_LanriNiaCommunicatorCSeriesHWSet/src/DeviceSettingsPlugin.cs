@@ -30,6 +30,7 @@ namespace LanriNia.Communicator.CSeriesHWSettingsPlugin
             Commands.Add(new OpenSettingsPageCommand());
             Commands.Add(new OpenDeviceOptions());
             Commands.Add(new CopyFeatureSupportToVariableCommand());
+            Commands.Add(new WLan.OnOffCommand());
             // Plugin and Document are assigned after construction, so constructors of commands
             // must not use them.
             foreach (PluginCommandClass<DeviceSettingsDocument> command in Commands)
@@ -42,6 +43,10 @@ namespace LanriNia.Communicator.CSeriesHWSettingsPlugin
             ButtonTypes.Add(new LevelStatusButton());
             ButtonTypes.Add(new DeviceType.DeviceVisibilityButton());
             ButtonTypes.Add(new FeatureSupport.FeatureSupportVisibilityButton());
+            ButtonTypes.Add(new WLan.SelectableIfWLanOnButton());
+            ButtonTypes.Add(new WLan.SelectableIfWLanOffButton());
+            ButtonTypes.Add(new WLan.VisibleIfWLanOnButton());
+            ButtonTypes.Add(new WLan.VisibleIfWLanOffButton());
             // LevelStatusButton subscribes in its constructor, before Document is set here; any
             // event before that would meet a null Document.
             foreach (PluginButtonTypeClass<DeviceSettingsDocument> buttonType in ButtonTypes)
@@ -65,10 +70,10 @@ namespace LanriNia.Communicator.CSeriesHWSettingsPlugin
             // alone.
             switch ((NotifyConstants)notifyID)
             {
-                case NotifyConstants.CallStarted:
+                case NotifyConstants.PhoneCallBegins:
                     _document.SetIsOnThePhone(true);
                     break;
-                case NotifyConstants.CallFinished:
+                case NotifyConstants.PhoneCallEnds:
                     _document.SetIsOnThePhone(false);
                     break;
             }

@@ -87,6 +87,7 @@ namespace LanriNia.Communicator.CoreSettings
             ButtonTypes.Add(new EyeTracking.Activation.BlinkTimeStatusButton());
             ButtonTypes.Add(new EyeTracking.Activation.ActivationTypeCheckBox());
             ButtonTypes.Add(new EyeTracking.Feedback.FeedbackColorButton());
+            ButtonTypes.Add(new EyeTracking.Feedback.FeedbackSizeStatusButton());
             ButtonTypes.Add(new EyeTracking.Feedback.FeedbackSizeCheckBox());
             ButtonTypes.Add(new EyeTracking.Feedback.DwellFeedbackTypeCheckBox());
             ButtonTypes.Add(new EyeTracking.Feedback.StaticFeedbackTypeCheckBox());
@@ -121,7 +122,7 @@ namespace LanriNia.Communicator.CoreSettings
             // The inner document gets the display document first, so its handlers read the same
             // instance as this plugin does.
             _document.DisplayDocument = displayDocument;
-            DisplayDocument = displayDocument;
+            base.SetDisplayDocument(displayDocument);
             // A null display document means the plugin is being detached, so the profile handler
             // is closed here and nothing else.
             if (displayDocument == null) {
@@ -137,7 +138,7 @@ namespace LanriNia.Communicator.CoreSettings
         {
             bool refresh = false;
             switch ((NotifyConstants) notifyID) {
-                case NotifyConstants.EYE_TRACKING_SETTING_CHANGED: {
+                case NotifyConstants.EyeTrackerSettingsChanged: {
                     int setting;
                     // Input that is not a number, or not a known setting, is ignored without
                     // redrawing.
@@ -223,18 +224,18 @@ namespace LanriNia.Communicator.CoreSettings
                     }
                     break;
                 }
-                case NotifyConstants.PLUGIN_STATUS_CHANGED:
+                case NotifyConstants.EyeTrackerPausedChanged:
                     refresh = true;
                     _document.UpdateEyeTrackingPauseButtonTypes();
                     break;
-                case NotifyConstants.CORE_SETTINGS_CHANGED:
+                case NotifyConstants.UserSettingsChanged:
                     refresh = true;
                     _document.UpdateGeneralSettingsToggles();
                     break;
 
                 // The same path as a profile change: a batch of tracker changes may include a new
                 // profile, so it is re-read and saved.
-                case NotifyConstants.MULTIPLE_EYE_TRACKING_SETTINGS_CHANGED: {
+                case NotifyConstants.EyeTrackerProfileChanged: {
                         refresh = true;
                         Properties.Settings.Default.EyeTrackingProfile = DisplayDocument.Application.Tools.MyTobiiWrapper.
                             GetCurrentUserProfile();

@@ -42,6 +42,15 @@ namespace LanriNia.Communicator.CoreSettings
         /// The values 300 and 600 sit outside the grouped ranges.
         /// </summary>
         CURRENT_USER_PROFILE = 300,
+
+        // Tracker state reported with the settings (gaze position and statuses); numbered here
+        // in the free range between 300 and 600.
+        X = 400,
+        Y = 401,
+        CALIBRATION_STATUS = 402,
+        TRACK_STATUS = 403,
+        EYE_TRACKER_STATUS = 404,
+
         WINDOWS_CONTROL_TYPE = 600
     };
 

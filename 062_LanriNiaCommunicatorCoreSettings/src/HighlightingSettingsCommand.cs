@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using LanriNia.Communicator.Metrics;
 using LanriNia.Communicator.PluginBase;
 using LanriNia.Communicator.CoreSettings.Properties;
-using LanriNia.Communicator.CoreSettings.Common;
 
 using VSCommunicatorLib;
 

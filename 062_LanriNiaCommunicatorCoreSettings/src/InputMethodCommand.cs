@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using LanriNia.Communicator.CoreSettings.Properties;
 using LanriNia.Communicator.PluginBase;
-using LanriNia.Communicator.CoreSettings.Common;
 
 using VSCommunicatorLib;
 using LanriNia.Communicator.Metrics;

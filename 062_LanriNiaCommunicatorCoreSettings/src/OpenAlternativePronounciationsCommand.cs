@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using LanriNia.Communicator.CoreSettings.Properties;
 using LanriNia.Communicator.PluginBase;
-using LanriNia.Communicator.CoreSettings.Common;
 
 using VSCommunicatorLib;
 

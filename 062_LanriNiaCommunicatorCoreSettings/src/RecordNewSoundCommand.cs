@@ -2,7 +2,6 @@ using LanriNia.Communicator.PluginBase;
 using LanriNia.Communicator.PluginUtilities;
 using System.Collections.Generic;
 using LanriNia.Communicator.CoreSettings.Properties;
-using LanriNia.Communicator.Utilities.Strings;
 using LanriNia.Communicator.Utilities;
 
 namespace LanriNia.Communicator.CoreSettings

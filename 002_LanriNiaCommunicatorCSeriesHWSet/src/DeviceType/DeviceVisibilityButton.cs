@@ -8,6 +8,7 @@ namespace LanriNia.Communicator.CSeriesHWSettingsPlugin.DeviceType
     using DeviceAccess;
     using Communicator.PluginUtilities.Displays;
     using Properties;
+    using ButtonAttributes = LanriNia.Communicator.PluginUtilities.Displays.ButtonAttributes;
 
     /// <summary>
     /// This button type allows to show depending on the current device type.
@@ -143,7 +144,7 @@ namespace LanriNia.Communicator.CSeriesHWSettingsPlugin.DeviceType
                 case DeviceType.ISeries: return Resources.ISeriesDeviceName;
                 case DeviceType.P10: return Resources.P10DeviceName;
                 // Any type not listed, as well as PC, is shown as a generic PC.
-                case DeviceType.PC:
+                case DeviceType.GenericPc:
                 default:
                     return Resources.GenericPcDeviceName;
             }
@@ -159,7 +160,7 @@ namespace LanriNia.Communicator.CSeriesHWSettingsPlugin.DeviceType
                 case DeviceType.P10: return "P10";
                 // Unlisted types are saved as "Generic PC" and read back as PC, so such a choice
                 // changes on saving.
-                case DeviceType.PC:
+                case DeviceType.GenericPc:
                 default:
                     return "Generic PC";
             }

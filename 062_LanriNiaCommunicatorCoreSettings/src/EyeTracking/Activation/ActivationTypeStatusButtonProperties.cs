@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using LanriNia.Communicator.PluginBase;
 using LanriNia.Communicator.PluginUtilities.ButtonProperties;
 
 namespace LanriNia.Communicator.CoreSettings.EyeTracking.Activation

@@ -5,7 +5,6 @@ using LanriNia.Communicator.CoreSettings.Properties;
 
 using VSCommunicatorLib;
 using LanriNia.Communicator.Metrics;
-using LanriNia.Communicator.CoreSettings.Common;
 
 namespace LanriNia.Communicator.CoreSettings.EyeTracking.Activation
 {

@@ -4,6 +4,7 @@ using LanriNia.Communicator.PluginBase;
 using LanriNia.Communicator.PluginUtilities.Displays;
 using LanriNia.Communicator.Utilities;
 using VSCommunicatorLib;
+using ButtonAttributes = LanriNia.Communicator.PluginUtilities.Displays.ButtonAttributes;
 
 namespace LanriNia.Communicator.CoreSettings.EyeTracking.Profiles
 {

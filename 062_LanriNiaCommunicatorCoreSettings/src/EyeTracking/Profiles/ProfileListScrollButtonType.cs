@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using LanriNia.Communicator.CoreSettings.Properties;
 using LanriNia.Communicator.PluginBase;
 using LanriNia.Communicator.PluginUtilities.Displays;
+using ButtonAttributes = LanriNia.Communicator.PluginUtilities.Displays.ButtonAttributes;
 
 namespace LanriNia.Communicator.CoreSettings.EyeTracking.Profiles
 {

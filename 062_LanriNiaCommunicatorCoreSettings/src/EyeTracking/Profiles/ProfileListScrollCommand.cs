@@ -29,10 +29,10 @@ namespace LanriNia.Communicator.CoreSettings.EyeTracking.Profiles
         public override void Execute(List<IProperty> properties)
         {
             // Without a stored direction the command pages backwards.
-            var scrollDirection = GetPropertyValue(properties, ScrollDirectionPropertyName, (int)ScrollDirection.Previous);
+            var scrollDirection = GetPropertyValue(properties, ScrollDirectionPropertyName, (int)ScrollDirection.Up);
 
-            // Any value other than Previous pages forwards.
-            if (scrollDirection == (int)ScrollDirection.Previous)
+            // Any value other than Up (previous) pages forwards.
+            if (scrollDirection == (int)ScrollDirection.Up)
             {
                 Document.ProfileHandler.ProfileListHandler.PreviousPage();
             }
@@ -72,15 +72,15 @@ namespace LanriNia.Communicator.CoreSettings.EyeTracking.Profiles
 
         public override string GetDetails(List<IProperty> properties)
         {
-            ScrollDirection scrollDirection = (ScrollDirection)GetPropertyValue(properties, ScrollDirectionPropertyName, (int)ScrollDirection.Previous);
+            ScrollDirection scrollDirection = (ScrollDirection)GetPropertyValue(properties, ScrollDirectionPropertyName, (int)ScrollDirection.Up);
             string direction = string.Empty;
             // An unknown direction gives empty details.
             switch (scrollDirection)
             {
-                case ScrollDirection.Previous:
+                case ScrollDirection.Up:
                     direction = Resources.EyeTrackingProfilePrevious;
                     break;
-                case ScrollDirection.Next:
+                case ScrollDirection.Down:
                     direction = Resources.EyeTrackingProfileNext; ;
                     break;
                 default:

@@ -93,7 +93,7 @@ namespace LanriNia.Communicator.SystemSelectHomePlugin
             string homePageReference = "";
             ContentContextCollection contentContextCollection = this.Document.DisplayDocument.Application.ActiveUser.UserOptions.ContentContextCollection;
             ContentContext destinationContext = contentContextCollection.GetOrAddByName(destinationContextName);
-            if (setHomeToType == SetContextHomePageDialog.SetToType.File)
+            if (setHomeToType == SetContextHomePageDialog.SetToType.Path)
             {
                 if (!String.IsNullOrEmpty(sourcePath))
                 {

@@ -3,8 +3,8 @@ using System.Collections.Generic;
 using LanriNia.Communicator.PluginBase;
 using LanriNia.Communicator.PhrasePlugin.Properties;
 using LanriNia.Communicator.PluginUtilities.Displays;
+using ButtonAttributes = LanriNia.Communicator.PluginUtilities.Displays.ButtonAttributes;
 using VSCommunicatorLib;
-using LanriNia.Communicator.Utilities.Displays;
 
 namespace LanriNia.Communicator.PhrasePlugin
 {

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using LanriNia.Communicator.PluginBase;
+using ScriptCommand = LanriNia.Communicator.PluginBase.ScriptCommand;
 using LanriNia.Communicator.PluginUtilities.Forms;
 using System.Windows.Forms;
 using LanriNia.Communicator.PhrasePlugin.Dialogs;
@@ -48,12 +49,12 @@ namespace LanriNia.Communicator.PhrasePlugin
         public override void Execute(List<IProperty> properties)
         {
             // A missing direction property defaults to DOWN. Any value other than DOWN scrolls up.
-            int direction = GetPropertyValue(properties, PROP_PHRASE_SCROLL_DIRECTION, (int)ScrollDirection.DOWN);
+            int direction = GetPropertyValue(properties, PROP_PHRASE_SCROLL_DIRECTION, (int)ScrollDirection.Down);
 
             //
             // Let the handler do the scrolling
             //
-            if (direction == (int)ScrollDirection.DOWN)
+            if (direction == (int)ScrollDirection.Down)
             {
                 Document.Handler.ScrollPhraseDown();
             }
@@ -82,7 +83,7 @@ namespace LanriNia.Communicator.PhrasePlugin
             VerticalScrollDirectionDialog dlg = new VerticalScrollDirectionDialog(Name);
             // The stored int is cast straight to the enum, so the dialog starts on whatever
             // direction was saved.
-            dlg.ScrollDirection = (ScrollDirection)GetPropertyValue(properties, PROP_PHRASE_SCROLL_DIRECTION, (int)ScrollDirection.DOWN);
+            dlg.ScrollDirection = (ScrollDirection)GetPropertyValue(properties, PROP_PHRASE_SCROLL_DIRECTION, (int)ScrollDirection.Down);
 
             if (dlg.ShowDialog() == DialogResult.OK)
             {
@@ -97,13 +98,13 @@ namespace LanriNia.Communicator.PhrasePlugin
 
         public override string GetDetails(List<IProperty> properties)
         {
-            ScrollDirection direction = (ScrollDirection)GetPropertyValue(properties, PROP_PHRASE_SCROLL_DIRECTION, (int)ScrollDirection.DOWN);
+            ScrollDirection direction = (ScrollDirection)GetPropertyValue(properties, PROP_PHRASE_SCROLL_DIRECTION, (int)ScrollDirection.Down);
 
             switch (direction)
             {
-                case ScrollDirection.DOWN:
+                case ScrollDirection.Down:
                     return PhraseRes.DOWN;
-                case ScrollDirection.UP:
+                case ScrollDirection.Up:
                     return PhraseRes.UP;
             }
 
@@ -450,12 +451,12 @@ namespace LanriNia.Communicator.PhrasePlugin
         {
             // Same rule as ScrollPhraseCommand: the default is DOWN, and anything else counts as
             // UP.
-            int direction = GetPropertyValue(properties, DIR_PROP, (int)ScrollDirection.DOWN);
+            int direction = GetPropertyValue(properties, DIR_PROP, (int)ScrollDirection.Down);
 
             //
             // Let the handler do the scrolling
             //
-            if (direction == (int)ScrollDirection.DOWN)
+            if (direction == (int)ScrollDirection.Down)
             {
                 Document.Handler.ScrollPhraseListDown();
             }
@@ -481,7 +482,7 @@ namespace LanriNia.Communicator.PhrasePlugin
         public override bool ShowDialog(List<IProperty> properties)
         {
             VerticalScrollDirectionDialog dlg = new VerticalScrollDirectionDialog(Name);
-            dlg.ScrollDirection = (ScrollDirection)GetPropertyValue(properties, DIR_PROP, (int)ScrollDirection.DOWN);
+            dlg.ScrollDirection = (ScrollDirection)GetPropertyValue(properties, DIR_PROP, (int)ScrollDirection.Down);
 
             if (dlg.ShowDialog() == DialogResult.OK)
             {
@@ -494,13 +495,13 @@ namespace LanriNia.Communicator.PhrasePlugin
 
         public override string GetDetails(List<IProperty> properties)
         {
-            ScrollDirection direction = (ScrollDirection)GetPropertyValue(properties, DIR_PROP, (int)ScrollDirection.DOWN);
+            ScrollDirection direction = (ScrollDirection)GetPropertyValue(properties, DIR_PROP, (int)ScrollDirection.Down);
 
             switch (direction)
             {
-                case ScrollDirection.DOWN:
+                case ScrollDirection.Down:
                     return PhraseRes.DOWN;
-                case ScrollDirection.UP:
+                case ScrollDirection.Up:
                     return PhraseRes.UP;
             }
 

@@ -253,28 +253,28 @@ namespace LanriNia.Communicator.PhrasePlugin
             if (String.Compare(Command, "Phrase.MoveUp", true) == 0)
             {
                 if (Converter.Source == VSCommunicatorLib.CommandConverterSource.csButton)
-                    Converter.AddCommandWithParameter("{1BEBB4A2-58AB-4946-9112-765013775697}", "MovePhraseDirection", ((int)MovePhraseCommand.eMoveType.Up).ToString());
+                    Converter.AddCommandWithParameter("{1BEBB4A2-58AB-4946-9112-765013775697}", "MovePhraseDirection", ((int)MoveDirection.Up).ToString());
                 return true;
             }
 
             if (String.Compare(Command, "Phrase.MoveDown", true) == 0)
             {
                 if (Converter.Source == VSCommunicatorLib.CommandConverterSource.csButton)
-                    Converter.AddCommandWithParameter("{1BEBB4A2-58AB-4946-9112-765013775697}", "MovePhraseDirection", ((int)MovePhraseCommand.eMoveType.Down).ToString());
+                    Converter.AddCommandWithParameter("{1BEBB4A2-58AB-4946-9112-765013775697}", "MovePhraseDirection", ((int)MoveDirection.Down).ToString());
                 return true;
             }
 
             if (String.Compare(Command, "Phrase.ScrollUp", true) == 0)
             {
                 if (Converter.Source == VSCommunicatorLib.CommandConverterSource.csButton)
-                    Converter.AddCommandWithParameter("{B3DB1ECD-8457-4ec6-BDCD-F6DE879E709C}", "PhraseScrollDirection", ((int)MovePhraseCommand.eMoveType.Up).ToString());
+                    Converter.AddCommandWithParameter("{B3DB1ECD-8457-4ec6-BDCD-F6DE879E709C}", "PhraseScrollDirection", ((int)MoveDirection.Up).ToString());
                 return true;
             }
 
             if (String.Compare(Command, "Phrase.ScrollDown", true) == 0)
             {
                 if (Converter.Source == VSCommunicatorLib.CommandConverterSource.csButton)
-                    Converter.AddCommandWithParameter("{B3DB1ECD-8457-4ec6-BDCD-F6DE879E709C}", "PhraseScrollDirection", ((int)MovePhraseCommand.eMoveType.Down).ToString());
+                    Converter.AddCommandWithParameter("{B3DB1ECD-8457-4ec6-BDCD-F6DE879E709C}", "PhraseScrollDirection", ((int)MoveDirection.Down).ToString());
                 return true;
             }
 
@@ -364,14 +364,14 @@ namespace LanriNia.Communicator.PhrasePlugin
             if (String.Compare(Command, "Phrase.ScrollPhraseListUp", true) == 0)
             {
                 if (Converter.Source == VSCommunicatorLib.CommandConverterSource.csButton)
-                    Converter.AddCommandWithParameter("{A5468DB7-F06A-4f25-ABD4-6AE233506519}", "PhraseListScrollDirection", ((int)MovePhraseCommand.eMoveType.Up).ToString());
+                    Converter.AddCommandWithParameter("{A5468DB7-F06A-4f25-ABD4-6AE233506519}", "PhraseListScrollDirection", ((int)MoveDirection.Up).ToString());
                 return true;
             }            
 
             if (String.Compare(Command, "Phrase.ScrollPhraseListDown", true) == 0)
             {
                 if (Converter.Source == VSCommunicatorLib.CommandConverterSource.csButton)
-                    Converter.AddCommandWithParameter("{A5468DB7-F06A-4f25-ABD4-6AE233506519}", "PhraseListScrollDirection", ((int)MovePhraseCommand.eMoveType.Down).ToString());
+                    Converter.AddCommandWithParameter("{A5468DB7-F06A-4f25-ABD4-6AE233506519}", "PhraseListScrollDirection", ((int)MoveDirection.Down).ToString());
                 return true;
             }
             
@@ -404,14 +404,14 @@ namespace LanriNia.Communicator.PhrasePlugin
             if (String.Compare(Command, "Phrase.MovePhraseListUp", true) == 0)
             {
                 if (Converter.Source == VSCommunicatorLib.CommandConverterSource.csButton)
-                    Converter.AddCommandWithParameter("{54C38289-0E7C-476a-9003-C16E3CEDA7ED}", "MovePhraseListDirection", ((int)MovePhraseListCommand.eMoveType.Up).ToString());
+                    Converter.AddCommandWithParameter("{54C38289-0E7C-476a-9003-C16E3CEDA7ED}", "MovePhraseListDirection", ((int)MoveDirection.Up).ToString());
                 return true;
             }
             
             if (String.Compare(Command, "Phrase.MovePhraseListDown", true) == 0)
             {
                 if (Converter.Source == VSCommunicatorLib.CommandConverterSource.csButton)
-                    Converter.AddCommandWithParameter("{54C38289-0E7C-476a-9003-C16E3CEDA7ED}", "MovePhraseListDirection", ((int)MovePhraseListCommand.eMoveType.Down).ToString());
+                    Converter.AddCommandWithParameter("{54C38289-0E7C-476a-9003-C16E3CEDA7ED}", "MovePhraseListDirection", ((int)MoveDirection.Down).ToString());
                 return true;
             }
             

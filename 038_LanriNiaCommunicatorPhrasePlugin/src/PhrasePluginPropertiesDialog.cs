@@ -25,6 +25,13 @@ namespace LanriNia.Communicator.PhrasePlugin
     /// </summary>
     public partial class PhrasePluginPropertiesDialog : PluginPropertiesDialog
     {
+        private System.ComponentModel.IContainer components = null;
+
+        // Each colour (Win32 value), whether the list gave it, and whether the list gave "-1".
+        private int _phraseItemSelectedBGColor, _phraseItemSelectedBorderColor, _phraseListSelectedBGColor, _phraseListSelectedBorderColor;
+        private bool _phraseItemSelectedBGColorSet, _phraseItemSelectedBorderColorSet, _phraseListSelectedBGColorSet, _phraseListSelectedBorderColorSet;
+        private bool _phraseItemSelectedBGColorNoValue, _phraseItemSelectedBorderColorNoValue, _phraseListSelectedBGColorNoValue, _phraseListSelectedBorderColorNoValue;
+
         /// <summary>
         /// Constructor
         /// </summary>

@@ -1,5 +1,6 @@
 using VSCommunicatorLib;
 using LanriNia.Communicator.PluginBase;
+using ScriptCommand = LanriNia.Communicator.PluginBase.ScriptCommand;
 using LanriNia.Communicator.PhrasePlugin.Properties;
 
 namespace LanriNia.Communicator.PhrasePlugin

@@ -1,5 +1,4 @@
 using LanriNia.Communicator.PluginBase;
-using LanriNia.Communicator.PluginUtilities.PropertyTypes;
 using LanriNia.Communicator.TextFiles.Properties;
 
 namespace LanriNia.Communicator.TextFiles

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using LanriNia.Communicator.PluginBase;
-using LanriNia.Communicator.PluginUtilities.PropertyTypes;
 using LanriNia.Communicator.TextFiles.Properties;
 using VSCommunicatorLib;
 

@@ -67,7 +67,7 @@ internal class NewCommand : PluginCommandClass<TextFilesPlugin>
 		Document.TextFilesHandler.AskForSave =  GetPropertyValue(properties, "askforsave", true);
 
 		//Check what to use
-		if (connectTo == SetMessageWindowDialog.ConnectTo.Message)
+		if (connectTo == SetMessageWindowDialog.ConnectTo.ActiveMessageWindow)
 			Document.TextFilesHandler.UseActiveMessageWindow = true;
 		else // SetMessageWindowDialog.ConnectTo.VariabelMessageWindow
 			Document.TextFilesHandler.UseActiveMessageWindow = false;
@@ -160,9 +160,9 @@ internal class NewCommand : PluginCommandClass<TextFilesPlugin>
 		var askforsave = GetPropertyValue(properties, "askforsave", true);
 
 		string details;
-		// Any value other than Message, including unknown integers, is described as the variable
+		// Any value other than ActiveMessageWindow, including unknown integers, is described as the variable
 		// setting.
-		if (connectTo == SetMessageWindowDialog.ConnectTo.Message)
+		if (connectTo == SetMessageWindowDialog.ConnectTo.ActiveMessageWindow)
 			details = TextFilesResource.UseActiveMessageWindow;
 		else
 			details = TextFilesResource.UseConnectedToTextFileVariable;

@@ -66,7 +66,7 @@ namespace LanriNia.Communicator.TextFiles
 			Document.TextFilesHandler.AskForSave = GetPropertyValue(properties, "askforsave", true);
 
 			//Check what to use
-			if (connectTo == SetMessageWindowDialog.ConnectTo.Message)
+			if (connectTo == SetMessageWindowDialog.ConnectTo.ActiveMessageWindow)
 				Document.TextFilesHandler.UseActiveMessageWindow = true;
 			else if (connectTo == SetMessageWindowDialog.ConnectTo.VariabelMessageWindow)
 				Document.TextFilesHandler.UseActiveMessageWindow = false;
@@ -150,7 +150,7 @@ namespace LanriNia.Communicator.TextFiles
 			var askforsave = GetPropertyValue(properties, "askforsave", true);
 
 			string details;
-			if (connectTo == SetMessageWindowDialog.ConnectTo.Message)
+			if (connectTo == SetMessageWindowDialog.ConnectTo.ActiveMessageWindow)
 				details = TextFilesResource.UseActiveMessageWindow;
 			else
 				details = TextFilesResource.UseConnectedToTextFileVariable;

@@ -27,7 +27,7 @@ namespace LanriNia.Communicator.TextFiles
 
 			//Get property and handle use message for Document
 			var connectTo = (SetMessageWindowDialog.ConnectTo)GetPropertyValue(properties, _propertyConnectedMessageWindow, 1);
-			if (connectTo == SetMessageWindowDialog.ConnectTo.Message)
+			if (connectTo == SetMessageWindowDialog.ConnectTo.ActiveMessageWindow)
 				Document.TextFilesHandler.UseActiveMessageWindow = true;
 			else if (connectTo == SetMessageWindowDialog.ConnectTo.VariabelMessageWindow)
 				{
@@ -83,7 +83,7 @@ namespace LanriNia.Communicator.TextFiles
 			var connectTo = (SetMessageWindowDialog.ConnectTo)GetPropertyValue(properties, _propertyConnectedMessageWindow, 1);
 
 			string details;
-			if (connectTo == SetMessageWindowDialog.ConnectTo.Message)
+			if (connectTo == SetMessageWindowDialog.ConnectTo.ActiveMessageWindow)
 				details = TextFilesResource.UseActiveMessageWindow;
 			else if (connectTo == SetMessageWindowDialog.ConnectTo.VariabelMessageWindow)
 				details = TextFilesResource.UseConnectedToTextFileVariable;

@@ -25,12 +25,12 @@ namespace LanriNia.Communicator.TextFiles
         public override void Execute(List<IProperty> properties)
         {
             // Get the property
-            int propValue = GetPropertyValue(properties, PropertyScrollDirection, (int) ScrollOffsetHandler.ScrollDirection.Down);
+            int propValue = GetPropertyValue(properties, PropertyScrollDirection, (int) ScrollDirection.Down);
             ViewTextFilesHandler viewTextFilesHandler = Document.TextFilesHandler.ViewTextFilesHandler;
             // Jumps 90% of the visible height so some lines stay in view; a height of 200 gives a
             // jump of 180.
             int jumpSize = (int)((double)viewTextFilesHandler.LastSelectedFileContentObjectHeight * 0.90d);
-            if (propValue == (int)ScrollOffsetHandler.ScrollDirection.Down)
+            if (propValue == (int)ScrollDirection.Down)
             {
                 // Any value other than Down scrolls up.
                 viewTextFilesHandler.SelectedFileContentOffset += jumpSize;
@@ -45,7 +45,7 @@ namespace LanriNia.Communicator.TextFiles
         public override bool ShowDialog(List<IProperty> properties)
         {
             VerticalScrollDirectionDialog dialog = new VerticalScrollDirectionDialog(TextFilesResource.ScrollTextFileSubGroup);
-            dialog.ScrollDirection = (ScrollDirection) GetPropertyValue(properties, PropertyScrollDirection, (int) ScrollOffsetHandler.ScrollDirection.Down);
+            dialog.ScrollDirection = (LanriNia.Communicator.PluginUtilities.Forms.ScrollDirection) GetPropertyValue(properties, PropertyScrollDirection, (int) ScrollDirection.Down);
             if (dialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
                 properties.Clear();
@@ -57,7 +57,7 @@ namespace LanriNia.Communicator.TextFiles
 
         public override string GetDetails(List<IProperty> properties)
         {
-            ScrollDirection theDirection = (ScrollDirection) GetPropertyValue(properties, PropertyScrollDirection, (int) ScrollOffsetHandler.ScrollDirection.Down);
+            ScrollDirection theDirection = (ScrollDirection) GetPropertyValue(properties, PropertyScrollDirection, (int) ScrollDirection.Down);
             switch (theDirection)
             {
                 case ScrollDirection.Down: return TextFilesResource.Down;

@@ -7,6 +7,7 @@ using LanriNia.Communicator.TextFiles.Properties;
 using System.IO;
 using LanriNia.Communicator.Utilities;
 using LanriNia.Communicator.PluginUtilities.Displays;
+using ButtonAttributes = LanriNia.Communicator.PluginUtilities.Displays.ButtonAttributes;
 
 namespace LanriNia.Communicator.TextFiles
 {

@@ -17,6 +17,18 @@ namespace LanriNia.Communicator.TextFiles.PluginProperties
     #region Class TextFilesPluginPropertiesDialog
     public partial class TextFilesPluginPropertiesDialog : PluginPropertiesDialog
     {
+        #region Fields
+        private System.ComponentModel.IContainer components = null;
+        private Button _borderColorButton, _backgroundColorButton, _selectAskForSaveBtn, _selectSaveAsBtn, _selectOpenFileBtn, _clearAskFor, _clearSaveAs, ClearOpenFile;
+        private CheckBox _applyBGColorCheckBox, _applyBorderColorCheckBox;
+        private LabelWithDivider labelWithDivider2, labelWithDivider3;
+        private Label label1, label2, label3, label4, label5;
+        private TextBox _askForSaveEdit, _saveAsEdit, _openFileEdit;
+
+        // Each colour (Win32 value), whether the list gave it, and whether the list gave "-1".
+        private int _bgColor, _borderColor;
+        private bool _bgcolorSet, _bgcolorNoValue, _borderColorSet, _borderColorNoValue;
+        #endregion
        
         #region Constructor -------------------------------------
 

@@ -1,0 +1,51 @@
+using System.IO;
+using LanriNia.Communicator.PluginHandler;
+using VSCommunicatorLib;
+using Xunit;
+
+namespace Tests.TextFiles
+{
+    public class TextFilesTests
+    {
+        private const string TextFilesButtonTypeId = "{95F051C8-B049-4c83-8DBD-07A8B5545402}";
+        private const string SelectTextFileId = "{C9F3D166-6CFE-44ab-A647-3155A503F6BF}";
+        private const string OpenSelectedTextFileId = "{6B74FE0C-922A-4564-8E5D-A96210C16D5F}";
+
+        // The user's text files are listed on the list buttons; pressing one and running
+        // "select text file", "open selected text file" puts its text in the message window.
+        [Fact]
+        public void PressedTextFileIsListedAndOpenedIntoTheMessageWindow()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "Tests.TextFiles");
+            string documents = Path.Combine(folder, "Documents");
+            Directory.CreateDirectory(Path.Combine(documents, "Text Files"));
+            File.WriteAllText(Path.Combine(documents, "Text Files", "Note.txt"), "Hello there");
+
+            var document = new DisplayDocument();
+            document.Application.ActiveUser.SetFolder(UserFolder.Documents, documents);
+            document.Display.Pages.Add("Page 1");
+            var button = new DisplayButton { ID = 1 };
+            button.ButtonType.ButtonTypeID = TextFilesButtonTypeId;
+            document.Display.ActivePage.DisplayObjects.Add(button);
+            var dialog = new ScriptDialog();
+            // A plug-in list cached by an earlier start would hide a plug-in new in bin/.
+            PluginFinder.DeleteAvailablePluginsCache();
+            dialog.Initialize(folder, folder);
+            dialog.SetSettingsFolder(folder);
+            dialog.SetDisplayDocument(document);
+            dialog.UserLoggedIn("Test", document);
+
+            dialog.ClearParameters();
+            dialog.UpdateButtonType(TextFilesButtonTypeId, 1);
+            Assert.Equal("Note", button.TextObject.Text);
+
+            document.PressedButton = button;
+            dialog.ClearExecuteScript();
+            dialog.AddCommand(SelectTextFileId);
+            dialog.AddCommand(OpenSelectedTextFileId);
+            dialog.AddCommandProperty("ConnectedMessageWindow", "0");
+            dialog.ExcecuteScript();
+            Assert.Equal("Hello there", document.Application.Tools.MessageWindowCollection.ActiveMessageWindow.Text);
+        }
+    }
+}

@@ -5,9 +5,7 @@ using LanriNia.Communicator.PluginUtilities;
 using LanriNia.Communicator.PluginUtilities.Displays;
 using LanriNia.Communicator.PluginUtilities.Performance;
 using LanriNia.Communicator.Utilities;
-using LanriNia.Communicator.Utilities.Cryptography;
 using LanriNia.Communicator.Utilities.Forms;
-using LanriNia.Communicator.Utilities.Logging;
 
 namespace LanriNia.Communicator.KeyboardPlugin
 {

@@ -3,10 +3,7 @@ using LanriNia.Communicator.PluginBase;
 using LanriNia.Communicator.PluginUtilities;
 using LanriNia.Communicator.PluginUtilities.Displays;
 using LanriNia.Communicator.Utilities;
-using LanriNia.Communicator.Utilities.Cryptography;
 using LanriNia.Communicator.Utilities.Forms;
-using LanriNia.Communicator.Utilities.Logging;
-using LanriNia.Communicator.PluginBase.PluginProperties;
 
 namespace LanriNia.Communicator.KeyboardPlugin
 {

@@ -1,8 +1,8 @@
 using LanriNia.Communicator.PluginBase;
 using LanriNia.Communicator.PluginUtilities;
 using LanriNia.Communicator.PluginUtilities.Displays;
+using ButtonAttributes = LanriNia.Communicator.PluginUtilities.Displays.ButtonAttributes;
 using LanriNia.Communicator.Utilities;
-using LanriNia.Communicator.Utilities.Cryptography;
 using VSCommunicatorLib;
 
 namespace LanriNia.Communicator.KeyboardPlugin

@@ -429,5 +429,49 @@ namespace LanriNia.Communicator.KeyboardPlugin
 
             }
         #endregion
+
+        private System.ComponentModel.IContainer components = null;
+        private System.Windows.Forms.Panel panel1;
+        private System.Windows.Forms.RadioButton _notUseSpesificRB;
+        private System.Windows.Forms.RadioButton _spesiFicRBSpace;
+        private System.Windows.Forms.ComboBox _spaceObjectComboBox;
+        private System.Windows.Forms.Button _clearPictureTextBox;
+        private System.Windows.Forms.Button _clearTextBtn;
+        private System.Windows.Forms.CheckBox _spaceBGColorChexkBox;
+        private System.Windows.Forms.Button _spaceBGColorButton;
+        private System.Windows.Forms.Button _selectSpacePictureBtn;
+        private System.Windows.Forms.TextBox _spacePictureTextBox;
+        private System.Windows.Forms.Label label6;
+        private System.Windows.Forms.TextBox _spaceTextTextBox;
+        private System.Windows.Forms.Label label4;
+        private System.Windows.Forms.Button _clearSpaceFontBtn;
+        private System.Windows.Forms.Button _selectSpaceFontBtn;
+        private System.Windows.Forms.TextBox _spaceFontTextBox;
+        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.Button _backSpaceClearPictureBtn;
+        private System.Windows.Forms.Button _backspaceClearTextBtn;
+        private System.Windows.Forms.Panel panel2;
+        private System.Windows.Forms.RadioButton _notUseBtnBackSpaceRB;
+        private System.Windows.Forms.RadioButton _useBtnAttrBackSpceRB;
+        private System.Windows.Forms.ComboBox _backSpaceComboBox;
+        private System.Windows.Forms.CheckBox _backgroundCheckBox;
+        private System.Windows.Forms.Button _backspaceBGColorBtn;
+        private System.Windows.Forms.Label label7;
+        private System.Windows.Forms.Button _selectBackSpacePicture;
+        private System.Windows.Forms.TextBox _backspacePictureTextBox;
+        private System.Windows.Forms.TextBox _backSpaceTextBox;
+        private System.Windows.Forms.Label label5;
+        private System.Windows.Forms.Button _clearBackSpaceFontBtn;
+        private System.Windows.Forms.Button _selectBackspaceFontBtn;
+        private System.Windows.Forms.TextBox _backspaceFontTextBox;
+        private System.Windows.Forms.Label label2;
+        private System.Windows.Forms.TabControl tabControl1;
+        private System.Windows.Forms.TabPage tabPage1;
+        private LanriNia.Communicator.Utilities.Forms.LabelWithDivider labelWithDivider2;
+        private System.Windows.Forms.TabPage tabPage2;
+        private LanriNia.Communicator.Utilities.Forms.LabelWithDivider labelWithDivider3;
+        private System.Windows.Forms.RadioButton radioButton1;
+        private System.Windows.Forms.RadioButton radioButton2;
+        private System.Windows.Forms.ComboBox comboBox1;
     }
 }

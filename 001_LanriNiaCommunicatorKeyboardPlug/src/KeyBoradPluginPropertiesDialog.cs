@@ -21,6 +21,13 @@ namespace LanriNia.Communicator.KeyboardPlugin
 	/// </summary>
     public partial class KeyBoradPluginPropertiesDialog : PluginPropertiesDialog
 	{
+        private int _spaceSelectedBGColor;
+        private bool _spaceSelectedBGColorSet;
+        private bool _spaceSelectedBGColorNoValue;
+        private int _backSpaceSelectedBGColor;
+        private bool _backSpaceSelectedBGColorSet;
+        private bool _backSpaceSelectedBGColorNoValue;
+
 		//-------------------------------------------------------
 		/// <summary>
 		/// constructor.

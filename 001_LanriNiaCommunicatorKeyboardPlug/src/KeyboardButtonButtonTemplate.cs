@@ -2,9 +2,9 @@ using LanriNia.Communicator.PluginBase;
 using LanriNia.Communicator.PluginUtilities;
 using LanriNia.Communicator.Utilities.Forms;
 using VSCommunicatorLib;
+using ScriptCommand = LanriNia.Communicator.PluginBase.ScriptCommand;
 using LanriNia.Communicator.Utilities;
 using LanriNia.Communicator.PluginUtilities.Displays;
-using LanriNia.Communicator.Utilities.Logging;
 
 namespace LanriNia.Communicator.KeyboardPlugin
 {

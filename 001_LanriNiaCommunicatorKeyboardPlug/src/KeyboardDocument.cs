@@ -6,7 +6,6 @@ using VSCommunicatorLib;
 using System.Drawing;
 using LanriNia.Communicator.PluginUtilities.Displays;
 using LanriNia.Communicator.PluginBase;
-using LanriNia.Communicator.Utilities.ExtensionMethods;
 using LanriNia.Communicator.KeyboardPlugin.Properties;
 
 namespace LanriNia.Communicator.KeyboardPlugin
@@ -163,7 +162,7 @@ namespace LanriNia.Communicator.KeyboardPlugin
 				string layoutFilePath = layoutsFolder + layoutFileName;
 				ReadLayoutFile(layoutFilePath);
 			}
-			_currentLayout = DisplayDocument.Application.ActiveUser.UserOptions.GeneralOptions.KeyboardLayout;
+			_currentLayout = (Layout)DisplayDocument.Application.ActiveUser.UserOptions.GeneralOptions.KeyboardLayout;
 			// A stored layout outside the enum range falls back to abc.
 			if((int)_currentLayout > 3 || (int)_currentLayout < 0)
 			{

@@ -149,11 +149,11 @@ namespace LanriNia.Communicator.KeyboardPlugin
                 	_document.LoadLayout(true);
                 	// The reload comes before the refreshes, so all five key button types redraw
                 	// from the new layout. ToString on the const string returns the same value.
-                	DisplayDocument.Application.Tools.ButtonTypeHandler.UpdateButtonsByType(ButtonTypeKey.typeID.ToString());
-                    DisplayDocument.Application.Tools.ButtonTypeHandler.UpdateButtonsByType(DigitsButtonType.typeID);
-                    DisplayDocument.Application.Tools.ButtonTypeHandler.UpdateButtonsByType(UpperButtonType.typeID);
-                    DisplayDocument.Application.Tools.ButtonTypeHandler.UpdateButtonsByType(LowerButtonType.typeID);
-                    DisplayDocument.Application.Tools.ButtonTypeHandler.UpdateButtonsByType(SignsButtonType.typeID);
+                	DisplayDocument.Application.Tools.ButtonTypeHandler.UpdateButtonsByType(ButtonTypeKey.ButtonTypeID.ToString());
+                    DisplayDocument.Application.Tools.ButtonTypeHandler.UpdateButtonsByType(DigitsButtonType.ButtonTypeID);
+                    DisplayDocument.Application.Tools.ButtonTypeHandler.UpdateButtonsByType(UpperButtonType.ButtonTypeID);
+                    DisplayDocument.Application.Tools.ButtonTypeHandler.UpdateButtonsByType(LowerButtonType.ButtonTypeID);
+                    DisplayDocument.Application.Tools.ButtonTypeHandler.UpdateButtonsByType(SignsButtonType.ButtonTypeID);
                 }
             }
         }

@@ -4,6 +4,7 @@ using LanriNia.Communicator.PluginUtilities.Displays;
 using LanriNia.Communicator.Utilities;
 using LanriNia.Communicator.Utilities.Forms;
 using VSCommunicatorLib;
+using ScriptCommand = LanriNia.Communicator.PluginBase.ScriptCommand;
 
 namespace LanriNia.Communicator.KeyboardPlugin
 {

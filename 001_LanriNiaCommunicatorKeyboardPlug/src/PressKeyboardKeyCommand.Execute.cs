@@ -110,11 +110,11 @@ namespace LanriNia.Communicator.KeyboardPlugin
                         ButtonTypeHandler typeHandler = Document.DisplayDocument.Application.Tools.ButtonTypeHandler;
                         // All five key button types are refreshed so that every key on the page
                         // redraws with the new content.
-                        typeHandler.UpdateButtonsByType(ButtonTypeKey.typeID);
-                        typeHandler.UpdateButtonsByType(UpperButtonType.typeID);
-                        typeHandler.UpdateButtonsByType(DigitsButtonType.typeID);
-                        typeHandler.UpdateButtonsByType(SignsButtonType.typeID);
-                        typeHandler.UpdateButtonsByType(LowerButtonType.typeID);
+                        typeHandler.UpdateButtonsByType(ButtonTypeKey.ButtonTypeID);
+                        typeHandler.UpdateButtonsByType(UpperButtonType.ButtonTypeID);
+                        typeHandler.UpdateButtonsByType(DigitsButtonType.ButtonTypeID);
+                        typeHandler.UpdateButtonsByType(SignsButtonType.ButtonTypeID);
+                        typeHandler.UpdateButtonsByType(LowerButtonType.ButtonTypeID);
                     }
                 
             } catch (Exception e)

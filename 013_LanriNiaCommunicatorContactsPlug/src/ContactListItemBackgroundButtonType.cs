@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using LanriNia.Communicator.ContactsPlugin.Properties;
 using LanriNia.Communicator.PluginBase;
 using LanriNia.Communicator.PluginUtilities.Displays;
+using ButtonAttributes = LanriNia.Communicator.PluginUtilities.Displays.ButtonAttributes;
 using VSCommunicatorLib;
 
 namespace LanriNia.Communicator.ContactsPlugin

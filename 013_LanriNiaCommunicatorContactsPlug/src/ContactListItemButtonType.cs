@@ -5,6 +5,7 @@ using VSCommunicatorLib;
 using LanriNia.Communicator.PluginUtilities;
 using LanriNia.Communicator.PluginBase;
 using LanriNia.Communicator.PluginUtilities.Displays;
+using ButtonAttributes = LanriNia.Communicator.PluginUtilities.Displays.ButtonAttributes;
 using LanriNia.Communicator.ContactsPlugin.Properties;
 
 namespace LanriNia.Communicator.ContactsPlugin

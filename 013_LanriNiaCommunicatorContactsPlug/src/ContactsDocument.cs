@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using VSCommunicatorLib;
 using LanriNia.Communicator.PluginUtilities;
-using LanriNia.Communicator.PluginUtilities.Buttons;
 using LanriNia.Communicator.PluginUtilities.Displays;
-using LanriNia.Communicator.PluginUtilities.Variables;
 using LanriNia.Communicator.Utilities.Properties;
 using LanriNia.Communicator.Utilities;
 
@@ -46,7 +44,7 @@ namespace LanriNia.Communicator.ContactsPlugin
 
         private bool _resetScrollOffsetOnPageClose;
 
-        private static string DEFAULT_CONTACT_PICTURE_FILE_PATH = LanriNia.Communicator.Utilities.Contact.UnknownContactPicture.Path;
+        private static string DEFAULT_CONTACT_PICTURE_FILE_PATH = Contact.UnknownContactPicture.Path;
 
         private Application _app;
 
@@ -681,19 +679,19 @@ namespace LanriNia.Communicator.ContactsPlugin
                 _currentNewContact.PictureFilePath = DEFAULT_CONTACT_PICTURE_FILE_PATH;
             }
 
-            if (moveDestination == (int)LanriNia.Communicator.PluginUtilities.Buttons.ButtonDirectionprovider.Move.MoveDown)
+            if (moveDestination == (int)MoveDestination.Down)
             {
                 MoveContactDown();
             }
-            else if (moveDestination == (int)LanriNia.Communicator.PluginUtilities.Buttons.ButtonDirectionprovider.Move.MoveUp)
+            else if (moveDestination == (int)MoveDestination.Up)
             {
                 MoveContactUp();
             }
-            else if (moveDestination == (int)LanriNia.Communicator.PluginUtilities.Buttons.ButtonDirectionprovider.Move.MoveTop)
+            else if (moveDestination == (int)MoveDestination.Top)
             {
                 MoveContactTop();
             }
-            else if (moveDestination == (int)LanriNia.Communicator.PluginUtilities.Buttons.ButtonDirectionprovider.Move.MoveBottom)
+            else if (moveDestination == (int)MoveDestination.Bottom)
             {
                 MoveContactBottom();
             }

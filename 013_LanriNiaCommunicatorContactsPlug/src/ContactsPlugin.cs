@@ -125,7 +125,7 @@ namespace LanriNia.Communicator.ContactsPlugin
         private void onFileChooserFileSelected(List<string> parameters)
         {
             // IMPORTANT: be sure response correspond to a file request by this plugin
-            if (parameters[0] == PluginID && parameters[1] != "" && Document.EditContactState != ContactsDocument.EditContactStateEnum.NotEditing)
+            if (parameters[0] == PluginID && parameters[1] != "" && Document.EditContactState != ContactsDocument.EditContactStateEnum.UNDEFINED)
             {
                 Document.EditedContact.PictureFilePath = parameters[1];
             }

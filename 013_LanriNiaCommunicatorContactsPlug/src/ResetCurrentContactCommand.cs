@@ -4,7 +4,6 @@ using LanriNia.Communicator.ContactsPlugin.Commands;
 using LanriNia.Communicator.ContactsPlugin.Properties;
 
 using LanriNia.Communicator.PluginBase;
-using LanriNia.Communicator.PluginBase.Dialogs;
 
 namespace LanriNia.Communicator.ContactsPlugin
 {

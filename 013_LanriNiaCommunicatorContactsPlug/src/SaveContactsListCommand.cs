@@ -6,7 +6,6 @@ using LanriNia.Communicator.ContactsPlugin.Commands.Dialogs;
 using LanriNia.Communicator.ContactsPlugin.Properties;
 
 using LanriNia.Communicator.PluginBase;
-using LanriNia.Communicator.PluginBase.Dialogs;
 
 namespace LanriNia.Communicator.ContactsPlugin
 {

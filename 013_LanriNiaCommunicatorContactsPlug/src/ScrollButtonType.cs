@@ -7,7 +7,6 @@ using LanriNia.Communicator.ContactsPlugin.Commands;
 using LanriNia.Communicator.ContactsPlugin.Properties;
 
 using LanriNia.Communicator.PluginBase;
-using LanriNia.Communicator.PluginBase.Dialogs;
 
 using LanriNia.Communicator.PluginUtilities.Forms;
 

@@ -7,7 +7,6 @@ using LanriNia.Communicator.ContactsPlugin.Commands.Dialogs;
 using LanriNia.Communicator.ContactsPlugin.Properties;
 
 using LanriNia.Communicator.PluginBase;
-using LanriNia.Communicator.PluginBase.Dialogs;
 
 using VSCommunicatorLib;
 
@@ -48,7 +47,7 @@ namespace LanriNia.Communicator.ContactsPlugin
             PhoneNumberUsage phoneNumberUsage = this.GetPhoneNumberUsage(properties);
 
             // Update the display document
-            if (this.Document.EditContactState != ContactsDocument.ContactState.NoContactSelected)
+            if (this.Document.EditContactState != ContactsDocument.EditContactStateEnum.UNDEFINED)
             {
                 this.Document.EditedPhoneUsage = phoneNumberUsage;
 

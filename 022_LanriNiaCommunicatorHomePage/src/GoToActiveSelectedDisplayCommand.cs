@@ -97,15 +97,15 @@ namespace LanriNia.Communicator.HomePage
             string contextName = GetPropertyValue(properties, "SelectedContentContext", "");            
             // The context chooser dialog is shared with RemoveActiveSelectedDisplayCommand. The
             // properties are replaced only on OK.
-            RemoveActiveSelectedDisplayCommandDialog dialog = 
-                new RemoveActiveSelectedDisplayCommandDialog(contextName, Document);
+            ChangeSelectedDisplayOrderDialog dialog = 
+                new ChangeSelectedDisplayOrderDialog(contextName, Document);
 
             dialog.DialogText = Name;
             if (dialog.ShowDialog() == DialogResult.OK)
             {
                 properties.Clear();                
                 properties.Add(new PropertyClass("SelectedContentContext", 
-                                                    dialog.SelectedContext));                
+                                                    dialog.ContextName));                
                 return true;
             }
             return false;

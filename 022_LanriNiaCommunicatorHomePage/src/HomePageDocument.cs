@@ -4,7 +4,6 @@ namespace LanriNia.Communicator.HomePage
    using System.Collections.Generic;
 
    using LanriNia.Communicator.PluginUtilities;
-   using LanriNia.Communicator.PluginUtilities.PageSetSelection;
    using LanriNia.Communicator.PluginUtilities.UserControls;
 
    using VSCommunicatorLib;

@@ -63,14 +63,14 @@ namespace LanriNia.Communicator.HomePage
         public override bool ShowDialog(List<IProperty> properties)
         {
             string selectedContext = GetPropertyValue(properties, "SelectedContentContext", "");
-            RemoveActiveSelectedDisplayCommandDialog dlg = new RemoveActiveSelectedDisplayCommandDialog(selectedContext, Document);
+            ChangeSelectedDisplayOrderDialog dlg = new ChangeSelectedDisplayOrderDialog(selectedContext, Document);
             dlg.DialogText = Name;
             if (dlg.ShowDialog() == DialogResult.OK)
             {
                 // Replaces all properties so that only the chosen context is stored with the
                 // command.
                 properties.Clear();
-                properties.Add(new PropertyClass("SelectedContentContext", dlg.SelectedContext));
+                properties.Add(new PropertyClass("SelectedContentContext", dlg.ContextName));
                 return true;
             }
             return false;

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using LanriNia.Communicator.PluginBase;
 using LanriNia.Communicator.PluginUtilities.Displays;
+using ButtonAttributes = LanriNia.Communicator.PluginUtilities.Displays.ButtonAttributes;
 using LanriNia.Communicator.WebCamPlugin.Properties;
 using LanriNia.Communicator.WebCamPlugin.UserControls;
 using VSCommunicatorLib;

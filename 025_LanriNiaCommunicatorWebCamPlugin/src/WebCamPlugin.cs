@@ -6,6 +6,7 @@ using LanriNia.Communicator.WebCamPlugin.Dialogs;
 using LanriNia.Communicator.WebCamPlugin.PluginProperties;
 using LanriNia.Communicator.WebCamPlugin.Properties;
 using LanriNia.Communicator.Utilities;
+using LanriNia.Communicator.PluginUtilities.Forms;
 using VSCommunicatorLib;
 using System.IO;
 using System.Drawing;
@@ -168,7 +169,7 @@ namespace LanriNia.Communicator.WebCamPlugin
             {
                 var userSettings = new List<PluginUserSetting>();
                 var setting = new PluginUserSetting(Resources.WebCamUserSettingsName,
-                                                       Resources.WebCamUserSettingsDescription, (int)PluginClass.Settings.WebCamPictures);
+                                                       Resources.WebCamUserSettingsDescription, (int)ExportSettingsType.DataFiles);
                 string webCamDirectory = GetWebCamPath();
                 if (Directory.Exists(webCamDirectory))
                 {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using LanriNia.Communicator.HomePage.Properties;
 using LanriNia.Communicator.PluginBase;
 using LanriNia.Communicator.PluginUtilities.Displays;
+using ButtonAttributes = LanriNia.Communicator.PluginUtilities.Displays.ButtonAttributes;
 using VSCommunicatorLib;
 using LanriNia.Communicator.Utilities;
 

@@ -3,6 +3,7 @@ using LanriNia.Communicator.HomePage.Properties;
 using LanriNia.Communicator.PluginBase;
 using VSCommunicatorLib;
 using LanriNia.Communicator.PluginUtilities.Displays;
+using ButtonAttributes = LanriNia.Communicator.PluginUtilities.Displays.ButtonAttributes;
 using LanriNia.Communicator.Utilities;
 
 namespace LanriNia.Communicator.HomePage.PartnerApplications

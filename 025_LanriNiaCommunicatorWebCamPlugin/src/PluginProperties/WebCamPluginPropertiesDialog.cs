@@ -310,5 +310,19 @@ namespace LanriNia.Communicator.WebCamPlugin.PluginProperties
 
         }
         #endregion
+
+        private System.ComponentModel.IContainer components = null;
+        private System.Windows.Forms.Button _borderColorButton;
+        private System.Windows.Forms.Button _backgroundColorButton;
+        private System.Windows.Forms.CheckBox _applyBorderCheckBox;
+        private System.Windows.Forms.CheckBox _applyBGColorCheckBox;
+        private LanriNia.Communicator.Utilities.Forms.LabelWithDivider labelWithDivider2;
+
+        private int _bgColor;
+        private bool _bgcolorSet;
+        private bool _bgcolorNoValue;
+        private int _borderColor;
+        private bool _borderColorSet;
+        private bool _borderColorNoValue;
     }
 }

@@ -68,5 +68,10 @@ namespace LanriNia.Communicator.PluginBase
         UseModeDeactivated,
 
         SelectedPageSetsChanged,
+
+        /// <summary>
+        /// The licence changed (the Chat plug-in reacts to it). Follows the last number of eNotify.
+        /// </summary>
+        LicenseChanged = SelectedPageSetsChanged + 6,
     }
 }

@@ -30,6 +30,7 @@ namespace LanriNia.Communicator.PluginBase
         FileName = PictureRef,
         SingleLineText = String,
         Boolean = Bool,
-        COLOR = Color
+        COLOR = Color,
+        ConfigurationItem = String
     }
 }

@@ -4,6 +4,11 @@ using LanriNia.Communicator.PluginBase;
 using LanriNia.Communicator.ChatPlugin.ButtonTypes;
 using LanriNia.Communicator.ChatPlugin.Properties;
 using VSCommunicatorLib;
+using LanriNia.Communicator.PluginUtilities.Commands;
+using LanriNia.Communicator.PluginUtilities.Displays;
+using LanriNia.Communicator.ChatPlugin.Commands;
+using LanriNia.Communicator.ChatPlugin.PluginProperties;
+using LanriNia.Communicator.ChatPlugin.PluginVariables;
 
 namespace LanriNia.Communicator.ChatPlugin
 {
@@ -322,7 +327,7 @@ namespace LanriNia.Communicator.ChatPlugin
         internal class MyStatus : DeprecatedChatButtonType
         {
             public MyStatus(IChatDocument document)
-                : base(ButtonTypeID, Resources.MyStatusButtonTypeName, Resources.PendingMessageButtonTypeDescription, Resources.MainGroupName, Resources.SubLogging)
+                : base(ButtonTypeID, Resources.MyStatusButtonTypeName, Resources.MyStatusButtonTypeDescription, Resources.MainGroupName, Resources.SubLogging)
             {
             }
             public const string ButtonTypeID = "{0CAF9306-80CA-4930-B089-3E697C2156CF}";
@@ -640,5 +645,142 @@ namespace LanriNia.Communicator.ChatPlugin
             {
             }
         }
+    }
+
+    public class ChatPlugin : PluginClass
+    {
+        #region Public Methods
+        public const string SettingsFolder = "Chat";
+        /// <summary>
+        /// One shared document that every command receives in the loop below.
+        /// </summary>
+        IChatDocument _document;
+        private string _lastOpenDocument = "";
+        public static bool WaitingForPopup = false;
+        public ChatPlugin()
+        {
+            ID = "{78CF8D75-F879-4cda-9043-591540E121D1}";
+            Name = Properties.Resources.ChatPluginName;
+            Description = Properties.Resources.PluginDescription;
+
+            // The dummy document is used because all chat operations are retired.
+            _document = new Engine.DummyChatDocument();
+
+            Commands.Add(new SendTextMessage());
+            Commands.Add(new ChooseContact());
+            Commands.Add(new LoggIn());
+            Commands.Add(new LoggInAs());
+            Commands.Add(new ScrollContacts());
+            Commands.Add(new ScrollChatHistory());
+            Commands.Add(new LoggOut());
+            Commands.Add(new ClearCurrentMessageHistory());
+            Commands.Add(new SetNetworkForLoggIn());
+            Commands.Add(new ScrollNetwork());
+            Commands.Add(new ToggleCheckBox());
+            Commands.Add(new RemoveContact());
+            Commands.Add(new AddContact());
+            Commands.Add(new SetStatus());
+            Commands.Add(new PendingMessagePopupOK());
+            Commands.Add(new SayMessage());
+            Commands.Add(new ShowSettings());
+            Commands.Add(new ScrollNewestChatHistory());
+
+            // Assumes every registered command derives from PluginCommandClass<IChatDocument>; any
+            // other command would make the cast in this loop throw.
+            foreach (PluginCommandClass<IChatDocument> command in Commands)
+            {
+                command.Plugin = this;
+                command.Document = _document;
+            }
+
+            // The button types, properties and variables stay registered so that buttons and
+            // settings saved with their IDs still load.
+            ButtonTypes.Add(new AutomaticLoginCheckBox(_document));
+            ButtonTypes.Add(new ContactBackground(_document));
+            ButtonTypes.Add(new ContactName(_document));
+            ButtonTypes.Add(new ContactStatus(_document));
+            ButtonTypes.Add(new CurrentContact(_document));
+            ButtonTypes.Add(new LastPendingMessage(_document));
+            ButtonTypes.Add(new LoginNameBT(_document));
+            ButtonTypes.Add(new LoginNameDefaultBT(_document));
+            ButtonTypes.Add(new LoginPasswordBT(_document));
+            ButtonTypes.Add(new LoginPasswordDefaultBT(_document));
+            ButtonTypes.Add(new MessageHistoryScrollInfo(_document));
+            ButtonTypes.Add(new MyStatus(_document));
+            ButtonTypes.Add(new NetworkUsedForLogin(_document));
+            ButtonTypes.Add(new NetworkUsedForLoginDefault(_document));
+            ButtonTypes.Add(new NewestChatMessageHistoryButtonType(_document));
+            ButtonTypes.Add(new NewestChatMessageSenderButtonType(_document));
+            ButtonTypes.Add(new PendingMessage(_document));
+            ButtonTypes.Add(new PendingMessagePopupCheckBox(_document));
+            ButtonTypes.Add(new PlayOtherSoundsCheckBox(_document));
+            ButtonTypes.Add(new ReadAllIncommingCheckBox(_document));
+            ButtonTypes.Add(new ReceivedMessages(_document));
+            ButtonTypes.Add(new ContactsScrollInfo(_document));
+            ButtonTypes.Add(new SaveLoginInfoCheckbox(_document));
+            ButtonTypes.Add(new SoundOnPendingMessageCheckBox(_document));
+            ButtonTypes.Add(new SupportedNetwork(_document));
+            ButtonTypes.Add(new UnreadMessage(_document));
+            foreach (PluginButtonTypeClass<IChatDocument> buttonType in ButtonTypes)
+            {
+                buttonType.Plugin = this;
+                buttonType.Document = _document;
+            }
+
+            PluginProperties.Add(new HeaderBackgroundColor());
+            PluginProperties.Add(new HeaderFont());
+            PluginProperties.Add(new HeaderForegroundColor());
+            PluginProperties.Add(new HeaderIsBold());
+            PluginProperties.Add(new HeaderIsItalic());
+            PluginProperties.Add(new SelectedContactColor());
+            PluginProperties.Add(new UseDate());
+            PluginProperties.Add(new UseHeader());
+            foreach (PluginPropertyClass<IChatDocument> property in PluginProperties)
+            {
+                property.Plugin = this;
+                property.Document = _document;
+            }
+
+            Variables.Add(new LoggInName(_document));
+            Variables.Add(new LoggInPassword(_document));
+        }
+
+        #endregion
+
+        public override void Notify(int notifyID, string extraInformation)
+        {
+            switch ((NotifyConstants)notifyID)
+            {
+                case NotifyConstants.DisplayOpen:
+                    // _lastOpenDocument is never assigned here, so this is true for any file name
+                    // that is not empty.
+                    if (_lastOpenDocument != DisplayDocument.FileName)
+                    {
+                        // Sets a static flag on the base class, so the effect applies to every
+                        // deprecated command at once.
+                        DeprecatedChatCommand.ShowMessage = true;
+                    }
+                    break;
+                case NotifyConstants.LicenseChanged:
+                    // The notice is re-enabled only while the display is in run view.
+                    if (DisplayDocument.RunView)
+                    {
+                        DeprecatedChatCommand.ShowMessage = true;
+                    }
+                    break;
+                default:
+                    break;
+            }
+        }
+
+        public override bool IsDeprecated
+        {
+            get
+            {
+                // Tells the host that the whole plugin is retired.
+                return true;
+            }
+        }
+
     }
 }

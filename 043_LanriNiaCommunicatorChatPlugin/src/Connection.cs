@@ -3,17 +3,10 @@ using System.Windows.Forms;
 
 using Microsoft.Win32;
 
-using LanriNia.LanriNia.Communicator.ChatPlugin.AOL.OSCAR;
+using LanriNia.Communicator.ChatPlugin.AOL;
 using LanriNia.Communicator.PluginUtilities;
-using LanriNia.Communicator.PluginUtilities.Logging;
-using LanriNia.Communicator.PluginUtilities.Event;
-using LanriNia.Communicator.Adapter;
-using LanriNia.Communicator.Interops.COM;
 
 using LanriNia.Communicator.ChatPlugin.Properties;
-using LanriNia.Utilities;
-using LanriNia.Communicator.ChatPlugin.AOL;
-using LanriNia.LanriNia.Communicator.ChatPlugin.GoogleTalk;
 using System.Security;
 
 namespace LanriNia.Communicator.ChatPlugin
@@ -161,6 +154,60 @@ namespace LanriNia.Communicator.ChatPlugin
         public ConnectedEventArgs(NetworkType network)
         {
             _network = network;
+        }
+    }
+
+    /// <summary>
+    /// Event data carrying an exception that the chat client caught.
+    /// </summary>
+    public class ExceptionEventArgs : EventArgs
+    {
+        Exception _exception;
+
+        public Exception Exception
+        {
+            get { return _exception; }
+        }
+
+        public ExceptionEventArgs(Exception exception)
+        {
+            _exception = exception;
+        }
+    }
+
+    /// <summary>
+    /// Event data for a contact list that has been downloaded completely.
+    /// </summary>
+    public class CompletedContactListEventArgs : EventArgs
+    {
+        ContactList _contacts;
+
+        public ContactList Contacts
+        {
+            get { return _contacts; }
+        }
+
+        public CompletedContactListEventArgs(ContactList contacts)
+        {
+            _contacts = contacts;
+        }
+    }
+
+    /// <summary>
+    /// Event data wrapping one received text message.
+    /// </summary>
+    public class TextMessageEventArgs : EventArgs
+    {
+        TextMessage _message;
+
+        public TextMessage Message
+        {
+            get { return _message; }
+        }
+
+        public TextMessageEventArgs(TextMessage message)
+        {
+            _message = message;
         }
     }
 }

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using VSCommunicatorLib;
-using LanriNia.Communicator.Displays;
 
 namespace LanriNia.Communicator.ChatPlugin
 {

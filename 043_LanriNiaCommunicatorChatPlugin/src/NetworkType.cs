@@ -11,6 +11,7 @@ namespace LanriNia.Communicator.ChatPlugin
         AIM,
         Private,
         Jabber,
-        Yahoo
+        Yahoo,
+        Skype
     }
 }

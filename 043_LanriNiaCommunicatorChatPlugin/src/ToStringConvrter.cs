@@ -1,5 +1,5 @@
 using LanriNia.Communicator.ChatPlugin.Properties;
-using PluginUtils = LanriNia.Communicator.PluginUtilities.Commands;
+using PluginUtils = LanriNia.Communicator.ChatPlugin;
 namespace LanriNia.Communicator.ChatPlugin
 {
 	public static class ToStringConvrter

@@ -5,7 +5,7 @@ using LanriNia.Communicator.Audio.AudioLogging;
 using LanriNia.Communicator.Audio.PlayFile;
 using LanriNia.Communicator.Audio.RecordedSound;
 using LanriNia.Communicator.Audio.TTS;
-using LanriNia.Communicator.Audio.TTS.AcapelaHandler;
+using static LanriNia.Communicator.Audio.TTS.AcapelaHandler;
 using LanriNia.Communicator.Audio.Properties;
 
 namespace LanriNia.Communicator.Audio

@@ -4,6 +4,7 @@ using LanriNia.Communicator.Audio.PlayFile;
 using LanriNia.Communicator.Audio.RecordedSound;
 using LanriNia.Communicator.Audio.TTS;
 using LanriNia.Communicator.Utilities;
+using TerminationHandler = LanriNia.Communicator.Utilities.TerminationHandler;
 
 namespace LanriNia.Communicator.Audio
 {

@@ -20,7 +20,7 @@ namespace LanriNia.Communicator.Audio
         {
             _callAudioProvider = callAudioProvider;
 
-            if (Device.Instance.Type == DeviceType.Tracker)
+            if (Device.Instance.Type == DeviceType.CSeries)
             {
                 AudioDjWrapper.PrepareForCSeriesPhone();
             }
@@ -44,7 +44,7 @@ namespace LanriNia.Communicator.Audio
 
         private void AdjustVolumeForTamarinPhoneCall(bool value)
         {
-            if (Device.Instance.Type == DeviceType.TamarinSeries)
+            if (Device.Instance.Type == DeviceType.ISeries)
             {
                 if (value)
                 {
@@ -111,8 +111,8 @@ namespace LanriNia.Communicator.Audio
         /// </summary>
         private bool ShouldSpeakToPhone()
         {
-            bool isCSeriesOnAudioCall = Device.Instance.Type == DeviceType.Tracker;
-            bool isTamarinOnAudioCall = Device.Instance.Type == DeviceType.TamarinSeries; 
+            bool isCSeriesOnAudioCall = Device.Instance.Type == DeviceType.CSeries;
+            bool isTamarinOnAudioCall = Device.Instance.Type == DeviceType.ISeries; 
             
             if ((isCSeriesOnAudioCall || isTamarinOnAudioCall))
             {
@@ -136,8 +136,8 @@ namespace LanriNia.Communicator.Audio
             {
                 if (_phonePlayer == null)
                 {
-                    bool isCSeriesOnAudioCall = Device.Instance.Type == DeviceType.Tracker;
-                    bool isTamarinOnAudioCall = Device.Instance.Type == DeviceType.TamarinSeries; 
+                    bool isCSeriesOnAudioCall = Device.Instance.Type == DeviceType.CSeries;
+                    bool isTamarinOnAudioCall = Device.Instance.Type == DeviceType.ISeries; 
                     if (isCSeriesOnAudioCall)
                     {
                         _phonePlayer = AudioDjWrapper;

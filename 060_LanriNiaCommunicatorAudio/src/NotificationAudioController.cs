@@ -64,6 +64,16 @@ namespace LanriNia.Communicator.Audio
             return 0;
         }
 
+        // Notifications play files only (see the constructor), so sentences are not spoken on
+        // this channel, as AudioHandler also routes none to it.
+        internal override void PlaySentence(string strText, bool bSapiAsReserve, bool bWaitUntilFinished)
+        {
+        }
+
+        internal override void SpeakSentence(string strText, bool bWaitUntilFinished)
+        {
+        }
+
         internal override void StopPlayback(long playRequestId)
         {
             // Unknown or already released ids give null and the stop is skipped.

@@ -38,7 +38,10 @@ namespace LanriNia.Communicator.Audio
       _audioDjStudioControl = new AudioDjStudioControl();
       _audioDjStudio = _audioDjStudioControl.Audio;
 
-      if( WindowsVersionRecognizer.IsWIndowsVistaOrNewer() )
+      // The XP handler drives the Windows mixer directly, so it is taken only on Windows before
+      // Vista; elsewhere (also under Mono, where there is no Windows mixer) the control's Core
+      // Audio devices are used.
+      if( WindowsVersionRecognizer.IsWIndowsVistaOrNewer() || !WindowsVersionRecognizer.IsWIndowsXpOrNewer() )
         _osSpecificOutputDeviceHandler = new VistaOutputDeviceHandler( _audioDjStudio );
       else
         _osSpecificOutputDeviceHandler = new XpOutputDeviceHandler( _audioDjStudio );

@@ -307,6 +307,8 @@ namespace LanriNia.Communicator.ChatPlugin.Forms
         /// </summary>
         private LanriNia.Communicator.Utilities.Forms.GetColorButton _selectedContactBackgroundGetColorButton;
 
+        private System.ComponentModel.IContainer components = null;
+
         protected override void Dispose(bool disposing)
         {
             if (disposing && components != null)

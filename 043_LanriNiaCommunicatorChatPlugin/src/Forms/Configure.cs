@@ -2,9 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 
-using LanriNia.Communicator.ChatPlugin.AOL;
 using LanriNia.Communicator.PluginUtilities.Displays;
-using LanriNia.LanriNia.Communicator.ChatPlugin.GoogleTalk;
 using LanriNia.Communicator.ChatPlugin.Properties;
 using LanriNia.Communicator.Utilities.Forms;
 using LanriNia.Communicator.Audio;

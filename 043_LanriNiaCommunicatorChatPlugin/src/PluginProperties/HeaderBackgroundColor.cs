@@ -7,7 +7,7 @@ namespace LanriNia.Communicator.ChatPlugin.PluginProperties
 		/// Starts as "-1", stored as a hex RGBA colour string.
 		/// </summary>
 		public HeaderBackgroundColor()
-			: base(HeaderBackgroundColor.PluginPropertyID, PluginPropertyType.ColorRGBAHex, "-1")
+			: base(HeaderBackgroundColor.PluginPropertyID, PluginPropertyType.Color, "-1")
 		{
 		}
 

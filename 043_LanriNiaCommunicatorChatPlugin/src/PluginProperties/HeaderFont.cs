@@ -7,7 +7,7 @@ namespace LanriNia.Communicator.ChatPlugin.PluginProperties
 		/// Defaults to an empty string, so no header font is stored.
 		/// </summary>
 		public HeaderFont()
-			: base(HeaderFont.PluginPropertyID, PluginPropertyType.Font, "")
+			: base(HeaderFont.PluginPropertyID, PluginPropertyType.String, "")
 		{
 		}
 

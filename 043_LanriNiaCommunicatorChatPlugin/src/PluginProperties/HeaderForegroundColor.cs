@@ -4,7 +4,7 @@ namespace LanriNia.Communicator.ChatPlugin.PluginProperties
 	class HeaderForegroundColor : PluginPropertyClass<IChatDocument>
 	{
 		public HeaderForegroundColor()
-			: base(HeaderForegroundColor.PluginPropertyID, PluginPropertyType.ColorRGBAHex, "-1")
+			: base(HeaderForegroundColor.PluginPropertyID, PluginPropertyType.Color, "-1")
 		{
 		}
 

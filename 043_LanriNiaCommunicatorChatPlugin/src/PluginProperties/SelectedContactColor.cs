@@ -11,7 +11,7 @@ namespace LanriNia.Communicator.ChatPlugin.PluginProperties
         /// already set here.
         /// </summary>
         public SelectedContactColor()
-            : base(SelectedContactColor.PluginPropertyID, PluginPropertyType.ColorRGBAHex, _defaultColor )
+            : base(SelectedContactColor.PluginPropertyID, PluginPropertyType.Color, _defaultColor )
         { }
 
         /// <summary>

@@ -9,6 +9,7 @@ namespace LanriNia.Communicator.Audio.PlayFile
 	public enum AudioDjPlayers
 	{
 		None = 0,
+		NoPlayers = None,
 		Player0 = 1,
 		Player1 = 2,
 		Player2 = 4,

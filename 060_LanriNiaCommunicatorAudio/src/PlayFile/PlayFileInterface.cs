@@ -2,6 +2,7 @@ using System;
 using System.Threading;
 using System.Windows.Forms;
 using LanriNia.Communicator.Utilities;
+using TerminationHandler = LanriNia.Communicator.Utilities.TerminationHandler;
 using AudioDjStudio;
 
 namespace LanriNia.Communicator.Audio.PlayFile

@@ -19,7 +19,11 @@ namespace LanriNia.Communicator.Audio.TTS
             None = 0x0000,
             V6 = 0x0001,
             V8 = 0x0002,
-            V9 = 0x0004
+            V9 = 0x0004,
+            // Asked for by callers: NoVersion matches a voice of any version, Unknown is an
+            // Acapela voice whose version was not told.
+            NoVersion = None,
+            Unknown = 0x0008
         }
 
         private ChantWrapper _chantWrapper;

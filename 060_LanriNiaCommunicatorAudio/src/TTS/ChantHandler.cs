@@ -75,6 +75,17 @@ namespace LanriNia.Communicator.Audio.TTS
             // A background thread does not keep the process alive at shutdown.
             _workThread = new Thread(StartChantApplicationContext) { IsBackground = true, Name = "Synth speech thread" };
             _workThread.Start();
+            AppDomain.CurrentDomain.ProcessExit += (sender, e) => EndWorkThread();
+            AppDomain.CurrentDomain.DomainUnload += (sender, e) => EndWorkThread();
+        }
+
+        /// <summary>
+        /// The thread's loop runs the exit command at its next tick (every 100 ms).
+        /// </summary>
+        private void EndWorkThread()
+        {
+            PerformCommand(new ChantCommandQueueSystem.ChantExitThreadCommand());
+            _workThread.Join(1000);
         }
 
         internal string AcapelaPath
@@ -248,6 +259,9 @@ namespace LanriNia.Communicator.Audio.TTS
         /// </summary>
         private void StartChantApplicationContext()
         {
+            // Gives this thread its message queue before the timer starts: under Mono a Windows
+            // Forms timer started on a thread without one never ticks.
+            System.Windows.Forms.Application.DoEvents();
             Utilities.Forms.ThreadSafeTimer threadSafeTimer = new Utilities.Forms.ThreadSafeTimer { Interval = ChantCommandQueueSystem.ChantThreadApplicationContext.TimerInterval };
             ChantCommandQueueSystem.ChantThreadApplicationContext chantThreadContext = new ChantCommandQueueSystem.ChantThreadApplicationContext(threadSafeTimer, _commandQueue, _commandQueueMutex, _speakingState);
             chantThreadContext.OnAudioBuffer += AudioBufferEventHandler;

@@ -2,7 +2,6 @@ using Chant.Shared;
 using Chant.SpeechKit;
 using LanriNia.Communicator.Audio.AudioLogging;
 using LanriNia.Communicator.Audio.TTS.ChantCommandQueueSystem;
-using LanriNia.Communicator.Utilities.Strings;
 
 namespace LanriNia.Communicator.Audio.TTS
 {

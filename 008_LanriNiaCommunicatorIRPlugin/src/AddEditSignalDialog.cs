@@ -34,13 +34,13 @@ namespace LanriNia.Communicator.IRPlugin
 
             if (_button.Name == "")
             {
-                _button.Name = IRPlugin.Properties.IRResources.DefaultNewSignalName;
+                _button.Name = Properties.IRResources.DefaultNewSignalName;
                 int i = 1;
                 // Suffixes (1), (2), ... are appended until no button on the remote has the same
                 // cleaned name.
                 while (_remote.ButtonWithSameCleanedNameExist(_button.Name))
                 {
-                    _button.Name = string.Format("{0} ({1})", IRPlugin.Properties.IRResources.DefaultNewSignalName, i);
+                    _button.Name = string.Format("{0} ({1})", Properties.IRResources.DefaultNewSignalName, i);
                     ++i;
                 }
             }
@@ -72,7 +72,7 @@ namespace LanriNia.Communicator.IRPlugin
             if (_unit != null)
             {
                 _unit.TryToConnect();
-                if (_unit.State == LanriNia.Communicator.DeviceAccess.DeviceConnectionState.Connected)
+                if (_unit.State == TransceiverState.EnabledAndConnected)
                 {
                     _recordButton.Enabled = true;
                     _transceiverMissingLabel.Visible = false;
@@ -94,7 +94,7 @@ namespace LanriNia.Communicator.IRPlugin
         {
             if (times == 0)
             {
-                return IRPlugin.Properties.IRResources.Continuously;
+                return Properties.IRResources.Continuously;
             }
             else
             {
@@ -142,7 +142,7 @@ namespace LanriNia.Communicator.IRPlugin
             if (_nameTextBox.Text != _originalName &&
                 _remote.ButtonWithSameCleanedNameExist(_nameTextBox.Text))
             {
-                CommunicatorMessageBox.Show(IRPlugin.Properties.IRResources.PluginName, IRPlugin.Properties.IRResources.ButtonAlreadyExists);
+                CommunicatorMessageBox.Show(Properties.IRResources.PluginName, Properties.IRResources.ButtonAlreadyExists);
                 this.DialogResult = DialogResult.None;
             }
             else

@@ -71,7 +71,7 @@ namespace LanriNia.Communicator.IRPlugin
                     // A saved port that is not in the list is added with a not-available note and
                     // selected, so the setting stays visible. For example, unit port 3 gives "COM3
                     // " followed by the note.
-                    int index = _comPortComboBox.Items.Add("COM" + _unit.ComPort + " " + IRPlugin.Properties.IRResources.ComPortNotAvailable);
+                    int index = _comPortComboBox.Items.Add("COM" + _unit.ComPort + " " + Properties.IRResources.ComPortNotAvailable);
                     _comPortComboBox.SelectedIndex = index;
                     _comPortLabel.Enabled = true;
                     _comPortComboBox.Enabled = true;
@@ -79,7 +79,7 @@ namespace LanriNia.Communicator.IRPlugin
                 }
                 else if (_comPortComboBox.Items.Count == 0)
                 {
-                    _comPortComboBox.Items.Add(IRPlugin.Properties.IRResources.NoAvailablePorts);
+                    _comPortComboBox.Items.Add(Properties.IRResources.NoAvailablePorts);
                     _comPortComboBox.SelectedIndex = 0;
                     _comPortLabel.Enabled = true;
                     _comPortComboBox.Enabled = false;
@@ -103,7 +103,7 @@ namespace LanriNia.Communicator.IRPlugin
                 _searchButton.Enabled = false;
                 // Models that use no COM port show the None text. UpdateUnitFromParams then keeps
                 // port 0 if extracting a number from it throws.
-                _comPortComboBox.Items.Add(IRPlugin.Properties.IRResources.None);
+                _comPortComboBox.Items.Add(Properties.IRResources.None);
                 _comPortComboBox.SelectedIndex = 0;
             }
         }
@@ -126,7 +126,7 @@ namespace LanriNia.Communicator.IRPlugin
             }
             else
             {
-                CommunicatorMessageBox.Show(IRPlugin.Properties.IRResources.PluginName, IRPlugin.Properties.IRResources.ErrorStartingGewaManagement);
+                CommunicatorMessageBox.Show(Properties.IRResources.PluginName, Properties.IRResources.ErrorStartingGewaManagement);
             }
             base.Enabled = true;
         }

@@ -51,7 +51,7 @@ namespace LanriNia.Communicator.IRPlugin
             VSCommunicatorLib.DisplayButton button = this.Document.DisplayDocument.Display.GetButtonFromID(buttonID);
             if (button != null)
             {
-                button.FixedSetupViewText = IRPlugin.Properties.IRResources.ScrollInfo;
+                button.FixedSetupViewText = Properties.IRResources.ScrollInfo;
                 // In setup view the button shows fixed text, and its normal text is locked.
                 button.LockNormalText = true;
             }

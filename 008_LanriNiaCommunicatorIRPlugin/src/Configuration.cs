@@ -89,8 +89,8 @@ namespace LanriNia.Communicator.IRPlugin
             _logging = false;
 
             // Add the built-in iSeries unit, if available.
-            if (Device.Instance.Type == DeviceType.VikingWebcamRemote &&
-                Device.Instance.IsFeatureEnabled(Feature.IRControl))
+            if (Device.Instance.Type == DeviceType.ISeries &&
+                Device.Instance.IsFeatureEnabled(Feature.IR))
             {
                 ITransceiverModel iseries = IRDocument.SupportedModels["Gewa"].CreateModelInstance(true);
                 // The built-in unit always sits on COM port 2, so a saved external unit on port 2
@@ -468,7 +468,7 @@ namespace LanriNia.Communicator.IRPlugin
             {
                 // This tries to connect every unit as a side effect, not only reports ones already
                 // connected.
-                if (unit.TryToConnect() && unit.State == TransceiverState.Ok)
+                if (unit.TryToConnect() && unit.State == TransceiverState.EnabledAndConnected)
                 {
                     responder.Add(unit);
                 }

@@ -13,7 +13,7 @@ namespace LanriNia.Communicator.IRPlugin
         /// </summary>
         public ConfigureCommand() : base(CommandID, IRResources.ConfigureCommandName, IRResources.ConfigureCommandDescription, IRResources.GroupName, IRResources.SubGeneral)
         {
-            Scope = CommandScopes.GlobalScope;
+            Scope = CommandScopes.All;
         }
 
         public override void Execute(List<IProperty> properties)

@@ -156,7 +156,7 @@ namespace LanriNia.Communicator.IRPlugin
                     // Values[0] is the level and Values[1] the button of the slot.
                     if (_gewaSerial.SendPureSignal(signal, Convert.ToByte(repeatCount),
                                                    int.Parse(memoryUsed.Values[0]), memoryUsed.Values[1]) ==
-                        ErrorCode.ErrorNone)
+                        GewaSerialCommunication.GewaErrors.GW_OK)
                     {
                         _memoryOrganizer.SetLocation(signal, memoryUsed);
                     }
@@ -172,7 +172,7 @@ namespace LanriNia.Communicator.IRPlugin
                 {
                     if (
                         _gewaSerial.PressGewaButton(int.Parse(memoryUsed.Values[0]), memoryUsed.Values[1],
-                                                    Convert.ToByte(repeatCount)) == ErrorCode.ErrorNone)
+                                                    Convert.ToByte(repeatCount)) == GewaSerialCommunication.GewaErrors.GW_OK)
                     {
                         _memoryOrganizer.SetLocation(signal, memoryUsed);
                     }
@@ -386,7 +386,7 @@ namespace LanriNia.Communicator.IRPlugin
             {
                 // On removal, only an initialized connection is probed; an unanswered version
                 // request disconnects.
-                if (_gewaSerial.IsConnected && _gewaSerial.CurrentState == State.Init)
+                if (_gewaSerial.IsConnected && _gewaSerial.CurrentState == GewaSerialCommunication.GewaStates.GP3_IDLE)
                 {
                     // if it's not Gewa
                     if (_gewaSerial.RequestVersion() == "No connection")

@@ -1,5 +1,4 @@
 using LanriNia.Communicator.DeviceAccess;
-using LanriNia.Communicator.Utilities.Logging;
 
 namespace LanriNia.Communicator.IRPlugin
 {

@@ -9,6 +9,7 @@ using LanriNia.Communicator.IRPlugin;
 using LanriNia.Communicator.PluginUtilities;
 using LanriNia.Communicator.PluginUtilities.Displays;
 using LanriNia.Communicator.DeviceAccess;
+using ButtonAttributes = LanriNia.Communicator.PluginBase.ButtonAttributes;
 
 namespace LanriNia.Communicator.IRPlugin
 {

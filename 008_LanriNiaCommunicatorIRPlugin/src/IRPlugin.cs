@@ -191,7 +191,7 @@ namespace LanriNia.Communicator.IRPlugin
             List<PluginUserSetting> settings = new List<PluginUserSetting>();
             PluginUserSetting irRemoteSettings = new PluginUserSetting(LanriNia.Communicator.IRPlugin.Properties.IRResources.IRUserSettingsName,
                                                                         LanriNia.Communicator.IRPlugin.Properties.IRResources.IRUserSettingsDescription,
-                                                                        UserSettingType.vsUserSettingsMultipleFiles);
+                                                                        (int)ExportSettingsType.DataFiles);
 
             String irRemsFullPath = DisplayDocument.Application.ActiveUser.GetFolder(UserFolder.vsUserFolderPublic) + "\\" + "Remotes" + "\\";
             if (Directory.Exists(irRemsFullPath))

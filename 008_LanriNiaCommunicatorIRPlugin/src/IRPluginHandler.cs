@@ -2,14 +2,10 @@ using System;
 using VSCommunicatorLib;
 using LanriNia.Communicator.PluginBase;
 using LanriNia.Communicator.Utilities;
-using LanriNia.Communicator.Utilities.Logging;
-using LanriNia.Communicator.Utilities.Exceptions;
 using LanriNia.Communicator.DeviceAccess;
-using LanriNia.Communicator.DeviceAccess.DeviceInterfaces;
 using LanriNia.Communicator.Utilities.SerialPort;
 using LanriNia.Communicator.Utilities.Forms;
 using System.Resources;
-using LanriNia.Communicator.PluginSystem;
 using LanriNia.Communicator.IRPlugin.PluginProperties;
 using System.Runtime.InteropServices;
 

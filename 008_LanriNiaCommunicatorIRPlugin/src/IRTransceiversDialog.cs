@@ -224,7 +224,7 @@ namespace LanriNia.Communicator.IRPlugin
                 usedPorts.Add("COM" + unit.ComPort);
 
             // Also add the built in ones (we don't want a conflict when reinit the builtin ACC configuration)
-            if (Device.Instance.Type == DeviceType.Device && !usedPorts.Contains("COM2"))
+            if (Device.Instance.Type == DeviceType.ISeries && !usedPorts.Contains("COM2"))
                 usedPorts.Add("COM2");
             return usedPorts; 
         }

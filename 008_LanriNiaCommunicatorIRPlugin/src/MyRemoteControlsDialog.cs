@@ -393,7 +393,7 @@ namespace LanriNia.Communicator.IRPlugin
 				// The test button reflects the connection state at the moment of selection. The
 				// click handler still calls TryToConnect before sending.
 				if (unit != null && 
-					unit.State == TransceiverUnit.ConnectionState.CONNECTED)
+					unit.State == TransceiverState.EnabledAndConnected)
 				{
 					_testSignalButton.Enabled = true;
 				}
@@ -860,12 +860,12 @@ namespace LanriNia.Communicator.IRPlugin
 				// are not connected
 				int offlineCount = 0;
 				int connectedCount = 0;
-				TransceiverUnit[] list = _config.GetUnitListCopy();
+				var list = _config.GetUnitListCopy();
 				foreach (TransceiverUnit trans in list)
 				{
 					// Counts come from the connection attempts made in the constructor. Any state
 					// other than CONNECTED counts as offline.
-					if( trans.State == TransceiverUnit.ConnectionState.CONNECTED) connectedCount ++;
+					if( trans.State == TransceiverState.EnabledAndConnected) connectedCount ++;
 						else						     offlineCount ++;
 				}
 

@@ -22,15 +22,15 @@ namespace LanriNia.Communicator.IRPlugin
         {
             if (_numTransmitTimes == 0)
             {
-                return IRPlugin.Properties.IRResources.Continuously;
+                return Properties.IRResources.Continuously;
             }
             else if (_numTransmitTimes == 1)
             {
-                return IRPlugin.Properties.IRResources.TimesSingular;
+                return Properties.IRResources.TimesSingular;
             }
             else
             {
-                return string.Format(IRPlugin.Properties.IRResources.TimesPlural, _numTransmitTimes);
+                return string.Format(Properties.IRResources.TimesPlural, _numTransmitTimes);
             }
         }
     }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using LanriNia.Communicator.PluginBase;
-using LanriNia.Communicator.PluginBase.Commands;
 using VSCommunicatorLib;
 
 namespace LanriNia.Communicator.IRPlugin

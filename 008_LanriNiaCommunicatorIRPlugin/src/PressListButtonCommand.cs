@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using LanriNia.Communicator.PluginBase;
-using LanriNia.Communicator.PluginBase.ButtonTypes;
 using LanriNia.Communicator.Utilities.TerminationHandler;
 using VSCommunicatorLib;
 
@@ -21,7 +20,7 @@ namespace LanriNia.Communicator.IRPlugin
             this.ConnectedButtonTypeIDs = new System.Collections.Generic.List<string>();
             this.ConnectedButtonTypeIDs.Add(RemoteButtonButtonType.ButtonTypeID);
             // Ties the command to remote-button list buttons on the local page.
-            this.Scope = CommandScopes.LocalPageConnected;
+            this.Scope = CommandScopes.Page;
         }
 
         public override void Execute( System.Collections.Generic.List<IProperty> properties )

@@ -105,7 +105,7 @@ namespace LanriNia.Communicator.IRPlugin
                 {
                     model.Send(_irData, _repeatCount);
 
-                    LanriNia.Communicator.Metrics.MetricsManager.LogIRSignalSent();
+                    MetricsManager.LogIRSignalSent();
                 }
             }
         }

@@ -32,7 +32,7 @@ namespace LanriNia.Communicator.IRPlugin
                 IRResources.RemoteControlSubGroup)
         {
             HasDialog = true;
-            this.Scope = CommandScopes.Document;
+            this.Scope = CommandScopes.PageSet;
         }
 
         public override void Execute(List<IProperty> properties)

@@ -284,7 +284,7 @@ namespace LanriNia.Communicator.IRPlugin
                     if (GetPropertyValue(properties, PROP_IRDATACOUNT, 0) == 2)
                     {
                         int j = GetPropertyValue(properties, "IRDATA0", -1);
-                        string key = GetPropertyValue(properties, "IRDATA1");
+                        string key = GetPropertyValue(properties, "IRDATA1", null);
                         details += string.Format(IRResources.GewaButtonDescription, j + 1, key);
                     }
                     break;

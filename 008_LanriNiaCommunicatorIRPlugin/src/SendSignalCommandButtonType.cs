@@ -5,9 +5,7 @@ using VSCommunicatorLib;
 using LanriNia.Communicator.PluginBase;
 using LanriNia.Communicator.IRPlugin.PluginProperties;
 using System.Windows.Forms;
-using LanriNia.Communicator.Utilities.Logging;
 using LanriNia.Communicator.DeviceAccess;
-using LanriNia.Communicator.Utilities.Exceptions;
 using System.Drawing.Design;
 
 

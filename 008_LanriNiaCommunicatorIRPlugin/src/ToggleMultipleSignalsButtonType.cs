@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using LanriNia.Communicator.PluginBase;
 using VSCommunicatorLib;
 using LanriNia.Communicator.IRPlugin.PluginProperties;
-using LanriNia.Communicator.PluginBase.Commands;
-using LanriNia.Communicator.PluginBase.ButtonTypes;
 
 namespace LanriNia.Communicator.IRPlugin
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using LanriNia.Communicator.PluginBase;
 using VSCommunicatorLib;
-using LanriNia.Communicator.PluginBase.Commands;
 
 namespace LanriNia.Communicator.IRPlugin
 {

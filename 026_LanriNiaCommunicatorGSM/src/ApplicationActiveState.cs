@@ -57,7 +57,7 @@ namespace LanriNia.Communicator.GSM
 			}
 			catch (Exception ex)
 			{
-				LogLevel level = LogLevel.Exception;
+				LogLevel level = LogLevel.Error;
 				LogFactory.RaiseLogEvent(
 					"ApplicationActiveState.DialerInfoChanged",
 					"Exception",
@@ -112,7 +112,7 @@ namespace LanriNia.Communicator.GSM
 			}
 			catch (Exception ex)
 			{
-				LogLevel level = LogLevel.Exception;
+				LogLevel level = LogLevel.Error;
 				LogFactory.RaiseLogEvent(
 					"ApplicationActiveState.UserNotification",
 					"Exception",
@@ -129,7 +129,7 @@ namespace LanriNia.Communicator.GSM
 			}
 			catch (Exception ex)
 			{
-				LogLevel level = LogLevel.Exception;
+				LogLevel level = LogLevel.Error;
 				LogFactory.RaiseLogEvent(
 					"ApplicationActiveState.SignalQualityChanged",
 					"Exception",
@@ -146,7 +146,7 @@ namespace LanriNia.Communicator.GSM
 			}
 			catch (Exception ex)
 			{
-				LogLevel level = LogLevel.Exception;
+				LogLevel level = LogLevel.Error;
 				LogFactory.RaiseLogEvent(
 					"ApplicationActiveState.StateChange",
 					"Exception",
@@ -169,7 +169,7 @@ namespace LanriNia.Communicator.GSM
 			}
 			catch (Exception ex)
 			{
-				LogLevel level = LogLevel.Exception;
+				LogLevel level = LogLevel.Error;
 				LogFactory.RaiseLogEvent(
 					"ApplicationActiveState.SendMessagesTimer",
 					"Exception",
@@ -201,7 +201,7 @@ namespace LanriNia.Communicator.GSM
 			}
 			catch (Exception ex)
 			{
-				LogLevel level = LogLevel.Exception;
+				LogLevel level = LogLevel.Error;
 				LogFactory.RaiseLogEvent(
 					"ApplicationActiveState.SMSPartReceived",
 					"Exception",
@@ -227,7 +227,7 @@ namespace LanriNia.Communicator.GSM
 						// Only messages that succeeded move from Outbox to SentItems. Failed ones
 						// stay in Outbox to be sent again.
 						Context.MessageStoreObject[FolderType.Outbox].Remove(sentMessages.Messages[i]);
-						Context.MessageStoreObject[FolderType.SentItems].Add(sentMessages.Messages[i]);
+						Context.MessageStoreObject[FolderType.Sent].Add(sentMessages.Messages[i]);
 					}
 				}
 
@@ -235,7 +235,7 @@ namespace LanriNia.Communicator.GSM
 			}
 			catch (Exception ex)
 			{
-				LogLevel level = LogLevel.Exception;
+				LogLevel level = LogLevel.Error;
 				LogFactory.RaiseLogEvent(
 					"ApplicationActiveState.MessagesSendt",
 					"Exception",
@@ -261,7 +261,7 @@ namespace LanriNia.Communicator.GSM
 
 		internal override GSMApplicationStateType GSMApplicationStateType
 		{
-			get { return GSMApplicationStateType.ApplicationActiveState; }
+			get { return GSMApplicationStateType.Active; }
 		}
 
 		internal override void AnswerCall()
@@ -300,8 +300,8 @@ namespace LanriNia.Communicator.GSM
 		{
 			// Archived and deleted items both count as removed from the device's point of view, so
 			// their device parts are deleted together.
-			List<SMSMessagePart> parts = Context.MessageStoreObject[FolderType.Archive].GetDeviceOriginatedMessageParts();
-			var deletedParts = Context.MessageStoreObject[FolderType.DeletedItems].GetDeviceOriginatedMessageParts();
+			List<SMSMessagePart> parts = Context.MessageStoreObject[FolderType.Sync].GetDeviceOriginatedMessageParts();
+			var deletedParts = Context.MessageStoreObject[FolderType.Deleted].GetDeviceOriginatedMessageParts();
 			parts.AddRange(deletedParts);
 
 			_gsmDevice.DeleteDeviceMessages(parts, -1);

@@ -21,7 +21,7 @@ namespace LanriNia.Communicator.GSM
         private const string OriginFolderTag            = "OriginFolder";
         private const string CountTag                   = "Count";
         readonly Dictionary<int, SMSMessagePart> _messageParts = new Dictionary<int, SMSMessagePart>();
-        private FolderType _orignFolder = FolderType.UnspecifiedFolder;
+        private FolderType _orignFolder = FolderType.Inbox;
 
         /// <summary>
         /// string OriginFolder

@@ -372,7 +372,7 @@ namespace LanriNia.Communicator.GSM
                     return FolderType.Sync;
                 case "g":
                 case "deletedcompletely":
-                    return FolderType.Trashbin;
+                    return FolderType.DeletedCompletely;
                 default:
                     return FolderType.Inbox;
             }
@@ -394,7 +394,7 @@ namespace LanriNia.Communicator.GSM
                     return "Deleted";
                 case FolderType.Sync:
                     return "Sync";
-                case FolderType.Trashbin:
+                case FolderType.DeletedCompletely:
                     return "DeletedCompletely";
                 default:
                     return "";
@@ -417,7 +417,7 @@ namespace LanriNia.Communicator.GSM
                     return "e";
                 case FolderType.Sync:
                     return "f";
-                case FolderType.Trashbin:
+                case FolderType.DeletedCompletely:
                     return "g";
                 default:
                     return "";

@@ -53,12 +53,12 @@ namespace LanriNia.Communicator.GSM
         public event SynchronizeResultHandler SynchronizeResult;
         public event SynchronizeDeletedMessagesHandler SynchronizeDeletedMessagesResult;
         public event SendOutboxResultHandler SendOutboxResult;
-        public event DeviceStateChangeHandler DeviceStateChanged;
+        public event GSMContracts.DeviceStateChangeHandler DeviceStateChanged;
         public event MessageFolderChangedHandler MessageFolderChanged;
-        public event SignalQualityChangedHandler SignalQualityChanged;
-        public event DialerInfoChangedHandler DialerInfoChanged;
+        public event GSMContracts.SignalQualityChangedHandler SignalQualityChanged;
+        public event GSMContracts.DialerInfoChangedHandler DialerInfoChanged;
         public event LogHandler LogEvent;
-        public event UserNotificationHandler UserNotification;
+        public event GSMContracts.UserNotificationHandler UserNotification;
 
         public GSMApplication(bool autoSaveMessageStore)
         {
@@ -70,7 +70,7 @@ namespace LanriNia.Communicator.GSM
 
             // Default autodelete policy: delete when sent by the user, with the values 75 and 25
             // passed as they stand.
-            _autodeleteSettings = new AutodeleteSettings(AutoDeleteMode.WhenSentByUser, 75, 25);
+            _autodeleteSettings = new AutodeleteSettings(AutoDeleteMode.NoAutoDelete, 75, 25);
 
             _eventTimer.OnTick += _eventTimer_OnTick;
 
@@ -375,7 +375,7 @@ namespace LanriNia.Communicator.GSM
                     // another log event and the drain would never empty.
                     if (el.Source != EventTypes.LogEventArrived)
                     {
-                        LogFactory.RaiseLogEvent("GSMApplictaion.EventTimer_OnTick", StringFromEventType(el.Source), "", LogLevel.Info);
+                        LogFactory.RaiseLogEvent("GSMApplictaion.EventTimer_OnTick", StringFromEventType(el.Source), "", LogLevel.Major);
                     }
                     switch (el.Source)
                     {

@@ -59,7 +59,7 @@ namespace LanriNia.Communicator.GSM
 			}
 			catch (Exception ex)
 			{
-                LogFactory.RaiseLogEvent("GenericGSMDevice.FolderChanged", "Exception for type :" + type.ToString(), ex.Message, LogLevel.Exception);
+                LogFactory.RaiseLogEvent("GenericGSMDevice.FolderChanged", "Exception for type :" + type.ToString(), ex.Message, LogLevel.Error);
 			}
 		}
 

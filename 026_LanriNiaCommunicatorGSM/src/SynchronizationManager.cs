@@ -126,7 +126,7 @@ namespace LanriNia.Communicator.GSM
 				
 				_deletedMessagesSyncState.State = SyncState.Synchronized;				
 				_context.RaiseSynchronizedDeletedResult(id, deletedMessages.Count);
-				LogFactory.RaiseLogEvent("SynchronizationManager", "DeviceMessagesDeleted", string.Format("{0} message parts left", messagesOnDevice), LogLevel.Detailed);
+				LogFactory.RaiseLogEvent("SynchronizationManager", "DeviceMessagesDeleted", string.Format("{0} message parts left", messagesOnDevice), LogLevel.Minor);
 			}
 			catch (Exception ex)
 			{
@@ -146,7 +146,7 @@ namespace LanriNia.Communicator.GSM
 				// The count passed on is the growth of the Inbox folder, not the number of parts
 				// the device returned.
 				_context.RaiseSynchronizedResult(id, newCount - oldCount);
-				LogFactory.RaiseLogEvent("SynchronizationManager", "GotDeviceMessages", string.Format("{0} new message parts", newCount - oldCount), LogLevel.Detailed);
+				LogFactory.RaiseLogEvent("SynchronizationManager", "GotDeviceMessages", string.Format("{0} new message parts", newCount - oldCount), LogLevel.Minor);
 			}
 			catch (Exception ex)
 			{
@@ -158,7 +158,7 @@ namespace LanriNia.Communicator.GSM
 		{
 			try
 			{
-				if (transition == DeviceConnectedTransition.Connected)	
+				if (transition == DeviceConnectedTransition.DisconnectedToConnected)	
 				{
 					// A fresh device connection marks all three jobs for rerun.
 					_deletedMessagesSyncState.State = SyncState.ShouldResync;
@@ -250,7 +250,7 @@ namespace LanriNia.Communicator.GSM
 			List<SMSMessagePart> deletedMessageParts = _context.MessageStoreObject[FolderType.Deleted].GetDeviceOriginatedMessageParts(_context.GSMDevice.DeviceInfo);
 			if (deletedMessageParts.Count > 0)
 			{
-				LogFactory.RaiseLogEvent("SynchronizationManager", "DoSyncDeletedItems", string.Format("Synchronizing {0} deleted items", deletedMessageParts.Count), LogLevel.Detailed);
+				LogFactory.RaiseLogEvent("SynchronizationManager", "DoSyncDeletedItems", string.Format("Synchronizing {0} deleted items", deletedMessageParts.Count), LogLevel.Minor);
 				_context.GSMDevice.DeleteDeviceMessages(deletedMessageParts, -1);
 				return true;
 			}
@@ -267,30 +267,30 @@ namespace LanriNia.Communicator.GSM
 		public bool DoAutoDelete()
 		{
 			// Any other mode ends the job as synchronized without touching the device.
-			if (_context.AutodeleteSettings.Mode == AutoDeleteMode.PhoneMemoryTreshold || _context.AutodeleteSettings.Mode == AutoDeleteMode.Never)
+			if (_context.AutodeleteSettings.Mode == AutoDeleteMode.AutoDeleteOnTreshold || _context.AutodeleteSettings.Mode == AutoDeleteMode.AutoDeleteAll)
 			{
 				_inboxAutoDelete.State = SyncState.IsSynchronizing;
                 int maxMemUsage = Int32.MaxValue;
                 int deleteTo = 0;
-                if (_context.AutodeleteSettings.Mode == AutoDeleteMode.PhoneMemoryTreshold)
+                if (_context.AutodeleteSettings.Mode == AutoDeleteMode.AutoDeleteOnTreshold)
                 {
                     // Both limits are percentages of capacity rounded up; capacity 50 with 80% and
                     // 40% gives 40 and 20.
                     maxMemUsage = (int)Math.Ceiling(_context.GSMDevice.MemoryCapacity * _context.AutodeleteSettings.TresholdPercentage / 100d);
                     deleteTo = (int)Math.Ceiling(_context.GSMDevice.MemoryCapacity * _context.AutodeleteSettings.DeletePercentage / 100d);
                 }
-                else if (_context.AutodeleteSettings.Mode == AutoDeleteMode.Never)
+                else if (_context.AutodeleteSettings.Mode == AutoDeleteMode.AutoDeleteAll)
                 {
                     // In Never mode the threshold is 0, so the usage check always passes, and
                     // deleteTo is the full capacity.
                     maxMemUsage = 0;
                     deleteTo = _context.GSMDevice.MemoryCapacity;
                 }
-                LogFactory.RaiseLogEvent("SynchronizationManager", "MemUsage: " + _context.GSMDevice.MemoryUsage + ", MemCap: " + _context.GSMDevice.MemoryCapacity, "", LogLevel.Debug);
+                LogFactory.RaiseLogEvent("SynchronizationManager", "MemUsage: " + _context.GSMDevice.MemoryUsage + ", MemCap: " + _context.GSMDevice.MemoryCapacity, "", LogLevel.Minor);
                 if (_context.GSMDevice.MemoryUsage >= maxMemUsage)
                 {
                     List<SMSMessagePart> deletedMessageParts = ((MessageStore)_context.MessageStore)[FolderType.Inbox].GetDeviceOriginatedMessageParts();
-                    LogFactory.RaiseLogEvent("SynchronizationManager", "DoSyncDeletedItems", string.Format("Autodeleting {0} deleted items", deletedMessageParts.Count), LogLevel.Detailed);
+                    LogFactory.RaiseLogEvent("SynchronizationManager", "DoSyncDeletedItems", string.Format("Autodeleting {0} deleted items", deletedMessageParts.Count), LogLevel.Minor);
                     _autoDeleteOperation = _context.GSMDevice.DeleteDeviceMessages(deletedMessageParts, deleteTo);
                 }
                 else

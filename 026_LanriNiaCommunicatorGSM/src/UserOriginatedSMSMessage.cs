@@ -17,7 +17,7 @@ namespace LanriNia.Communicator.GSM
         private SevenBitMessage _sevenBitText = new SevenBitMessage();
         private string _phoneNumber = "";
         private DateTime _timeStamp = DateTime.MinValue;
-        private FolderType _originFolder = FolderType.UnspecifiedFolder;
+        private FolderType _originFolder = FolderType.Inbox;
         private string _id = "";
         #endregion
 

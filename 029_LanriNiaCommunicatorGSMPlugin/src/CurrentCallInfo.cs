@@ -56,17 +56,17 @@ namespace LanriNia.Communicator.GSMPlugin
 
 			// Both transitions are computed against the previous snapshot, so this must happen
 			// before _info is replaced. gotHung means an outgoing call fell back to Dialing.
-			bool gotConnected = _info.State != DialState.CallInProgress && info.State == DialState.CallInProgress;
-			bool gotHung = _info.State != DialState.Dialing && info.State == DialState.Dialing && _info.Direction == DialDirection.Outgoing;
+			bool gotConnected = _info.State != DialState.InProgress && info.State == DialState.InProgress;
+			bool gotHung = _info.State != DialState.Available && info.State == DialState.Available && _info.Direction == DialDirection.OutBound;
 
 			_info = new DialerInfo(info);
 			// The timer doubles as a flag that says ringing is active. The first waiting update
 			// rings immediately, and the timer repeats the ring every 5000 ms until the state
 			// leaves waiting.
-			if (_ringTimer == null && _info.State == DialState.WaitingIncommingCallAnswer) {
+			if (_ringTimer == null && _info.State == DialState.Initializing) {
 				PlayRing();
 				StartRingTimer();
-			} else if (_ringTimer != null && _info.State != DialState.WaitingIncommingCallAnswer) {
+			} else if (_ringTimer != null && _info.State != DialState.Initializing) {
 				StopRingTimer();
 				StopRing();
 			}
@@ -74,14 +74,14 @@ namespace LanriNia.Communicator.GSMPlugin
 			if (gotConnected) {
 				_isOnThePhone = true;
 				_callHandler.GetDisplayDocument().Application.Tools.SpeechController.SetIsOnThePhone(true);
-				if (_info.Direction == DialDirection.Incomming) {
+				if (_info.Direction == DialDirection.InBound) {
 					PlayGreetingMessage();
 				}
 			}
 
 			// Clears the on-the-phone flag on any state other than CallInProgress, and only once
 			// per call.
-			if (_info.State != DialState.CallInProgress && _isOnThePhone) {
+			if (_info.State != DialState.InProgress && _isOnThePhone) {
 				_isOnThePhone = false;
 				_callHandler.GetDisplayDocument().Application.Tools.SpeechController.SetIsOnThePhone(false);
 			}
@@ -137,15 +137,15 @@ namespace LanriNia.Communicator.GSMPlugin
 		}
 		private void PlayRing()
 		{
-			if (_info.State == DialState.WaitingIncommingCallAnswer &&
-			_info.Direction == DialDirection.Incomming) {
+			if (_info.State == DialState.Initializing &&
+			_info.Direction == DialDirection.InBound) {
 
 				if (Settings.Default.RingOnCall) {
 					_ringInRequestId = AudioHandlerSingleton.Instance.NotificationAudio.PlayFile(Settings.Default.SoundFileOnRingIn, false, false);
 				}
 
-			} else if (_info.State == DialState.WaitingIncommingCallAnswer &&
-						_info.Direction == DialDirection.Outgoing &&
+			} else if (_info.State == DialState.Initializing &&
+						_info.Direction == DialDirection.OutBound &&
 						Settings.Default.RingOnOutgoingCall) {
 
 				_ringOutRequestId = AudioHandlerSingleton.Instance.NotificationAudio.PlayFile(Settings.Default.SoundFileOnRingOut, false, false);

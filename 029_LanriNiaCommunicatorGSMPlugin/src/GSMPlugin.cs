@@ -142,7 +142,7 @@ namespace LanriNia.Communicator.GSMPlugin
 
             switch ((NotifyConstants) notifyID)
             {
-                case NotifyConstants.ContactDataChanged:
+                case NotifyConstants.ContactChange:
                     _document.OnContactesChanged();
                     break;
                 case NotifyConstants.VariableChanged:

@@ -100,11 +100,11 @@ namespace LanriNia.Communicator.GSMPlugin
         /// </summary>
         void CurrentCallInfo_CurrentCallInfoChanged(CurrentCallInfo info)
         {
-            if (info.Info.State == DialState.Ringing && info.Info.Direction == DialDirection.Incoming)
+            if (info.Info.State == DialState.Initializing && info.Info.Direction == DialDirection.InBound)
                 _closeOrOpen = CloseOrOpen.Open;
             // Any outgoing call state asks for a close, even when no popup is open; ClosePopup
             // then does nothing.
-            if (info.Info.Direction != DialDirection.Incoming)
+            if (info.Info.Direction != DialDirection.InBound)
                 _closeOrOpen = CloseOrOpen.Close;
         }
 

@@ -825,26 +825,26 @@ namespace LanriNia.Communicator.GSMPlugin
             {
                 case DeletingMessages.Manually:
                 {
-                    _coreApplication.AutodeleteSettings.Mode = AutoDeleteMode.AutoDelete_Manually;
+                    _coreApplication.AutodeleteSettings.Mode = AutoDeleteMode.NoAutoDelete;
                     return;
                 }
 
                 case DeletingMessages.Percentage:
                 {
-                    _coreApplication.AutodeleteSettings.Mode = AutoDeleteMode.AutoDelete_Percent;
+                    _coreApplication.AutodeleteSettings.Mode = AutoDeleteMode.AutoDeleteOnTreshold;
                     return;
                 }
 
                 case DeletingMessages.Automaticaly:
                 {
-                    _coreApplication.AutodeleteSettings.Mode = AutoDeleteMode.AutoDelete_Automatic;
+                    _coreApplication.AutodeleteSettings.Mode = AutoDeleteMode.AutoDeleteAll;
                     return;
                 }
 
                 // Unknown stored values fall back to manual deletion.
                 default:
                 {
-                    _coreApplication.AutodeleteSettings.Mode = AutoDeleteMode.AutoDelete_Manually;
+                    _coreApplication.AutodeleteSettings.Mode = AutoDeleteMode.NoAutoDelete;
                     return;
                 }
             }

@@ -18,7 +18,7 @@ namespace LanriNia.Communicator.IRPlugin.PluginProperties
         /// base, so a fallback colour has to be applied elsewhere.
         /// </summary>
         public DisabledBackgroundColorPluginProperty() :
-            base(PluginPropertyID, PluginPropertyType.SignedInteger, LanriNia.Communicator.IRPlugin.IRPluginPropertiesDialog.PROPERTY_NOT_SET)
+            base(PluginPropertyID, PluginPropertyType.Int, IRPluginPropertiesDialog.PROPERTY_NOT_SET)
         {
 
         }

@@ -21,7 +21,7 @@ namespace LanriNia.Communicator.IRPlugin.PluginProperties
         public static int DefaultBackgroundColor = FastColorTranslator.ToWin32(128, 128, 255);
 
         public MultiCmdBackgroundColorPluginProperty()
-            : base(PluginPropertyID, PluginPropertyType.SaveInDirectoryPath, IRPluginPropertiesDialog.PROPERTY_NOT_SET)
+            : base(PluginPropertyID, PluginPropertyType.Int, IRPluginPropertiesDialog.PROPERTY_NOT_SET)
         {
         }
     }
@@ -39,7 +39,7 @@ namespace LanriNia.Communicator.IRPlugin.PluginProperties
         public static int DefaultBackgroundColor = FastColorTranslator.ToWin32(128, 128, 255);
 
         public MultiCmdBorderColorPluginProperty()
-            : base(PluginPropertyID, PluginPropertyType.SaveInDirectoryPath, IRPluginPropertiesDialog.PROPERTY_NOT_SET)
+            : base(PluginPropertyID, PluginPropertyType.Int, IRPluginPropertiesDialog.PROPERTY_NOT_SET)
         {
         }
     }
@@ -50,7 +50,7 @@ namespace LanriNia.Communicator.IRPlugin.PluginProperties
         public static int DefaultBackgroundColor = FastColorTranslator.ToWin32(128, 128, 255);
 
         public MultiCmdTextColorPluginProperty()
-            : base(PluginPropertyID, PluginPropertyType.SaveInDirectoryPath, IRPluginPropertiesDialog.PROPERTY_NOT_SET)
+            : base(PluginPropertyID, PluginPropertyType.Int, IRPluginPropertiesDialog.PROPERTY_NOT_SET)
         {
         }
     }
@@ -64,7 +64,7 @@ namespace LanriNia.Communicator.IRPlugin.PluginProperties
         public static int DefaultBackgroundColor = FastColorTranslator.ToWin32(128, 128, 255);
 
         public SelectedRemoteBackgroundColorPluginProperty()
-            : base(PluginPropertyID, PluginPropertyType.SaveInDirectoryPath, IRPluginPropertiesDialog.PROPERTY_NOT_SET)
+            : base(PluginPropertyID, PluginPropertyType.Int, IRPluginPropertiesDialog.PROPERTY_NOT_SET)
         {
         }
     }
@@ -75,7 +75,7 @@ namespace LanriNia.Communicator.IRPlugin.PluginProperties
         public static int DefaultBackgroundColor = FastColorTranslator.ToWin32(128, 128, 255);
 
         public SelectedRemoteBorderColorPluginProperty()
-            : base(PluginPropertyID, PluginPropertyType.SaveInDirectoryPath, IRPluginPropertiesDialog.PROPERTY_NOT_SET)
+            : base(PluginPropertyID, PluginPropertyType.Int, IRPluginPropertiesDialog.PROPERTY_NOT_SET)
         {
         }
     }
@@ -86,7 +86,7 @@ namespace LanriNia.Communicator.IRPlugin.PluginProperties
         public static int DefaultBackgroundColor = FastColorTranslator.ToWin32(128, 128, 255);
 
         public SelectedRemoteTextColorPluginProperty()
-            : base(PluginPropertyID, PluginPropertyType.SaveInDirectoryPath, IRPluginPropertiesDialog.PROPERTY_NOT_SET)
+            : base(PluginPropertyID, PluginPropertyType.Int, IRPluginPropertiesDialog.PROPERTY_NOT_SET)
         {
         }
     }
@@ -101,7 +101,7 @@ namespace LanriNia.Communicator.IRPlugin.PluginProperties
         public static int DefaultBackgroundColor = FastColorTranslator.ToWin32(128, 128, 255);
 
         public UnrecordedBackgroundColorPluginProperty()
-            : base(PluginPropertyID, PluginPropertyType.SaveInDirectoryPath, IRPluginPropertiesDialog.PROPERTY_NOT_SET)
+            : base(PluginPropertyID, PluginPropertyType.Int, IRPluginPropertiesDialog.PROPERTY_NOT_SET)
         {
         }
     }
@@ -112,7 +112,7 @@ namespace LanriNia.Communicator.IRPlugin.PluginProperties
         public static int DefaultBackgroundColor = FastColorTranslator.ToWin32(128, 128, 255);
 
         public UnrecordedBorderColorPluginProperty()
-            : base(PluginPropertyID, PluginPropertyType.SaveInDirectoryPath, IRPluginPropertiesDialog.PROPERTY_NOT_SET)
+            : base(PluginPropertyID, PluginPropertyType.Int, IRPluginPropertiesDialog.PROPERTY_NOT_SET)
         {
         }
     }
@@ -123,7 +123,7 @@ namespace LanriNia.Communicator.IRPlugin.PluginProperties
         public static int DefaultBackgroundColor = FastColorTranslator.ToWin32(128, 128, 255);
 
         public UnrecordedTextColorPluginProperty()
-            : base(PluginPropertyID, PluginPropertyType.SaveInDirectoryPath, IRPluginPropertiesDialog.PROPERTY_NOT_SET)
+            : base(PluginPropertyID, PluginPropertyType.Int, IRPluginPropertiesDialog.PROPERTY_NOT_SET)
         {
         }
     }

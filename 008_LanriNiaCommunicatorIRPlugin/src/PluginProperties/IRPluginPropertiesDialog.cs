@@ -19,7 +19,7 @@ namespace LanriNia.Communicator.IRPlugin.PluginProperties
         /// values.
         /// </summary>
         public IRPluginPropertiesDialog( VSCommunicatorLib.DisplayDocument document, IPlugin plugin, List<PluginPropertyValue> page, List<PluginPropertyValue> display, List<PluginPropertyValue> propertiesAllPages ) :
-            base( document, plugin, page, display, propertiesAllPages )
+            base( document, plugin, ref page, ref display, ref propertiesAllPages )
         {
             InitializeComponent();
 

@@ -77,7 +77,7 @@ namespace LanriNia.Communicator.GSM.ATLib
 					this.CommandLine + " -> " + terminalOutput.ToString(), LogLevel.Warning);
 			else
 				LogFactory.RaiseLogEvent("ATCommand Execute", "Success",
-					this.CommandLine + " -> " + terminalOutput.ToString(), LogLevel.Verbose);
+					this.CommandLine + " -> " + terminalOutput.ToString(), LogLevel.Minor);
 
 			return result;
 		}
@@ -100,7 +100,7 @@ namespace LanriNia.Communicator.GSM.ATLib
 				// parsed.
 				ATCommandOutputResult result = FromTerminalCommandOutputResult(terminalOutput.Result);
 				CMEError cmeError = CMEError.PhoneFailure;
-				CMSError cmsError = CMSError.PhoneFailure1;
+				CMSError cmsError = CMSError.MEFailure;
 				// Response is always created, so it is never null even when the result is not OK.
 				_response = new T();
 				if (result == ATCommandOutputResult.OK)
@@ -165,7 +165,7 @@ namespace LanriNia.Communicator.GSM.ATLib
 			{
 				result = ATCommandOutputResult.OK;
 				cmeError = CMEError.PhoneFailure;
-				cmsError = CMSError.PhoneFailure1;
+				cmsError = CMSError.MEFailure;
 				if (HasOK(line))
 				{
 					result = ATCommandOutputResult.OK;
@@ -227,14 +227,14 @@ namespace LanriNia.Communicator.GSM.ATLib
 
 			protected CMSError GetCMSError(params string[] lines)
 			{
-				if (lines.Length == 0) return CMSError.PhoneFailure1;
+				if (lines.Length == 0) return CMSError.MEFailure;
 				try
 				{
 					return (CMSError)Convert.ToInt32(lines[lines.Length - 1].Substring("+CMS ERROR: ".Length));
 				}
 				catch (Exception)
 				{
-					return CMSError.PhoneFailure1;
+					return CMSError.MEFailure;
 				}
 			}
 

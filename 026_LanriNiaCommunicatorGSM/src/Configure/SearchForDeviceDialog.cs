@@ -8,6 +8,7 @@ using LanriNia.Communicator.GSMContracts;
 using LanriNia.Communicator.GSMContracts.Utils;
 using LanriNia.Communicator.IRPlugin;
 using LanriNia.Communicator.Utilities.SerialPort;
+using ComPortAvailability = LanriNia.Communicator.Utilities.SerialPort.ComPortAvailability;
 
 namespace LanriNia.Communicator.GSM.Configure
 {
@@ -408,7 +409,7 @@ namespace LanriNia.Communicator.GSM.Configure
                 info.Port = port;
                 // Ports reported as not found or unavailable are listed without probing. Only
                 // available ports are opened.
-                if (comPortAvailability == ComPortAvailability.AVAILABLE)
+                if (comPortAvailability == ComPortAvailability.FoundAndAvailable)
                 {
                     this.UpdateStatusBar(port, Activity.CHECKING_FOR_PHONE);
 
@@ -451,8 +452,8 @@ namespace LanriNia.Communicator.GSM.Configure
                     }
 
                 }
-                else if ((comPortAvailability == ComPortAvailability.UNAVAILABLE_NOT_FOUND) ||
-                         (comPortAvailability == ComPortAvailability.UNAVAILABLE))
+                else if ((comPortAvailability == ComPortAvailability.NotFound) ||
+                         (comPortAvailability == ComPortAvailability.FoundButUnavailable))
                 {
                     _activity.Text = String.Format(Resources.ComPortFoundButUnavailable, port);
                     _probedPorts.Add(port);

@@ -29,7 +29,7 @@ namespace LanriNia.Communicator.GSM.GSMDevice
             : base(context)
         {
             // Building this state marks the dialer as in a call and stamps the start time.
-            Context.DialerInfo.SetState(DialState.CallInProgress);
+            Context.DialerInfo.SetState(DialState.InProgress);
             Context.DialerInfo.StartedAt = DateTime.Now;
             _timerID = TimerFactory.Instance.MultiTimer.Register(new OnTickHandler(_timer_OnTick), PrimaryInterval);
         }
@@ -42,7 +42,7 @@ namespace LanriNia.Communicator.GSM.GSMDevice
 
         internal override GSMDeviceStateType StateType
         {
-            get { return GSMDeviceStateType.DeviceStateCallInProgress; }
+            get { return GSMDeviceStateType.CallInProgress; }
         }
         internal override bool Connected
         {
@@ -155,7 +155,7 @@ namespace LanriNia.Communicator.GSM.GSMDevice
             PhoneActivityStatusCommand cmd = new PhoneActivityStatusCommand();
             PhoneActivityStatusCommand.Output output = cmd.Execute(Context.Terminal);
             // Ready means the phone is no longer in a call, so the call is treated as over.
-            if (output.Response.PhoneActivityStatus == PhoneActivityStatusEnum.Ready)
+            if (output.Response.PhoneActivityStatus == PhoneActivityStatus.Ready)
             {
                 // Connection is destroyed..
                 TransitionToIdleState();

@@ -58,7 +58,7 @@ namespace LanriNia.Communicator.GSM.GSMDevice
 
 		internal override GSMDeviceStateType StateType
 		{
-			get { return GSMDeviceStateType.CommunicationNotEstablished; }
+			get { return GSMDeviceStateType.PortOpened; }
 		}
 
 		internal override bool Connected
@@ -98,7 +98,7 @@ namespace LanriNia.Communicator.GSM.GSMDevice
 				}
 
 				ATOKCommand okCommnand = new ATOKCommand();
-				ATCommandOutput output = okCommnand.Execute(Context.Terminal);
+				ATOKCommand.Output output = okCommnand.Execute(Context.Terminal);
 				if(output.Result != ATCommandOutputResult.OK)
 				{
 					return false;
@@ -142,7 +142,7 @@ namespace LanriNia.Communicator.GSM.GSMDevice
 				// records which worked, and is left unchanged if both fail.
 				SetEchoCommand setStopEcho = new SetEchoCommand();
 				setStopEcho.EnableEcho = false;
-				ATCommandOutput stopEchoCommandOutput = setStopEcho.Execute(Context.Terminal);
+				SetEchoCommand.Output stopEchoCommandOutput = setStopEcho.Execute(Context.Terminal);
 				if (stopEchoCommandOutput.Result == ATCommandOutputResult.OK)
 				{
 					Context.GSMDeviceInfo.ATECommandID = "ATE0";
@@ -151,7 +151,7 @@ namespace LanriNia.Communicator.GSM.GSMDevice
 				{
 					SetEchoCommand2 setStopEcho2 = new SetEchoCommand2();
 					setStopEcho2.EnableEcho = false;
-					ATCommandOutput stopEchoCommandOutput2 = setStopEcho2.Execute(Context.Terminal);
+					SetEchoCommand2.Output stopEchoCommandOutput2 = setStopEcho2.Execute(Context.Terminal);
 					if (stopEchoCommandOutput2.Result == ATCommandOutputResult.OK)
 					{
 						Context.GSMDeviceInfo.ATECommandID = "ATE=0";

@@ -5,7 +5,6 @@ using LanriNia.Communicator.GSM.PDU;
 using LanriNia.Communicator.GSM.Terminal;
 using LanriNia.Communicator.GSMContracts;
 using LanriNia.Communicator.GSMContracts.Utils;
-using LanriNia.Communicator.GSMContracts.Exceptions;
 
 
 namespace LanriNia.Communicator.GSM.GSMDevice
@@ -43,7 +42,7 @@ namespace LanriNia.Communicator.GSM.GSMDevice
         {
             get
             {
-                return GSMDeviceStateType.GettingDeviceMessages;
+                return GSMDeviceStateType.GettingMessages;
             }
         }
 

@@ -25,7 +25,7 @@ namespace LanriNia.Communicator.GSM.GSMDevice
 		internal GSMDeviceIdleState(IGSMDeviceContext context)
 			:base(context)
 		{
-			Context.DialerInfo.SetDirection(DialDirection.NA);
+			Context.DialerInfo.SetDirection(DialDirection.NoActiveCall);
 			Context.DialerInfo.SetPhoneNumber(string.Empty);
 			// A 1 ms delay makes the first tick run almost at once; later ticks are scheduled by
 			// re-registering.
@@ -48,7 +48,7 @@ namespace LanriNia.Communicator.GSM.GSMDevice
 
 		private void _timer_OnTick()
 		{
-			LogFactory.RaiseLogEvent("GSMDeviceIdleState", "OnTick", "", LogLevel.Debug);
+			LogFactory.RaiseLogEvent("GSMDeviceIdleState", "OnTick", "", LogLevel.Minor);
 
 			try
 			{
@@ -97,9 +97,9 @@ namespace LanriNia.Communicator.GSM.GSMDevice
 		{
 			try
 			{
-				LogFactory.RaiseLogEvent("GSMDeviceIdleState", "DoCheckLifeSign", "", LogLevel.Debug);
+				LogFactory.RaiseLogEvent("GSMDeviceIdleState", "DoCheckLifeSign", "", LogLevel.Minor);
 				ATOKCommand checkLifeSignCommand = new ATOKCommand();
-				ATCommandOutput result = checkLifeSignCommand.Execute(Context.Terminal);
+				ATOKCommand.Output result = checkLifeSignCommand.Execute(Context.Terminal);
 				if (result.Result == ATCommandOutputResult.TerminalTimeOut)
 				{
 					// A single timeout gets one retry after flushing input; only a second timeout
@@ -137,7 +137,7 @@ namespace LanriNia.Communicator.GSM.GSMDevice
 				// The timestamp is set before sending, so a failing request is still not retried
 				// for another 60 s.
 				_lastSignalQualityRequest = DateTime.Now;
-				LogFactory.RaiseLogEvent("GSMDeviceIdleState", "DoRequestSignalQuality", "", LogLevel.Debug);
+				LogFactory.RaiseLogEvent("GSMDeviceIdleState", "DoRequestSignalQuality", "", LogLevel.Minor);
 				GetSignalQualityCommand signalQualityCommand = new GetSignalQualityCommand();
 				// Sent asynchronously; the reply comes back as a SignalQualityEvent on the queue
 				// and is raised from DoDeque.
@@ -215,7 +215,7 @@ namespace LanriNia.Communicator.GSM.GSMDevice
 		{
 			try
 			{
-				LogFactory.RaiseLogEvent("GSMDeviceIdleState", "DoDeque", Context.ATEventQueue.ToString(), LogLevel.Debug);
+				LogFactory.RaiseLogEvent("GSMDeviceIdleState", "DoDeque", Context.ATEventQueue.ToString(), LogLevel.Minor);
 				while (Context.ATEventQueue.Count > 0)
 				{
 					ParsedATEvent evnt = Context.ATEventQueue.Peek();

@@ -24,8 +24,8 @@ namespace LanriNia.Communicator.GSM.GSMDevice
 			:base(context)
 		{
 			_lastRingEvent = DateTime.Now;
-			Context.DialerInfo.SetState(DialState.ConnectedIncomming);
-			Context.DialerInfo.SetDirection(DialDirection.Inbound);
+			Context.DialerInfo.SetState(DialState.Initializing);
+			Context.DialerInfo.SetDirection(DialDirection.InBound);
 			this._timerID = TimerFactory.Instance.MultiTimer.Register(new OnTickHandler(this._timer_OnTick), this.PrimaryInterval);
 		}
 
@@ -46,7 +46,7 @@ namespace LanriNia.Communicator.GSM.GSMDevice
 		#region Proerties
 		internal override GSMDeviceStateType StateType
 		{
-			get { return GSMDeviceStateType.IncomingCall; }
+			get { return GSMDeviceStateType.IncommingCall; }
 		}
 
 		internal override bool Connected

@@ -68,7 +68,7 @@ namespace LanriNia.Communicator.GSM.GSMDevice
         {
             get
             {
-                return GSMDeviceStateType.NotInitialized;
+                return GSMDeviceStateType.FoundButUninitialized;
             }
         }
 
@@ -109,7 +109,7 @@ namespace LanriNia.Communicator.GSM.GSMDevice
 
 			    ATOKCommand ok = new ATOKCommand ();
 			    ATOKCommand.Output okResponse = ok.Execute(Context.Terminal);
-			    if (okResponse.Result != ATCommandResult.Succeeded)
+			    if (okResponse.Result != ATCommandOutputResult.OK)
 			    {
 				    Context.ChangeGSMDeviceState(this, new GSMDeviceCommunicationNotEstablishedState (Context, true));
 				    return false;
@@ -181,10 +181,10 @@ namespace LanriNia.Communicator.GSM.GSMDevice
 
                 // Only an explicit "SIM PIN" status stops setup; a failed query or any other
                 // status continues. The stopped state is entered without a retry of its own.
-                if (currentPinStatusOutput.Result == ATCommandResult.Succeeded && currentPinStatusOutput.Response.Status != "READY" && currentPinStatusOutput.Response.Status == "SIM PIN")
+                if (currentPinStatusOutput.Result == ATCommandOutputResult.OK && currentPinStatusOutput.Response.Status != "READY" && currentPinStatusOutput.Response.Status == "SIM PIN")
 			    {
 				    Context.RaiseUserNotificationEvent(Resources.RequiresPinCodeNotification, Resources.RequiresPinCodeNotifiactionDetails);
-				    Context.ChangeGSMDeviceState(this, new GSMDeviceStoppedState(Context, StoppedReason.RequiresPinCode));
+				    Context.ChangeGSMDeviceState(this, new GSMDeviceStoppedState(Context, StoppedReason.PinCodeControlEnabled));
 				    return false;
 			    }
 
@@ -261,7 +261,7 @@ namespace LanriNia.Communicator.GSM.GSMDevice
 			    ATCommand<GetSignalQualityResponse>.Output getSignalQualityOutput = getSignalQualityCommand.Execute(Context.Terminal);
 
 			    //Set the signal quality
-			    if (getSignalQualityOutput.Result == ATCommandResult.Succeeded)
+			    if (getSignalQualityOutput.Result == ATCommandOutputResult.OK)
 			    {
 				    Context.SignalQuality = getSignalQualityOutput.Response.SignalQuality;
 			    }

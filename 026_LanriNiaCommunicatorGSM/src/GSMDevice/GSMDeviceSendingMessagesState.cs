@@ -182,7 +182,7 @@ namespace LanriNia.Communicator.GSM.GSMDevice
                     LogFactory.RaiseLogEvent("GSMDeviceSendingMessagesState.SendMultiPartMessage",
                     "Message Part Sendt", 
                     string.Format("Message part {0} of {1} - success: {2}", i, partCount, !failure), 
-                    LogLevel.Debug);
+                    LogLevel.Minor);
                 }
 
 
@@ -217,7 +217,7 @@ namespace LanriNia.Communicator.GSM.GSMDevice
                 bool result = SendPDU(pdu, moreMessagesToSend);
                 
                 LogFactory.RaiseLogEvent("GSMDeviceSendingMessagesState.DoSend",
-    "Single Message Part Sendt", string.Format("success: {0}", result), LogLevel.Debug);
+    "Single Message Part Sendt", string.Format("success: {0}", result), LogLevel.Minor);
 
                 return result;
             }

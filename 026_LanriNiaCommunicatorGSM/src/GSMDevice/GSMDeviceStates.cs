@@ -23,11 +23,11 @@ namespace LanriNia.Communicator.GSM.GSMDevice
 
 			if( this.Connected )
 			{
-				this._context.DialerInfo.SetState( DialState.CallConnected );
+				this._context.DialerInfo.SetState( DialState.Available );
 			}
 			else
 			{
-				this._context.DialerInfo.SetState( DialState.CallNotConnected );
+				this._context.DialerInfo.SetState( DialState.Unavailable );
 			}
 
 			this._context.DialerInfo.StartedAt = DateTime.MinValue;
@@ -176,7 +176,7 @@ namespace LanriNia.Communicator.GSM.GSMDevice
 		{
 			get
 			{
-				return GSMDeviceStateType.DeletingDeviceMessages;
+				return GSMDeviceStateType.DeletingMessages;
 			}
 		}
 
@@ -346,8 +346,8 @@ namespace LanriNia.Communicator.GSM.GSMDevice
 
 		internal GSMDeviceOutgoingCallState2(IGSMDeviceContext context, string phoneNumber) : base(context)
 		{
-			Context.DialerInfo.SetState(DialState.CallInProgress);
-			Context.DialerInfo.SetDirection(DialDirection.Outgoing);
+			Context.DialerInfo.SetState(DialState.InProgress);
+			Context.DialerInfo.SetDirection(DialDirection.OutBound);
 			Context.DialerInfo.SetPhoneNumber(phoneNumber);
 			this._phoneNumber = phoneNumber;
 

@@ -1,7 +1,6 @@
 using LanriNia.Communicator.GSM.ATLib;
 using LanriNia.Communicator.GSM.PDU;
 using LanriNia.Communicator.GSMContracts;
-using LanriNia.Communicator.GSMContracts.Exceptions;
 
 
 namespace LanriNia.Communicator.GSM.GSMDevice

@@ -119,7 +119,7 @@ namespace LanriNia.Communicator.GSM.GSMDevice
         {
             try
             {
-                LogFactory.RaiseLogEvent("GenericGSMDevice", "ATEvent", string.Format("{0}: {1}", header, eventLine), LogLevel.DEBUG);
+                LogFactory.RaiseLogEvent("GenericGSMDevice", "ATEvent", string.Format("{0}: {1}", header, eventLine), LogLevel.Minor);
                 switch (header)
                     {
                         case "+CMTI":
@@ -156,7 +156,7 @@ namespace LanriNia.Communicator.GSM.GSMDevice
             }
             catch (Exception e)
             {
-                LogFactory.RaiseLogEvent("GenericGSMDevice.ATEvent", "Exception", e.Message, LogLevel.ERROR);
+                LogFactory.RaiseLogEvent("GenericGSMDevice.ATEvent", "Exception", e.Message, LogLevel.Error);
             }
         }
 
@@ -260,17 +260,17 @@ namespace LanriNia.Communicator.GSM.GSMDevice
         {
             if (currentState != _state)
             {
-                LogFactory.RaiseLogEvent("GSMDevice.ChangeGSMDeviceState", "Invalid attempt to set state", currentState + "->" + newState, LogLevel.ERROR);
+                LogFactory.RaiseLogEvent("GSMDevice.ChangeGSMDeviceState", "Invalid attempt to set state", currentState + "->" + newState, LogLevel.Error);
                 newState.Dispose();
                 return false;
             }
 
             // Worked out before the swap, because afterwards the old state is already disposed.
-            DeviceConnectedTransition connectedTransition = DeviceConnectedTransition.Unchanged;
+            DeviceConnectedTransition connectedTransition = DeviceConnectedTransition.NoTransition;
             if (!_state.Connected && newState.Connected)
-                connectedTransition = DeviceConnectedTransition.ConnectedFromDisconnected;
+                connectedTransition = DeviceConnectedTransition.DisconnectedToConnected;
             else if (_state.Connected && !newState.Connected)
-                connectedTransition = DeviceConnectedTransition.DisconnectedFromConnected;
+                connectedTransition = DeviceConnectedTransition.ConnectedToDisconnected;
 
             // The old state is disposed before the new one becomes current and before listeners
             // are told.
@@ -280,7 +280,7 @@ namespace LanriNia.Communicator.GSM.GSMDevice
                 StateChange(_state.StateType, connectedTransition, 
                             _state.Idle, _state.Details);
 
-            LogFactory.RaiseLogEvent("GenericGSMDevice.ChangeState", "State changed to", _state.ToString(), LogLevel.INFO);
+            LogFactory.RaiseLogEvent("GenericGSMDevice.ChangeState", "State changed to", _state.ToString(), LogLevel.Major);
             return true;
         }
 
@@ -360,7 +360,7 @@ namespace LanriNia.Communicator.GSM.GSMDevice
             }
             catch (Exception e)
             {
-                LogFactory.RaiseLogEvent("GenericGSMDevice.DialerInfoChanged", "Exception", e.Message, LogLevel.ERROR);
+                LogFactory.RaiseLogEvent("GenericGSMDevice.DialerInfoChanged", "Exception", e.Message, LogLevel.Error);
             }
         }
 

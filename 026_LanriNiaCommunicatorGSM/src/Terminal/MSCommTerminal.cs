@@ -261,7 +261,7 @@ namespace LanriNia.Communicator.GSM.Terminal
                 if (wait)
                 {
                     output = _state.WaitForCommand(timeOutTimeSpan);
-                    if (output.Result == TerminalCommandResult.Success)
+                    if (output.Result == TerminalCommandOutputResult.ExecutionFinished)
                     {
                         return output;
                     }

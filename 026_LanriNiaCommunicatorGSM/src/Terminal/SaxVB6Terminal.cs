@@ -10,23 +10,6 @@ using CommStudio;
 
 namespace LanriNia.Communicator.GSM.Terminal
 {
-  /// <summary>
-  /// Callbacks the terminal states use to reach the port and the event sinks; the states decide
-  /// when each is called.
-  /// </summary>
-  interface ITerminalStateContext
-  {
-    void RaiseConnectionChange(bool connected);
-    void ClearInput();
-    void ClearOutput();
-    void Push(string line, bool asLine);
-    bool OpenComPort(int port);
-    void CloseComPort();
-    void RaiseATEvent(string header, string eventLine);
-    
-    bool IsAvailablePort(int nComport);
-  }
-
   //================================================================================
 
   internal class SaxVB6Terminal : ITerminal, ITerminalStateContext
@@ -42,6 +25,20 @@ namespace LanriNia.Communicator.GSM.Terminal
     private List<string> _headers = null;
 
     #region Constructor, Destructor, Final Clean Up
+
+    public SaxVB6Terminal()
+    {
+      _unprocessedInput = new InputCollection();
+      _headers = new List<string>();
+
+      // basic state
+      _state = new TerminalNoCommunicationEstablishedState(this);
+
+      _saxComm = new SaxComm();
+      _saxComm.Receive += _saxComm_Receive;
+      _saxComm.CTSChanged += _saxComm_CTSChanged;
+      _saxComm.DSRChanged += _saxComm_DSRChanged;
+    }
 
     /// <summary>
     /// Shared by Dispose and the finalizer, so it can run twice; each field is nulled to make the
@@ -200,7 +197,7 @@ namespace LanriNia.Communicator.GSM.Terminal
     {
       try
       {
-        LogFactory.RaiseLogEvent("SaxTerminal", "CTSChanged", "", LogLevel.Trace);
+        LogFactory.RaiseLogEvent("SaxTerminal", "CTSChanged", "", LogLevel.Minor);
         _state.OnCTSChanged();
       }
       catch (Exception ex)
@@ -215,7 +212,7 @@ namespace LanriNia.Communicator.GSM.Terminal
     {
       try
       {
-        LogFactory.RaiseLogEvent("SaxTerminal", "DSRChanged", "", LogLevel.Trace);
+        LogFactory.RaiseLogEvent("SaxTerminal", "DSRChanged", "", LogLevel.Minor);
         _state.OnDSRChanged();
       }
       catch (Exception ex)
@@ -251,7 +248,7 @@ namespace LanriNia.Communicator.GSM.Terminal
 
     public TerminalCommandOutput PutCommand(ITerminalCommand command, bool wait, TimeSpan timeOutTimeSpan, int repeatCount)
     {   
-      LogFactory.RaiseLogEvent("SaxTerminal", "PutCommand", command.CommandLine, LogLevel.Trace);
+      LogFactory.RaiseLogEvent("SaxTerminal", "PutCommand", command.CommandLine, LogLevel.Minor);
 
       // This stays null when repeatCount is 0 or wait is false, and then nothing is awaited.
       TerminalCommandOutput ret = null;
@@ -280,12 +277,12 @@ namespace LanriNia.Communicator.GSM.Terminal
 
     public bool OpenPort(int port)
     {
-      LogFactory.RaiseLogEvent("SaxTerminal", "OpenPort", port.ToString(), LogLevel.Trace);
+      LogFactory.RaiseLogEvent("SaxTerminal", "OpenPort", port.ToString(), LogLevel.Minor);
       return _state.OpenPort(port);
     }
     public void ClosePort()
     {
-      LogFactory.RaiseLogEvent("SaxTerminal", "ClosePort", Environment.StackTrace, LogLevel.Trace);
+      LogFactory.RaiseLogEvent("SaxTerminal", "ClosePort", Environment.StackTrace, LogLevel.Minor);
       _state.ClosePort();
     }
     //-------------------------------------------------------------
@@ -305,14 +302,14 @@ namespace LanriNia.Communicator.GSM.Terminal
 
     public bool EstablishCommunication(TimeSpan timeOutTimeSpan)
     {
-      LogFactory.RaiseLogEvent("SaxTerminal", "EstablishCommunication", timeOutTimeSpan.ToString(), LogLevel.Trace);
+      LogFactory.RaiseLogEvent("SaxTerminal", "EstablishCommunication", timeOutTimeSpan.ToString(), LogLevel.Minor);
 
       return _state.EstablishCommunication(timeOutTimeSpan);
     }
 
     public bool EstablishCommunication()
     {
-      LogFactory.RaiseLogEvent("SaxTerminal", "EstablishCommunication", "", LogLevel.Trace);
+      LogFactory.RaiseLogEvent("SaxTerminal", "EstablishCommunication", "", LogLevel.Minor);
 
       return _state.EstablishCommunication();
     }
@@ -321,7 +318,7 @@ namespace LanriNia.Communicator.GSM.Terminal
 
     public bool AbortCommand(TimeSpan wait)
     {
-      LogFactory.RaiseLogEvent("SaxTerminal", "AbortCommand", wait.ToString(), LogLevel.Trace);
+      LogFactory.RaiseLogEvent("SaxTerminal", "AbortCommand", wait.ToString(), LogLevel.Minor);
 
       // Aborting only asks the state to stop; success means the state has become idle.
       _state.AbortCommand();
@@ -354,7 +351,7 @@ namespace LanriNia.Communicator.GSM.Terminal
 
     public void RaiseATEvent(string header, string eventLine) // friend
     {
-      LogFactory.RaiseLogEvent("SaxTerminal", "RaiseAtEvent", header + ":" + eventLine, LogLevel.Trace);
+      LogFactory.RaiseLogEvent("SaxTerminal", "RaiseAtEvent", header + ":" + eventLine, LogLevel.Minor);
 
       if (ATEvent != null)
       {
@@ -363,7 +360,7 @@ namespace LanriNia.Communicator.GSM.Terminal
     }
     public void RaiseConnectionChange(bool connected) // friend
     {
-      LogFactory.RaiseLogEvent("SaxTerminal", "RaiseConnectionChanged", connected.ToString(), LogLevel.Trace);
+      LogFactory.RaiseLogEvent("SaxTerminal", "RaiseConnectionChanged", connected.ToString(), LogLevel.Minor);
 
       if (ConnectionChanged != null)
       {
@@ -372,7 +369,7 @@ namespace LanriNia.Communicator.GSM.Terminal
     }
     public void CloseComPort()
     {
-      LogFactory.RaiseLogEvent("SaxTerminal", "CloseComPort", Environment.StackTrace, LogLevel.Trace);
+      LogFactory.RaiseLogEvent("SaxTerminal", "CloseComPort", Environment.StackTrace, LogLevel.Minor);
       try
       {
         _saxComm.PortOpen = false;
@@ -384,7 +381,7 @@ namespace LanriNia.Communicator.GSM.Terminal
     }
     public bool OpenComPort(int port)
     {
-      LogFactory.RaiseLogEvent("SaxTerminal", "OpenComPort", port.ToString(), LogLevel.Trace);
+      LogFactory.RaiseLogEvent("SaxTerminal", "OpenComPort", port.ToString(), LogLevel.Minor);
 
       // 115200 baud, no parity, 8 data bits, 1 stop bit.
       _saxComm.Settings = "115200,N,8,1";
@@ -423,7 +420,7 @@ namespace LanriNia.Communicator.GSM.Terminal
 
     public void Push(string characters, bool asLine)
     {
-      LogFactory.RaiseLogEvent("SaxTerminal", "Push", characters, LogLevel.Trace);
+      LogFactory.RaiseLogEvent("SaxTerminal", "Push", characters, LogLevel.Minor);
 
       Encoding ascii = Encoding.ASCII;
       Encoding unicode = Encoding.Unicode;
@@ -456,13 +453,13 @@ namespace LanriNia.Communicator.GSM.Terminal
 
     public void ClearInput()
     {
-      LogFactory.RaiseLogEvent("SaxTerminal", "ClearInput", "", LogLevel.Trace);
+      LogFactory.RaiseLogEvent("SaxTerminal", "ClearInput", "", LogLevel.Minor);
       // Setting the count to zero throws away bytes not yet read.
       _saxComm.InBufferCount = 0;
     }
     public void ClearOutput()
     {
-      LogFactory.RaiseLogEvent("SaxTerminal", "ClearOutput", "", LogLevel.Trace);
+      LogFactory.RaiseLogEvent("SaxTerminal", "ClearOutput", "", LogLevel.Minor);
       // Setting the count to zero throws away bytes not yet sent.
       _saxComm.OutBufferCount = 0;
     }

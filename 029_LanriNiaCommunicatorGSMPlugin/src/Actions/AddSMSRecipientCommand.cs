@@ -4,10 +4,8 @@ using LanriNia.Communicator.GSMPlugin.Forms;
 using System.Windows.Forms;
 using LanriNia.Communicator.PluginUtilities;
 using LanriNia.Communicator.Utilities;
-using LanriNia.Communicator.Utilities.AddressBook;
 using LanriNia.Communicator.PluginUtilities.Forms;
 using VSCommunicatorLib;
-using LanriNia.Communicator.Contracts.Utilities;
 
 namespace LanriNia.Communicator.GSMPlugin.Actions
 {

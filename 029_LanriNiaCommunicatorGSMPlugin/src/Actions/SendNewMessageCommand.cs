@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using LanriNia.Communicator.PluginBase;
-using LanriNia.Communicator.GSMPlugin.Variables;
 using LanriNia.Communicator.GSMPlugin.Properties;
 
 namespace LanriNia.Communicator.GSMPlugin.Actions

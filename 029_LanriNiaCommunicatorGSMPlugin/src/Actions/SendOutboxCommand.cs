@@ -9,7 +9,6 @@ using LanriNia.Communicator.GSMPlugin;
 using LanriNia.Communicator.GSMContracts;
 using LanriNia.Communicator.GSMPlugin.Forms;
 using LanriNia.Communicator.GSMPlugin.Properties;
-using LanriNia.Communicator.GSMPlugin.Variables;
 
 namespace LanriNia.Communicator.GSMPlugin.Actions
 {

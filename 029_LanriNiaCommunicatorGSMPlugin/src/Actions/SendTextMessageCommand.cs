@@ -11,7 +11,6 @@ using LanriNia.Communicator.Utilities;
 using System.Windows.Forms;
 using LanriNia.Communicator.GSM;
 using LanriNia.Communicator.GSMContracts;
-using LanriNia.Communicator.GSM.Transmitter;
 
 namespace LanriNia.Communicator.GSMPlugin.Actions
 {

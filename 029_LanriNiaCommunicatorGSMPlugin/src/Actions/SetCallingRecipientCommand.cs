@@ -6,7 +6,6 @@ using LanriNia.Communicator.PluginBase;
 using VSCommunicatorLib;
 
 
-using LanriNia.Communicator.GSMPlugin.Variables;
 using LanriNia.Communicator.GSMPlugin.Properties;
 using LanriNia.Communicator.Utilities;
 

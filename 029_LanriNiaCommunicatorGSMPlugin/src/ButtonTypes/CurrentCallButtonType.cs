@@ -92,7 +92,7 @@ namespace LanriNia.Communicator.GSMPlugin.ButtonTypes
                         Contact recipient;
                         // While a call is initializing or in progress, the call's own recipient is
                         // shown; an unknown caller is shown as a contact named by its number.
-                        if ( ( currentCallInfo.Info.State == DialState.Initializing ) || ( currentCallInfo.Info.State == DialState.InCall ) )
+                        if ( ( currentCallInfo.Info.State == DialState.Initializing ) || ( currentCallInfo.Info.State == DialState.InProgress ) )
                         {
                             recipient = currentCallInfo.Recipient;
 
@@ -178,10 +178,10 @@ namespace LanriNia.Communicator.GSMPlugin.ButtonTypes
 
             switch ( currentCallInfo.Info.State )
             {
-                case DialState.StandBy:
+                case DialState.Unavailable:
                     button.PictureFileName = _disabledPicture.Path;
                     break;
-                case DialState.Ready:
+                case DialState.Available:
                     button.PictureFileName = _readyPicture.Path;
                     break;
                 case DialState.Initializing:
@@ -189,13 +189,13 @@ namespace LanriNia.Communicator.GSMPlugin.ButtonTypes
                     // is running yet.
                     switch ( currentCallInfo.Info.Direction )
                     {
-                        case DialDirection.Off:
+                        case DialDirection.NoActiveCall:
                             button.PictureFileName = _readyPicture.Path;
                             break;
-                        case DialDirection.Outgoing:
+                        case DialDirection.OutBound:
                             button.PictureFileName = _outgoingCallPicture.Path;
                             break;
-                        case DialDirection.Incoming:
+                        case DialDirection.InBound:
                             button.PictureFileName = _incommingCallPicture.Path;
                             break;
                         default:
@@ -203,7 +203,7 @@ namespace LanriNia.Communicator.GSMPlugin.ButtonTypes
                             break;
                     }
                     break;
-                case DialState.InCall:
+                case DialState.InProgress:
                     // Only the in-call state puts text on the status picture button; every other
                     // state clears it first.
                     button.TextObject.Text = Resources.CallInProgress;
@@ -220,22 +220,22 @@ namespace LanriNia.Communicator.GSMPlugin.ButtonTypes
         {
             switch ( currentCallInfo.Info.State )
             {
-                case DialState.StandBy:
+                case DialState.Unavailable:
                     button.TextObject.Text = Resources.Unavailable;
                     break;
-                case DialState.Ready:
+                case DialState.Available:
                     button.TextObject.Text = Resources.NoCurrentCall;
                     break;
                 case DialState.Initializing:
                     switch ( currentCallInfo.Info.Direction )
                     {
-                        case DialDirection.Off:
+                        case DialDirection.NoActiveCall:
                             button.TextObject.Text = Resources.NoCurrentCall;
                             break;
-                        case DialDirection.Outgoing:
+                        case DialDirection.OutBound:
                             button.TextObject.Text = Resources.OutgoingCallInitializing;
                             break;
-                        case DialDirection.Incoming:
+                        case DialDirection.InBound:
                             button.TextObject.Text = Resources.IncommingCallInInitializing;
                             break;
                         default:
@@ -243,7 +243,7 @@ namespace LanriNia.Communicator.GSMPlugin.ButtonTypes
                             break;
                     }
                     break;
-                case DialState.InCall:
+                case DialState.InProgress:
                     button.TextObject.Text = Resources.CallInProgress;
                     break;
                 default:
@@ -423,13 +423,13 @@ namespace LanriNia.Communicator.GSMPlugin.ButtonTypes
 
                 // The timer is created once when a call starts and disposed when the state leaves
                 // InCall, so there is never more than one.
-                if ( ( info.Info.State == DialState.InCall ) && ( _callInProgressTimer == null ) )
+                if ( ( info.Info.State == DialState.InProgress ) && ( _callInProgressTimer == null ) )
                 {
                     _callInProgressTimer = new FormsBasedTimer ( 1000, true );
                     _callInProgressTimer.OnTick += CallInProgressTimerTick;
                     _callInProgressTimer.Enabled = true;
                 }
-                else if ( ( info.Info.State != DialState.InCall ) &&
+                else if ( ( info.Info.State != DialState.InProgress ) &&
                           ( _callInProgressTimer != null ) )
                 {
                     _callInProgressTimer.Enabled = false;

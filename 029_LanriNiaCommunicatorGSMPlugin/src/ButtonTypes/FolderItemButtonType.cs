@@ -3,6 +3,7 @@ using LanriNia.Communicator.GSMPlugin.Properties;
 using LanriNia.Communicator.PluginBase;
 using LanriNia.Communicator.PluginUtilities.Displays;
 using VSCommunicatorLib;
+using ButtonAttributes = LanriNia.Communicator.PluginUtilities.Displays.ButtonAttributes;
 
 namespace LanriNia.Communicator.GSMPlugin.ButtonTypes
 {

@@ -478,7 +478,7 @@ namespace LanriNia.Communicator.IRPlugin.TransceiverModels.Gewa3
                 if (signal == null)
                     return null;
 
-                RemoteButton button = new RemoteButton(s, null, signal, TransportType.Proprietary);
+                RemoteButton button = new RemoteButton(s, null, signal, 3);
                 remote.AddButton(button);
             }
             return remote;

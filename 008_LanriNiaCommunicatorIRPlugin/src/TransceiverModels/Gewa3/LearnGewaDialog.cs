@@ -284,7 +284,7 @@ namespace LanriNia.Communicator.IRPlugin.TransceiverModels.Gewa3
             _startTime = DateTime.Now;
             _state = State.requestPush;
             updateTimer.Enabled = true;
-            if (_gewa.CaptureSignal(_level,_button,_useAlternateMethod) != CaptureResult.CaptureSuccess)
+            if (_gewa.CaptureSignal(_level,_button,_useAlternateMethod) != GewaSerialCommunication.GewaErrors.GW_OK)
             {
                 _state = State.problemWithSending;
             }

@@ -7,8 +7,6 @@ using LanriNia.Communicator.Utilities.SerialPort;
 
 namespace LanriNia.Communicator.IRPlugin.TransceiverModels.Gewa3
 {
-    public delegate void OnDataOccuredEventHandler(string data);
-
     /// <summary>
     /// GEWA Terminal serial communication server.
     /// </summary>
@@ -71,6 +69,19 @@ namespace LanriNia.Communicator.IRPlugin.TransceiverModels.Gewa3
             // When a port is already open, it is never switched. Success means the open port has
             // the requested number.
             return (portNumber == CommPortEnumerator.Instance.ExtractPortNumber((string)_comPort.CommPort));
+        }
+
+        /// <summary>
+        /// Creates the serial-port control on first use and has its received data handed to
+        /// DataReceived.
+        /// </summary>
+        private void CreateInstance()
+        {
+            if (_comPort == null)
+            {
+                _comPort = new SaxComm();
+                _comPort.Receive += DataReceived;
+            }
         }
 
         /// <summary>

@@ -49,6 +49,11 @@ namespace LanriNia.Communicator.PluginUtilities.Displays
             return _factory.Get().Show(callerName, message, type, icon);
         }
 
+        public static VsMsgBoxResult Show(string callerName, string message, VsMsgBoxType type)
+        {
+            return _factory.Get().Show(callerName, message, type);
+        }
+
         public static VsMsgBoxResult Show(string callerName, string message)
         {
             return _factory.Get().Show(callerName, message);

@@ -23,11 +23,13 @@ namespace CommunicatorHost
         private static ScriptDialog _scriptDialog;
         private static int _nextButtonId = 1;
         private static bool _closeWithOk;
+        private static string _folder;
 
         [STAThread]
         private static int Main(string[] args)
         {
-            string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "CommunicatorHost");
+            _folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "CommunicatorHost");
+            string folder = _folder;
             _document = new DisplayDocument();
             _document.Display.Pages.Add("Page 1");
             _scriptDialog = new ScriptDialog();
@@ -194,7 +196,14 @@ namespace CommunicatorHost
                     _scriptDialog.Notify(int.Parse(a[0]), string.Join(" ", a.Skip(1)));
                     break;
                 case "login":
-                    _scriptDialog.UserLoggedIn(a[0], _document);
+                    // The host gives the user its name and its folders, one folder each under the user's own.
+                    _document.Application.ActiveUser.UserInformation.Name = a[0];
+                    foreach (UserFolder userFolder in Enum.GetValues(typeof(UserFolder)))
+                    {
+                        _document.Application.ActiveUser.SetFolder(userFolder,
+                            Directory.CreateDirectory(Path.Combine(_folder, "Users", a[0], userFolder.ToString())).FullName + Path.DirectorySeparatorChar);
+                    }
+                    WithDialogs(() => { _scriptDialog.UserLoggedIn(a[0], _document); return true; });
                     break;
                 case "variable":
                     if (a.Count > 1)

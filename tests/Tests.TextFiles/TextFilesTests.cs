@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using LanriNia.Communicator.PluginHandler;
 using VSCommunicatorLib;
@@ -22,7 +23,13 @@ namespace Tests.TextFiles
             File.WriteAllText(Path.Combine(documents, "Text Files", "Note.txt"), "Hello there");
 
             var document = new DisplayDocument();
+            // A user with the ordinary folders, as every plug-in in bin/ reads its own at login.
+            foreach (UserFolder userFolder in Enum.GetValues(typeof(UserFolder)))
+            {
+                document.Application.ActiveUser.SetFolder(userFolder, Path.Combine(folder, userFolder.ToString()));
+            }
             document.Application.ActiveUser.SetFolder(UserFolder.Documents, documents);
+            document.Application.ActiveUser.UserInformation.Name = "Test";
             document.Display.Pages.Add("Page 1");
             var button = new DisplayButton { ID = 1 };
             button.ButtonType.ButtonTypeID = TextFilesButtonTypeId;

@@ -6,7 +6,6 @@ using System.IO;
 using System.Linq;
 using LanriNia.Communicator.Audio;
 using LanriNia.Communicator.SkypeContracts;
-using LanriNia.Communicator.SkypePlugin.ButtonPageBindings;
 using LanriNia.Communicator.SkypePlugin.ButtonTypes;
 using LanriNia.Communicator.SkypePlugin.ButtonTypes.Authorization;
 using LanriNia.Communicator.SkypePlugin.ButtonTypes.Calls;
@@ -17,11 +16,12 @@ using LanriNia.Communicator.SkypePlugin.ButtonTypes.Recent;
 using LanriNia.Communicator.SkypePlugin.ButtonTypes.Search;
 using LanriNia.Communicator.SkypePlugin.ButtonTypes.User;
 using LanriNia.Communicator.SkypePlugin.Properties;
-using LanriNia.Communicator.SkypePlugin.ScrollStatus;
 using LanriNia.Communicator.SkypePlugin.Utilities;
 using LanriNia.Communicator.Utilities;
 using LanriNia.Communicator.Utilities.DotNet;
 using VSCommunicatorLib;
+using IContact = LanriNia.Communicator.SkypeContracts.IContact;
+using SoundType = LanriNia.Communicator.Audio.SoundType;
 namespace LanriNia.Communicator.SkypePlugin
 {
     /// <summary>
@@ -59,10 +59,10 @@ namespace LanriNia.Communicator.SkypePlugin
         public event EventHandler<LoginStateEventArgs> LoginStateChanged;
 
         /// <summary>
-        /// Read once when the object is built. A later change of working directory does not affect
-        /// where engines are loaded from.
+        /// The folder of the plug-in itself, where the engine is installed beside it (the program's
+        /// folder), whatever the working directory.
         /// </summary>
-        private readonly string _enginePath = Directory.GetCurrentDirectory();
+        private readonly string _enginePath = Path.GetDirectoryName(typeof(SkypeDocument).Assembly.Location);
 
         //image key sets constants. Constant names should be the same as button type IDs.
 
@@ -70,11 +70,11 @@ namespace LanriNia.Communicator.SkypePlugin
 
         private readonly List<string> _contactRelatedButtons = new List<string>
                                                                {
-                                                                   ContactGridBackgroundButtonType.ButtonId,
+                                                                   ContactBackgroundListButtonType.ButtonId,
                                                                    ContactNameListButtonType.ButtonId,
-                                                                   ContactMoodMessageButtonType.ButtonId,
-                                                                   ContactPictureButtonType.ButtonId,
-                                                                   ContactOnlineStatusButtonType.ButtonId,
+                                                                   ContactStatusMessageListButtonType.ButtonId,
+                                                                   ContactPictureListButtonType.ButtonId,
+                                                                   ContactOnlineStatusListButtonType.ButtonId,
                                                                    SelectedContactOnlineStatusButtonType.ButtonTypeID,
                                                                    SelectedContactStatusMessageButtonType.ButtonTypeID,
                                                                    SelectedContactPictureButtonType.ButtonTypeID,
@@ -107,17 +107,17 @@ namespace LanriNia.Communicator.SkypePlugin
         private readonly List<string> _authRelatedButtons = new List<string>
                                                             {
                                                                 AuthContactNameListButtonType.ButtonId,
-                                                                AuthContactMoodMessageButtonType.ButtonId,
                                                                 AuthMessageListButtonType.ButtonId,
-                                                                AuthContactPictureButtonType.ButtonId,
+                                                                AuthMessageListButtonType.ButtonId,
+                                                                AuthContactPictureListButtonType.ButtonId,
                                                                 AuthRequestsScrollStatusButtonType.ButtonTypeID,
                                                                 TotalAuthRequestButtonType.ButtonTypeID
                                                             };
 
         private readonly List<string> _userRelatedButtons = new List<string>
                                                             {
-                                                                UserStatusListButtonType.ButtonId,
-                                                                ListUserMenuButtonType.ButtonId,
+                                                                CurrentOnlineStatusButtonType.ButtonId,
+                                                                ShowOnlineStatusOptionButtonType.ButtonId,
                                                                 ShowUserPictureButtonTime.ButtonTypeID,
                                                                 UserStatusMessageButtonType.ButtonId
                                                             };
@@ -127,7 +127,7 @@ namespace LanriNia.Communicator.SkypePlugin
                                                                   FoundContactBackgroundButtonType.ButtonId,
                                                                   FoundContactNameButtonType.ButtonId,
                                                                   FoundContactLocationButtonType.ButtonId,
-                                                                  FountContactMoodMessageButtonType.ButtonId,
+                                                                  FoundContactLocationButtonType.ButtonId,
                                                                   FoundContactPictureButtonType.ButtonId
                                                               };
 
@@ -196,9 +196,9 @@ namespace LanriNia.Communicator.SkypePlugin
         {
             try
             {
-                // Only assemblies in the current directory whose names match *SkypeEngine.dll are
+                // Only assemblies in the engine folder whose names match *SkypeEngine.dll are
                 // scanned, so the imports can only be satisfied by an engine that sits next to the
-                // working directory.
+                // plug-in.
                 var innerCatalog = new DirectoryCatalog(_enginePath, EngineSearchPattern);
                 var aggregateCatalog = new ProxyPartCatalog(innerCatalog);
                 var container = new CompositionContainer(aggregateCatalog);
@@ -235,7 +235,7 @@ namespace LanriNia.Communicator.SkypePlugin
 
             // The speaker chosen for outgoing call audio is read again on every login, so a device
             // change made while signed out is picked up here.
-            _pendingOutputDeviceSetting = AudioHandlerSingleton.Instance.SelectedOutputDeviceManager.GetOutputDevice(SoundType.SpeakerCallOut);
+            _pendingOutputDeviceSetting = AudioHandlerSingleton.Instance.SelectedOutputDeviceManager.GetOutputDevice(SoundType.CallsSound);
             SetOutputDevice();
 
             // Unsubscribe runs first so that repeated logins do not attach the same handlers
@@ -615,7 +615,7 @@ namespace LanriNia.Communicator.SkypePlugin
         public void OnlineStatusChanged(object sender, EventArgs args)
         {
             if (UpdateButton(DisplayDocument.Display.ActivePage, DisplayDocument.Application.Tools.ButtonTypeHandler,
-                             UserStatusListButtonType.ButtonId))
+                             CurrentOnlineStatusButtonType.ButtonId))
             {
                 DisplayDocument.Application.Tools.Window.Refresh();
             }
@@ -713,10 +713,10 @@ namespace LanriNia.Communicator.SkypePlugin
             // not redraw a finished call.
             if ((PendingSkypeCall != null) && (PendingSkypeCall.Status == CallStatus.InProgress))
             {
-                bool buttonsExists = DisplayDocument.Display.ActivePage.GetButtonCountByType(CallDurationButtonType.ButtonId) > 0;
+                bool buttonsExists = DisplayDocument.Display.ActivePage.GetButtonCountByType(CurrentCallDurationButtonType.ButtonTypeID) > 0;
                 if (buttonsExists)
                 {
-                    DisplayDocument.Application.Tools.ButtonTypeHandler.UpdateButtonsByType(CallDurationButtonType.ButtonId);
+                    DisplayDocument.Application.Tools.ButtonTypeHandler.UpdateButtonsByType(CurrentCallDurationButtonType.ButtonTypeID);
                     DisplayDocument.Application.Tools.Window.Refresh();
                 }
             }
@@ -1319,7 +1319,7 @@ namespace LanriNia.Communicator.SkypePlugin
             var skypeName = GetContactSkypeName();
 
             MessageManager.Value.SetHistoryPeriod(skypeName, period);
-            UpdateLayout(new List<string> {SkypeChatWindowButtonType.ButtonTypeID, HistoryPeriodListButtonType.ButtonTypeID});
+            UpdateLayout(new List<string> {SkypeChatWindowButtonType.ButtonTypeID, ShowHistoryPeriodButtonType.ButtonTypeID});
         }
 
         public int GetHistoryPeriod()
@@ -1643,7 +1643,7 @@ namespace LanriNia.Communicator.SkypePlugin
         {
             UpdateLayout(new List<string>
                          {
-                             UserStatusListButtonType.ButtonId,
+                             CurrentOnlineStatusButtonType.ButtonId,
                              SkypeChatWindowButtonType.ButtonTypeID,
                              TotalMissedCallButtonType.ButtonTypeID
                          });
@@ -1692,7 +1692,7 @@ namespace LanriNia.Communicator.SkypePlugin
         void Instance_OnOutputDeviceSettingChanged(object sender, SelectedOutputDeviceChangedEventArgs args)
         {
             // Only changes to the SpeakerCallOut sound type affect the call audio.
-            if (args.ChangedSoundType != SoundType.SpeakerCallOut)
+            if (args.ChangedSoundType != SoundType.CallsSound)
             {
                 return;
             }

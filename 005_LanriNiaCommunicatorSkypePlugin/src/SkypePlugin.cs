@@ -113,6 +113,7 @@ namespace LanriNia.Communicator.SkypePlugin
             ButtonTypes.Add(new FoundContactNameButtonType());
             ButtonTypes.Add(new FoundContactLocationButtonType());
             ButtonTypes.Add(new FoundContactBackgroundButtonType());
+            ButtonTypes.Add(new FoundContactPictureButtonType());
             ButtonTypes.Add(new SearchStateButtonType());
             ButtonTypes.Add(new AuthContactNameListButtonType());
             ButtonTypes.Add(new AuthContactPictureListButtonType());

@@ -87,7 +87,7 @@ namespace LanriNia.Communicator.SkypePlugin
             // it.
             if (IsDialingOrRingingSoundPlay()) return;
             _incomingMessageRequestId = AudioHandlerSingleton.Instance.NotificationAudio.PlayFile(_incomingMessageAudioItem,
-                                                                                     loop: false, queueInCurrentPlayback: false);
+                                                                                     bLoop: false, bWaitUntilFinished: false);
         }
 
         private void SkypeCallEndedHandler(object sender, EventArgs e)
@@ -95,7 +95,7 @@ namespace LanriNia.Communicator.SkypePlugin
             // Blocks the calling thread for one second before the hang-up sound.
             System.Threading.Thread.Sleep(1000);
             _callHangUpRequestId = AudioHandlerSingleton.Instance.NotificationAudio.PlayFile(_callHangUpAudioItem,
-                                                                                  loop: false, queueInCurrentPlayback: false);
+                                                                                  bLoop: false, bWaitUntilFinished: false);
         }
 
         private void SkypeCurrentCallStatusChangedHandler(object sender, EventArgs e)
@@ -115,7 +115,7 @@ namespace LanriNia.Communicator.SkypePlugin
              {
                  _dialingRequestId = AudioHandlerSingleton.Instance.NotificationAudio.PlayFile(
                      _dialingAudioItem,
-                     loop: true, queueInCurrentPlayback: false);
+                     bLoop: true, bWaitUntilFinished: false);
                  _currentSound = _dialingAudioItem;
 
                  return;
@@ -137,7 +137,7 @@ namespace LanriNia.Communicator.SkypePlugin
             if (_currentSound == _incomingCallAudioItem) return;
             _incomingCallRequestId = AudioHandlerSingleton.Instance.NotificationAudio.PlayFile(
                 _incomingCallAudioItem,
-                loop: true, queueInCurrentPlayback: false);
+                bLoop: true, bWaitUntilFinished: false);
             _currentSound = _incomingCallAudioItem;
         }
 
@@ -147,8 +147,8 @@ namespace LanriNia.Communicator.SkypePlugin
             // messages.
             if (IsDialingOrRingingSoundPlay()) return;
             _authReqRequestId = AudioHandlerSingleton.Instance.NotificationAudio.PlayFile(_authReqAudioItem,
-                                                                                           loop: false,
-                                                                                           queueInCurrentPlayback: false);
+                                                                                           bLoop: false,
+                                                                                           bWaitUntilFinished: false);
         }
 
         private bool IsDialingOrRingingSoundPlay()

@@ -22,6 +22,7 @@ using LanriNia.Communicator.PluginUtilities;
 using LanriNia.Communicator.PluginUtilities.Displays;
 using VSCommunicatorLib;
 using LanriNia.Communicator.Utilities;
+using BrowserNavigate = LanriNia.Communicator.Facebook.Commands.Browser.BrowserNavigate;
 
 namespace LanriNia.Communicator.Facebook
 {
@@ -66,7 +67,7 @@ namespace LanriNia.Communicator.Facebook
 			this.Commands.Add(new SubmitPost());
 			this.Commands.Add(new ScrollActivePost());
 			this.Commands.Add(new ScrollAlbumThumbnails());
-			this.Commands.Add(new SetLoggedInUserAsActiveProfile());
+			this.Commands.Add(new SetLoggedInUserAsActiveUser());
 			this.Commands.Add(new SetActiveAlbum());
 			this.Commands.Add(new SetActiveAlbumFromPost());
 			this.Commands.Add(new ScrollPictureThumbnails());
@@ -270,37 +271,37 @@ namespace LanriNia.Communicator.Facebook
 			NotifyConstants notify = (NotifyConstants)notifyId;
 			switch (notify)
 			{
-				case NotifyConstants.notifySetupView:
+				case NotifyConstants.BeforeModeChange:
 					{
 						// This runs only when the view is running, so edit mode does not trigger
 						// the document's setup.
 						if (this.DisplayDocument.RunView)
 							this._document.BeforeSetupView();
 					} break;
-				case NotifyConstants.notifyPluginUnselected:
+				case NotifyConstants.DisplayClose:
 					{
 						// Release all COM objects
 						this._document.ReleaseComResources();
 
 					} break;
-				case NotifyConstants.notifyPluginPageOpened:
+				case NotifyConstants.PageOpen:
 					{
 						// Call the navigate function
 						this._document.OnPageOpen();
 
 					} break;
-				case NotifyConstants.notifyPluginPageClosed:
+				case NotifyConstants.PageClose:
 					{
 						this._document.OnPageClose();
 
 					} break;
-				case NotifyConstants.notifyResize:
+				case NotifyConstants.Resize:
 					{
 						//resize the WebBrowser Dialog
 						this._document.ResizeBrowserWindow();
 					}
 					break;
-				case NotifyConstants.notifyVariableChanged:
+				case NotifyConstants.VariableChanged:
 					{
 						// extraInformation carries both the variable ID and its new value. The
 						// parse call splits them apart.
@@ -330,7 +331,7 @@ namespace LanriNia.Communicator.Facebook
 		{
 			switch (notify)
 			{
-				case PluginsNotifyConstants.tellFacebookUploadPicture:
+				case PluginsNotifyConstants.FacebookUploadPictureSelected:
 					// This expects at least two parameters. With fewer, the list indexer throws
 					// ArgumentOutOfRangeException.
 					this._document.UploadPicture(parameters[0], parameters[1]);

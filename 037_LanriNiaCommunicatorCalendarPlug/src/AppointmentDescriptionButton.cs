@@ -3,9 +3,9 @@ using System.Windows.Forms;
 using LanriNia.Communicator.CalendarPlugin.Properties;
 using LanriNia.Communicator.PluginBase;
 using LanriNia.Communicator.PluginUtilities.Displays;
+using ButtonAttributes = LanriNia.Communicator.PluginUtilities.Displays.ButtonAttributes;
 using VSCommunicatorLib;
 using System;
-using LanriNia.Communicator.Utilities.Utilities;
 
 namespace LanriNia.Communicator.CalendarPlugin
 {

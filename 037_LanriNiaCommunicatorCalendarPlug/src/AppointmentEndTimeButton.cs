@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using LanriNia.Communicator.CalendarPlugin.Properties;
 using LanriNia.Communicator.PluginBase;
 using LanriNia.Communicator.PluginUtilities.Displays;
+using ButtonAttributes = LanriNia.Communicator.PluginUtilities.Displays.ButtonAttributes;
 using VSCommunicatorLib;
 using System;
 

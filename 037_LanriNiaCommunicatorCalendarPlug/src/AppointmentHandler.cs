@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using LanriNia.Communicator.Audio;
-using LanriNia.Communicator.Component;
-using LanriNia.Communicator.Document;
-using LanriNia.Communicator.Display;
+using VSCommunicatorLib;
 using LanriNia.Communicator.CalendarPlugin.Properties;
 using LanriNia.Communicator.CalendarPlugin.Utilities;
 

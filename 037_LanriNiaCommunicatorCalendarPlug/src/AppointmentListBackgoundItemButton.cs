@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using LanriNia.Communicator.PluginBase;
 using LanriNia.Communicator.PluginUtilities.Displays;
-using LanriNia.Communicator.PluginUtilities.Plugins;
+using ButtonAttributes = LanriNia.Communicator.PluginUtilities.Displays.ButtonAttributes;
 using LanriNia.Communicator.Utilities;
 using VSCommunicatorLib;
 

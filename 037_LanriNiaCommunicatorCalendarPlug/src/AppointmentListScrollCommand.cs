@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using LanriNia.Communicator.PluginBase;
 using LanriNia.Communicator.PluginUtilities.Displays;
-using LanriNia.Communicator.PluginUtilities.Plugins;
 
 using LanriNia.Communicator.PluginUtilities.Forms;
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using LanriNia.Communicator.PluginBase;
 using LanriNia.Communicator.PluginUtilities.Displays;
-using LanriNia.Communicator.PluginUtilities.Plugins;
 
 namespace LanriNia.Communicator.CalendarPlugin
 {

@@ -4,6 +4,7 @@ using LanriNia.Communicator.CalendarPlugin.Properties;
 using LanriNia.Communicator.CalendarPlugin.UserControls;
 using LanriNia.Communicator.PluginBase;
 using LanriNia.Communicator.PluginUtilities.Displays;
+using ButtonAttributes = LanriNia.Communicator.PluginUtilities.Displays.ButtonAttributes;
 using LanriNia.Communicator.Utilities;
 using VSCommunicatorLib;
 

@@ -65,7 +65,7 @@ namespace LanriNia.Communicator.CalendarPlugin
 		/// </summary>
 		public override bool ShowDialog(List<IProperty> properties)
 		{
-			SaveNewAppointmentAndGotoCommandDialog dialog = new SaveNewAppointmentAndGotoCommandDialog(Document.DisplayDocument);
+			EditAppointmentAndGotoCommandDialog dialog = new EditAppointmentAndGotoCommandDialog(Document.DisplayDocument);
             dialog.DialogText = Name;
             dialog.PageName = GetPropertyValue(properties, PageNameProperty, string.Empty);
 

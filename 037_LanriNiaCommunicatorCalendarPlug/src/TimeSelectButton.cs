@@ -4,6 +4,7 @@ using VSCommunicatorLib;
 using LanriNia.Communicator.PluginBase;
 using LanriNia.Communicator.PluginUtilities;
 using LanriNia.Communicator.PluginUtilities.Displays;
+using ButtonAttributes = LanriNia.Communicator.PluginUtilities.Displays.ButtonAttributes;
 
 namespace LanriNia.Communicator.CalendarPlugin
 {

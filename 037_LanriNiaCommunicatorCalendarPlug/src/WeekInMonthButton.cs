@@ -8,6 +8,7 @@ using LanriNia.Communicator.Utilities;
 using LanriNia.Communicator.CalendarPlugin.UserControls;
 using LanriNia.Communicator.CalendarPlugin.Properties;
 using LanriNia.Communicator.PluginUtilities.Displays;
+using ButtonAttributes = LanriNia.Communicator.PluginUtilities.Displays.ButtonAttributes;
 
 namespace LanriNia.Communicator.CalendarPlugin
 {

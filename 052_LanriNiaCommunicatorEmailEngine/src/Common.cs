@@ -2,7 +2,6 @@ namespace LanriNia.Communicator.EmailEngine
 {
     using System.Diagnostics.CodeAnalysis;
     using LanriNia.Communicator.Logging;
-    using LanriNia.Communicator.Utilities.Helpers;
 
     /// <summary>
     /// Message recipient type

@@ -1,5 +1,6 @@
 using System.IO;
 using LanriNia.Communicator.Utilities;
+using Win32 = LanriNia.Communicator.Utilities.Win32;
 using System.Runtime.InteropServices;
 using System.Drawing;
 

@@ -3,6 +3,7 @@ using System.Linq;
 using LanriNia.Communicator.EmailEngine.MailService;
 using LanriNia.Communicator.EmailEngine.MailStore;
 using LanriNia.Communicator.EmailEngine.Utilities;
+using LanriNia.Communicator.Logging;
 
 namespace LanriNia.Communicator.EmailEngine
 {

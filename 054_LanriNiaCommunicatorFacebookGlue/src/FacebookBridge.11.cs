@@ -4,10 +4,8 @@ using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
 using Facebook;
-using LanriNia.Communicator.Facebook.Contracts.Domains;
 using LanriNia.Communicator.Facebook.Contracts.Interfaces;
 using Guid = System.Guid;
-using Photo = LanriNia.Communicator.Facebook.Contracts.Domains.Photo;
 
 namespace LanriNia.Communicator.Facebook.Glue
 {
@@ -15,7 +13,6 @@ namespace LanriNia.Communicator.Facebook.Glue
     {
         #region Private members
         private readonly RequestLogger _logger = new RequestLogger();
-        private readonly object _callbackLock = new object();
 
         /// <summary>
         /// Collects the author and each addressee of every comment, so one user can appear more

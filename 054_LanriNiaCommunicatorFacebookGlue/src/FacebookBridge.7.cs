@@ -6,7 +6,6 @@ using Facebook;
 using System.Dynamic;
 using LanriNia.Communicator.Facebook.Contracts.Interfaces;
 using LanriNia.Communicator.Facebook.Contracts;
-using LanriNia.Communicator.Facebook.Contracts.Exceptions;
 
 namespace LanriNia.Communicator.Facebook.Glue
 {

@@ -196,19 +196,19 @@ namespace LanriNia.Communicator.Facebook.Glue
             Dictionary<string, object> data = new Dictionary<string, object>
                 { { "message", message } };
 
-            // Use feed for Post and Checkin submit types
+            // Use feed for NewsFeed and Wall submit types
             // Use comments for Comment submit types
             string url;
             switch( type )
             {
-                case PostSubmitType.Post:
-                case PostSubmitType.Checkin:
+                case PostSubmitType.NewsFeed:
+                case PostSubmitType.Wall:
                     url = string.Format("/{0}/feed", to);
                     break;
                 case PostSubmitType.Comment:
                     url = string.Format("/{0}/comments", to);
                     break;
-                // Any type other than Post, Checkin or Comment leaves the path empty, and the post
+                // Any type other than NewsFeed, Wall or Comment leaves the path empty, and the post
                 // is still sent with it.
                 default:
                     url = string.Empty;

@@ -187,7 +187,7 @@ namespace LanriNia.Communicator.Facebook.Glue
         {
             // Posting to any target other than the signed-in user's own id is refused here, before
             // any network call is made.
-            if (type == PostSubmitType.ToFriendsWall && target != _currentUserId)
+            if (type == PostSubmitType.Wall && target != _currentUserId)
             {
                 _clientCallbacks.ShowCommunicatorMessageBox("Facebook", "Unable to post message. Facebook no longer allows applications to post to a user's friends wall.");
                 return;

@@ -43,11 +43,11 @@ namespace LanriNia.Communicator.Facebook.Glue
 
         public void SetUrl(UrlType type, String extraData)
         {
-            if (type == UrlType.FriendList)
+            if (type == UrlType.FriendRequestsDialog)
                 _url = "https://m.facebook.com/friends/";
-            else if (type == UrlType.UserProfile)
+            else if (type == UrlType.AddFriendDialog)
                 _url = string.Format("https://m.facebook.com/profile.php?id={0}", extraData);
-            else if (type == UrlType.RemoveFriend)
+            else if (type == UrlType.RemoveFriendDialog)
                 _url = string.Format("https://m.facebook.com/removefriend.php?friend_id={0}", extraData);
             else
                 _url = extraData;

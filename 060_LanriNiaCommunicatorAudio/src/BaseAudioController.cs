@@ -306,7 +306,11 @@ namespace LanriNia.Communicator.Audio
                         if (bSoundPlayed)
                         {
                             Logger.Instance.Info("BaseAudioController: Before PerformPlaySentence (strSentenceOrSound)");
-                            bPlaying = PlayFile(new AudioItem(strSentenceOrSound), false, PlayingSentenceWait) != 0;
+                            // Played through the interface like a sentence: PlayFile would stop
+                            // playback and so clear the rest of the queue.
+                            HaltPlayback();
+                            ActiveInterface = PlayFileInterface;
+                            bPlaying = PlayFileInterface.Play(new AudioItem(strSentenceOrSound), PlayingSentenceWait);
                             Logger.Instance.Info("BaseAudioController: After PerformPlaySentence");
                         }
                         else

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using AudioDjStudio;
 using LanriNia.Communicator.Audio.OsSpecificOutputDeviceHandling;
 using LanriNia.Communicator.Audio.PlayFile;
 using LanriNia.Communicator.DeviceAccess;

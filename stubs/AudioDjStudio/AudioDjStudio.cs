@@ -13,6 +13,7 @@ namespace AudioDjStudio
         adsENoErr = 0,
         SOUNDDJ_OK = 0,
         ecSuccess = 0,
+        NoErrorOccurred = 0,
         ERR_INVALID_PLAYER = -1,
         ERR_CANNOT_LOAD = -2,
         ERR_NOT_LOADED = -3
@@ -145,7 +146,7 @@ namespace AudioDjStudio
     /// The player control. A sound (a WAV file, a WAV held in memory, or a queue of PCM buffers)
     /// is loaded into a player; its length is read from it, and once started the player reports
     /// playing until that length has passed, then raises SoundDone. Events are raised on the
-    /// creating thread's synchronization context when it has one.
+    /// creating thread when it runs a message loop, else on the timer's thread.
     /// </summary>
     public class AudioDjStudio : Control
     {
@@ -156,7 +157,7 @@ namespace AudioDjStudio
         public delegate void CoreAudioDeviceDefaultChangeEventHandler(object sender, CoreAudioDeviceDefaultChangeEventArgs e);
         public delegate void CoreAudioDeviceStateChangeEventHandler(object sender, CoreAudioDeviceStateChangeEventArgs e);
 
-        private readonly SynchronizationContext _context = SynchronizationContext.Current;
+        private readonly Control _marshal = CreateMarshal();
         private readonly Dictionary<short, Player> _players = new Dictionary<short, Player>();
         private readonly Dictionary<short, short> _mixerVolumes = new Dictionary<short, short>();
         private readonly Dictionary<short, bool> _mixerMutes = new Dictionary<short, bool>();
@@ -405,16 +406,26 @@ namespace AudioDjStudio
         {
             var p = Get(player);
             var duration = p == null ? TimeSpan.Zero : p.Duration;
-            return string.Format("{0:00}:{1:00}:{2:000}", (int)duration.TotalMinutes, duration.Seconds, duration.Milliseconds);
+            return string.Format("{0:00}:{1:00}:{2:00}.{3:000}", (int)duration.TotalHours, duration.Minutes, duration.Seconds, duration.Milliseconds);
         }
 
         /// <summary>How much of the playing sound has been played, 0 to 100.</summary>
-        public float GetCurrentPercentage(short player)
+        public int GetCurrentPercentage(short player)
         {
             var p = Get(player);
             if (p == null || p.Status != enumPlayerStatus.SOUNDDJ_PLAYERSTATUS_PLAYING || p.Duration <= TimeSpan.Zero)
                 return 0;
-            return (float)Math.Min(100, 100 * (DateTime.Now - p.Started).TotalMilliseconds / p.Duration.TotalMilliseconds);
+            return (int)Math.Min(100, 100 * (DateTime.Now - p.Started).TotalMilliseconds / p.Duration.TotalMilliseconds);
+        }
+
+        /// <summary>A control made on the creating thread when that thread runs a message loop.</summary>
+        private static Control CreateMarshal()
+        {
+            if (!Application.MessageLoop)
+                return null;
+            var control = new Control();
+            control.CreateControl();
+            return control.Handle != IntPtr.Zero ? control : null;
         }
 
         private Player Get(short player)
@@ -474,8 +485,8 @@ namespace AudioDjStudio
             if (handler == null)
                 return;
             var args = new PlayerEventArgs(player);
-            if (_context != null)
-                _context.Post(state => handler(this, args), null);
+            if (_marshal != null)
+                _marshal.BeginInvoke((Action)(() => handler(this, args)));
             else
                 handler(this, args);
         }

@@ -235,13 +235,13 @@ namespace AudioSoundRecorder
     /// <summary>
     /// The recorder control. Recording runs from a start until RecorderStop; while it runs the
     /// recorded time is reported every 100 ms (RecordingDuration) and silent samples are handed
-    /// to the enabled custom processors. Events are raised on the creating thread's
-    /// synchronization context when it has one.
+    /// to the enabled custom processors. Events are raised on the creating thread when it
+    /// runs a message loop, else on the timer's thread.
     /// </summary>
     public class AudioSoundRecorder : Control
     {
         private const int TickMilliseconds = 100;
-        private readonly SynchronizationContext _context = SynchronizationContext.Current;
+        private readonly Control _marshal = CreateMarshal();
         private System.Threading.Timer _ticker;
         private DateTime _started;
 
@@ -328,6 +328,16 @@ namespace AudioSoundRecorder
             });
         }
 
+        /// <summary>A control made on the creating thread when that thread runs a message loop.</summary>
+        private static Control CreateMarshal()
+        {
+            if (!Application.MessageLoop)
+                return null;
+            var control = new Control();
+            control.CreateControl();
+            return control.Handle != IntPtr.Zero ? control : null;
+        }
+
         private enumErrorCodes Start()
         {
             if (_ticker != null)
@@ -380,8 +390,8 @@ namespace AudioSoundRecorder
 
         private void Post(Action action)
         {
-            if (_context != null)
-                _context.Post(state => action(), null);
+            if (_marshal != null)
+                _marshal.BeginInvoke(action);
             else
                 action();
         }

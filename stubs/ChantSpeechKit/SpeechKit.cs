@@ -91,8 +91,8 @@ namespace Chant.SpeechKit
     /// engine's voice, speed and volume; the speech is written as a WAV file in
     /// <see cref="OutputDirectory"/> (with the text handed on beside it, same name, .txt) and counts
     /// as playing for its length. With PassAudioToEvent the PCM samples are handed to the
-    /// TTSDone event instead. Events are queued as resources and announced through HasEvent on
-    /// the creating thread's synchronization context.
+    /// TTSDone event instead. Events are queued as resources and announced through HasEvent from
+    /// the thread that speaks.
     /// </summary>
     public class NChantTTS : NChantObject
     {
@@ -100,7 +100,7 @@ namespace Chant.SpeechKit
         private static List<NChantTTSEngine> _engines;
         private static int _fileCounter;
 
-        private readonly SynchronizationContext _context = SynchronizationContext.Current;
+        private readonly object _raiseLock = new object();
         private readonly List<NChantTTSEvent> _events = new List<NChantTTSEvent>();
         private readonly HashSet<ChantCallback> _callbacks = new HashSet<ChantCallback>();
         private readonly object _lock = new object();
@@ -223,7 +223,7 @@ namespace Chant.SpeechKit
             Directory.CreateDirectory(OutputDirectory);
             var name = Path.Combine(OutputDirectory, string.Format("speech-{0:yyyyMMdd-HHmmss}-{1}", DateTime.Now, Interlocked.Increment(ref _fileCounter)));
             var wave = name + ".wav";
-            File.WriteAllText(name + ".txt", text, Encoding.UTF8);
+            File.WriteAllText(name + ".txt", text, new UTF8Encoding(false));
 
             string error;
             if (!RunEspeak(string.Format(arguments, wave), text, stopped, out error))
@@ -290,18 +290,15 @@ namespace Chant.SpeechKit
         {
             if (!_callbacks.Contains(chantEvent.ChantCallback))
                 return;
-            lock (_events)
-                _events.Add(chantEvent);
-            SendOrPostCallback announce = state =>
+            // One event at a time, so a handler reading the queued events is never run twice at once.
+            lock (_raiseLock)
             {
+                lock (_events)
+                    _events.Add(chantEvent);
                 var handler = HasEvent;
                 if (handler != null)
                     handler(this, new HasEventArgs());
-            };
-            if (_context != null)
-                _context.Post(announce, null);
-            else
-                announce(null);
+            }
         }
 
         private string CurrentVoice()

@@ -7,6 +7,7 @@ using LanriNia.Communicator.SkypePlugin.Utilities;
 using VSCommunicatorLib;
 using LanriNia.Communicator.SkypePlugin.Properties;
 using System;
+using System.Linq;
 
 namespace LanriNia.Communicator.SkypePlugin.ButtonTypes
 {
@@ -64,7 +65,7 @@ namespace LanriNia.Communicator.SkypePlugin.ButtonTypes
         /// Setup view caption: "%1%" in the text becomes the slot's one-based position, e.g.
         /// ListIndex 2 shows 3; normal text is then locked.
         /// </summary>
-        public static void UpdateListButtonTextView(IPlugin plugin, int buttonID, string buttonText)
+        public static void UpdateListButtonTextView(this IPlugin plugin, int buttonID, string buttonText)
         {
             DisplayButton currentButton = plugin.DisplayDocument.Display.GetButtonFromID(buttonID);
 
@@ -83,7 +84,7 @@ namespace LanriNia.Communicator.SkypePlugin.ButtonTypes
         /// every type sharing the scroll must fill slots from zero; the callback receives the
         /// absolute item index.
         /// </summary>
-        public static void UpdateListButtonTextAfterSelection(IPlugin plugin, int buttonID, string pluginButtonId, Scroll scroll, Func<int, string> updateAction)
+        public static void UpdateListButtonTextAfterSelection(this IPlugin plugin, int buttonID, string pluginButtonId, Scroll scroll, Func<int, string> updateAction)
         {
             DisplayButton currentButton = plugin.DisplayDocument.Display.GetButtonFromID(buttonID);
             if (currentButton != null)
@@ -99,7 +100,7 @@ namespace LanriNia.Communicator.SkypePlugin.ButtonTypes
         /// <summary>
         /// As the text version, but the callback's result becomes the button picture file.
         /// </summary>
-        public static void UpdateListButtonPictureAfterSelection(IPlugin plugin, int buttonID, string pluginButtonId, Scroll scroll, Func<int, string> updateAction)
+        public static void UpdateListButtonPictureAfterSelection(this IPlugin plugin, int buttonID, string pluginButtonId, Scroll scroll, Func<int, string> updateAction)
         {
             DisplayButton currentButton = plugin.DisplayDocument.Display.GetButtonFromID(buttonID);
 
@@ -111,7 +112,7 @@ namespace LanriNia.Communicator.SkypePlugin.ButtonTypes
             }
         }
 
-        public static void UpdateSingleButtonView(IPlugin plugin, int buttonId, string buttonText)
+        public static void UpdateSingleButtonView(this IPlugin plugin, int buttonId, string buttonText)
         {
             DisplayButton button = plugin.DisplayDocument.Display.GetButtonFromID(buttonId);
 
@@ -132,6 +133,14 @@ namespace LanriNia.Communicator.SkypePlugin.ButtonTypes
             {
                 attributes.Visible = new LanriNia.Communicator.Utilities.Tristate(false);
             }
+        }
+
+        /// <summary>
+        /// True when the button type id is one of the ids of a list family.
+        /// </summary>
+        public static bool IsOneOf(this string buttonTypeId, IEnumerable<string> buttonTypeIds)
+        {
+            return buttonTypeIds.Contains(buttonTypeId);
         }
     }
 }

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using LanriNia.Communicator.PluginBase;
 using LanriNia.Communicator.PluginUtilities.Displays;
+using ButtonAttributes = LanriNia.Communicator.PluginUtilities.Displays.ButtonAttributes;
 using LanriNia.Communicator.SkypePlugin.Controls;
 using LanriNia.Communicator.SkypePlugin.Properties;
 using LanriNia.Communicator.SkypePlugin.Utilities;

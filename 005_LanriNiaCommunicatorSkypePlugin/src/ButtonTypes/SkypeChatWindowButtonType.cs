@@ -11,7 +11,7 @@ namespace LanriNia.Communicator.SkypePlugin.ButtonTypes {
     /// </summary>
     internal class SkypeChatWindowButtonType : PluginButtonTypeClass<SkypeDocument> {
 
-        public static string ButtonTypeID { get { return "{B0DAD0F0-D333-498D-A6DC-B6BA6888296B}"; } }
+        public const string ButtonTypeID = "{B0DAD0F0-D333-498D-A6DC-B6BA6888296B}";
 
         public SkypeChatWindowButtonType()
             : base(ButtonTypeID,

@@ -9,7 +9,7 @@ namespace LanriNia.Communicator.SkypePlugin.Commands
     /// <summary>
     /// Exported so the host lists this command for buttons.
     /// </summary>
-    [Export(typeof(IPluginAction))]
+    [Export(typeof(IPluginCommand))]
     public class AddParticipantsAction : PluginCommandClass<SkypeDocument>
     {
         public static string CommandID

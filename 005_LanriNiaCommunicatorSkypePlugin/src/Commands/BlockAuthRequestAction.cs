@@ -9,7 +9,7 @@ namespace LanriNia.Communicator.SkypePlugin.Commands
     /// <summary>
     /// Exported command that blocks the current contact request without a dialog.
     /// </summary>
-    [Export(typeof(IPluginAction))]
+    [Export(typeof(IPluginCommand))]
     public class BlockAuthRequestAction : PluginCommandClass<SkypeDocument>
     {
         public const string CommandID = "{774CF025-FD55-4C84-B970-99329282A520}";

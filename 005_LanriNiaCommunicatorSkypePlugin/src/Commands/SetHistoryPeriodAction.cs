@@ -58,7 +58,7 @@ namespace LanriNia.Communicator.SkypePlugin.Commands {
                 DisplayDocument displayDoc = Plugin.DisplayDocument;
                 DisplayButton ddButton = GetPressedButton(displayDoc);
                 if (ddButton != null)
-                    if (ddButton.ButtonType.ButtonTypeID.Equals(ShowHistoryPeriodButtonType.ButtonTypeID)) {
+                    if (ddButton.ButtonType.ButtonTypeID.Equals(ButtonTypes.Message.ShowHistoryPeriodButtonType.ButtonTypeID)) {
                         return
                             new ShowHistoryPeriodButtonTypeProperties(ddButton.ButtonType).
                                 HistoryPeriod;

@@ -42,7 +42,7 @@ namespace LanriNia.Communicator.SkypePlugin.Commands {
 
             if (isStatusByButton) {
                 DisplayButton ddButton = GetPressedButton(displayDoc);
-                if (ddButton != null && ddButton.ButtonType.ButtonTypeID.Equals(SetStatusButtonType.ButtonTypeID)) {
+                if (ddButton != null && ddButton.ButtonType.ButtonTypeID.Equals(ButtonTypes.User.ShowOnlineStatusOptionButtonType.ButtonId)) {
                     // The button keeps its status in its own Status property; Convert accepts any
                     // numeric or string value stored there.
                     statusIndex = System.Convert.ToInt32(ddButton.ButtonType.GetByName(StatusPropertyName).Value);

@@ -59,7 +59,7 @@ namespace LanriNia.Communicator.SkypePlugin.Utilities
         /// Refreshes every button that shows data for the selected contact, unread messages or
         /// missed calls so they redraw after the selection changes.
         /// </summary>
-        public static void UpdateLayoutAfterContactSelection(IPlugin plugin)
+        public static void UpdateLayoutAfterContactSelection(this IPlugin plugin)
         {
             //-- SelectedContact buttons
             plugin.DisplayDocument.Application.Tools.ButtonTypeHandler.UpdateButtonsByType("{ADB78121-B815-4CDB-A0FE-EF3835F47683}");
@@ -98,7 +98,7 @@ namespace LanriNia.Communicator.SkypePlugin.Utilities
         /// <summary>
         /// Refreshes the buttons that show the chosen search result.
         /// </summary>
-        public static void UpdateSearchLayoutAfterContactSelection(IPlugin plugin)
+        public static void UpdateSearchLayoutAfterContactSelection(this IPlugin plugin)
         {
             // Contact picture button
             plugin.DisplayDocument.Application.Tools.ButtonTypeHandler.UpdateButtonsByType((FoundContactBackgroundButtonType.ButtonId));

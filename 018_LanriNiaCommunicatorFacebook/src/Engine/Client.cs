@@ -669,7 +669,7 @@ namespace LanriNia.Communicator.Facebook.Engine
                 return;
             }
 
-            if (type != PostSubmitType.Status)
+            if (type != PostSubmitType.NewsFeed)
             {
                 // Wall posts and comments need a target. Null and "0" are both rejected, but
                 // status updates go through without one.
@@ -1033,7 +1033,7 @@ namespace LanriNia.Communicator.Facebook.Engine
             // age that post's comment list.
             switch (type)
             {
-                case PostSubmitType.Status:
+                case PostSubmitType.NewsFeed:
                     _newsFeed.MakeOld();
                     break;
                 case PostSubmitType.Wall:

@@ -10,7 +10,7 @@ namespace LanriNia.Communicator.Facebook.PluginProperties
         public PageNameAddFriend() : base
         (
             PluginPropertyId,
-            PluginPropertyType.StringType,
+            PluginPropertyType.String,
             "Add Friend" //add a friend to your facebook account
         )
         { }

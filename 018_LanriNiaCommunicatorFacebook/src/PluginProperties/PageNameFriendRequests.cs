@@ -10,7 +10,7 @@ namespace LanriNia.Communicator.Facebook.PluginProperties
         public PageNameFriendRequests() : base
         (
             PluginPropertyId,
-            PluginPropertyType.StringType,
+            PluginPropertyType.String,
             "Friend Requests"
         )
         { }

@@ -10,7 +10,7 @@ namespace LanriNia.Communicator.Facebook.PluginProperties
         public PageNameLogin() : base
         (
             PluginPropertyId,
-            PluginPropertyType.StringType,
+            PluginPropertyType.String,
             "Login"
         )
         { }

@@ -10,7 +10,7 @@ namespace LanriNia.Communicator.Facebook.PluginProperties
         public PageNameProfile() : base
         (
             PluginPropertyId,
-            PluginPropertyType.StringType,
+            PluginPropertyType.String,
             "User Profile"
         )
         { }

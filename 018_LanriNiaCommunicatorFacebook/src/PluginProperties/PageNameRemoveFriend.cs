@@ -10,7 +10,7 @@ namespace LanriNia.Communicator.Facebook.PluginProperties
         public PageNameRemoveFriend() : base
         (
             PluginPropertyId,
-            PluginPropertyType.StringType,
+            PluginPropertyType.String,
             "Remove Friend"
         )
         { }

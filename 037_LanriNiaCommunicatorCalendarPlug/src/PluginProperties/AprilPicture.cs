@@ -12,7 +12,7 @@ namespace LanriNia.Communicator.CalendarPlugin.PluginProperties
 
         public AprilPicture()
             : base(PluginPropertyID, 
-                PluginPropertyType.FilePath,
+                PluginPropertyType.PictureRef,
                 "")
         {
         }

@@ -12,7 +12,7 @@ namespace LanriNia.Communicator.CalendarPlugin.PluginProperties
 
         public AugustPicture()
             : base(PluginPropertyID, 
-                PluginPropertyType.FilePath,
+                PluginPropertyType.PictureRef,
                 "")
         {
         }

@@ -12,7 +12,7 @@ namespace LanriNia.Communicator.CalendarPlugin.PluginProperties
 
         public FebruaryPicture()
             : base(PluginPropertyID, 
-                PluginPropertyType.FilePath,
+                PluginPropertyType.PictureRef,
                 "")
         {
         }

@@ -13,7 +13,7 @@ namespace LanriNia.Communicator.CalendarPlugin.PluginProperties
 
         public HolidayBGColor()
             : base(PluginPropertyID,
-                PluginPropertyType.Int32,
+                PluginPropertyType.Int,
                 "-1")
         {
         }

@@ -19,7 +19,7 @@ namespace LanriNia.Communicator.CalendarPlugin.PluginProperties
 
         public HolidayBorderColor()
             : base(PluginPropertyID,
-                PluginPropertyType.Int32,
+                PluginPropertyType.Int,
                 _defaultColor)
         {
         }

@@ -12,7 +12,7 @@ namespace LanriNia.Communicator.CalendarPlugin.PluginProperties
 
         public JanuaryPicture()
             : base(PluginPropertyID,
-                PluginPropertyType.FilePath,
+                PluginPropertyType.PictureRef,
                 "")
         {
         }

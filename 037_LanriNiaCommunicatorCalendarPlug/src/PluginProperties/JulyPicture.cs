@@ -12,7 +12,7 @@ namespace LanriNia.Communicator.CalendarPlugin.PluginProperties
 
         public JulyPicture()
             : base(PluginPropertyID, 
-                PluginPropertyType.FilePath,
+                PluginPropertyType.PictureRef,
                 "")
         {
         }

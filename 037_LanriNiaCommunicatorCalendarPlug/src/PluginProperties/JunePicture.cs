@@ -12,7 +12,7 @@ namespace LanriNia.Communicator.CalendarPlugin.PluginProperties
 
         public JunePicture()
             : base(PluginPropertyID, 
-                PluginPropertyType.FilePath,
+                PluginPropertyType.PictureRef,
                 string.Empty)
         {
         }

@@ -14,7 +14,7 @@ namespace LanriNia.Communicator.CalendarPlugin.PluginProperties
 
         public SelectedDayBGColor()
             : base(PluginPropertyID,
-                PluginPropertyType.Int32,
+                PluginPropertyType.Int,
                 "-1")
         {
         }

@@ -20,7 +20,7 @@ namespace LanriNia.Communicator.CalendarPlugin.PluginProperties
 
         public SelectedDayBorderColor()
             : base(PluginPropertyID,
-                PluginPropertyType.Int32,
+                PluginPropertyType.Int,
                 _defaultColor)
         {
         }

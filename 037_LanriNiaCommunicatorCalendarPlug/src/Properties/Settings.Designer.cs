@@ -82,7 +82,7 @@ namespace LanriNia.Communicator.CalendarPlugin.Properties {
         internal void LoadDefaultReminderSoundPath()
         {
             string s = global::System.Environment.GetFolderPath(global::System.Environment.SpecialFolder.System);
-            System.IO.DirectoryInfo directory = System.IO.Directory.GetParent(s);
+            System.IO.DirectoryInfo directory = new System.IO.DirectoryInfo(System.IO.Path.Combine(s, ".."));
             string mediaFolder = directory.FullName + "\\Media";
             System.IO.FileInfo fileCommunicator = new System.IO.FileInfo(mediaFolder + "\\notify.wav");
             System.IO.FileInfo fileWin = new System.IO.FileInfo(mediaFolder + "\\notify.wav");

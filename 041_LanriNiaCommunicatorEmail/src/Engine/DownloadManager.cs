@@ -7,6 +7,7 @@ using LanriNia.Communicator.EmailEngine.MailStore;
 using LanriNia.Communicator.EmailEngine.Utilities;
 using LanriNia.Communicator.Utilities.DotNet;
 using LanriNia.Communicator.Utilities.Forms;
+using Message = LanriNia.Communicator.EmailEngine.MailStore.Message;
 
 namespace LanriNia.Communicator.Email.Engine
 {

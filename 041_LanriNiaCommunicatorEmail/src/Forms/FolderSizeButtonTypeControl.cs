@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using LanriNia.Communicator.Email.ButtonTypes;
 using LanriNia.Communicator.Email.ButtonTypes.EmailFolder;
 using LanriNia.Communicator.PluginBase;
 using LanriNia.Communicator.PluginUtilities;

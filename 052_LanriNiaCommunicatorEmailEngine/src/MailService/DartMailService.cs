@@ -4,7 +4,7 @@ using System.Linq;
 using LanriNia.Communicator.EmailEngine.Dart;
 using LanriNia.Communicator.EmailEngine.MailStore;
 using LanriNia.Communicator.EmailEngine.Utilities;
-using LanriNia.Communicator.EmailEngine.Utilities.Interfaces;
+using LanriNia.Communicator.Logging;
 using LanriNia.Communicator.Utilities.DotNet;
 
 namespace LanriNia.Communicator.EmailEngine.MailService

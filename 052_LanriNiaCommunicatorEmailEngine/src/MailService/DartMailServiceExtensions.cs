@@ -5,6 +5,7 @@ using mshtml;
 using LanriNia.Communicator.EmailEngine.Dart;
 using LanriNia.Communicator.EmailEngine.MailStore;
 using LanriNia.Communicator.EmailEngine.Utilities;
+using LanriNia.Communicator.Logging;
 
 namespace LanriNia.Communicator.EmailEngine.MailService
 {
@@ -25,7 +26,7 @@ namespace LanriNia.Communicator.EmailEngine.MailService
             {
                 Body = ParseMessageBody(dartMessage),
                 Subject = ParseMessageSubject(dartMessage),
-                Type = (int)MESSAGE_TYPE.MT_INCOMING,
+                Type = (int)FOLDER_TYPES.FT_INBOX,
                 MessageRecipients = GetRecipients(dartMessage),
                 MsgServerID = dartMessage.Uid,
                 Account = account,
@@ -51,7 +52,7 @@ namespace LanriNia.Communicator.EmailEngine.MailService
         }
 
         /// <summary>
-        /// Builds an outgoing Dart message. Recipients of type RT_FROM are not copied; the sender
+        /// Builds an outgoing Dart message. Recipients of type RT_SENDER are not copied; the sender
         /// comes only from fromAddress and userName.
         /// </summary>
         public static MessageStream ToDartMessage(this Message engineMessage, string fromAddress, string userName, string encoding)
@@ -99,7 +100,7 @@ namespace LanriNia.Communicator.EmailEngine.MailService
             try
             {
                 var mrl = new List<MessageRecipient>();
-                mrl.AddRange(GetRecipientsByType(new MailAddresses(){ dartMessage.Message.From }, RECIPIENT_TYPE.RT_FROM));
+                mrl.AddRange(GetRecipientsByType(new MailAddresses(){ dartMessage.Message.From }, RECIPIENT_TYPE.RT_SENDER));
                 mrl.AddRange(GetRecipientsByType(dartMessage.Message.To, RECIPIENT_TYPE.RT_NORMAL));
                 mrl.AddRange(GetRecipientsByType(dartMessage.Message.CC, RECIPIENT_TYPE.RT_CC));
                 mrl.AddRange(GetRecipientsByType(dartMessage.Message.BCC, RECIPIENT_TYPE.RT_BCC));

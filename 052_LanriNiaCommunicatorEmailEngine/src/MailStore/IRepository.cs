@@ -138,6 +138,7 @@ namespace LanriNia.Communicator.EmailEngine.MailStore
     public enum MailstoreState
     {
         NewlyCreated,
-        JustOpened
+        JustOpened,
+        NotOpen
     }
 }

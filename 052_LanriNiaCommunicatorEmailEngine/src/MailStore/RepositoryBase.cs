@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Linq.Expressions;
 using LanriNia.Communicator.EmailEngine.Utilities;
+using LanriNia.Communicator.Logging;
 
 namespace LanriNia.Communicator.EmailEngine.MailStore
 {

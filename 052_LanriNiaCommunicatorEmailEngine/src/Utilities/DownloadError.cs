@@ -55,6 +55,19 @@ namespace LanriNia.Communicator.EmailEngine.Utilities
         };
 
         /// <summary>
+        /// Error codes, the numbers that the POP3 error texts are looked up by.
+        /// </summary>
+        public enum DL_ERROR_CODES
+        {
+            POP3_CONNECT_ERROR = 0x01,
+            POP3_PASSWD_READ_ERROR = 0x05,
+            OTHER_ERROR = 10,
+            POP3_RESPONSE_PROTOCOL_ERROR = 11,
+            POP3_RESPONSE_READ_WRITE_ERROR = 16,
+            POP3_SECURE_INFO_ERROR = 0x40
+        }
+
+        /// <summary>
         /// Creates a new download error to represent a new emdownload  error.
         /// </summary>
         /// <param name="source">Download error source</param>

@@ -3,9 +3,7 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using System.Drawing;
 using LanriNia.Communicator.Facebook.Glue;
-using LanriNia.Communicator.Facebook.Glue.Exceptions;
 using LanriNia.Communicator.Facebook.Contracts;
-using LanriNia.Communicator.Facebook.Contracts.IO;
 using LanriNia.Communicator.Facebook.Contracts.Interfaces;
 
 namespace LanriNia.Communicator.Facebook.Glue.Forms

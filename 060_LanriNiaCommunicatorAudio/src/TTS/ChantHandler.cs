@@ -75,17 +75,6 @@ namespace LanriNia.Communicator.Audio.TTS
             // A background thread does not keep the process alive at shutdown.
             _workThread = new Thread(StartChantApplicationContext) { IsBackground = true, Name = "Synth speech thread" };
             _workThread.Start();
-            AppDomain.CurrentDomain.ProcessExit += (sender, e) => EndWorkThread();
-            AppDomain.CurrentDomain.DomainUnload += (sender, e) => EndWorkThread();
-        }
-
-        /// <summary>
-        /// The thread's loop runs the exit command at its next tick (every 100 ms).
-        /// </summary>
-        private void EndWorkThread()
-        {
-            PerformCommand(new ChantCommandQueueSystem.ChantExitThreadCommand());
-            _workThread.Join(1000);
         }
 
         internal string AcapelaPath

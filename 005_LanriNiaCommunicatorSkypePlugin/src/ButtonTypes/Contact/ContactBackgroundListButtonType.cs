@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.ComponentModel.Composition;
 using LanriNia.Communicator.PluginBase;
 using LanriNia.Communicator.PluginUtilities.Displays;
+using ButtonAttributes = LanriNia.Communicator.PluginUtilities.Displays.ButtonAttributes;
 using LanriNia.Communicator.SkypePlugin.Commands;
 using VSCommunicatorLib;
 

@@ -2,10 +2,7 @@ using VSCommunicatorLib;
 using LanriNia.Communicator.PluginBase;
 using LanriNia.Communicator.SkypePlugin.Utilities;
 using LanriNia.Communicator.PluginUtilities;
-using LanriNia.Communicator.PluginUtilities.Dialogs;
-using LanriNia.Communicator.PluginUtilities.Icons;
 using LanriNia.Communicator.Metrics;
-using LanriNia.Communicator.PluginUtilities.AppVersionHelperClasses;
 
 namespace LanriNia.Communicator.SkypePlugin.ButtonTypes.Message
 {

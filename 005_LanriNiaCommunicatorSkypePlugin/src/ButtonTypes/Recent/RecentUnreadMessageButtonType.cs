@@ -5,6 +5,7 @@ namespace LanriNia.Communicator.SkypePlugin.ButtonTypes.Recent
     using LanriNia.Communicator.PluginBase;
     using LanriNia.Communicator.PluginUtilities;
     using LanriNia.Communicator.PluginUtilities.Displays;
+    using ButtonAttributes = LanriNia.Communicator.PluginUtilities.Displays.ButtonAttributes;
     using LanriNia.Communicator.SkypePlugin.Properties;
     using LanriNia.Communicator.Utilities;
 

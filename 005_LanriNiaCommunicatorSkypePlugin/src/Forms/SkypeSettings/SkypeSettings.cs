@@ -4,8 +4,8 @@ namespace LanriNia.Communicator.SkypePlugin.Forms.SkypeSettings
     using System.ComponentModel;
     using System.Windows.Forms;
     using PluginUtilities.Displays;
-    using SkypePlugin.Properties;
-    using SkypePlugin.Utilities;
+    using LanriNia.Communicator.SkypePlugin.Properties;
+    using LanriNia.Communicator.SkypePlugin.Utilities;
     using LanriNia.Communicator.SkypeContracts;
 
     /// <summary>

@@ -6,6 +6,7 @@ namespace LanriNia.Communicator.Facebook.ButtonTypes.Album
     using Properties;
     using LanriNia.Communicator.Facebook.Engine;
     using VSCommunicatorLib;
+    using LanriNia.Communicator.PluginBase;
 
     /// <summary>
     /// The button type class

@@ -5,6 +5,7 @@ namespace LanriNia.Communicator.Facebook.ButtonTypes.Events
     using Properties;
     using LanriNia.Communicator.Facebook.Engine;
     using VSCommunicatorLib;
+    using LanriNia.Communicator.PluginBase;
 
     /// <summary>
     /// The button type class

@@ -15,7 +15,7 @@ namespace LanriNia.Communicator.Facebook.ButtonTypes.Events
             : base(document, ButtonId, Resources.ButtonTypeEventListName, Resources.ButtonTypeEventListDescription, Resources.MainGroupName, Resources.SubEvents)
         {
             IsList = true;
-            DefaultCommands = new List<string>(new string[] { CommandExpandExpand.CommandExpandExpandId });
+            DefaultCommands = new List<string>(new string[] { Commands.SetActiveEvent.CommandId });
         }
 
         public override void UpdateButton(int buttonId, List<IProperty> properties)

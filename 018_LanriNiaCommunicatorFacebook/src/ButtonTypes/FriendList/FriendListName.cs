@@ -16,7 +16,7 @@ namespace LanriNia.Communicator.Facebook.ButtonTypes.FriendList
             : base(document, ButtonId, Resources.ButtonTypeFriendListNameName, Resources.ButtonTypeFriendListNameDescription, Resources.MainGroupName, Resources.SubFriends)
         {
             IsList = true;
-            DefaultCommands = new List<string>(new string[] { CommandStartAlbum.CommandStartAlbumId });
+            DefaultCommands = new List<string>(new string[] { Commands.SetActiveUser.CommandId });
         }
 
         public override void UpdateButton(int buttonId, System.Collections.Generic.List<IProperty> properties)

@@ -14,7 +14,7 @@ namespace LanriNia.Communicator.Facebook.ButtonTypes.FriendList
         public FriendListPicture(FacebookDocument document)
             : base(document, ButtonId, Resources.ButtonTypeFriendListPictureName, Resources.ButtonTypeFriendListPictureDescription, Resources.MainGroupName, Resources.SubFriends)
         {
-            DefaultCommands = new System.Collections.Generic.List<string>(new string[] {CommandStartAlbum.CommandStartAlbumId});
+            DefaultCommands = new System.Collections.Generic.List<string>(new string[] {Commands.SetActiveUser.CommandId});
             IsList = true;
         }
 

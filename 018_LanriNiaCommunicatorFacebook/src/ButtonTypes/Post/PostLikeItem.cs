@@ -17,7 +17,7 @@ namespace LanriNia.Communicator.Facebook.ButtonTypes.Post
             : base(document, ButtonId, Resources.ButtonTypePostLikeItemName, Resources.ButtonTypePostLikeItemDescription, Resources.MainGroupName, Resources.SubWall)
         {
             IsList = true;
-            DefaultCommands = new List<string>(new string[] { CommandLikeItem.CommandLikeItemId });
+            DefaultCommands = new List<string>(new string[] { Commands.ToggleLikeStatus.CommandId });
         }
 
         public override void UpdateButton(int buttonId, System.Collections.Generic.List<IProperty> properties)

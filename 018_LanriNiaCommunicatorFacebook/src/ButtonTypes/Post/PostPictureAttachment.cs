@@ -15,7 +15,7 @@ namespace LanriNia.Communicator.Facebook.ButtonTypes.Post
             : base(document, ButtonId, Resources.ButtonTypePostPictureAttachmentName, Resources.ButtonTypePostPictureAttachmentDescription, Resources.MainGroupName, Resources.SubWall)
         {
             IsList = true;
-            DefaultCommands = new System.Collections.Generic.List<string>(new string[] {CommandViewAlbum.CommandViewAlbumId});
+            DefaultCommands = new System.Collections.Generic.List<string>(new string[] {Commands.SetActiveAlbumFromPost.CommandId});
         }
 
         public override void UpdateButton(int buttonId, System.Collections.Generic.List<IProperty> properties)

@@ -5,6 +5,7 @@ using LanriNia.Communicator.EmailEngine;
 using LanriNia.Communicator.PluginBase;
 using LanriNia.Communicator.PluginUtilities;
 using LanriNia.Communicator.PluginUtilities.Displays;
+using ButtonAttributes = LanriNia.Communicator.PluginUtilities.Displays.ButtonAttributes;
 using LanriNia.Communicator.Email.Engine;
 using LanriNia.Communicator.Email.Actions;
 using LanriNia.Communicator.Email.Utilities;

@@ -5,6 +5,7 @@ using LanriNia.Communicator.Email.Utilities;
 using LanriNia.Communicator.PluginBase;
 using LanriNia.Communicator.PluginUtilities;
 using LanriNia.Communicator.PluginUtilities.Displays;
+using ButtonAttributes = LanriNia.Communicator.PluginUtilities.Displays.ButtonAttributes;
 using VSCommunicatorLib;
 
 namespace LanriNia.Communicator.Email.ButtonTypes.SelectedMessage

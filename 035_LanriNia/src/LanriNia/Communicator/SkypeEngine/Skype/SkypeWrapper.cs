@@ -7,6 +7,7 @@ using LanriNia.Communicator.SkypeContracts;
 using LanriNia.Communicator.SkypeEngine.Utilities;
 using ISkypeMessage = LanriNia.Communicator.SkypeContracts.ISkypeMessage;
 using IContact = LanriNia.Communicator.SkypeContracts.IContact;
+using CallStatus = LanriNia.Communicator.SkypeContracts.CallStatus;
 
 namespace LanriNia.Communicator.SkypeEngine.Skype
 {
@@ -341,7 +342,7 @@ namespace LanriNia.Communicator.SkypeEngine.Skype
         {
             // The cutoff is passed to the kit in milliseconds and then applied again on the
             // converted messages, so only messages strictly later than period are returned.
-            var unixPeriod = period.DateTimeMillis();
+            var unixPeriod = TimeConverter.DateTimeMillis(period);
             var conversation = _oSkypeKit.CreateChatWith(contactName);
             var messages = conversation.GetMessageHistory(unixPeriod).Cast<DranoVo.ChatMessage>();
             return messages.Select(m =>

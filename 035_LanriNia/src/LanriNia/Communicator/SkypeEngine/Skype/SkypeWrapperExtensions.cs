@@ -5,6 +5,7 @@ namespace LanriNia.Communicator.SkypeEngine.Skype
     using DranoVo;
     using LanriNia.Communicator.SkypeContracts;
     using CallStatus = LanriNia.Communicator.SkypeContracts.CallStatus;
+    using IContact = LanriNia.Communicator.SkypeContracts.IContact;
 
     public static class SkypeWrapperExtensions
     {

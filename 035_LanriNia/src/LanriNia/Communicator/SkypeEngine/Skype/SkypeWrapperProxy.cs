@@ -6,6 +6,7 @@ using LanriNia.Communicator.SkypeContracts;
 using LanriNia.Communicator.SkypeEngine.Skype;
 using LanriNia.Communicator.SkypeEngine.Utilities;
 using LanriNia.Communicator.Utilities.DotNet;
+using EventHelper = LanriNia.Communicator.SkypeEngine.Utilities.EventHelper;
 
 namespace LanriNia.Communicator.SkypeEngine.Skype
 {

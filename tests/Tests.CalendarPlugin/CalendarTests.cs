@@ -1,0 +1,85 @@
+using System;
+using System.IO;
+using LanriNia.Communicator.PluginHandler;
+using VSCommunicatorLib;
+using Xunit;
+
+namespace Tests.CalendarPlugin
+{
+    public class CalendarTests
+    {
+        private const string MonthAndYearButtonId = "{625E2F8C-5AA9-4f89-8E0B-CDC05703E4F6}";
+        private const string AppointmentDescriptionButtonId = "{F42758F4-2863-48d1-BFB6-1CA8FF14EB00}";
+        private const string NextMonthCommandId = "{2E75B86D-0F45-4a63-BC2C-77A9E786DF36}";
+        private const string NewAppointmentCommandId = "{D4D92951-173A-4f8f-821B-E14341DE1DB9}";
+        private const string SetDescriptionCommandId = "{935523D5-F316-426f-A7D6-D2A9EB6E1FB7}";
+        private const string SaveAppointmentCommandId = "{AD73F638-11F1-43cc-9DB2-CC36CD53576C}";
+
+        private readonly DisplayDocument _document = new DisplayDocument();
+        private readonly ScriptDialog _dialog = new ScriptDialog();
+
+        /// <summary>The host's part: a page, the ScriptDialog with the plug-ins in bin/, a user logged in; buttons redrawn when a plug-in asks.</summary>
+        public CalendarTests()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "Tests.CalendarPlugin", Guid.NewGuid().ToString());
+            _document.Display.Pages.Add("Page 1");
+            _document.Application.ActiveUser.SetFolder(UserFolder.AppData, folder);
+            _document.Application.ActiveUser.UserInformation.Name = "User";
+            _dialog.Initialize(folder, folder);
+            _dialog.SetSettingsFolder(folder);
+            _dialog.SetDisplayDocument(_document);
+            _dialog.UserLoggedIn("User", _document);
+            _document.Application.Tools.ButtonTypeHandler.UpdateRequested += typeId =>
+            {
+                DisplayObjectCollection objects = _document.Display.ActivePage.DisplayObjects;
+                for (int i = 0; i < objects.Count(); i++)
+                {
+                    var button = objects.GetAt(i) as DisplayButton;
+                    if (button != null && button.ButtonType.ButtonTypeID == typeId) Draw(button);
+                }
+            };
+        }
+
+        private DisplayButton AddButton(string buttonTypeId)
+        {
+            var button = new DisplayButton { ID = 100 + _document.Display.ActivePage.DisplayObjects.Count() };
+            button.ButtonType.ButtonTypeID = buttonTypeId;
+            _document.Display.ActivePage.DisplayObjects.Add(button);
+            Draw(button);
+            return button;
+        }
+
+        private void Draw(DisplayButton button)
+        {
+            _dialog.ClearParameters();
+            _dialog.UpdateButtonType(button.ButtonType.ButtonTypeID, button.ID);
+        }
+
+        private void Run(params string[] commandIds)
+        {
+            _dialog.ClearExecuteScript();
+            foreach (string commandId in commandIds)
+            {
+                _dialog.AddCommand(commandId);
+            }
+            _dialog.ExcecuteScript();
+        }
+
+        [Fact]
+        public void NextMonthIsShownAndASavedAppointmentIsListedOnItsDay()
+        {
+            DateTime month = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1);
+            DisplayButton monthButton = AddButton(MonthAndYearButtonId);
+            DisplayButton appointmentButton = AddButton(AppointmentDescriptionButtonId);
+            Assert.Equal(month.ToString("y"), monthButton.TextObject.Text);
+
+            Run(NextMonthCommandId);
+            Assert.Equal(month.AddMonths(1).ToString("y"), monthButton.TextObject.Text);
+
+            _document.Application.Tools.MessageWindowCollection.ActiveMessageWindow.Text = "Dentist";
+            Run(NewAppointmentCommandId, SetDescriptionCommandId, SaveAppointmentCommandId);
+            Draw(appointmentButton); // as the host does when the save command goes back to the page
+            Assert.Equal("Dentist", appointmentButton.TextObject.Text);
+        }
+    }
+}

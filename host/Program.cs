@@ -1,5 +1,7 @@
 // The start: a short console example that does the host program's part over the stand-in object model (stubs/VSCommunicatorLib).
 using System;
+using LanriNia.Communicator.Audio;
+using LanriNia.Communicator.MyRecordedSounds;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -255,9 +257,82 @@ namespace CommunicatorHost
                     }
                     Console.WriteLine("can terminate: " + terminationHandler.CanTerminate() + ", termination requested: " + terminationHandler.ReceivedTerminationRequest());
                     break;
+                case "voices":
+                    for (int i = 0; i < Audio.TTS_GetVoiceCount(); i++)
+                    {
+                        Console.WriteLine("  voice " + i + ": " + Audio.TTS_GetRealVoiceName(i) + (i == Audio.TTS_GetActiveVoiceIndex() ? " (active)" : ""));
+                    }
+                    break;
+                case "voice":
+                    Audio.TTS_SetActiveVoice(int.Parse(a[0]));
+                    Console.WriteLine("active voice: " + Audio.TTS_GetRealVoiceName(Audio.TTS_GetActiveVoiceIndex()));
+                    break;
+                case "pronounce":
+                    Audio.AddToPronunciationMap(a[0], a[1]);
+                    break;
+                case "speak":
+                case "say":
+                case "sentence":
+                    string lastWave = Chant.SpeechKit.NChantTTS.LastWaveFile;
+                    if (command == "speak") Audio.TTS_Speak(string.Join(" ", a), true, 0);
+                    if (command == "say") Audio.SpeakSentence(string.Join(" ", a), true, 0);
+                    if (command == "sentence") Audio.PlaySentence(string.Join(" ", a), true, true, 0);
+                    for (int i = 0; i < 200 && Chant.SpeechKit.NChantTTS.LastWaveFile == lastWave; i++) System.Threading.Thread.Sleep(50);
+                    string wave = Chant.SpeechKit.NChantTTS.LastWaveFile;
+                    Console.WriteLine(wave == lastWave ? "nothing spoken" : "spoken: \"" + File.ReadAllText(Path.ChangeExtension(wave, ".txt")) + "\" into " + wave);
+                    break;
+                case "play":
+                    Console.WriteLine("play: " + Audio.PlayFromFile(a[0], false, false, 0) + ", playing: " + Audio.IsPlaying(0));
+                    break;
+                case "sentences":
+                    Audio.ClearSoundSentences();
+                    Audio.AddSoundSentence("");
+                    a.ForEach(Audio.AddSoundSentence);
+                    Audio.PlaySoundSentences(false, false, 0);
+                    Console.WriteLine("playing: " + Audio.IsPlaying(0));
+                    break;
+                case "playing":
+                    Console.WriteLine("playing: " + Audio.IsPlaying(0));
+                    break;
+                case "stop":
+                    Audio.StopPlayback(0);
+                    Console.WriteLine("playing: " + Audio.IsPlaying(0));
+                    break;
+                case "soundlibrary":
+                    Audio.AddSoundLibrary(a[0], a[1]);
+                    break;
+                case "findsound":
+                    Console.WriteLine("sound: " + Audio.GetSoundPath(a[0], string.Join(" ", a.Skip(1))));
+                    break;
+                case "sounds":
+                    WithDialogs(() => { new MyRecordedSoundsHandler().ShowMyRecordedSoundsDialog(a[0], "", 1, 2); return true; });
+                    break;
+                case "recordsound":
+                    WithDialogs(() => { new MyRecordedSoundsHandler().ShowRecordNewSoundDialog(a[0], "", 1, 2); return true; });
+                    break;
+                case "quickrecord":
+                    Console.WriteLine("recorded: " + WithDialogs(() => new MyRecordedSoundsHandler().ShowQuickRecordDialog(a[0], "", 1, 2)));
+                    break;
                 default:
                     Console.WriteLine("unknown: " + command);
                     break;
+            }
+        }
+
+        private static AudioHandler _audio;
+
+        /// <summary>The host's sound and speech: 060's AudioHandler, set to the user's speech settings on first use.</summary>
+        private static AudioHandler Audio
+        {
+            get
+            {
+                if (_audio == null)
+                {
+                    _audio = new AudioHandler();
+                    _audio.SAPI_SetEnabled(true);
+                    _audio.SAPI_UpdateToUserSettings();
+                }
+                return _audio;
             }
         }
 

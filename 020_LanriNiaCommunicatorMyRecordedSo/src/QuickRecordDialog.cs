@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using LanriNia.Communicator.Audio;
 using LanriNia.Communicator.MyRecordedSounds.Properties;
 using LanriNia.Communicator.PluginUtilities;
-using LanriNia.Communicator.Utilities.i18n;
 using LanriNia.Communicator.Utilities.Win32;
 using File = System.IO.File;
 

@@ -1,6 +1,5 @@
 using System;
 using LanriNia.Communicator.MyRecordedSounds.Properties;
-using LanriNia.Communicator.Utilities.i18n;
 
 namespace LanriNia.Communicator.MyRecordedSounds
 {

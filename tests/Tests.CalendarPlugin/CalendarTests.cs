@@ -23,6 +23,11 @@ namespace Tests.CalendarPlugin
         {
             string folder = Path.Combine(Path.GetTempPath(), "Tests.CalendarPlugin", Guid.NewGuid().ToString());
             _document.Display.Pages.Add("Page 1");
+            // A user with the ordinary folders, as every plug-in in bin/ reads its own at login.
+            foreach (UserFolder userFolder in Enum.GetValues(typeof(UserFolder)))
+            {
+                _document.Application.ActiveUser.SetFolder(userFolder, Path.Combine(folder, userFolder.ToString()));
+            }
             _document.Application.ActiveUser.SetFolder(UserFolder.AppData, folder);
             _document.Application.ActiveUser.UserInformation.Name = "User";
             _dialog.Initialize(folder, folder);

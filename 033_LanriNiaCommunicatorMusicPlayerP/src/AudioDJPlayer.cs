@@ -65,7 +65,7 @@ namespace LanriNia.Communicator.MusicPlayerPlugin
                 this._mediaPlayer.IncomingReset += new Action(MediaPlayerIncomingReset);
                 this._mediaPlayer.PlayerReset += new EventHandler(MediaPlayerPlayerReset);
 
-                OutputDevice device = AudioHandlerSingleton.Instance.SelectedOutputDeviceManager.GetOutputDevice(SoundType.Music);
+                OutputDevice device = AudioHandlerSingleton.Instance.SelectedOutputDeviceManager.GetOutputDevice(SoundType.MediaSound);
                 if (device != null)
                 {
                     this._mediaPlayer.SetOutputDeviceFromSettings(device.Type, device.SystemDeviceId, device.Balance);
@@ -105,9 +105,9 @@ namespace LanriNia.Communicator.MusicPlayerPlugin
         private void Instance_OnOutputDeviceSettingChanged(object sender, SelectedOutputDeviceChangedEventArgs args)
         {
             // Only changes to the Music device apply to this player.
-            if (args.ChangedSoundType == SoundType.Music)
+            if (args.ChangedSoundType == SoundType.MediaSound)
             {
-                AudioDjPlayerSet audioDjPlayerSet = new AudioDjPlayerSet(AudioDjPlayers.MusicLibrary);
+                AudioDjPlayerSet audioDjPlayerSet = new AudioDjPlayerSet(AudioDjPlayers.Player0);
                 AudioHandlerSingleton.Instance.OutputDeviceHandler.SetOutputDevice(ref args.SelectedDevice.Type, ref args.SelectedDevice.SystemDeviceId, args.SelectedDevice.Balance, this._audioPlayer, audioDjPlayerSet);
             }
         }
@@ -119,7 +119,7 @@ namespace LanriNia.Communicator.MusicPlayerPlugin
             this._audioPlayer.ResetControl(1, 0, 0, 0, 0);
             this._audioPlayer.ScaleUnits = enumScaleUnits.subunitPercentAbsolute;
 
-            OutputDevice device = AudioHandlerSingleton.Instance.SelectedOutputDeviceManager.GetOutputDevice(SoundType.Music);
+            OutputDevice device = AudioHandlerSingleton.Instance.SelectedOutputDeviceManager.GetOutputDevice(SoundType.MediaSound);
             if (device != null)
             {
                 this._mediaPlayer.SetOutputDeviceFromSettings(device.Type, device.SystemDeviceId, device.Balance);

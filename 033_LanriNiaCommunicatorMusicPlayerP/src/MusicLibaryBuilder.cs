@@ -39,7 +39,6 @@ namespace LanriNia.Communicator.MusicPlayerPlugin {
         #region Fields
 
         private readonly AudioDjStudio AudioPlayer;
-        private SoundInfo _info;
         private readonly MusicLibaryUserControl _mlu;
         private readonly UltraID3 _tagReader;
 
@@ -56,7 +55,6 @@ namespace LanriNia.Communicator.MusicPlayerPlugin {
 
         public MusicLibaryBuilder() {
             _tagReader = new UltraID3();
-            _info = new SoundInfo();
             _mlu = new MusicLibaryUserControl();
             AudioPlayer = _mlu.Audio;
         }

@@ -52,7 +52,7 @@ namespace LanriNia.Communicator.MusicPlayerPlugin
         /// Create a background thread
         /// </summary>
         /// <param name="_med">The music library builder</param>
-        public MusicLibaryBuilderThread(MusicLibaryBuilder _med, ref PlayList playList, ref List<MusicPlayerPlugin.MusicLibrary.Album> albumlist, ref List<MusicPlayerPlugin.MusicLibrary.Artist> artistList)
+        public MusicLibaryBuilderThread(MusicLibaryBuilder _med, ref PlayList playList, ref List<MusicLibrary.Album> albumlist, ref List<MusicLibrary.Artist> artistList)
         {
             _fullList = playList;
             _artistList = artistList;

@@ -1,3 +1,4 @@
+using ButtonAttributes = LanriNia.Communicator.PluginUtilities.Displays.ButtonAttributes;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
@@ -53,11 +54,11 @@ namespace LanriNia.Communicator.MusicPlayerPlugin
 			// non-numeric text.
 			if(!Document.PlayListColorInitialized)
 			{
-				string selectedBorderColor = GetPluginPropertyValue(PropertyPlayListSelectedBorderColor.PropertyID, button);
-				string selectedBGColor = GetPluginPropertyValue(PropertyPlayListSelectedBGColor.PropertyID, button);
+				string selectedBorderColor = GetPluginPropertyValue(PropertyPlayListSelectedBorderColor.PluginPropertyID, button);
+				string selectedBGColor = GetPluginPropertyValue(PropertyPlayListSelectedBGColor.PluginPropertyID, button);
 				Document.PlayListSelectedBorderColor = Convert.ToInt32( selectedBorderColor);
 				Document.PlayListSelectedBGColor = Convert.ToInt32( selectedBGColor);
-				Document.SelectedBorderThicness = Convert.ToInt32( GetPluginPropertyValue(PropertySelectedBorderThicness.PropertyID, button));
+				Document.SelectedBorderThicness = Convert.ToInt32( GetPluginPropertyValue(PropertySelectedBorderThicness.PluginPropertyID, button));
 				Document.PlayListColorInitialized = true;
 			}
 

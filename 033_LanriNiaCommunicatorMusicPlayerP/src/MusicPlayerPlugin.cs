@@ -332,7 +332,7 @@ namespace LanriNia.Communicator.MusicPlayerPlugin
 
                 List<PluginUserSetting> settings = new List<PluginUserSetting>();
                 PluginUserSetting setting = new PluginUserSetting(MusicPlayerResources.MusicPlayerUserSettingsName,
-                        MusicPlayerResources.MusicPlayerUserSettingsDescription, PluginUserSetting.TheUserSettingsTypes.ApplicationSettings);
+                        MusicPlayerResources.MusicPlayerUserSettingsDescription, (int)ExportSettingsType.ApplicationSettings);
 
                 string settingsFile = GetSettingsPath() + "user.config";
                 if (File.Exists(settingsFile))

@@ -8,6 +8,12 @@ namespace LanriNia.Communicator.MusicPlayerPlugin
 {
     public partial class MusicPlayerPluginPropertiesDialog : LanriNia.Communicator.PluginUtilities.Forms.PluginPropertiesDialog
     {
+        // Chosen colours (Win32 numbers), and whether each setting was read as set or as "-1".
+        private int _playlistSelectedBGColor, _playListSelectedBorderColor, _musiclibrarySelectedBGColor, _musiclibrarySelectedBorderColor;
+        private bool _playlistSelectedBGColorSet, _playlistSelectedBGColorNoValue, _playlistSelectedBorderColorSet, _playlistSelectedBorderColorNoValue;
+        private bool _musiclibrarySelectedBGColorSet, _musiclibrarySelectedBGColorNoValue, _musiclibrarySelectedBorderColorSet, _musiclibrarySelectedBorderColorNoValue;
+        private bool _selectedBorderThicnessSet, _selectedBorderThicnessNoValue;
+
         // Constructor
         public MusicPlayerPluginPropertiesDialog(VSCommunicatorLib.DisplayDocument DispDoc, 
                                                  IPlugin plugin,

@@ -28,8 +28,8 @@ namespace LanriNia.Communicator.MusicPlayerPlugin
         public override void Execute(List<IProperty> properties)
         {
             // A missing direction means down. Any value other than DOWN scrolls up.
-            int direction = GetPropertyValue(properties,ScrollDirectionPropertyName,(int)ScrollDirection.DOWN);
-            if (direction == (int) ScrollDirection.DOWN)
+            int direction = GetPropertyValue(properties,ScrollDirectionPropertyName,(int)ScrollDirection.Down);
+            if (direction == (int) ScrollDirection.Down)
             {
                 Document.MusicLibaryListViewHandler.DisplayListNext();
             }
@@ -50,7 +50,7 @@ namespace LanriNia.Communicator.MusicPlayerPlugin
 
             try
             {
-                dlg.ScrollDirection = (ScrollDirection)GetPropertyValue(properties, ScrollDirectionPropertyName, (int)ScrollDirection.DOWN);
+                dlg.ScrollDirection = (ScrollDirection)GetPropertyValue(properties, ScrollDirectionPropertyName, (int)ScrollDirection.Down);
             }
             catch (System.Exception e)
             {
@@ -74,12 +74,12 @@ namespace LanriNia.Communicator.MusicPlayerPlugin
         {
             // An unknown direction value gives empty detail text.
             ScrollDirection direction = (ScrollDirection)GetPropertyValue(properties,ScrollDirectionPropertyName,
-                                                                          (int) ScrollDirection.DOWN);
+                                                                          (int) ScrollDirection.Down);
             switch (direction)
             {
-                case ScrollDirection.DOWN:
+                case ScrollDirection.Down:
                     return MusicPlayerResources.Down;
-                case ScrollDirection.UP:
+                case ScrollDirection.Up:
                     return MusicPlayerResources.Up;
 
                 default:

@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using UltraID3Lib;
 using LanriNia.Communicator.MusicPlayerPlugin.Properties;
 using LanriNia.Communicator.Utilities;
 using LanriNia.Communicator.Utilities.Forms;

@@ -1,3 +1,4 @@
+using ButtonAttributes = LanriNia.Communicator.PluginUtilities.Displays.ButtonAttributes;
 using System;
 using System.Collections.Generic;
 using VSCommunicatorLib;

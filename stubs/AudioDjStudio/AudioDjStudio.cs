@@ -10,6 +10,7 @@ namespace AudioDjStudio
     public enum enumErrorCodes
     {
         ERR_NOERROR = 0,
+        errNone = 0,
         adsENoErr = 0,
         SOUNDDJ_OK = 0,
         ecSuccess = 0,
@@ -22,14 +23,17 @@ namespace AudioDjStudio
     public enum enumPlayerStatus
     {
         SOUNDDJ_PLAYERSTATUS_EMPTY = 0,
+        playerClosed = 0,
         SOUND_NONE = 0,
         SOUNDDJ_PLAYERSTATUS_STOPPED = 1,
         SOUND_STOPPED = 1,
         SOUNDDJ_PLAYERSTATUS_PLAYING = 2,
-        SOUND_PLAYING = 2
+        SOUND_PLAYING = 2,
+        playerPlaying = 2,
+        playerPaused = 3
     }
 
-    public enum enumScaleUnits { SCALE_LINEAR, SCALE_LOG }
+    public enum enumScaleUnits { SCALE_LINEAR, SCALE_LOG, subunitPercentAbsolute }
 
     public enum enumSpeakers { adsSpkBoth = 0, adsSpkLeft = 1, adsSpkRight = 2 }
 
@@ -55,6 +59,13 @@ namespace AudioDjStudio
         }
 
         public short nPlayerIndex;
+    }
+
+    public class SoundLoadedEventArgs : PlayerEventArgs
+    {
+        public SoundLoadedEventArgs(short playerIndex) : base(playerIndex)
+        {
+        }
     }
 
     public class CoreAudioDeviceEventArgs : EventArgs
@@ -153,6 +164,7 @@ namespace AudioDjStudio
         public const string DefaultDeviceName = "Default sound device";
 
         public delegate void PlayerEventHandler(object sender, PlayerEventArgs e);
+        public delegate void SoundLoadedEventHandler(object sender, SoundLoadedEventArgs e);
         public delegate void CoreAudioDeviceEventHandler(object sender, CoreAudioDeviceEventArgs e);
         public delegate void CoreAudioDeviceDefaultChangeEventHandler(object sender, CoreAudioDeviceDefaultChangeEventArgs e);
         public delegate void CoreAudioDeviceStateChangeEventHandler(object sender, CoreAudioDeviceStateChangeEventArgs e);
@@ -169,6 +181,7 @@ namespace AudioDjStudio
         }
 
         public event PlayerEventHandler SoundDone;
+        public event SoundLoadedEventHandler SoundLoaded;
         public event PlayerEventHandler SoundStopped;
         public event PlayerEventHandler SoundClosed;
         public event EventHandler DeviceChange;
@@ -310,11 +323,91 @@ namespace AudioDjStudio
             Stop(player, p, false);
             lock (_players)
             {
+                p.Paused = TimeSpan.Zero;
                 p.Duration = duration;
                 p.BytesPerSecond = 0;
                 p.Status = enumPlayerStatus.SOUNDDJ_PLAYERSTATUS_STOPPED;
             }
+            if (SoundLoaded != null)
+                SoundLoaded(this, new SoundLoadedEventArgs(player));
             return LastError = enumErrorCodes.ERR_NOERROR;
+        }
+
+        public TagsReaderMan TagsReader { get; } = new TagsReaderMan();
+
+        public string GetFormattedSoundFileDuration(string path)
+        {
+            var duration = TagsReaderMan.Duration(path);
+            return string.Format("{0:00}:{1:00}:{2:00}.{3:000}", (int)duration.TotalHours, duration.Minutes, duration.Seconds, duration.Milliseconds);
+        }
+
+        public enumErrorCodes SetPlayerVolume(short player, short volume)
+        {
+            var p = Get(player);
+            if (p == null)
+                return enumErrorCodes.ERR_INVALID_PLAYER;
+            p.Volume = volume;
+            return enumErrorCodes.ERR_NOERROR;
+        }
+
+        public enumErrorCodes PauseSound(short player)
+        {
+            var p = Get(player);
+            if (p == null || p.Status != enumPlayerStatus.SOUNDDJ_PLAYERSTATUS_PLAYING)
+                return enumErrorCodes.ERR_NOT_LOADED;
+            var at = DateTime.Now - p.Started;
+            Stop(player, p, false);
+            lock (_players)
+            {
+                p.Paused = at;
+                p.Status = enumPlayerStatus.playerPaused;
+            }
+            return enumErrorCodes.ERR_NOERROR;
+        }
+
+        public enumErrorCodes ResumeSound(short player)
+        {
+            var p = Get(player);
+            if (p == null || p.Status != enumPlayerStatus.playerPaused)
+                return enumErrorCodes.ERR_NOT_LOADED;
+            var at = p.Paused;
+            PlaySound(player);
+            return SeekSound(player, (uint)at.TotalMilliseconds);
+        }
+
+        /// <summary>Moves a loaded sound to the given millisecond.</summary>
+        public enumErrorCodes SeekSound(short player, uint position)
+        {
+            var p = Get(player);
+            if (p == null || p.Status == enumPlayerStatus.SOUNDDJ_PLAYERSTATUS_EMPTY)
+                return LastError = enumErrorCodes.ERR_NOT_LOADED;
+            lock (_players)
+            {
+                var at = TimeSpan.FromMilliseconds(Math.Min(position, p.Duration.TotalMilliseconds));
+                p.Paused = at;
+                p.Started = DateTime.Now - at;
+                if (p.Status == enumPlayerStatus.SOUNDDJ_PLAYERSTATUS_PLAYING)
+                    Schedule(player, p, p.Duration - at);
+            }
+            return LastError = enumErrorCodes.ERR_NOERROR;
+        }
+
+        /// <summary>The position in milliseconds.</summary>
+        public int GetCurrentPos(short player)
+        {
+            var p = Get(player);
+            if (p == null)
+                return 0;
+            return (int)(p.Status == enumPlayerStatus.SOUNDDJ_PLAYERSTATUS_PLAYING ? DateTime.Now - p.Started : p.Paused).TotalMilliseconds;
+        }
+
+        public string GetCurrentPosString(short player, bool withHours, bool withMilliseconds)
+        {
+            var at = TimeSpan.FromMilliseconds(GetCurrentPos(player));
+            var text = string.Format("{0:00}:{1:00}", (int)at.TotalMinutes % (withHours ? 60 : int.MaxValue), at.Seconds);
+            if (withHours)
+                text = string.Format("{0:00}:", (int)at.TotalHours) + text;
+            return withMilliseconds ? text + string.Format(".{0:000}", at.Milliseconds) : text;
         }
 
         public enumErrorCodes StreamQueueCreate(short player, int frequency, short channels, short bitsPerSample)
@@ -519,6 +612,8 @@ namespace AudioDjStudio
         private class Player
         {
             public enumPlayerStatus Status;
+            public TimeSpan Paused;
+            public short Volume = 100;
             public TimeSpan Duration;
             public int BytesPerSecond;
             public DateTime Started;

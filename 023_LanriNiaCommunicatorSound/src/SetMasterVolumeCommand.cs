@@ -4,6 +4,7 @@ using LanriNia.Communicator.PluginBase;
 using LanriNia.Communicator.Utilities.WindowsVersion;
 using LanriNia.Communicator.Utilities.WaveLibMixer.VistaVolumeControl;
 using LanriNia.Communicator.Utilities.WaveLibMixer;
+using AudioMixer = LanriNia.Communicator.Utilities.WaveLibMixer.AudioMixer;
 using LanriNia.Communicator.Sound.Properties;
 
 namespace LanriNia.Communicator.Sound

@@ -54,7 +54,7 @@ namespace LanriNia.Communicator.Sound
         {
             ExecuteCount++;
             string currentVoice = GetPropertyValue(properties, _voiceProperty, string.Empty);
-            AcapelaHandler.AcapelaVersion currentVersion = (AcapelaHandler.AcapelaVersion)GetPropertyValue(properties, _acapelaVersionProperty, (int)AcapelaHandler.AcapelaVersion.Regular);
+            AcapelaHandler.AcapelaVersion currentVersion = (AcapelaHandler.AcapelaVersion)GetPropertyValue(properties, _acapelaVersionProperty, (int)AcapelaHandler.AcapelaVersion.NoVersion);
 
             // If the stored voice is not found, Execute does nothing and does not report an error.
             TtsVoice voice = AudioHandlerSingleton.Instance.GetVoice(currentVoice, currentVersion);
@@ -76,7 +76,7 @@ namespace LanriNia.Communicator.Sound
             dlg.DialogText = this.Name;
 
             string currentVoice = GetPropertyValue(properties, _voiceProperty, string.Empty);
-            AcapelaHandler.AcapelaVersion currentVersion = (AcapelaHandler.AcapelaVersion)GetPropertyValue(properties, _acapelaVersionProperty, (int)AcapelaHandler.AcapelaVersion.Regular);
+            AcapelaHandler.AcapelaVersion currentVersion = (AcapelaHandler.AcapelaVersion)GetPropertyValue(properties, _acapelaVersionProperty, (int)AcapelaHandler.AcapelaVersion.NoVersion);
 
             // A saved voice that cannot be resolved reaches the dialog as null. Its nice name is
             // still passed so the dialog has something to show.
@@ -109,7 +109,7 @@ namespace LanriNia.Communicator.Sound
         public override string GetDetails(List<IProperty> properties)
         {
             string currentVoice = GetPropertyValue(properties, _voiceProperty, string.Empty);
-            AcapelaHandler.AcapelaVersion currentVersion = (AcapelaHandler.AcapelaVersion)GetPropertyValue(properties, _acapelaVersionProperty, (int)AcapelaHandler.AcapelaVersion.Regular);
+            AcapelaHandler.AcapelaVersion currentVersion = (AcapelaHandler.AcapelaVersion)GetPropertyValue(properties, _acapelaVersionProperty, (int)AcapelaHandler.AcapelaVersion.NoVersion);
 
             // When the voice is available, its current nice name is preferred. Otherwise the
             // stored name is shown.

@@ -215,10 +215,10 @@ namespace LanriNia.Communicator.Sound
 					// Math.Max keeps the offset at 0 when there are fewer devices than buttons.
 					_volumeScrollOffset = Math.Max(_outputDevices.Count - buttonCount, 0);
 					return true;
-				case ScrollType.ScrollUp:
+				case ScrollType.pageUp:
 					_volumeScrollOffset = Scroll(-1 * buttonCount, buttonCount);
 					return true;
-				case ScrollType.ScrollDown:
+				case ScrollType.pageDown:
 					_volumeScrollOffset = Scroll(buttonCount, buttonCount);
 					return true;
 				case ScrollType.ScrollDownCustom:
@@ -326,8 +326,8 @@ namespace LanriNia.Communicator.Sound
 			if (string.Compare(command, "PlayButtonText", true) == 0)
 			{
 				converter.AddCommand("{9FE2FDC2-00D4-4271-A0D4-1DB9F614702C}");
-				converter.AddParameter("Type", ((int)PlaySoundTypes.Text).ToString());
-				converter.AddParameter("Source", ((int)PlaySoundSources.Button).ToString());
+				converter.AddParameter("Type", ((int)PlayCommand.Type.recorded).ToString());
+				converter.AddParameter("Source", ((int)PlayCommand.Source.button).ToString());
 				parameter = Version3Command.GetParameter(0);
 				boolParameter = false;
 				revert = true;
@@ -350,8 +350,8 @@ namespace LanriNia.Communicator.Sound
 			else if ((string.Compare(command, "PlayText", true) == 0) || (string.Compare(command, "PlayWord", true) == 0))
 			{
 				converter.AddCommand("{9FE2FDC2-00D4-4271-A0D4-1DB9F614702C}");
-				converter.AddParameter("Type", ((int)PlaySoundTypes.Text).ToString());
-				converter.AddParameter("Source", ((int)PlaySoundSources.Parameter).ToString());
+				converter.AddParameter("Type", ((int)PlayCommand.Type.recorded).ToString());
+				converter.AddParameter("Source", ((int)PlayCommand.Source.custom).ToString());
 				parameter = Version3Command.GetParameter(0);
 				converter.AddParameter("Parameter", parameter);
 				parameter = Version3Command.GetParameter(1);
@@ -373,7 +373,7 @@ namespace LanriNia.Communicator.Sound
 			else if ((string.Compare(command, "PlaySound", true) == 0) || (string.Compare(command, "PlayWave", true) == 0))
 			{
 				converter.AddCommand("{9FE2FDC2-00D4-4271-A0D4-1DB9F614702C}");
-				converter.AddParameter("Type", ((int)PlaySoundTypes.Sound).ToString());
+				converter.AddParameter("Type", ((int)PlayCommand.Type.file).ToString());
 				parameter = Version3Command.GetParameter(0);
 				converter.AddParameter("Parameter", parameter);
 				parameter = Version3Command.GetParameter(1);
@@ -388,8 +388,8 @@ namespace LanriNia.Communicator.Sound
 			else if ((string.Compare(command, "Say", true) == 0))
 			{
 				converter.AddCommand("{9FE2FDC2-00D4-4271-A0D4-1DB9F614702C}");
-				converter.AddParameter("Type", ((int)PlaySoundTypes.TakenFromTextToSpeech).ToString());
-				converter.AddParameter("Source", ((int)PlaySoundSources.Parameter).ToString());
+				converter.AddParameter("Type", ((int)PlayCommand.Type.synthesized).ToString());
+				converter.AddParameter("Source", ((int)PlayCommand.Source.custom).ToString());
 				parameter = Version3Command.GetParameter(0);
 				converter.AddParameter("Parameter", parameter);
 				parameter = Version3Command.GetParameter(1);
@@ -404,8 +404,8 @@ namespace LanriNia.Communicator.Sound
 			else if ((string.Compare(command, "SayButtonText", true) == 0))
 			{
 				converter.AddCommand("{9FE2FDC2-00D4-4271-A0D4-1DB9F614702C}");
-				converter.AddParameter("Type", ((int)PlaySoundTypes.TakenFromTextToSpeech).ToString());
-				converter.AddParameter("Source", ((int)PlaySoundSources.Button).ToString());
+				converter.AddParameter("Type", ((int)PlayCommand.Type.synthesized).ToString());
+				converter.AddParameter("Source", ((int)PlayCommand.Source.button).ToString());
 				parameter = Version3Command.GetParameter(0);
 				boolParameter = false;
 				if (parameter.Equals("True"))
@@ -418,15 +418,15 @@ namespace LanriNia.Communicator.Sound
 			else if ((string.Compare(command, "SaySameAsText", true) == 0))
 			{
 				converter.AddCommand("{9FE2FDC2-00D4-4271-A0D4-1DB9F614702C}");
-				converter.AddParameter("Type", ((int)PlaySoundTypes.TakenFromTextToSpeech).ToString());
-				converter.AddParameter("Source", ((int)PlaySoundSources.Button).ToString());
+				converter.AddParameter("Type", ((int)PlayCommand.Type.synthesized).ToString());
+				converter.AddParameter("Source", ((int)PlayCommand.Source.button).ToString());
 				converter.AddParameter("Wait", false.ToString());
 				return true;
 			}
 			else if ((string.Compare(command, "SetVolume", true) == 0))
 			{
 				converter.AddCommand(SetMasterVolumeCommand.CommandID);
-				converter.AddParameter("VolumeChangeType", ((int)VolumeChangeType.Fixed).ToString());
+				converter.AddParameter("VolumeChangeType", ((int)SetMasterVolumeCommand.VolumeChangeType.FixedVolume).ToString());
 				// int.Parse throws on a missing or non-numeric parameter.
 				int intParameter = int.Parse(Version3Command.GetParameter(0));
 				// Old scripts used a 0 to 255 range; this scales it to 0 to 100 with integer
@@ -439,13 +439,13 @@ namespace LanriNia.Communicator.Sound
 			else if ((string.Compare(command, "VolumeUp", true) == 0))
 			{
 				converter.AddCommand(SetMasterVolumeCommand.CommandID);
-				converter.AddParameter("VolumeChangeType", ((int)VolumeChangeType.Up).ToString());
+				converter.AddParameter("VolumeChangeType", ((int)SetMasterVolumeCommand.VolumeChangeType.IncreaseVolume).ToString());
 				return true;
 			}
 			else if ((string.Compare(command, "VolumeDown", true) == 0))
 			{
 				converter.AddCommand(SetMasterVolumeCommand.CommandID);
-				converter.AddParameter("VolumeChangeType", ((int)VolumeChangeType.Down).ToString());
+				converter.AddParameter("VolumeChangeType", ((int)SetMasterVolumeCommand.VolumeChangeType.DecreaseVolume).ToString());
 				return true;
 			}
 			else if ((string.Compare(command, "StopPlaying", true) == 0))

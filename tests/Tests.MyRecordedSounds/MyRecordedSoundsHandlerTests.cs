@@ -19,13 +19,15 @@ namespace Tests.MyRecordedSounds
         private const int DefaultDevice = (int)OutputDeviceType.Default;
         private const int Center = (int)OutputDeviceBalance.Center;
         private readonly string _folder = Path.Combine(Path.GetTempPath(), "RecordedSounds-" + Guid.NewGuid().ToString("N"));
+        private static readonly HashSet<Form> Seen = new HashSet<Form>();
 
         public void Dispose()
         {
-            // The closed dialogs are left to their finalizers; run them now, not as Mono shuts
-            // down, when their fonts are already gone.
-            GC.Collect();
-            GC.WaitForPendingFinalizers();
+            // The closed dialogs would be left to their finalizers, which fail under Mono as it
+            // shuts down and their fonts are already gone: dispose them now.
+            foreach (var form in Seen)
+                form.Dispose();
+            Seen.Clear();
             if (Directory.Exists(_folder))
                 Directory.Delete(_folder, true);
         }
@@ -50,6 +52,7 @@ namespace Tests.MyRecordedSounds
             timer.Tick += (s, e) =>
             {
                 timer.Dispose();
+                Seen.UnionWith(Application.OpenForms.Cast<Form>());
                 if (pending.Count == 0)
                     return;
                 var step = pending.First.Value;

@@ -39,7 +39,11 @@ namespace LanriNia.Communicator.Audio.TTS
           /// </summary>
           ~ChantWrapper()
           {
-               Destroy();
+               // At shutdown the speech thread has stopped and would never answer the destroy command.
+               if (!System.Environment.HasShutdownStarted)
+               {
+                    Destroy();
+               }
           }
 
           internal bool Enabled

@@ -55,8 +55,6 @@ namespace Tests.PluginHandler
         internal static List<string> WithDialogs(Action call)
         {
             var seen = new List<string>();
-            // Disposed here: left to their finalizers, closed forms fail as Mono shuts down.
-            var closed = new List<Form>();
             using (var timer = new Timer { Interval = 500 })
             {
                 timer.Tick += (sender, e) =>
@@ -64,7 +62,6 @@ namespace Tests.PluginHandler
                     if (Application.OpenForms.Count == 0) return;
                     Form form = Application.OpenForms[Application.OpenForms.Count - 1];
                     seen.Add(form.Text);
-                    closed.Add(form);
                     foreach (TabControl tabs in form.Controls.OfType<TabControl>())
                     {
                         for (int i = 0; i < tabs.TabCount; i++)
@@ -79,7 +76,6 @@ namespace Tests.PluginHandler
                 timer.Start();
                 call();
             }
-            closed.ForEach(form => form.Dispose());
             return seen;
         }
 

@@ -51,8 +51,6 @@ namespace Tests.Skype
         /// <summary>Makes the call; a window it opens is noted and closed after a moment.</summary>
         private static void CloseDialogs(List<string> dialogs, Action call)
         {
-            // Disposed here: left to their finalizers, closed forms fail as Mono shuts down.
-            var closed = new List<Form>();
             using (var timer = new Timer { Interval = 300 })
             {
                 timer.Tick += (sender, e) =>
@@ -60,13 +58,11 @@ namespace Tests.Skype
                     if (Application.OpenForms.Count == 0) return;
                     Form form = Application.OpenForms[Application.OpenForms.Count - 1];
                     dialogs.Add(form.Text);
-                    closed.Add(form);
                     form.Close();
                 };
                 timer.Start();
                 call();
             }
-            closed.ForEach(form => form.Dispose());
         }
     }
 }

@@ -20,8 +20,7 @@ namespace Tests.Sound
 
         public SoundTests()
         {
-            string folder = Path.Combine(Path.GetTempPath(), "Tests.Sound");
-            if (Directory.Exists(folder)) Directory.Delete(folder, true);
+            string folder = Path.Combine(Path.GetTempPath(), "Tests.Sound." + Guid.NewGuid().ToString("N"));
             // A user with the ordinary folders, as every plug-in in bin/ reads its own at login.
             foreach (UserFolder userFolder in Enum.GetValues(typeof(UserFolder)))
             {

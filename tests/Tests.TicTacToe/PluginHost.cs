@@ -96,8 +96,6 @@ namespace Tests
         /// <summary>Makes the call; a window it opens is noted and closed after a moment.</summary>
         private void CloseDialogs(Action call)
         {
-            // Disposed here: left to their finalizers, closed forms fail as Mono shuts down.
-            var closed = new List<Form>();
             using (var timer = new Timer { Interval = 300 })
             {
                 timer.Tick += (sender, e) =>
@@ -105,13 +103,11 @@ namespace Tests
                     if (Application.OpenForms.Count == 0) return;
                     Form form = Application.OpenForms[Application.OpenForms.Count - 1];
                     Dialogs.Add(form.Text);
-                    closed.Add(form);
                     form.Close();
                 };
                 timer.Start();
                 call();
             }
-            closed.ForEach(form => form.Dispose());
         }
     }
 }

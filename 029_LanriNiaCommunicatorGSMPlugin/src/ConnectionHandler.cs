@@ -48,11 +48,11 @@ namespace LanriNia.Communicator.GSMPlugin
 		{
 			_deviceState = newState;
 
-			if (transition == DeviceConnectedTransition.Disconnect) {
+			if (transition == DeviceConnectedTransition.ConnectedToDisconnected) {
 				OnConnectionLost(newState);
 			}
 
-			if (transition == DeviceConnectedTransition.Connect) {
+			if (transition == DeviceConnectedTransition.DisconnectedToConnected) {
 				OnConnectDeviceSucceded(newState);
 			}
 
@@ -100,33 +100,18 @@ namespace LanriNia.Communicator.GSMPlugin
 				case GSMApplicationStateType.Connected:
 					_connectionStatus = ConnectionStatus.Disconnected;
 					break;
-				case GSMApplicationStateType.Disabled:
+				case GSMApplicationStateType.Deactivated:
 					_connectionStatus = ConnectionStatus.Deactivated;
 					break;
-				case GSMApplicationStateType.SendingNotifier:
-					_connectionStatus = ConnectionStatus.Busy;
-					break;
-				case GSMApplicationStateType.QueryingSMS:
-					_connectionStatus = ConnectionStatus.Busy;
-					break;
-				case GSMApplicationStateType.SendingSMS:
-					_connectionStatus = ConnectionStatus.Busy;
-					break;
-				case GSMApplicationStateType.ReceivedSMS:
-					_connectionStatus = ConnectionStatus.Ready;
-					break;
-				case GSMApplicationStateType.DeletedSMS:
-					_connectionStatus = ConnectionStatus.Ready;
-					break;
-				case GSMApplicationStateType.ConnectingDevice:
+				case GSMApplicationStateType.Connecting:
 					_connectionStatus = ConnectionStatus.Disconnected;
 					break;
-				case GSMApplicationStateType.DisconnectingDevice:
-				case GSMApplicationStateType.RepairingDevice:
+				case GSMApplicationStateType.Disconnecting:
+				case GSMApplicationStateType.ConnectionLost:
 					_connectionStatus = ConnectionStatus.Disconnected;
 					break;
-				case GSMApplicationStateType.Repairing:
-				case GSMApplicationStateType.Registering:
+				case GSMApplicationStateType.Pairing:
+				case GSMApplicationStateType.Initializing:
 					_connectionStatus = ConnectionStatus.Deactivated;
 					break;
 			}
@@ -178,11 +163,11 @@ namespace LanriNia.Communicator.GSMPlugin
 
 		/// <summary>
 		/// All three conditions must hold: no device attached, the application in Connected state,
-		/// and the last reported device state Unconnected.
+		/// and the last reported device state PortNotOpened.
 		/// </summary>
 		private bool CanConnect()
 		{
-			return !_coreApplication.GSMDeviceConnected && _coreApplication.ApplicationState == GSMApplicationStateType.Connected && _deviceState == GSMDeviceStateType.Unconnected;
+			return !_coreApplication.GSMDeviceConnected && _coreApplication.ApplicationState == GSMApplicationStateType.Connected && _deviceState == GSMDeviceStateType.PortNotOpened;
 		}
 
 		public int SearchForDevices(IWin32Window owner)

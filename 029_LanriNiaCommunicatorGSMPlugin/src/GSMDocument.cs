@@ -96,7 +96,7 @@ namespace LanriNia.Communicator.GSMPlugin
 
         public int DraftsCount
         {
-            get { return _coreApplication.MessageStore.Count(FolderType.Draft); }
+            get { return _coreApplication.MessageStore.Count(FolderType.Drafts); }
         }
 
         public List<string> CountriesPhoneNumbers
@@ -286,7 +286,7 @@ namespace LanriNia.Communicator.GSMPlugin
 
         public bool GetIsTamarin()
         {
-            return Device.Instance.Type == DeviceType.Tamarin;
+            return Device.Instance.Type == DeviceAccess.DeviceType.ISeries;
         }
 
         private bool LoggingIsEnabled(int logLevel)

@@ -300,27 +300,27 @@ namespace LanriNia.Communicator.GSMPlugin
             {
                 converter.AddCommand("{53AFB1B6-F721-477d-AD0E-D3B498B6EE23}");
                 // All four CreateNewMessage variants map to one command, and the NewMessageOption
-                // parameter selects the mode as the integer value of NewMessageEnum. Changing the
+                // parameter selects the mode as the integer value of CreateNewMessageOption. Changing the
                 // enum values would change the meaning of already converted scripts.
-                converter.AddParameter("NewMessageOption", ((int) NewMessageEnum.NewMessage).ToString());
+                converter.AddParameter("NewMessageOption", ((int) CreateNewMessageOption.CreateNewMessageAsBlank).ToString());
                 return true;
             }
             if (string.Compare(command, "TextMessaging.CreateNewMessageAsForward", true) == 0)
             {
                 converter.AddCommand("{53AFB1B6-F721-477d-AD0E-D3B498B6EE23}");
-                converter.AddParameter("NewMessageOption", ((int) NewMessageEnum.NewMessageAsForward).ToString());
+                converter.AddParameter("NewMessageOption", ((int) CreateNewMessageOption.CreateNewMessageAsForward).ToString());
                 return true;
             }
             if (string.Compare(command, "TextMessaging.CreateNewMessageAsReply", true) == 0)
             {
                 converter.AddCommand("{53AFB1B6-F721-477d-AD0E-D3B498B6EE23}");
-                converter.AddParameter("NewMessageOption", ((int) NewMessageEnum.NewMessageAsReply).ToString());
+                converter.AddParameter("NewMessageOption", ((int) CreateNewMessageOption.CreateNewMessageAsReply).ToString());
                 return true;
             }
             if (string.Compare(command, "TextMessaging.CreateNewMessageFromDraft", true) == 0)
             {
                 converter.AddCommand("{53AFB1B6-F721-477d-AD0E-D3B498B6EE23}");
-                converter.AddParameter("NewMessageOption", ((int) NewMessageEnum.NewMessageFromDraft).ToString());
+                converter.AddParameter("NewMessageOption", ((int) CreateNewMessageOption.CreateNewMessageAsEdit).ToString());
                 return true;
             }
             if (string.Compare(command, "TextMessaging.DeleteSelectedMessage", true) == 0)
@@ -373,70 +373,70 @@ namespace LanriNia.Communicator.GSMPlugin
                 converter.AddCommand("{74C186CC-D64C-4365-8E01-2E6248E017FB}");
                 // The scroll commands for the contact list, the folder and the selected message
                 // each collapse their up and down forms into one command, and the direction is
-                // stored as the integer value of ScrollDirectionEnum.
-                converter.AddParameter("ScrollDirection", ((int) ScrollDirectionEnum.ScrollDown).ToString());
+                // stored as the integer value of ScrollDirection.
+                converter.AddParameter("ScrollDirection", ((int) PluginUtilities.Forms.ScrollDirection.Down).ToString());
                 return true;
             }
             if (string.Compare(command, "TextMessaging.ScrollContactListUp", true) == 0)
             {
                 converter.AddCommand("{74C186CC-D64C-4365-8E01-2E6248E017FB}");
-                converter.AddParameter("ScrollDirection", ((int) ScrollDirectionEnum.ScrollUp).ToString());
+                converter.AddParameter("ScrollDirection", ((int) PluginUtilities.Forms.ScrollDirection.Up).ToString());
                 return true;
             }
             if (string.Compare(command, "TextMessaging.ScrollFolderDown", true) == 0)
             {
                 converter.AddCommand("{4FB8EA36-EF62-4d3f-9F7D-5CCB20BBDBCD}");
-                converter.AddParameter("ScrollDirection", ((int) ScrollDirectionEnum.ScrollDown).ToString());
+                converter.AddParameter("ScrollDirection", ((int) PluginUtilities.Forms.ScrollDirection.Down).ToString());
                 return true;
             }
             if (string.Compare(command, "TextMessaging.ScrollFolderUp", true) == 0)
             {
                 converter.AddCommand("{4FB8EA36-EF62-4d3f-9F7D-5CCB20BBDBCD}");
-                converter.AddParameter("ScrollDirection", ((int) ScrollDirectionEnum.ScrollUp).ToString());
+                converter.AddParameter("ScrollDirection", ((int) PluginUtilities.Forms.ScrollDirection.Up).ToString());
                 return true;
             }
             if (string.Compare(command, "TextMessaging.ScrollSelectedMessageDown", true) == 0)
             {
                 converter.AddCommand("{8F7CD8E1-17C1-4d67-8536-C9E65570C839}");
-                converter.AddParameter("ScrollDirection", ((int) ScrollDirectionEnum.ScrollDown).ToString());
+                converter.AddParameter("ScrollDirection", ((int) PluginUtilities.Forms.ScrollDirection.Down).ToString());
                 return true;
             }
             if (string.Compare(command, "TextMessaging.ScrollSelectedMessageUp", true) == 0)
             {
                 converter.AddCommand("{8F7CD8E1-17C1-4d67-8536-C9E65570C839}");
-                converter.AddParameter("ScrollDirection", ((int) ScrollDirectionEnum.ScrollUp).ToString());
+                converter.AddParameter("ScrollDirection", ((int) PluginUtilities.Forms.ScrollDirection.Up).ToString());
                 return true;
             }
             if (string.Compare(command, "TextMessaging.SelectSentItems", true) == 0)
             {
                 converter.AddCommand("{FFAA803A-290F-4269-BC19-1FAA2AA5A2F1}");
                 // The five folder selections share one command, and the folder is passed as the
-                // integer value of TextMessagingFolderEnum.
-                converter.AddParameter("Folder", ((int) TextMessagingFolderEnum.Sent).ToString());
+                // integer value of GSMContracts.FolderType.
+                converter.AddParameter("Folder", ((int) GSMContracts.FolderType.Sent).ToString());
                 return true;
             }
             if (string.Compare(command, "TextMessaging.SelectDeletedItems", true) == 0)
             {
                 converter.AddCommand("{FFAA803A-290F-4269-BC19-1FAA2AA5A2F1}");
-                converter.AddParameter("Folder", ((int) TextMessagingFolderEnum.Deleted).ToString());
+                converter.AddParameter("Folder", ((int) GSMContracts.FolderType.Deleted).ToString());
                 return true;
             }
             if (string.Compare(command, "TextMessaging.SelectDrafts", true) == 0)
             {
                 converter.AddCommand("{FFAA803A-290F-4269-BC19-1FAA2AA5A2F1}");
-                converter.AddParameter("Folder", ((int) TextMessagingFolderEnum.Draft).ToString());
+                converter.AddParameter("Folder", ((int) GSMContracts.FolderType.Drafts).ToString());
                 return true;
             }
             if (string.Compare(command, "TextMessaging.SelectInbox", true) == 0)
             {
                 converter.AddCommand("{FFAA803A-290F-4269-BC19-1FAA2AA5A2F1}");
-                converter.AddParameter("Folder", ((int) TextMessagingFolderEnum.Inbox).ToString());
+                converter.AddParameter("Folder", ((int) GSMContracts.FolderType.Inbox).ToString());
                 return true;
             }
             if (string.Compare(command, "TextMessaging.SelectOutbox", true) == 0)
             {
                 converter.AddCommand("{FFAA803A-290F-4269-BC19-1FAA2AA5A2F1}");
-                converter.AddParameter("Folder", ((int) TextMessagingFolderEnum.Outbox).ToString());
+                converter.AddParameter("Folder", ((int) GSMContracts.FolderType.Outbox).ToString());
                 return true;
             }
             if (string.Compare(command, "TextMessaging.SelectMessage", true) == 0)
@@ -1080,7 +1080,7 @@ namespace LanriNia.Communicator.GSMPlugin
 
             var folders = new PluginUserSetting(Properties.Resources.GSMUserSettingsName,
                                                 Properties.Resources.GSMUserSettingsDescription,
-                                                PluginUserSetting.SettingType.ImportAndExport);
+                                                (int)ExportSettingsType.ApplicationSettings);
 
             // Only a directory that exists and contains at least one top-level file is registered.
             // Subdirectories alone do not count, because Directory.GetFiles lists only the files

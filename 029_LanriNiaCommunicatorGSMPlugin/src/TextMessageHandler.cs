@@ -507,7 +507,7 @@ namespace LanriNia.Communicator.GSMPlugin
             ISMSMessage selectedMessage = CurrentSelectedMessage;
             // Restoring only applies within the Deleted folder. The selection then moves back one
             // place, just as after a delete.
-            if (selectedMessage != null && _currentFolderType == FolderType.FolderType_Deleted)
+            if (selectedMessage != null && _currentFolderType == FolderType.Deleted)
             {
                 _coreApplication.MessageStore.RestoreMessageFromDeleted(_currentSelectedMessageIndex);
                 _scrollincrementsSelectedMessageText = 0;
@@ -532,7 +532,7 @@ namespace LanriNia.Communicator.GSMPlugin
         {
             // Items are cleared and the position reset only in the Deleted folder. The events
             // still fire in every case.
-            if(_currentFolderType == FolderType.FolderType_Deleted)
+            if(_currentFolderType == FolderType.Deleted)
             {
                 _coreApplication.MessageStore.ClearDeletedItems();
                 _currentSelectedMessageIndex = -1;
@@ -564,7 +564,7 @@ namespace LanriNia.Communicator.GSMPlugin
 
         private void CoreApplicationNewMessageArrived()
         {
-            if (_currentFolderType == FolderType.FolderType_Inbox)
+            if (_currentFolderType == FolderType.Inbox)
             {
                 // New messages come in at index 0 of the inbox (GetNewestMessage reads index 0),
                 // which pushes every existing message down one place. Incrementing the index keeps
@@ -618,7 +618,7 @@ namespace LanriNia.Communicator.GSMPlugin
                     {
                         // Replies from the Sent folder get no recipient, because the message's
                         // number there is the number it was sent to rather than its sender.
-                        if (selectedMessage != null && _currentFolderType != FolderType.FolderType_Sent)
+                        if (selectedMessage != null && _currentFolderType != FolderType.Sent)
                         {
                             Contact selectedContact = _textMessagingContactsDocument.Contacts.GetContactByPhoneNumber(selectedMessage.PhoneNumber);
                             if (selectedContact == null)
@@ -638,7 +638,7 @@ namespace LanriNia.Communicator.GSMPlugin
                         {
                             // Only an edit from the Drafts folder carries a drafts ID. Edits of
                             // messages in other folders start as unrelated new messages.
-                            if (_currentFolderType == FolderType.FolderType_Drafts)
+                            if (_currentFolderType == FolderType.Drafts)
                             {
                                 ISMSMessage selectedDraft = CurrentSelectedMessage;
                                 _newMessage.DraftsID = selectedDraft.ID;
@@ -753,7 +753,7 @@ namespace LanriNia.Communicator.GSMPlugin
             
             try
             {
-                if (_coreApplication.MessageStore.Count(FolderType.FolderType_Outbox) > 0)
+                if (_coreApplication.MessageStore.Count(FolderType.Outbox) > 0)
                 {
                     _coreApplication.SendOutbox();
                 }
@@ -769,7 +769,7 @@ namespace LanriNia.Communicator.GSMPlugin
         public ISMSMessage GetNewestMessage()
         {
             // Index 0 of the inbox is treated as the newest message.
-            return _coreApplication.MessageStore.GetMessageInFolderByIndex(FolderType.FolderType_Inbox, 0);
+            return _coreApplication.MessageStore.GetMessageInFolderByIndex(FolderType.Inbox, 0);
         }
         
         public void OnDeviceConnected()
@@ -783,9 +783,9 @@ namespace LanriNia.Communicator.GSMPlugin
                 // Walks the outbox from the last index down to zero, so deleting the message at
                 // index i leaves the indices of the messages still to be prompted (0 to i-1)
                 // unchanged.
-                for (int i = _coreApplication.MessageStore.Count(FolderType.FolderType_Outbox) - 1; i >= 0; i--)
+                for (int i = _coreApplication.MessageStore.Count(FolderType.Outbox) - 1; i >= 0; i--)
                 {
-                    ISMSMessage message = _coreApplication.MessageStore.GetMessageInFolderByIndex(FolderType.FolderType_Outbox, i);
+                    ISMSMessage message = _coreApplication.MessageStore.GetMessageInFolderByIndex(FolderType.Outbox, i);
                     string recipient = GetContactNameOrPhoneNumber(message);
                     string messageText = Utils.CutToLastWordOrFirstSentence(message.Text);
 
@@ -797,7 +797,7 @@ namespace LanriNia.Communicator.GSMPlugin
                         // Answering No removes the message from the outbox instead of keeping it
                         // for later; any message the user does not confirm will not be sent by the
                         // SendOutbox call below.
-                        _coreApplication.Delete(i, FolderType.FolderType_Outbox);
+                        _coreApplication.Delete(i, FolderType.Outbox);
 
                         if (FolderContentChanged != null)
                         {
@@ -808,7 +808,7 @@ namespace LanriNia.Communicator.GSMPlugin
             }
 
             // Counted again after the prompts because answers of No may have emptied the outbox.
-            if(_coreApplication.MessageStore.Count(FolderType.FolderType_Outbox) > 0)
+            if(_coreApplication.MessageStore.Count(FolderType.Outbox) > 0)
             {
                 SendOutbox();
             }

@@ -1,3 +1,4 @@
+extern alias GsmLib;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -36,7 +37,7 @@ namespace LanriNia.Communicator.GSM.BetulaEngine
         {
             _gsmProvider = new BetulaGsmProvider();
             _bluetoothHwHandle = Device.Instance.BlueTooth;
-            _messageHandler = new MessageHandler(this, new MessageStore(true), _gsmProvider);
+            _messageHandler = new MessageHandler(this, new GsmLib::LanriNia.Communicator.GSM.MessageStore(true), _gsmProvider);
             _messageHandler.FolderUpdated += MessageFolderUpdatedHandler;
             _messageHandler.SendOutboxResult += MessagesSendResultHandler;
 
@@ -148,9 +149,9 @@ namespace LanriNia.Communicator.GSM.BetulaEngine
 
             DisconnectedOnPurpose = false;
 
-            // Only the BluetoothDisabled state re-initializes the engine, using the current
+            // Only the NotInitialized state re-initializes the engine, using the current
             // LoggingEnabled value. The other steps run in every available state.
-            if (_currentApplicationState.GsmApplicationStateType == GSMApplicationStateType.BluetoothDisabled)
+            if (_currentApplicationState.GsmApplicationStateType == GSMApplicationStateType.NotInitialized)
             {
                 _gsmProvider.SetLoggingEnabled(LoggingEnabled);
                 _currentApplicationState.InitializeBetula();
@@ -206,9 +207,9 @@ namespace LanriNia.Communicator.GSM.BetulaEngine
         {
             UnpairAfterDisconnect = false;
 
-            // A connect is started only from Off. The message store is loaded from the settings
+            // A connect is started only from DisconnectedPaired. The message store is loaded from the settings
             // path in every state, even when no connect is started.
-            if (_currentApplicationState.GsmApplicationStateType == GSMApplicationStateType.Off)
+            if (_currentApplicationState.GsmApplicationStateType == GSMApplicationStateType.DisconnectedPaired)
             {
                 DisconnectedOnPurpose = false;
                 _currentApplicationState.ConnectToDevice();
@@ -313,10 +314,10 @@ namespace LanriNia.Communicator.GSM.BetulaEngine
 
         public void HangUp()
         {
-            // Hang-up is forwarded only in Synchronizing or MapConnected. In all other states the
+            // Hang-up is forwarded only in ConnectHfpOnly or Connected. In all other states the
             // call is ignored.
-            if (_currentApplicationState.GsmApplicationStateType == GSMApplicationStateType.Synchronizing ||
-                _currentApplicationState.GsmApplicationStateType == GSMApplicationStateType.MapConnected)
+            if (_currentApplicationState.GsmApplicationStateType == GSMApplicationStateType.ConnectHfpOnly ||
+                _currentApplicationState.GsmApplicationStateType == GSMApplicationStateType.Connected)
             {
                 _currentApplicationState.HangUp();
             }
@@ -324,16 +325,16 @@ namespace LanriNia.Communicator.GSM.BetulaEngine
 
         public void ReConnect(int id)
         {
-            // From Off, this only switches to Connecting. From MapConnected or Synchronizing, it
+            // From DisconnectedPaired, this only switches to Connecting. From Connected or ConnectHfpOnly, it
             // does a full Disconnect followed by Connect. Every other state is left as is.
-            if (_currentApplicationState.GsmApplicationStateType == GSMApplicationStateType.Off)
+            if (_currentApplicationState.GsmApplicationStateType == GSMApplicationStateType.DisconnectedPaired)
             {
                 ChangeApplicationState(GSMApplicationStateType.Connecting);
                 return;
             }
 
-            if (_currentApplicationState.GsmApplicationStateType == GSMApplicationStateType.MapConnected ||
-                _currentApplicationState.GsmApplicationStateType == GSMApplicationStateType.Synchronizing)
+            if (_currentApplicationState.GsmApplicationStateType == GSMApplicationStateType.Connected ||
+                _currentApplicationState.GsmApplicationStateType == GSMApplicationStateType.ConnectHfpOnly)
             {
                 Disconnect();
                 Connect();
@@ -347,6 +348,13 @@ namespace LanriNia.Communicator.GSM.BetulaEngine
             return -1;
         }
 
+        /// <summary>
+        /// The phone keeps its own deleted items: the engine has nothing to delete on it.
+        /// </summary>
+        public void SynchronizeDeletedItems()
+        {
+        }
+
         public void SendOutbox()
         {
             _currentApplicationState.SendOutbox(_messageHandler);
@@ -357,7 +365,7 @@ namespace LanriNia.Communicator.GSM.BetulaEngine
             return _currentApplicationState.SynchronizeInbox();
         }
 
-        public void UpdateDeviceState(GSMDeviceStateType newState, DeviceConnectedTransition transition, bool idle, object details)
+        public void UpdateDeviceState(GSMDeviceStateType newState, DeviceConnectedTransition transition, bool idle, object details = null)
         {
             DeviceStateChanged(newState, transition, idle, details);
         }
@@ -435,7 +443,7 @@ namespace LanriNia.Communicator.GSM.BetulaEngine
             UpdateMessageFolderChangedHandler(FolderType.Inbox);
             if (e.UpdateConnectionState)
             {
-                UpdateDeviceState(GSMDeviceStateType.Connected, DeviceConnectedTransition.ConnectedAndReady, true, null);
+                UpdateDeviceState(GSMDeviceStateType.Idle, DeviceConnectedTransition.DisconnectedToConnected, true, null);
             }
         }
 

@@ -47,7 +47,7 @@ namespace LanriNia.Communicator.GSM.BetulaEngine
 		{
 			// A call still ringing inbound is rejected instead of hung up, and echo cancellation
 			// is left as it is.
-			if( _betulaApplication.DialerInfo.State == DialState.RingIn && _betulaApplication.DialerInfo.Direction == DialDirection.Incoming )
+			if( _betulaApplication.DialerInfo.State == DialState.Initializing && _betulaApplication.DialerInfo.Direction == DialDirection.InBound )
 			{
 				_gsmProvider.RejectIncomingCall();
 				LogItem( "HangUp", "RejectIncomingCall" );
@@ -92,11 +92,11 @@ namespace LanriNia.Communicator.GSM.BetulaEngine
 		}
 
 		/// <summary>
-		/// True maps to StandBy and false maps to Inactive.
+		/// True maps to Available and false maps to Unavailable.
 		/// </summary>
 		public void UpdateHfpStatus( bool callingAvailable )
 		{
-			_betulaApplication.DialerInfo.SetState( callingAvailable == true ? DialState.StandBy : DialState.Inactive );
+			_betulaApplication.DialerInfo.SetState( callingAvailable == true ? DialState.Available : DialState.Unavailable );
 
 			LogItem( "UpdateHfpStatus", "HfpState: " + _betulaApplication.DialerInfo.State );
 		}
@@ -109,11 +109,11 @@ namespace LanriNia.Communicator.GSM.BetulaEngine
 		{
 			// Idle turns echo cancellation off and ringing turns it on; other states leave it as
 			// it is.
-			if( callStatusInfo.CallDialState == DialState.StandBy )
+			if( callStatusInfo.CallDialState == DialState.Available )
 			{
 				SetEchoCancelationStatus( false );
 			}
-			else if( callStatusInfo.CallDialState == DialState.RingIn )
+			else if( callStatusInfo.CallDialState == DialState.Initializing )
 			{
 				SetEchoCancelationStatus( true );
 			}
@@ -131,7 +131,7 @@ namespace LanriNia.Communicator.GSM.BetulaEngine
 			_betulaApplication.DialerInfo.SetState( callStatusInfo.CallDialState );
 			// While talking, the direction from earlier states is kept rather than overwritten by
 			// the event.
-			if( callStatusInfo.CallDialState != DialState.TalkIn )
+			if( callStatusInfo.CallDialState != DialState.InProgress )
 			{
 				_betulaApplication.DialerInfo.SetDirection( callStatusInfo.CallDirection );
 			}
@@ -140,7 +140,7 @@ namespace LanriNia.Communicator.GSM.BetulaEngine
 			// A copy is passed on so listeners do not hold the live dialer info.
 			var dialerInfo = new DialerInfo( _betulaApplication.DialerInfo );
 			_betulaApplication.UpdateDialerInfoChanged( dialerInfo );
-			_betulaApplication.UpdateDeviceState( _betulaApplication.DialerInfo.ToDeviceStateType(), DeviceConnectedTransition.None, true );
+			_betulaApplication.UpdateDeviceState( _betulaApplication.DialerInfo.ToDeviceStateType(), DeviceConnectedTransition.NoTransition, true );
 			var message = String.Format( "State DialState: {0} Direction: {1}", _betulaApplication.DialerInfo.State, _betulaApplication.DialerInfo.Direction );
 			LogItem( "OnCallStatusChanged", message );
 		}
@@ -170,26 +170,26 @@ namespace LanriNia.Communicator.GSM.BetulaEngine
 		private void StopPhoneCallUpdate( )
 		{
 			_betulaApplication.DialerInfo.SetPhoneNumber( string.Empty );
-			_betulaApplication.DialerInfo.SetDirection( DialDirection.NotActive );
+			_betulaApplication.DialerInfo.SetDirection( DialDirection.NoActiveCall );
 			UpdateCallDurationState();
 			var dialerInfo = new DialerInfo( _betulaApplication.DialerInfo );
 			_betulaApplication.UpdateDialerInfoChanged( dialerInfo );
 
-			_betulaApplication.UpdateDeviceState( _betulaApplication.DialerInfo.ToDeviceStateType(), DeviceConnectedTransition.None, true );
+			_betulaApplication.UpdateDeviceState( _betulaApplication.DialerInfo.ToDeviceStateType(), DeviceConnectedTransition.NoTransition, true );
 		}
 
 		/// <summary>
-		/// The start time is set once, on the first TalkIn seen with no start time. It is reset
-		/// whenever the direction is NotActive, and that reset runs after the set.
+		/// The start time is set once, on the first InProgress seen with no start time. It is reset
+		/// whenever the direction is NoActiveCall, and that reset runs after the set.
 		/// </summary>
 		private void UpdateCallDurationState( )
 		{
-			if( _betulaApplication.DialerInfo.State == DialState.TalkIn
+			if( _betulaApplication.DialerInfo.State == DialState.InProgress
 				&& _betulaApplication.DialerInfo.StartedAt == DateTime.MinValue )
 			{
 				_betulaApplication.DialerInfo.StartedAt = DateTime.Now;
 			}
-			if( _betulaApplication.DialerInfo.Direction == DialDirection.NotActive )
+			if( _betulaApplication.DialerInfo.Direction == DialDirection.NoActiveCall )
 			{
 				_betulaApplication.DialerInfo.StartedAt = DateTime.MinValue;
 			}

@@ -192,14 +192,14 @@ namespace CommStudio
         }
 
         /// <summary>
-        /// Characters waiting to be read; setting 0 empties the input buffer.
+        /// Characters waiting to be read; setting 0 empties the input buffer (a closed port has none).
         /// </summary>
         public int InBufferCount
         {
             get { return _port.BytesToRead; }
             set
             {
-                if (value == 0)
+                if (value == 0 && _port.IsOpen)
                 {
                     _port.DiscardInBuffer();
                 }
@@ -207,14 +207,14 @@ namespace CommStudio
         }
 
         /// <summary>
-        /// Characters waiting to be sent; setting 0 empties the output buffer.
+        /// Characters waiting to be sent; setting 0 empties the output buffer (a closed port has none).
         /// </summary>
         public int OutBufferCount
         {
             get { return _port.BytesToWrite; }
             set
             {
-                if (value == 0)
+                if (value == 0 && _port.IsOpen)
                 {
                     _port.DiscardOutBuffer();
                 }

@@ -63,7 +63,7 @@ namespace LanriNia.Communicator.GSMPlugin.Actions
            else
            {
                // Add the current message window text as a recepient
-               string nr = Document.Plugin.DisplayDocument.Application.Tools.MessageWindowCollection.ActiveMessageWindow.Text;
+               string nr = Document.DisplayDocument.Application.Tools.MessageWindowCollection.ActiveMessageWindow.Text;
 
                // Check if the text is a contact's number or name
                Contact c = Document.TextMessageHandler.TextMessagingContactsDocument.Contacts.GetContactByPhoneNumber(nr);

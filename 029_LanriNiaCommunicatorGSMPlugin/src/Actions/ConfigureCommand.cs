@@ -18,8 +18,8 @@ namespace LanriNia.Communicator.GSMPlugin.Actions
         public const string CommandID = "{78A096FC-1FB9-426e-BC44-122FCF0C6D4F}";
 
         public ConfigureCommand(): 
-            base(CommandID, GSMPlugin.Properties.Resources.ConfigureCommandName,
-                              GSMPlugin.Properties.Resources.ConfigureCommandDescription,
+            base(CommandID, Properties.Resources.ConfigureCommandName,
+                              Properties.Resources.ConfigureCommandDescription,
                               Properties.Resources.MainGroupName,
                               Properties.Resources.GeneralCommandSubGroupName)
         {

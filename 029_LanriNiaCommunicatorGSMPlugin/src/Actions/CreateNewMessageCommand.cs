@@ -20,10 +20,10 @@ namespace LanriNia.Communicator.GSMPlugin.Actions
         public const string CreateNewMessageOptionName = "NewMessageOption";
 
         public CreateNewMessageCommand() :
-            base(CommandID, GSMPlugin.Properties.Resources.CreateNewMessageCommandName,
-                            GSMPlugin.Properties.Resources.CreateNewMessageCommandDescription,
-                            GSMPlugin.Properties.Resources.MainGroupName,
-                            GSMPlugin.Properties.Resources.GeneralCommandSubGroupName)
+            base(CommandID, Properties.Resources.CreateNewMessageCommandName,
+                            Properties.Resources.CreateNewMessageCommandDescription,
+                            Properties.Resources.MainGroupName,
+                            Properties.Resources.GeneralCommandSubGroupName)
         {
             // Lets the user pick the option in a dialog when setting up the button.
             HasDialog = true;

@@ -18,8 +18,8 @@ namespace LanriNia.Communicator.GSMPlugin.Actions
         public const string CommandID = "{CD6EC3F4-B510-48f2-877B-365FFAAFD859}";
 
         public HangupCommand() :
-            base(CommandID, GSMPlugin.Properties.Resources.HangupCommandName,
-                            GSMPlugin.Properties.Resources.HangupCommandDescription,
+            base(CommandID, Properties.Resources.HangupCommandName,
+                            Properties.Resources.HangupCommandDescription,
                             Properties.Resources.DialMainCommandGroupName,
                             Properties.Resources.DialMainCommandSubGroupName) 
         {

@@ -16,10 +16,10 @@ namespace LanriNia.Communicator.GSMPlugin.Actions
         public const string CommandID = "{03C4F07D-5037-46bc-A84B-7B97A1EAB272}";
 
         public NewMessageTextFromTextStorageCommand()
-            : base(CommandID, GSMPlugin.Properties.Resources.NewMessageTextFromTextStorageCommandName,
-                 GSMPlugin.Properties.Resources.NewMessageTextFromTextStorageCommandDescription,
-                 GSMPlugin.Properties.Resources.MainGroupName,
-                 GSMPlugin.Properties.Resources.NewMessageCommandSubGroup)
+            : base(CommandID, Properties.Resources.NewMessageTextFromTextStorageCommandName,
+                 Properties.Resources.NewMessageTextFromTextStorageCommandDescription,
+                 Properties.Resources.MainGroupName,
+                 Properties.Resources.NewMessageCommandSubGroup)
         {
         }
 

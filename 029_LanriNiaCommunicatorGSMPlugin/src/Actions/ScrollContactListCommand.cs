@@ -21,8 +21,8 @@ namespace LanriNia.Communicator.GSMPlugin.Actions
         public const string ScrollDirectionPropertyName = "ScrollDirection";
         
         public ScrollContactListCommand() :
-            base(CommandID, GSMPlugin.Properties.Resources.ScrollContactListCommandName,
-                            GSMPlugin.Properties.Resources.ScrollContactListCommandDescription,
+            base(CommandID, Properties.Resources.ScrollContactListCommandName,
+                            Properties.Resources.ScrollContactListCommandDescription,
                             Properties.Resources.MainGroupName,
                             Properties.Resources.ContactCommandsSubGroupName) 
         {

@@ -32,9 +32,9 @@ namespace LanriNia.Communicator.GSMPlugin.Actions
         {
             // When the property is missing the direction falls back to down, matching the default
             // shown in the dialog and in GetDetails.
-            int vertScrollDir = (int)GetPropertyValue(properties, ScrollDirectionPropertyName, (int)ScrollDirection.ScrollDirectionDown);
+            int vertScrollDir = (int)GetPropertyValue(properties, ScrollDirectionPropertyName, (int)ScrollDirection.Down);
 
-            if (vertScrollDir == (int)ScrollDirection.ScrollDirectionDown) // Down
+            if (vertScrollDir == (int)ScrollDirection.Down) // Down
             {
                 Document.TextMessageHandler.ScrollNewMessageTextDown();
             }
@@ -54,7 +54,7 @@ namespace LanriNia.Communicator.GSMPlugin.Actions
             {
                 // A failure reading the stored value is reported, and the dialog still opens with
                 // its own initial direction.
-                dialog.ScrollDirection = (ScrollDirection)GetPropertyValue(properties, ScrollDirectionPropertyName, (int)ScrollDirection.ScrollDirectionDown);
+                dialog.ScrollDirection = (ScrollDirection)GetPropertyValue(properties, ScrollDirectionPropertyName, (int)ScrollDirection.Down);
             }
             catch (Exception exception)
             {
@@ -79,13 +79,13 @@ namespace LanriNia.Communicator.GSMPlugin.Actions
 
         public override string GetDetails(List<IProperty> properties)
         {
-            ScrollDirection vertScrollDir = (ScrollDirection)GetPropertyValue(properties, ScrollDirectionPropertyName, (int)ScrollDirection.ScrollDirectionDown);
+            ScrollDirection vertScrollDir = (ScrollDirection)GetPropertyValue(properties, ScrollDirectionPropertyName, (int)ScrollDirection.Down);
 
             switch (vertScrollDir)
             {
-                case ScrollDirection.ScrollDirectionDown:
+                case ScrollDirection.Down:
                     return Resources.ScrollDirectionDown;
-                case ScrollDirection.ScrollDirectionUp:
+                case ScrollDirection.Up:
                     return Resources.ScrollDirectionUp;
                 // A stored value outside the enum gives an empty description, although Execute
                 // treats it as up.

@@ -32,7 +32,7 @@ namespace LanriNia.Communicator.GSMPlugin.Actions
         {
             // A missing property falls back to down, the same default used by the dialog and
             // GetDetails.
-            int vertScrollDir = (int)GetPropertyValue(properties, ScrollDirectionPropertyName, (int)ScrollDirection.ScrollDirectionDown);
+            int vertScrollDir = (int)GetPropertyValue(properties, ScrollDirectionPropertyName, (int)ScrollDirection.Down);
 
             // Compared against the literal 1 rather than the enum, so this relies on
             // ScrollDirectionDown having the value 1; any other value scrolls up.
@@ -56,7 +56,7 @@ namespace LanriNia.Communicator.GSMPlugin.Actions
             {
                 // A failure reading the stored value is reported, and the dialog still opens with
                 // its own initial direction.
-                dialog.ScrollDirection = (ScrollDirection)GetPropertyValue(properties, ScrollDirectionPropertyName, (int)ScrollDirection.ScrollDirectionDown);
+                dialog.ScrollDirection = (ScrollDirection)GetPropertyValue(properties, ScrollDirectionPropertyName, (int)ScrollDirection.Down);
             }
             catch (Exception exception)
             {
@@ -81,13 +81,13 @@ namespace LanriNia.Communicator.GSMPlugin.Actions
 
         public override string GetDetails(List<IProperty> properties)
         {
-            ScrollDirection vertScrollDir = (ScrollDirection)GetPropertyValue(properties, ScrollDirectionPropertyName, (int)ScrollDirection.ScrollDirectionDown);
+            ScrollDirection vertScrollDir = (ScrollDirection)GetPropertyValue(properties, ScrollDirectionPropertyName, (int)ScrollDirection.Down);
 
             switch (vertScrollDir)
             {
-                case ScrollDirection.ScrollDirectionDown:
+                case ScrollDirection.Down:
                     return Resources.ScrollDirectionDown;
-                case ScrollDirection.ScrollDirectionUp:
+                case ScrollDirection.Up:
                     return Resources.ScrollDirectionUp;
                 // A stored value outside the enum gives an empty description, although Execute
                 // treats it as up.

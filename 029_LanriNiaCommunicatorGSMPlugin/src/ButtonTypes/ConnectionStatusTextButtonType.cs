@@ -63,7 +63,7 @@ namespace LanriNia.Communicator.GSMPlugin.ButtonTypes
             // States with no case here keep the previous text.
             switch (newState)
             {
-                case GSMApplicationStateType.NotConfigured:
+                case GSMApplicationStateType.Configure:
                     {
                         _statusText = Resources.ApplicationStateConfigureBT;
                         break;
@@ -90,7 +90,7 @@ namespace LanriNia.Communicator.GSMPlugin.ButtonTypes
                     } 
                 case GSMApplicationStateType.Connected:
                     {
-                        // The Connected, HFP-only, Connecting, DisconnectedPaired and Reconnecting
+                        // The Connected, HFP-only, Connecting, DisconnectedPaired and ConnectionLost
                         // texts take the current device name as a format argument, read when the
                         // event arrives.
                         _statusText = string.Format(
@@ -98,7 +98,7 @@ namespace LanriNia.Communicator.GSMPlugin.ButtonTypes
                             Document.CurrentDeviceName);
                         break;
                     } 
-                case GSMApplicationStateType.ConnectedHfpOnly:
+                case GSMApplicationStateType.ConnectHfpOnly:
                     {
                         _statusText = string.Format(
                             Resources.ApplicationStateConnectedHfpOnlyBT,
@@ -124,17 +124,15 @@ namespace LanriNia.Communicator.GSMPlugin.ButtonTypes
                             Document.CurrentDeviceName);
                         break;
                     }
-                case GSMApplicationStateType.Reconnecting:
+                case GSMApplicationStateType.ConnectionLost:
                     {
-                        // Reconnecting reuses the Connecting text.
+                        // ConnectionLost (reconnecting) reuses the Connecting text.
                         _statusText = string.Format(
                             Resources.ApplicationStateConnectingBT,
                             Document.CurrentDeviceName);
                         break;
                     }
-                // NotInitialized and Uninitialized both show the same not-initialised text.
                 case GSMApplicationStateType.NotInitialized:
-                case GSMApplicationStateType.Uninitialized:
                     {
                         _statusText = Resources.ApplicationStateNotInitializedBT;
                         break;
@@ -163,11 +161,11 @@ namespace LanriNia.Communicator.GSMPlugin.ButtonTypes
                     }
                     else
                     {
-                        // Only NotConfigured and Active change the text here; other application
+                        // Only Configure and Active change the text here; other application
                         // states keep the last text, often one set by a device state event.
                         switch (newState)
                         {
-                            case GSMApplicationStateType.NotConfigured:
+                            case GSMApplicationStateType.Configure:
                                 {
                                     _statusText = string.Format(Resources.GSMInactive);
                                     break;
@@ -205,9 +203,9 @@ namespace LanriNia.Communicator.GSMPlugin.ButtonTypes
         {
             switch (newState)
             {
-                // Initialized changes the text only while the application is Connected or
+                // Idle changes the text only while the application is Connected or
                 // ConnectedHfpOnly; otherwise the previous text stays.
-                case GSMDeviceStateType.Initialized:
+                case GSMDeviceStateType.Idle:
                     {
                         if (Document.GsmApplication.ApplicationState == GSMApplicationStateType.Connected)
                         {
@@ -215,7 +213,7 @@ namespace LanriNia.Communicator.GSMPlugin.ButtonTypes
                                 Resources.ApplicationStateConnectedBT,
                                 Document.CurrentDeviceName);
                         }
-                        else if (Document.GsmApplication.ApplicationState == GSMApplicationStateType.ConnectedHfpOnly)
+                        else if (Document.GsmApplication.ApplicationState == GSMApplicationStateType.ConnectHfpOnly)
                         {
                             _statusText = string.Format(
                                 Resources.ApplicationStateConnectedHfpOnlyBT,
@@ -281,28 +279,28 @@ namespace LanriNia.Communicator.GSMPlugin.ButtonTypes
                     {
                         switch (newState)
                         {
-                            case GSMDeviceStateType.Closed:
+                            case GSMDeviceStateType.PortNotOpened:
                                 {
                                     // The port-related texts are formatted with the COM port
                                     // currently in use, not with the saved setting.
                                     _statusText = string.Format(Resources.PortNotOpened, Document.CurrentComPort);
                                     break;
                                 }
-                            case GSMDeviceStateType.OpenedNotInitialized:
+                            case GSMDeviceStateType.PortOpened:
                                 {
                                     _statusText = string.Format(
                                         Resources.PortOpened, Document.CurrentComPort
                                         );
                                     break;
                                 }
-                            case GSMDeviceStateType.Found:
+                            case GSMDeviceStateType.FoundButUninitialized:
                                 {
                                     _statusText = string.Format(
                                         Resources.FoundButUninitialized, Document.CurrentDeviceName
                                         );
                                     break;
                                 }
-                            case GSMDeviceStateType.Initialized:
+                            case GSMDeviceStateType.Idle:
                                 {
                                     _statusText = string.Format(
                                         Resources.Idle, Document.CurrentDeviceName

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using LanriNia.Communicator.GSMContracts;
 using LanriNia.Communicator.PluginBase;
 using VSCommunicatorLib;
 

@@ -543,7 +543,7 @@ namespace LanriNia.Communicator.GSMPlugin.Forms
         {
             // SettingsDialog may be null. The click then does nothing.
             if (Device.Instance.SettingsDialog != null)
-                Device.Instance.SettingsDialog.ShowDialogForFeature(Feature.BlueTooth, Handle);
+                Device.Instance.SettingsDialog.ShowDialogForFeature(Feature.Bluetooth, Handle);
         }
 
         private void TcSoundSettingsButtonClick(object sender, EventArgs e)

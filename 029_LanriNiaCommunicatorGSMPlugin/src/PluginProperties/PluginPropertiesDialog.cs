@@ -20,6 +20,15 @@ namespace LanriNia.Communicator.GSMPlugin.PluginProperties
         private const string HideGsmReadUnreadStatus = "{28F6E603-7A0D-4032-825A-C2B88CB715A6}";
         private const string DisplayAsTextRadioButtonChecked = "{A01FCD4B-6F58-4e06-8EB3-C8E5F3AA3E4E}";
 
+        // The chosen colours (Win32 values), whether a value was loaded, and whether "no colour"
+        // (-1) was saved.
+        private int _bgColor;
+        private bool _bgcolorSet;
+        private bool _bgcolorNoValue;
+        private int _foreColor;
+        private bool _foreColorSet;
+        private bool _foregroundColorNoValue;
+
         /// <summary>
         /// PluginPropertiesDialog Constructor.
         /// </summary>

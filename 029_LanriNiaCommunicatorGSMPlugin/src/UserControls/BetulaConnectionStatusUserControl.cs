@@ -41,33 +41,29 @@ namespace LanriNia.Communicator.GSMPlugin.UserControls
         {
             switch (applicationState)
             {
-                case GSMApplicationStateType.DISCONNECTED_PAIRED:
+                case GSMApplicationStateType.DisconnectedPaired:
                     UpdateGuiDisconnectedPaired();
                     break;
-                case GSMApplicationStateType.DISCONNECTED_NOT_PAIRED:
+                case GSMApplicationStateType.DisconnectedNotPaired:
                     UpdateGuiDisconnectedNotPaired();
                     break;
-                case GSMApplicationStateType.CONNECTED:
+                case GSMApplicationStateType.Connected:
                     UpdateGuiConnected();
                     break;
-                case GSMApplicationStateType.CONNECTED_HFPONLY:
+                case GSMApplicationStateType.ConnectHfpOnly:
                     UpdateGuiConnectedHfpOnly();
                     break;
-                case GSMApplicationStateType.RECONNECTING:
+                case GSMApplicationStateType.ConnectionLost:
                     UpdateGuiConnectionLost();
                     break;
-                case GSMApplicationStateType.DEACTIVATED:
+                case GSMApplicationStateType.Deactivated:
                     UpdateGuiDeactivated();
                     break;
                 //ignore states that shouldn't happen.
                 //Not Uinitialized isn't valid since you cannot have any functionality enabled before all initialization functions have been run.
-                case GSMApplicationStateType.NOT_UNINITIALIZED:
+                case GSMApplicationStateType.NotInitialized:
                     // Leaves the panel exactly as it was, with no label or button changes.
                     break;
-                //The NOT_DISCONNECTED state indicates the gsmapplication has not subscribed to the propercorrect events from the PhoneLib and therefore it is invalid 
-                case GSMApplicationStateType.NOT_DISCONNECTED:
-                    UpdateGuiDeactivated();
-                break;
 
             }
         }

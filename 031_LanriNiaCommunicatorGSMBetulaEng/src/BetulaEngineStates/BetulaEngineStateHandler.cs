@@ -52,19 +52,19 @@ namespace LanriNia.Communicator.GSM.BetulaEngine.BetulaEngineStates
 			switch( connectionStateEventArgs.State )
 			{
 				case ConnectionState.Initializing:
-					_application.ChangeApplicationState( GSMApplicationStateType.EngineInitializing );
+					_application.ChangeApplicationState( GSMApplicationStateType.Initializing );
 					break;
 				case ConnectionState.Pairing:
 					_application.ChangeApplicationState( GSMApplicationStateType.Pairing );
 					break;
 				case ConnectionState.Searching:
-					_application.ChangeApplicationState( GSMApplicationStateType.SearchingForDevice );
+					_application.ChangeApplicationState( GSMApplicationStateType.Searching );
 					break;
 				case ConnectionState.Connected:
 					_application.ChangeApplicationState( GSMApplicationStateType.Connected );
 					break;
 				case ConnectionState.ConnectedHfpOnly:
-					_application.ChangeApplicationState( GSMApplicationStateType.ConnectedHfpOnly );
+					_application.ChangeApplicationState( GSMApplicationStateType.ConnectHfpOnly );
 					break;
 				case ConnectionState.Disconnected:
 					UpdateApplicationStateDisconnected();
@@ -76,7 +76,7 @@ namespace LanriNia.Communicator.GSM.BetulaEngine.BetulaEngineStates
 		{
 			_application.UpdateSignalQualityChangedHandler( 0 );
 			// A drop that was not intended, with a paired device, goes to ConnectionLost to retry.
-			// Any other drop goes to Disconnected, or to NotConnected when no device remains
+			// Any other drop goes to DisconnectedPaired, or to DisconnectedNotPaired when no device remains
 			// paired.
 			if( _gsmProvider.PairedDevicesCount > 0 && _application.DisconnectedOnPurpose == false )
 			{
@@ -87,7 +87,7 @@ namespace LanriNia.Communicator.GSM.BetulaEngine.BetulaEngineStates
 			if( _application.UnpairAfterDisconnect == true && _gsmProvider.PairedDevicesCount > 0 )
 			{
 				// Unpairing comes before the count check below, so a completed unpair leads to
-				// NotConnected.
+				// DisconnectedNotPaired.
 				_gsmProvider.ForgetAllPairedDevices();
 			}
 
@@ -96,11 +96,11 @@ namespace LanriNia.Communicator.GSM.BetulaEngine.BetulaEngineStates
 
 			if( _gsmProvider.PairedDevicesCount > 0 )
 			{
-				_application.ChangeApplicationState( GSMApplicationStateType.Disconnected );
+				_application.ChangeApplicationState( GSMApplicationStateType.DisconnectedPaired );
 			}
 			else
 			{
-				_application.ChangeApplicationState( GSMApplicationStateType.NotConnected );
+				_application.ChangeApplicationState( GSMApplicationStateType.DisconnectedNotPaired );
 			}
 		}
 

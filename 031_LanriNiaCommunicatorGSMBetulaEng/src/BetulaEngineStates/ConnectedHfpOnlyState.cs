@@ -24,7 +24,7 @@ namespace LanriNia.Communicator.GSM.BetulaEngine.BetulaEngineStates
 
 		internal override GSMApplicationStateType GsmApplicationStateType
 		{
-			get { return GSMApplicationStateType.ConnectedHfpOnly; }
+			get { return GSMApplicationStateType.ConnectHfpOnly; }
 		}
 
 		#endregion

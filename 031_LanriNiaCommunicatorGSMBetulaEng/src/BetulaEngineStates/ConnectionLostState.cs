@@ -172,7 +172,7 @@ namespace LanriNia.Communicator.GSM.BetulaEngine.BetulaEngineStates
 			_taskExecutor.Stop();
 			Application.DisconnectedOnPurpose = true;
 			// last attempt for showing disconnection screen anyway, It might show the disconnection screen late, but showing disconnection screen is better than having stuck in disconnection lost state.
-			Application.ChangeApplicationState( GSMApplicationStateType.Disconnected );
+			Application.ChangeApplicationState( GSMApplicationStateType.DisconnectedPaired );
 		}
 
 		#endregion

@@ -19,7 +19,7 @@ namespace LanriNia.Communicator.GSM.BetulaEngine.BetulaEngineStates
 
 		internal override GSMApplicationStateType GsmApplicationStateType
 		{
-			get { return GSMApplicationStateType.EngineInitializing; }
+			get { return GSMApplicationStateType.Initializing; }
 		}
 
 		#endregion

@@ -20,7 +20,7 @@ namespace LanriNia.Communicator.GSM.BetulaEngine.BetulaEngineStates
 
 		internal override GSMApplicationStateType GsmApplicationStateType
 		{
-			get { return GSMApplicationStateType.SearchingForDevice; }
+			get { return GSMApplicationStateType.Searching; }
 		}
 
 		#endregion

@@ -2,7 +2,6 @@ namespace BetulaWrapperLib {
     /// <summary>
     /// These values cross COM, so they must stay equal to the wrapper library's numbering.
     /// </summary>
-    [System.Runtime.InteropServices.TypeIdentifierAttribute("B901DB93-3046-4CCC-A80A-C6F29458298D", "BetulaWrapperLib.HfpConStatus")]
     public enum HfpConStatus {
         
         DISCONNECTED = 1,
@@ -14,7 +13,6 @@ namespace BetulaWrapperLib {
         DISCONNECTEDWAITINGTOCONNECT = 4,
     }
     
-    [System.Runtime.InteropServices.TypeIdentifierAttribute("B901DB93-3046-4CCC-A80A-C6F29458298D", "BetulaWrapperLib.BetulaHfpStatus")]
     public enum BetulaHfpStatus {
         
         AVAILABLE = 1,
@@ -22,7 +20,6 @@ namespace BetulaWrapperLib {
         UNAVAILABLE = 2,
     }
     
-    [System.Runtime.InteropServices.TypeIdentifierAttribute("B901DB93-3046-4CCC-A80A-C6F29458298D", "BetulaWrapperLib.BetulaControlState")]
     public enum BetulaControlState {
         
         INITIALIZING = 1,
@@ -34,7 +31,6 @@ namespace BetulaWrapperLib {
         PAIRING = 4,
     }
     
-    [System.Runtime.InteropServices.TypeIdentifierAttribute("B901DB93-3046-4CCC-A80A-C6F29458298D", "BetulaWrapperLib.BetulaCallState")]
     public enum BetulaCallState {
         
         ACTIVE = 1,
@@ -52,7 +48,6 @@ namespace BetulaWrapperLib {
     /// This enum starts at 0, unlike the others, so the default value of an unset field is
     /// MAPDISCONNECTED.
     /// </summary>
-    [System.Runtime.InteropServices.TypeIdentifierAttribute("B901DB93-3046-4CCC-A80A-C6F29458298D", "BetulaWrapperLib.MapConStatus")]
     public enum MapConStatus {
         
         MAPDISCONNECTED = 0,

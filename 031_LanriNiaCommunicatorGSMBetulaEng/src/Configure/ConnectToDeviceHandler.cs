@@ -114,12 +114,12 @@ namespace LanriNia.Communicator.GSM.BetulaEngine.Configure
 
         public string GetConectionStatusText()
         {
-            if (_betulaApplication.ApplicationState == GSMContracts.GSMApplicationStateType.PairedAndConnected)
+            if (_betulaApplication.ApplicationState == GSMContracts.GSMApplicationStateType.Connected)
             {
                 return string.Format(Resources.ConnectedToDevice, _betulaApplication.GetPairedDeviceName());
             }
 
-            if (_betulaApplication.ApplicationState == GSMContracts.GSMApplicationStateType.PairedAndConnectedHfpOnly)
+            if (_betulaApplication.ApplicationState == GSMContracts.GSMApplicationStateType.ConnectHfpOnly)
             {
                 return string.Format(Resources.ConnectedToDeviceHfpOnly, _betulaApplication.GetPairedDeviceName());
             }

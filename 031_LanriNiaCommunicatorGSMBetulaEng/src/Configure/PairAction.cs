@@ -23,22 +23,22 @@ namespace LanriNia.Communicator.GSM.BetulaEngine.Configure
         {
             switch (_pairingResultType)
             {
-                case PairingCompleteResultType.Success:
+                case PairingCompleteResultType.Ok:
                     return Properties.Resources.PairingCompleted;
                 case PairingCompleteResultType.Rejected:
                     return Properties.Resources.PairingRejected;
-                case PairingCompleteResultType.Unknown:
+                case PairingCompleteResultType.UnknownErr:
                     return Properties.Resources.PairingUnknownError;
                 // NoTahiBoxesFound is shown as the generic text for no devices found.
-                case PairingCompleteResultType.NoTahiBoxesFound:
+                case PairingCompleteResultType.NotFound:
                     return Properties.Resources.DevicesNotFound;
-                case PairingCompleteResultType.DeviceMightBeBusyOrBadConnection:
+                case PairingCompleteResultType.NoResponse:
                     return Properties.Resources.PairingFaildDeviceNoResponse;
-                case PairingCompleteResultType.Cancel:
+                case PairingCompleteResultType.Canceled:
                     return Properties.Resources.PairingCanceledByUser;
-                case PairingCompleteResultType.AlreadyConnectingToDevice:
+                case PairingCompleteResultType.Busy:
                     return Properties.Resources.PairingFailedBusy;
-                case PairingCompleteResultType.AuthenticationError:
+                case PairingCompleteResultType.AuthFail:
                     return Properties.Resources.PairingFailedAuthFailed;
                 default:
                     return Properties.Resources.PairingUnknownError;
@@ -78,27 +78,27 @@ namespace LanriNia.Communicator.GSM.BetulaEngine.Configure
             PairingProgressEventType pairingProgressEventType = (PairingProgressEventType)eventArgs.Value;
             switch (pairingProgressEventType)
             {
-                case PairingProgressEventType.PairingStart:
+                case PairingProgressEventType.ProgrRequesting:
                     ConnectToDeviceHandler.UpdateProgress(Properties.Resources.PairingStarted);
                     break;
 
-                case PairingProgressEventType.WaitingForAuthenticationProcess:
+                case PairingProgressEventType.ProgAuthent:
                     ConnectToDeviceHandler.UpdateProgress(Properties.Resources.WaitingForAuthentication);
                     break;
 
-                case PairingProgressEventType.PairingProcess:
+                case PairingProgressEventType.ProgWaitKeys:
                     ConnectToDeviceHandler.UpdateProgress(Properties.Resources.Pairing);
                     break;
 
-                case PairingProgressEventType.TobiiCommunicatorPaired:
+                case PairingProgressEventType.ProgStoring:
                     ConnectToDeviceHandler.UpdateProgress(Properties.Resources.Pairing);
                     break;
 
-                case PairingProgressEventType.PairingCancel:
+                case PairingProgressEventType.ProgCanceling:
                     ConnectToDeviceHandler.UpdateProgress(Properties.Resources.CancelingPairing);
                     break;
 
-                case PairingProgressEventType.Paired:
+                case PairingProgressEventType.ProgQueryService:
                     ConnectToDeviceHandler.UpdateProgress(Properties.Resources.Pairing);
                     break;
 
@@ -147,7 +147,7 @@ namespace LanriNia.Communicator.GSM.BetulaEngine.Configure
         {
             Finished = true;
             _pairingResultType = (PairingCompleteResultType) eventArgs.Value;
-            _pairingResult = (_pairingResultType == PairingCompleteResultType.Success);
+            _pairingResult = (_pairingResultType == PairingCompleteResultType.Ok);
         }
   
     }

@@ -9,7 +9,6 @@ using LanriNia.Communicator.GSM.BetulaEngine.Utilities;
 using LanriNia.Communicator.GSMContracts;
 using LanriNia.Communicator.Utilities;
 using DialDirection = LanriNia.Communicator.GSMContracts.DialDirection;
-using SmsMessageStore = LanriNia.Communicator.GSMContracts.SmsMessageStore;
 
 namespace LanriNia.Communicator.GSM.BetulaEngine.GsmProvider
 {
@@ -130,7 +129,7 @@ namespace LanriNia.Communicator.GSM.BetulaEngine.GsmProvider
             {
                 case BetulaCallState.NO_CALLS:
                     {
-                        CallStatusChanged(this, new CallStatusEventArgs(DialState.Free, DialDirection.None, number));
+                        CallStatusChanged(this, new CallStatusEventArgs(DialState.Available, DialDirection.NoActiveCall, number));
                         break;
                     }
                 // The CALLING state deliberately raises no event, so listeners keep whatever call
@@ -141,17 +140,17 @@ namespace LanriNia.Communicator.GSM.BetulaEngine.GsmProvider
                     }
                 case BetulaCallState.DIALING:
                     {
-                        CallStatusChanged(this, new CallStatusEventArgs(DialState.InTransition, DialDirection.Outgoing, number));
+                        CallStatusChanged(this, new CallStatusEventArgs(DialState.Initializing, DialDirection.OutBound, number));
                         break;
                     }
                 case BetulaCallState.INCOMING:
                     {
-                        CallStatusChanged(this, new CallStatusEventArgs(DialState.InTransition, DialDirection.Incoming, number));
+                        CallStatusChanged(this, new CallStatusEventArgs(DialState.Initializing, DialDirection.InBound, number));
                         break;
                     }
                 case BetulaCallState.ACTIVE:
                     {
-                        CallStatusChanged(this, new CallStatusEventArgs(DialState.Active, DialDirection.Both, number));
+                        CallStatusChanged(this, new CallStatusEventArgs(DialState.InProgress, DialDirection.Unknown, number));
                         break;
                     }
             }
@@ -343,7 +342,7 @@ namespace LanriNia.Communicator.GSM.BetulaEngine.GsmProvider
             // Results that are not valid devices, or that support no profile, are dropped and
             // never reach listeners. A device that is kept defaults to HFP and is upgraded only
             // when it reports both HFP and MAP.
-            if (searchAbleDevice.IsValideDevice && searchAbleDevice.SupportedProfile != ProfileSupport.None)
+            if (searchAbleDevice.IsValideDevice && searchAbleDevice.SupportedProfile != ProfileSupport.UNKNOWN)
             {
                 PhoneProfileSupport deviceSupported = PhoneProfileSupport.Hfp;
                 if (searchAbleDevice.SupportedProfile == ProfileSupport.HFPandMAP)
@@ -363,9 +362,9 @@ namespace LanriNia.Communicator.GSM.BetulaEngine.GsmProvider
         private void HfpStatusHandler()
         {
             // A single HFP status notification raises both events, so call availability and signal
-            // strength always reach listeners together. Availability maps to Free only when the
-            // HFP state is AVAILABLE; every other state reports Blocked.
-            var callingAvailable = CallingIsAvailable ? Communicator.GSMContracts.DialState.Free : Communicator.GSMContracts.DialState.Blocked;
+            // strength always reach listeners together. Availability maps to Available only when the
+            // HFP state is AVAILABLE; every other state reports Unavailable.
+            var callingAvailable = CallingIsAvailable ? Communicator.GSMContracts.DialState.Available : Communicator.GSMContracts.DialState.Unavailable;
             CallAvailabilityChanged(this, new CallAvailabilityEventArgs(callingAvailable));
             SignalQualityChanged(this, new SignalQualityChangedEventArgs(SignalStrength));
         }
@@ -424,7 +423,7 @@ namespace LanriNia.Communicator.GSM.BetulaEngine.GsmProvider
         {
             // Only a change to the communicator voice device reroutes call audio; changes to other
             // sound types are ignored here.
-            if (selectedOutputDeviceChangedEventArgs.ChangedSoundType == SoundType.CommunicatorVoice)
+            if (selectedOutputDeviceChangedEventArgs.ChangedSoundType == SoundType.CallsSound)
             {
                 // The engine expects the device id wrapped in braces. For example, an id of abc
                 // becomes {abc}.
@@ -435,7 +434,7 @@ namespace LanriNia.Communicator.GSM.BetulaEngine.GsmProvider
         private void SetCallsSoundDevice()
         {
             var callsSoundDevice =
-                AudioHandlerSingleton.Instance.SelectedOutputDeviceManager.GetOutputDevice(SoundType.CommunicatorVoice);
+                AudioHandlerSingleton.Instance.SelectedOutputDeviceManager.GetOutputDevice(SoundType.CallsSound);
             _betula.AudioHandler.SetOutputDevice("{" + callsSoundDevice.SystemDeviceId + "}");
         }
     }

@@ -33,10 +33,10 @@ namespace LanriNia.Communicator.GSM.BetulaEngine.Utilities
                 case GSMApplicationStateType.Connected:
                     return new ConnectedState(application, gsmProvider);
 
-                case GSMApplicationStateType.ConnectedHfpOnly:
+                case GSMApplicationStateType.ConnectHfpOnly:
                     return new ConnectedHfpOnlyState(application, gsmProvider);
 
-                case GSMApplicationStateType.SearchForDevice:
+                case GSMApplicationStateType.Searching:
                     return new SearchForDeviceState(application, gsmProvider);
 
                 case GSMApplicationStateType.Pairing:

@@ -32,7 +32,15 @@ namespace LanriNia.Communicator.GSM.BetulaEngine.Utilities
         {
             // The buffer holds 255 characters, so longer short paths do not fit.
             var sb = new StringBuilder(255);
-            GetShortPathName(path, sb, sb.Capacity);
+            try
+            {
+                GetShortPathName(path, sb, sb.Capacity);
+            }
+            catch (EntryPointNotFoundException)
+            {
+                // No short (8.3) names where kernel32 is not: the path is its own short form.
+                return path;
+            }
             return sb.ToString();
         }
     }

@@ -73,5 +73,10 @@ namespace LanriNia.Communicator.PluginBase
         /// The licence changed (the Chat plug-in reacts to it). Follows the last number of eNotify.
         /// </summary>
         LicenseChanged = SelectedPageSetsChanged + 6,
+
+        /// <summary>
+        /// The host's timer interval changed (the E-mail plug-in reacts to it). Follows LicenseChanged.
+        /// </summary>
+        ChangeTimerInterval,
     }
 }

@@ -21,7 +21,6 @@ using LanriNia.Communicator.PluginUtilities.Compatibility;
 using LanriNia.Communicator.PluginUtilities.Displays;
 using LanriNia.Communicator.EmailEngine.MailStore;
 using LanriNia.Communicator.Utilities;
-using LanriNia.Communicator.EmailEngine.Cryptography;
 
 namespace LanriNia.Communicator.Email {
     /// <summary>
@@ -274,7 +273,7 @@ namespace LanriNia.Communicator.Email {
             {
                 // The first attempt opens the existing store, or creates one if none exists.
                 // forceCreation stays false so existing mail is not discarded.
-                this._messageRepository = new MessageRepository(createIfNotFound: true, forceCreation: false);
+                this._messageRepository = new MessageRepository();
             }
             catch (CorruptedMailstoreException)
             {
@@ -286,12 +285,12 @@ namespace LanriNia.Communicator.Email {
                             VsMsgBoxType.vsMsgBoxOk,
                             VsMsgBoxIcon.vsIconInformation);
 
-                MetricsManager.LogDatabaseCorrupted();
+                Utilities.MetricsManager.LogDatabaseCorrupted();
 
                 // forceCreation true makes the constructor build a new store in place of the
                 // corrupted one. Exceptions other than CorruptedMailstoreException are not caught
                 // here and propagate to UserLoggedIn.
-                this._messageRepository = new MessageRepository(createIfNotFound: true, forceCreation: true);
+                this._messageRepository = new MessageRepository(repair: true);
             }
         }
 
@@ -312,7 +311,7 @@ namespace LanriNia.Communicator.Email {
             // _messageRepository. It uses the same settings object as the mail service and reads
             // old messages as UTF-8. forceCreation is false, so an existing store is opened rather
             // than replaced.
-            var messageImporter = new EasyMailImporter(new MessageRepository(createIfNotFound: true, forceCreation: false),
+            var messageImporter = new EasyMailImporter(new MessageRepository(),
               folderMapping, _mailServiceSettings, "UTF-8");
 
             messageImporter.ImportStarted += MessageImporterImportStarted;
@@ -452,7 +451,7 @@ namespace LanriNia.Communicator.Email {
         public override void Notify(int notifyID, string extraInformation) {
             // The integer is cast to NotifyConstants. Identifiers with no case below are ignored.
             switch ((NotifyConstants)notifyID) {
-                case NotifyConstants.HaveSkype6ContactsUpdateEvent:
+                case NotifyConstants.ContactChange:
                     // A contacts update only invalidates the cached contacts; they are rebuilt
                     // when next needed.
                     _emailExecutor.ContactsDocument.Contacts.Invalidate();
@@ -1097,7 +1096,7 @@ namespace LanriNia.Communicator.Email {
                         converter.AddCommandWithParameter(
                             "{2D20AD3B-8A23-462b-8064-DAD67905A279}",
                             "ScrollDirection",
-                            ((int)VerticalScrollDirection.Down).ToString());
+                            ((int)PluginUtilities.Forms.ScrollDirection.Down).ToString());
                     }
                     return true;
                 }
@@ -1106,24 +1105,24 @@ namespace LanriNia.Communicator.Email {
                         converter.AddCommandWithParameter(
                             "{2D20AD3B-8A23-462b-8064-DAD67905A279}",
                             "ScrollDirection",
-                            ((int)VerticalScrollDirection.Up).ToString());
+                            ((int)PluginUtilities.Forms.ScrollDirection.Up).ToString());
                     }
                     return true;
                 }
                 else if (String.Compare(command, "Email.SelectInbox", true) == 0) {
                     // Folder selection is converted for every source, not only version-4 commands.
-                    // The folder is passed as the EmailFolderType integer.
+                    // The folder is passed as the FOLDER_TYPES integer, which SelectEmailFolderCommand reads.
                     converter.AddCommandWithParameter(
                         "{D2DFCD85-FD7D-4d69-BA11-49FDFBB136F2}",
                         "Folder",
-                        ((int)EmailFolderType.Inbox).ToString());
+                        ((int)EmailEngine.FOLDER_TYPES.FT_INBOX).ToString());
                     return true;
                 }
                 else if (String.Compare(command, "Email.SelectOutbox", true) == 0) {
                     converter.AddCommandWithParameter(
                         "{D2DFCD85-FD7D-4d69-BA11-49FDFBB136F2}",
                         "Folder",
-                        ((int)EmailFolderType.Outbox).ToString());
+                        ((int)EmailEngine.FOLDER_TYPES.FT_OUTBOX).ToString());
                     return true;
                 }
                 else if (String.Compare(command, "Email.SelectDrafts", true) == 0) {
@@ -1131,7 +1130,7 @@ namespace LanriNia.Communicator.Email {
                     converter.AddCommandWithParameter(
                         "{D2DFCD85-FD7D-4d69-BA11-49FDFBB136F2}",
                         "Folder",
-                        ((int)EmailFolderType.Drafts).ToString());
+                        ((int)EmailEngine.FOLDER_TYPES.FT_DRAFTS).ToString());
                     return true;
                 }
                 else if (String.Compare(command, "Email.SelectSentItems", true) == 0) {
@@ -1139,7 +1138,7 @@ namespace LanriNia.Communicator.Email {
                     converter.AddCommandWithParameter(
                         "{D2DFCD85-FD7D-4d69-BA11-49FDFBB136F2}",
                         "Folder",
-                        ((int)EmailFolderType.SentItems).ToString());
+                        ((int)EmailEngine.FOLDER_TYPES.FT_SENT).ToString());
                     return true;
                 }
                 else if (String.Compare(command, "Email.SelectDeletedItems", true) == 0) {
@@ -1147,7 +1146,7 @@ namespace LanriNia.Communicator.Email {
                     converter.AddCommandWithParameter(
                         "{D2DFCD85-FD7D-4d69-BA11-49FDFBB136F2}",
                         "Folder",
-                        ((int)EmailFolderType.DeletedItems).ToString());
+                        ((int)EmailEngine.FOLDER_TYPES.FT_DELETED).ToString());
                     return true;
                 }
                 else if (String.Compare(command, "Email.SelectMessage", true) == 0) {
@@ -1160,7 +1159,7 @@ namespace LanriNia.Communicator.Email {
                     if (converter.Source == CommandConverterSource.vsScriptConvFromVersion4Command) {
                         converter.AddCommandWithParameter("{68F16CA5-0EA6-47a8-9D4F-42E4A6921A56}",
                             "ScrollDirection",
-                            ((int)VerticalScrollDirection.Down).ToString());
+                            ((int)PluginUtilities.Forms.ScrollDirection.Down).ToString());
                     }
                     return true;
                 }
@@ -1168,7 +1167,7 @@ namespace LanriNia.Communicator.Email {
                     if (converter.Source == CommandConverterSource.vsScriptConvFromVersion4Command) {
                         converter.AddCommandWithParameter("{68F16CA5-0EA6-47a8-9D4F-42E4A6921A56}",
                             "ScrollDirection",
-                            ((int)VerticalScrollDirection.Up).ToString());
+                            ((int)PluginUtilities.Forms.ScrollDirection.Up).ToString());
                     }
                     return true;
                 }
@@ -1177,7 +1176,7 @@ namespace LanriNia.Communicator.Email {
                         converter.AddCommandWithParameter(
                             "{0070A29C-75A4-4773-9045-BC98ED3EADB8}",
                             "ScrollDirection",
-                            ((int)VerticalScrollDirection.Down).ToString());
+                            ((int)PluginUtilities.Forms.ScrollDirection.Down).ToString());
                     }
                     return true;
                 }
@@ -1186,7 +1185,7 @@ namespace LanriNia.Communicator.Email {
                         converter.AddCommandWithParameter(
                             "{0070A29C-75A4-4773-9045-BC98ED3EADB8}",
                             "ScrollDirection",
-                            ((int)VerticalScrollDirection.Up).ToString());
+                            ((int)PluginUtilities.Forms.ScrollDirection.Up).ToString());
                     }
                     return true;
                 }
@@ -1195,7 +1194,7 @@ namespace LanriNia.Communicator.Email {
                         converter.AddCommandWithParameter(
                             "{971E0873-82BC-4875-A5C6-A1E4D4369B16}",
                             "NewMessageOption",
-                            ((int)NewMessageAction.NewMessage).ToString());
+                            ((int)EmailDocument.CreateNewMessageOption.CreateNewMessageAsBlank).ToString());
                     }
                     return true;
                 }
@@ -1204,7 +1203,7 @@ namespace LanriNia.Communicator.Email {
                         converter.AddCommandWithParameter(
                             "{971E0873-82BC-4875-A5C6-A1E4D4369B16}",
                             "NewMessageOption",
-                            ((int)NewMessageAction.Forward).ToString());
+                            ((int)EmailDocument.CreateNewMessageOption.CreateNewMessageAsForward).ToString());
                     }
                     return true;
                 }
@@ -1213,7 +1212,7 @@ namespace LanriNia.Communicator.Email {
                         converter.AddCommandWithParameter(
                             "{971E0873-82BC-4875-A5C6-A1E4D4369B16}",
                             "NewMessageOption",
-                            ((int)NewMessageAction.Reply).ToString());
+                            ((int)EmailDocument.CreateNewMessageOption.CreateNewMessageAsReply).ToString());
                     }
                     return true;
                 }
@@ -1222,7 +1221,7 @@ namespace LanriNia.Communicator.Email {
                         converter.AddCommandWithParameter(
                             "{971E0873-82BC-4875-A5C6-A1E4D4369B16}",
                             "NewMessageOption",
-                            ((int)NewMessageAction.ReplyAll).ToString());
+                            ((int)EmailDocument.CreateNewMessageOption.CreateNewMessageAsReplyAll).ToString());
                     }
                     return true;
                 }
@@ -1231,7 +1230,7 @@ namespace LanriNia.Communicator.Email {
                         converter.AddCommandWithParameter(
                             "{971E0873-82BC-4875-A5C6-A1E4D4369B16}",
                             "NewMessageOption",
-                            ((int)NewMessageAction.FromDrafts).ToString());
+                            ((int)EmailDocument.CreateNewMessageOption.CreateNewMessageFromDrafts).ToString());
                     }
                     return true;
                 }
@@ -1240,7 +1239,7 @@ namespace LanriNia.Communicator.Email {
                         converter.AddCommandWithParameter(
                             "{971E0873-82BC-4875-A5C6-A1E4D4369B16}",
                             "NewMessageOption",
-                            ((int)NewMessageAction.FromSent).ToString());
+                            ((int)EmailDocument.CreateNewMessageOption.CreateNewMessageFromSent).ToString());
                     }
                     return true;
                 }
@@ -1252,7 +1251,7 @@ namespace LanriNia.Communicator.Email {
                         converter.AddCommandWithParameter(
                             "{10CA241D-C5C9-4f41-BF4D-99CF5E632CDF}",
                             "RecipientType",
-                            ((int)MailRecipientType.BlindCarbonCopy).ToString());
+                            ((int)EmailEngine.RECIPIENT_TYPE.RT_BCC).ToString());
                     }
                     return true;
                 }
@@ -1261,7 +1260,7 @@ namespace LanriNia.Communicator.Email {
                         converter.AddCommandWithParameter(
                             "{10CA241D-C5C9-4f41-BF4D-99CF5E632CDF}",
                             "RecipientType",
-                            ((int)MailRecipientType.BlindCarbonCopy).ToString());
+                            ((int)EmailEngine.RECIPIENT_TYPE.RT_BCC).ToString());
                     }
                     return true;
                 }
@@ -1270,7 +1269,7 @@ namespace LanriNia.Communicator.Email {
                         converter.AddCommandWithParameter(
                             "{10CA241D-C5C9-4f41-BF4D-99CF5E632CDF}",
                             "RecipientType",
-                            ((int)MailRecipientType.CarbonCopy).ToString());
+                            ((int)EmailEngine.RECIPIENT_TYPE.RT_CC).ToString());
                     }
                     return true;
                 }
@@ -1279,7 +1278,7 @@ namespace LanriNia.Communicator.Email {
                         converter.AddCommandWithParameter(
                             "{10CA241D-C5C9-4f41-BF4D-99CF5E632CDF}",
                             "RecipientType",
-                            ((int)MailRecipientType.CarbonCopy).ToString());
+                            ((int)EmailEngine.RECIPIENT_TYPE.RT_CC).ToString());
                     }
                     return true;
                 }
@@ -1288,7 +1287,7 @@ namespace LanriNia.Communicator.Email {
                         converter.AddCommandWithParameter(
                             "{10CA241D-C5C9-4f41-BF4D-99CF5E632CDF}",
                             "RecipientType",
-                            ((int)MailRecipientType.To).ToString());
+                            ((int)EmailEngine.RECIPIENT_TYPE.RT_NORMAL).ToString());
                     }
                     return true;
                 }
@@ -1297,7 +1296,7 @@ namespace LanriNia.Communicator.Email {
                         converter.AddCommandWithParameter(
                             "{10CA241D-C5C9-4f41-BF4D-99CF5E632CDF}",
                             "RecipientType",
-                            ((int)MailRecipientType.To).ToString());
+                            ((int)EmailEngine.RECIPIENT_TYPE.RT_NORMAL).ToString());
                     }
                     return true;
                 }
@@ -1309,7 +1308,7 @@ namespace LanriNia.Communicator.Email {
                         converter.AddCommandWithParameter(
                             "{60440346-96A9-4083-8C91-4940B54FF105}",
                             "Action",
-                            ((int)MailRecipientsRemovalType.AllBlindCarbonCopies).ToString());
+                            ((int)RemoveRecipientCommand.Action.ClearBCC).ToString());
                     }
                     return true;
                 }
@@ -1318,7 +1317,7 @@ namespace LanriNia.Communicator.Email {
                         converter.AddCommandWithParameter(
                             "{60440346-96A9-4083-8C91-4940B54FF105}",
                             "Action",
-                            ((int)MailRecipientsRemovalType.AllCarbonCopies).ToString());
+                            ((int)RemoveRecipientCommand.Action.ClearCC).ToString());
                     }
                     return true;
                 }
@@ -1327,7 +1326,7 @@ namespace LanriNia.Communicator.Email {
                         converter.AddCommandWithParameter(
                             "{60440346-96A9-4083-8C91-4940B54FF105}",
                             "Action",
-                            ((int)MailRecipientsRemovalType.MostRecentBlindCarbonCopy).ToString());
+                            ((int)RemoveRecipientCommand.Action.RemoveLastBCC).ToString());
                     }
                     return true;
                 }
@@ -1336,7 +1335,7 @@ namespace LanriNia.Communicator.Email {
                         converter.AddCommandWithParameter(
                             "{60440346-96A9-4083-8C91-4940B54FF105}",
                             "Action",
-                            ((int)MailRecipientsRemovalType.MostRecentCarbonCopy).ToString());
+                            ((int)RemoveRecipientCommand.Action.RemoveLastCC).ToString());
                     }
                     return true;
                 }
@@ -1345,7 +1344,7 @@ namespace LanriNia.Communicator.Email {
                         converter.AddCommandWithParameter(
                             "{60440346-96A9-4083-8C91-4940B54FF105}",
                             "Action",
-                            ((int)MailRecipientsRemovalType.MostRecent).ToString());
+                            ((int)RemoveRecipientCommand.Action.RemoveLastReceiver).ToString());
                     }
                     return true;
                 }
@@ -1354,7 +1353,7 @@ namespace LanriNia.Communicator.Email {
                         converter.AddCommandWithParameter(
                             "{60440346-96A9-4083-8C91-4940B54FF105}",
                             "Action",
-                            ((int)MailRecipientsRemovalType.All).ToString());
+                            ((int)RemoveRecipientCommand.Action.ClearReceivers).ToString());
                     }
                     return true;
                 }
@@ -1438,7 +1437,7 @@ namespace LanriNia.Communicator.Email {
                         converter.AddCommandWithParameter(
                             "{B55CB52A-78B2-4a56-8285-A537B95B5C92}",
                             "ScrollDirection",
-                            ((int)HorizontalScrollDirection.Right).ToString());
+                            ((int)PluginUtilities.Forms.ScrollDirection.Right).ToString());
                     }
                     return true;
                 }
@@ -1447,7 +1446,7 @@ namespace LanriNia.Communicator.Email {
                         converter.AddCommandWithParameter(
                             "{B55CB52A-78B2-4a56-8285-A537B95B5C92}",
                             "ScrollDirection",
-                            ((int)HorizontalScrollDirection.Left).ToString());
+                            ((int)PluginUtilities.Forms.ScrollDirection.Left).ToString());
                     }
                     return true;
                 }
@@ -1456,7 +1455,7 @@ namespace LanriNia.Communicator.Email {
                         converter.AddCommandWithParameter(
                             "{2F212060-905D-4f70-9A2C-A2A288409C17}",
                             "ScrollDirection",
-                            ((int)HorizontalScrollDirection.Right).ToString());
+                            ((int)PluginUtilities.Forms.ScrollDirection.Right).ToString());
                     }
                     return true;
                 }
@@ -1465,7 +1464,7 @@ namespace LanriNia.Communicator.Email {
                         converter.AddCommandWithParameter(
                             "{2F212060-905D-4f70-9A2C-A2A288409C17}",
                             "ScrollDirection",
-                            ((int)HorizontalScrollDirection.Left).ToString());
+                            ((int)PluginUtilities.Forms.ScrollDirection.Left).ToString());
                     }
                     return true;
                 }
@@ -1528,13 +1527,13 @@ namespace LanriNia.Communicator.Email {
                 }
                 else if (String.Compare(command, "Email.ScrollNewMessageBodyDown", true) == 0) {
                     if (converter.Source == CommandConverterSource.vsScriptConvFromVersion4Command) {
-                        converter.AddCommandWithParameter("{43793C27-54BD-4662-9CE3-643D551ADF0E}", "ScrollDirection", ((int)VerticalScrollDirection.Down).ToString());
+                        converter.AddCommandWithParameter("{43793C27-54BD-4662-9CE3-643D551ADF0E}", "ScrollDirection", ((int)PluginUtilities.Forms.ScrollDirection.Down).ToString());
                     }
                     return true;
                 }
                 else if (String.Compare(command, "Email.ScrollNewMessageBodyUp", true) == 0) {
                     if (converter.Source == CommandConverterSource.vsScriptConvFromVersion4Command) {
-                        converter.AddCommandWithParameter("{43793C27-54BD-4662-9CE3-643D551ADF0E}", "ScrollDirection", ((int)VerticalScrollDirection.Up).ToString());
+                        converter.AddCommandWithParameter("{43793C27-54BD-4662-9CE3-643D551ADF0E}", "ScrollDirection", ((int)PluginUtilities.Forms.ScrollDirection.Up).ToString());
                     }
                     return true;
                 }

@@ -2,7 +2,6 @@ using System;
 using LanriNia.Communicator.Email.Engine;
 using LanriNia.Communicator.Email.Properties;
 using LanriNia.Communicator.PluginBase;
-using LanriNia.Communicator.PluginBase.ScriptObjects;
 
 namespace LanriNia.Communicator.Email
 {

@@ -39,7 +39,7 @@ namespace LanriNia.Communicator.Email.Actions
 
             // The recipient type is stored as an int property and defaults to To when no property
             // is set.
-            var rt = GetPropertyValue(properties, AddRecipientCommand.RecipientTypeName, (int)EE.RECIPIENT_TYPE.RECIPIENT_TYPE_TO);
+            var rt = GetPropertyValue(properties, AddRecipientCommand.RecipientTypeName, (int)EE.RECIPIENT_TYPE.RT_NORMAL);
 
             // A value of -1 means no contact list entry button was pressed, which sends execution
             // down the typed text path.
@@ -104,7 +104,7 @@ namespace LanriNia.Communicator.Email.Actions
             frm.DialogText = this.Name;
 
             // set the dialog values
-            frm.RecipientType = (EE.RECIPIENT_TYPE)GetPropertyValue(properties, AddRecipientCommand.RecipientTypeName, (int)EE.RECIPIENT_TYPE.RECIPIENT_TYPE_TO);
+            frm.RecipientType = (EE.RECIPIENT_TYPE)GetPropertyValue(properties, AddRecipientCommand.RecipientTypeName, (int)EE.RECIPIENT_TYPE.RT_NORMAL);
 
             // display the dialog
             DialogResult dr = frm.ShowDialog();
@@ -130,15 +130,15 @@ namespace LanriNia.Communicator.Email.Actions
         /// </summary>
         public override string GetDetails(List<IProperty> properties)
         {
-            var pv = this.GetPropertyValue(properties, AddRecipientCommand.RecipientTypeName, (int)EE.RECIPIENT_TYPE.RECIPIENT_TYPE_TO);
+            var pv = this.GetPropertyValue(properties, AddRecipientCommand.RecipientTypeName, (int)EE.RECIPIENT_TYPE.RT_NORMAL);
 
             switch ((EE.RECIPIENT_TYPE)pv)
             {
-                case EE.RECIPIENT_TYPE.RECIPIENT_TYPE_TO:
+                case EE.RECIPIENT_TYPE.RT_NORMAL:
                     return Resources.RecipientNormal;
-                case EE.RECIPIENT_TYPE.RECIPIENT_TYPE_CC:
+                case EE.RECIPIENT_TYPE.RT_CC:
                     return Resources.RecipientCC;
-                case EE.RECIPIENT_TYPE.RECIPIENT_TYPE_BCC:
+                case EE.RECIPIENT_TYPE.RT_BCC:
                     return Resources.RecipientBCC;
                 default:
                     return string.Empty;

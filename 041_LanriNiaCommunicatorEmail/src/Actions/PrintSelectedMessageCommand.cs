@@ -55,7 +55,7 @@ namespace LanriNia.Communicator.Email.Actions
                 StringBuilder sb = new StringBuilder();
                 string dataBody = this.Document.CurrentSelectedMessage.BodyText;
                 string sender = GetFriendlySenderName();
-                String receiver = this.Document.CurrentSelectedMessage.RecipientsToString(RECIPIENT_TYPE.TO, this.Document.GetFriendlyRecipientName);
+                String receiver = this.Document.CurrentSelectedMessage.RecipientsToString(RECIPIENT_TYPE.RT_NORMAL, this.Document.GetFriendlyRecipientName);
                 String date;
                 String subject = this.Document.CurrentSelectedMessage.Subject;
                 DateTime retDate;

@@ -51,22 +51,22 @@ namespace LanriNia.Communicator.Email.Actions
                     Document.CurrentNewMessage.ClearRecipients();
                     break;
                 case Action.ClearReceivers:
-                    Document.CurrentNewMessage.ClearRecipients(RECIPIENT_TYPE.TO);
+                    Document.CurrentNewMessage.ClearRecipients(RECIPIENT_TYPE.RT_NORMAL);
                     break;
                 case Action.RemoveLastReceiver:
-                    Document.CurrentNewMessage.RemoveLastRecipient(RECIPIENT_TYPE.TO);
+                    Document.CurrentNewMessage.RemoveLastRecipient(RECIPIENT_TYPE.RT_NORMAL);
                     break;
                 case Action.ClearCC:
-                    Document.CurrentNewMessage.ClearRecipients(RECIPIENT_TYPE.CC);
+                    Document.CurrentNewMessage.ClearRecipients(RECIPIENT_TYPE.RT_CC);
                     break;
                 case Action.RemoveLastCC:
-                    Document.CurrentNewMessage.RemoveLastRecipient(RECIPIENT_TYPE.CC);
+                    Document.CurrentNewMessage.RemoveLastRecipient(RECIPIENT_TYPE.RT_CC);
                     break;
                 case Action.ClearBCC:
-                    Document.CurrentNewMessage.ClearRecipients(RECIPIENT_TYPE.BCC);
+                    Document.CurrentNewMessage.ClearRecipients(RECIPIENT_TYPE.RT_BCC);
                     break;
                 case Action.RemoveLastBCC:
-                    Document.CurrentNewMessage.RemoveLastRecipient(RECIPIENT_TYPE.BCC);
+                    Document.CurrentNewMessage.RemoveLastRecipient(RECIPIENT_TYPE.RT_BCC);
                     break;
                 // An unknown stored value also clears every recipient type, so Execute never does
                 // nothing.

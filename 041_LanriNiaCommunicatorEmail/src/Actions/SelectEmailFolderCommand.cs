@@ -27,12 +27,12 @@ namespace LanriNia.Communicator.Email.Actions
 			HasDialog = true;
 			
 			ConnectedButtonTypeIDs = new List<string>();
-			ConnectedButtonTypeIDs.Add(EmailDocument.CurrentFolderButtonTypeID);
+			ConnectedButtonTypeIDs.Add(ButtonTypes.FolderSizeButtonType.ButtonTypeID);
 		}
 
 		public override void Execute(List<IProperty> properties)
 		{
-			FOLDER_TYPES folder = (FOLDER_TYPES)GetPropertyValue(properties, FolderPropertyName, (int)FOLDER_TYPES.FOLDER_INBOX);
+			FOLDER_TYPES folder = (FOLDER_TYPES)GetPropertyValue(properties, FolderPropertyName, (int)FOLDER_TYPES.FT_INBOX);
 
 			Document.SelectFolder(folder);
 		}
@@ -41,7 +41,7 @@ namespace LanriNia.Communicator.Email.Actions
 		{
 			SelectEmailFolderDialog dialog = new SelectEmailFolderDialog();
 			dialog.DialogText = Name;
-			dialog.Folder = (FOLDER_TYPES)GetPropertyValue(properties, FolderPropertyName, (int)FOLDER_TYPES.FOLDER_INBOX);
+			dialog.Folder = (FOLDER_TYPES)GetPropertyValue(properties, FolderPropertyName, (int)FOLDER_TYPES.FT_INBOX);
 			if (dialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
 			{
 				// The folder is saved as the enum's integer; Execute and GetDetails cast it back,
@@ -55,19 +55,19 @@ namespace LanriNia.Communicator.Email.Actions
 
 		public override string GetDetails(List<IProperty> properties)
 		{
-			FOLDER_TYPES folder = (FOLDER_TYPES)GetPropertyValue(properties, FolderPropertyName, (int)FOLDER_TYPES.FOLDER_INBOX);
+			FOLDER_TYPES folder = (FOLDER_TYPES)GetPropertyValue(properties, FolderPropertyName, (int)FOLDER_TYPES.FT_INBOX);
 			// Folder values outside these five give empty details text.
 			switch (folder)
 			{
-				case FOLDER_TYPES.FOLDER_INBOX:
+				case FOLDER_TYPES.FT_INBOX:
 					return Resources.FOLDER_INBOX;
-				case FOLDER_TYPES.FOLDER_OUTBOX:
+				case FOLDER_TYPES.FT_OUTBOX:
 					return Resources.FOLDER_OUTBOX;
-				case FOLDER_TYPES.FOLDER_SENT:
+				case FOLDER_TYPES.FT_SENT:
 					return Resources.FOLDER_SENT;
-				case FOLDER_TYPES.FOLDER_DRAFTS:
+				case FOLDER_TYPES.FT_DRAFTS:
 					return Resources.FOLDER_DRAFTS;
-				case FOLDER_TYPES.FOLDER_DELETED:
+				case FOLDER_TYPES.FT_DELETED:
 					return Resources.FOLDER_DELETED;
 				default:
 					return string.Empty;

@@ -23,17 +23,17 @@ namespace LanriNia.Communicator.Email.Actions
 			Resources.EmailFolderCommandSubGroupName)
 		{
 			ConnectedButtonTypeIDs = new List<string>();
-			ConnectedButtonTypeIDs.Add(EmailDocument.EmailListButtonTypeID);
-			ConnectedButtonTypeIDs.Add(EmailDocument.FromButtonTypeID);
-			ConnectedButtonTypeIDs.Add(EmailDocument.DateButtonTypeID);
-			ConnectedButtonTypeIDs.Add(EmailDocument.SubjectButtonTypeID);
-			ConnectedButtonTypeIDs.Add(EmailDocument.DateAndSubjectButtonTypeID);
-			ConnectedButtonTypeIDs.Add(EmailDocument.FromAndSubjectButtonTypeID);
-			ConnectedButtonTypeIDs.Add(EmailDocument.BodyButtonTypeID);
-			ConnectedButtonTypeIDs.Add(EmailDocument.FromAndBodyButtonTypeID);
-			ConnectedButtonTypeIDs.Add(EmailDocument.AttachmentButtonTypeID);
-			ConnectedButtonTypeIDs.Add(EmailDocument.ToButtonTypeID);
-			ConnectedButtonTypeIDs.Add(EmailDocument.ExpandedMessageBodyButtonTypeID);
+			ConnectedButtonTypeIDs.Add(ButtonTypes.EmailFolder.EmailFolderMessageButtonType.ButtonTypeID);
+			ConnectedButtonTypeIDs.Add(ButtonTypes.EmailFolder.EmailFolderSenderButtonType.ButtonTypeID);
+			ConnectedButtonTypeIDs.Add(ButtonTypes.EmailFolder.EmailFolderReceivedDateButtonType.ButtonTypeID);
+			ConnectedButtonTypeIDs.Add(ButtonTypes.EmailFolder.EmailFolderSubjectButtonType.ButtonTypeID);
+			ConnectedButtonTypeIDs.Add(ButtonTypes.EmailFolder.EmailFolderSentDateButtonType.ButtonTypeID);
+			ConnectedButtonTypeIDs.Add(ButtonTypes.EmailFolder.EmailFolderSenderPictureButtonType.ButtonTypeID);
+			ConnectedButtonTypeIDs.Add(ButtonTypes.EmailFolder.EmailFolderBackgroundButtonType.ButtonTypeID);
+			ConnectedButtonTypeIDs.Add(ButtonTypes.EmailFolder.EmailFolderStatusButtonType.ButtonTypeID);
+			ConnectedButtonTypeIDs.Add(ButtonTypes.EmailFolder.EmailFolderAttachmentButtonType.ButtonTypeID);
+			ConnectedButtonTypeIDs.Add(ButtonTypes.EmailFolder.EmailFolderReceiversButtonType.ButtonTypeID);
+			ConnectedButtonTypeIDs.Add(ButtonTypes.EmailFolder.EmailFolderReceiverPictureButtonType.ButtonTypeID);
 
 			ButtonOnlyCommand = true;
 		}

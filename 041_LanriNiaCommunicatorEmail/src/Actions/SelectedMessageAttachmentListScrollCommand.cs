@@ -29,7 +29,7 @@ namespace LanriNia.Communicator.Email.Actions
 
 		public override void Execute(List<IProperty> properties)
 		{
-			string buttonTypeID = EmailDocument.SelectedMessageAttachmentListButtonTypeID;
+			string buttonTypeID = ButtonTypes.SelectedMessage.SelectedMessageAttachmentListButtonType.ButtonTypeID;
 
 			// The highest list index is zero-based, so adding one gives the count of attachment
 			// buttons on the page; a page with indexes 0 to 3 scrolls by 4.

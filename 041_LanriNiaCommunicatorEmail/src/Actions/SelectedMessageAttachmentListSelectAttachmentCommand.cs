@@ -24,7 +24,7 @@ namespace LanriNia.Communicator.Email.Actions
 			Resources.SelectedMessageCommandSubGroupName)
 		{
 			ConnectedButtonTypeIDs = new List<string>();
-			ConnectedButtonTypeIDs.Add(EmailDocument.SelectedMessageAttachmentListButtonTypeID);
+			ConnectedButtonTypeIDs.Add(ButtonTypes.SelectedMessage.SelectedMessageAttachmentListButtonType.ButtonTypeID);
 			ButtonOnlyCommand = true;
 		}
 
@@ -37,7 +37,7 @@ namespace LanriNia.Communicator.Email.Actions
 			{
 				// Presses on other button types are ignored, so the list index is always an
 				// attachment index.
-				if (buttonClicked.ButtonType.ButtonTypeID.Equals(EmailDocument.SelectedMessageAttachmentListButtonTypeID))
+				if (buttonClicked.ButtonType.ButtonTypeID.Equals(ButtonTypes.SelectedMessage.SelectedMessageAttachmentListButtonType.ButtonTypeID))
 				{
 					Document.SelectAttachment(buttonClicked.ButtonType.ListIndex);
 				}

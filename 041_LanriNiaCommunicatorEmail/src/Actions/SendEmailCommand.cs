@@ -68,7 +68,7 @@ namespace LanriNia.Communicator.Email.Actions
 				{
 					name = contact.Name;
 				}
-				Document.CurrentNewMessage.AddRecipient(name, receiver, RECIPIENT_TYPE.recipTypeResolved);
+				Document.CurrentNewMessage.AddRecipient(name, receiver, RECIPIENT_TYPE.RT_NORMAL);
 			}
 			else
 			{
@@ -77,7 +77,7 @@ namespace LanriNia.Communicator.Email.Actions
 				contact = Document.ContactsDocument.Contacts.GetContactByName(receiver);
 				if (contact != null)
 				{
-					Document.CurrentNewMessage.AddRecipient("", receiver, RECIPIENT_TYPE.recipTypeResolved);
+					Document.CurrentNewMessage.AddRecipient("", receiver, RECIPIENT_TYPE.RT_NORMAL);
 				}
 			}
 			Document.MoveNewMessageToOutbox();

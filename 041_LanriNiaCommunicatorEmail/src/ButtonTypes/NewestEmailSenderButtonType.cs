@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using LanriNia.Communicator.Email.Engine;
-using LanriNia.Communicator.Email.Loading;
 using LanriNia.Communicator.Email.Utilities;
 using LanriNia.Communicator.EmailEngine;
 using LanriNia.Communicator.PluginBase;
@@ -43,7 +42,7 @@ namespace LanriNia.Communicator.Email.ButtonTypes
                 DisplayButton button = Plugin.DisplayDocument.Display.GetButtonFromID(buttonID);
                 // Index 0 is taken as the newest message; an empty inbox gives null and the text
                 // is cleared.
-                SelectedMessage message = Document.Folders.GetMessage(EmailEngine.FOLDER_TYPES.inbox, 0);
+                var message = Document.Folders.GetMessage(EmailEngine.FOLDER_TYPES.FT_INBOX, 0);
                 if (message != null) button.TextObject.Text = message.From;
                 else
                 {

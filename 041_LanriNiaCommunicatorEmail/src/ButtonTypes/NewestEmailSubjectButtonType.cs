@@ -43,7 +43,7 @@ namespace LanriNia.Communicator.Email.ButtonTypes
                 DisplayButton button = Plugin.DisplayDocument.Display.GetButtonFromID(buttonID);
                 // Index 0 is taken as the newest message; an empty inbox gives null and the text
                 // is cleared.
-                SelectedMessage message = Document.Folders.GetMessage(EmailEngine.FOLDER_TYPES.inbox, 0);
+                var message = Document.Folders.GetMessage(EmailEngine.FOLDER_TYPES.FT_INBOX, 0);
                 if (message != null) button.TextObject.Text = message.Subject;
                 else
                 {

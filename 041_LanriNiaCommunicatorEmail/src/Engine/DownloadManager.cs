@@ -258,7 +258,7 @@ namespace LanriNia.Communicator.Email.Engine
 			// A single inbox failure throws and stops the rest of the receive. The flag is set
 			// only after a message has been stored.
 			if (!_folders.AddMessageToInbox(message))
-				throw new DownloadError(DownloadError.DL_ERROR_SOURCES.DL_ERROR_OTHER,1);
+				throw new DownloadError(DownloadError.DL_ERROR_SOURCES.ERR_POP3_MAILSTORE,1);
 			_newMessagesReceived = true;
 		}
 

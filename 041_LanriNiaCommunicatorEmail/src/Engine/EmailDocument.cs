@@ -259,7 +259,7 @@ namespace LanriNia.Communicator.Email.Engine
             _scrollincrementNewMessageText = 0;
             _selectedAttachmentIndex = 0;
 
-            _selectedFolder = FOLDER_TYPES.Inbox;
+            _selectedFolder = FOLDER_TYPES.FT_INBOX;
             _folders.SelectFolder(_selectedFolder);
 
             _initialized = true;
@@ -514,7 +514,7 @@ namespace LanriNia.Communicator.Email.Engine
                 {
                     _selectedMessage = _folders.GetMessage(_selectedFolder, index);
                     // Opening a message marks it as read.
-                    _folders.RemoveMessageStatus(_selectedFolder, _selectedMessage._index, MESSAGE_STATE.UNREAD);
+                    _folders.RemoveMessageStatus(_selectedFolder, _selectedMessage._index, MESSAGE_STATE.MS_UNREAD);
                 }
             }
 
@@ -848,7 +848,7 @@ namespace LanriNia.Communicator.Email.Engine
             {
                 // The folder type is set to Deleted before DeleteMessage is called, and the folder
                 // type appears to affect how that call handles the message.
-                _selectedMessageCopyFromDrafts._folderType = FOLDER_TYPES.Deleted;
+                _selectedMessageCopyFromDrafts._folderType = FOLDER_TYPES.FT_DELETED;
                 _folders.DeleteMessage(_selectedMessageCopyFromDrafts);
             }
         }
@@ -875,7 +875,7 @@ namespace LanriNia.Communicator.Email.Engine
             }
             // The outbox is counted before anything is sent so that UpAndDownLoadManagerEnded can
             // work out how many messages left it.
-            _messagesInOutboxBeforeSend = _folders.GetCount(FOLDER_TYPES.Outbox);
+            _messagesInOutboxBeforeSend = _folders.GetCount(FOLDER_TYPES.FT_OUTBOX);
 
             Settings.Default.HasRefusedDownloadInThisSession = false;
 
@@ -923,7 +923,7 @@ namespace LanriNia.Communicator.Email.Engine
         {
             _newMessageMonitor.ResetTimer();
 
-            if (_selectedFolder == FOLDER_TYPES.Inbox && _upAndDownLoadManager.NewMessagesWasReceived)
+            if (_selectedFolder == FOLDER_TYPES.FT_INBOX && _upAndDownLoadManager.NewMessagesWasReceived)
             {
                 _scrolloffsetSelectedFolder = 0;
                 _selectedMessage = new SelectedMessage();
@@ -932,7 +932,7 @@ namespace LanriNia.Communicator.Email.Engine
                 _selectedAttachmentIndex = 0;
                 _newUnhandledMessageRecieved = true;
             }
-            else if (_selectedFolder == FOLDER_TYPES.Outbox && _upAndDownLoadManager.NewMessagesWasSent)
+            else if (_selectedFolder == FOLDER_TYPES.FT_OUTBOX && _upAndDownLoadManager.NewMessagesWasSent)
             {
                 _scrolloffsetSelectedFolder = 0;
                 _selectedMessage = new SelectedMessage();
@@ -941,7 +941,7 @@ namespace LanriNia.Communicator.Email.Engine
                 _selectedAttachmentIndex = 0;
             }
 
-            int messagesInOutboxNow = _folders.GetCount(FOLDER_TYPES.Outbox);
+            int messagesInOutboxNow = _folders.GetCount(FOLDER_TYPES.FT_OUTBOX);
             // This assumes the outbox only shrinks during the run. If new messages are queued
             // while it runs, the count can come out negative.
             int messagesSent        = _messagesInOutboxBeforeSend - messagesInOutboxNow;
@@ -1053,7 +1053,7 @@ namespace LanriNia.Communicator.Email.Engine
             {
                 // This relies on the message just sent being at index 0 of Sent Items, that is, on
                 // that folder listing newest first.
-                string subject = _folders.GetMessage(FOLDER_TYPES.SentItems, 0).Subject;
+                string subject = _folders.GetMessage(FOLDER_TYPES.FT_SENT, 0).Subject;
                 // Long subjects are cut to 64 characters plus "..." so the popup text stays short.
                 // A null subject is passed to the format string as it is.
                 if (subject != null && subject.Length > _messageSentPopupMaxSubjectLength)
@@ -1064,7 +1064,7 @@ namespace LanriNia.Communicator.Email.Engine
                 string msgText = string.Format(
                     Resources.POSITIVE_SEND_RESULT_ONE, 
                     subject,
-                    _folders.GetMessage(FOLDER_TYPES.SentItems, 0).GetMainReceiverAddress());
+                    _folders.GetMessage(FOLDER_TYPES.FT_SENT, 0).GetMainReceiverAddress());
                     CommunicatorMessageBox.Show(Resources.PLUGIN_NAME, msgText);
             }
             else if(messagesSent > 1
@@ -1085,15 +1085,15 @@ namespace LanriNia.Communicator.Email.Engine
             {
                 string msgText = string.Format(
                     Resources.NEGATIVE_SEND_RESULT_ONE,
-                    _folders.GetMessage(FOLDER_TYPES.Outbox, 0).Subject,
-                    _folders.GetMessage(FOLDER_TYPES.Outbox, 0).GetMainReceiverAddress());
+                    _folders.GetMessage(FOLDER_TYPES.FT_OUTBOX, 0).Subject,
+                    _folders.GetMessage(FOLDER_TYPES.FT_OUTBOX, 0).GetMainReceiverAddress());
 
                 if (CommunicatorMessageBox.Show(
                     Resources.PLUGIN_NAME, msgText, VsMsgBoxType.YesNo, VsMsgBoxIcon.Question) == VsMsgBoxResult.No)
                 {
                     // Answering No discards the unsent message. Answering Yes leaves it in the
                     // outbox for the next send.
-                    SelectedMessage messageNotSent = _folders.GetMessage(FOLDER_TYPES.Outbox, 0);
+                    SelectedMessage messageNotSent = _folders.GetMessage(FOLDER_TYPES.FT_OUTBOX, 0);
                     _folders.DeleteMessage(messageNotSent);
                 }
             }
@@ -1110,7 +1110,7 @@ namespace LanriNia.Communicator.Email.Engine
                     // Go backwards from index of last message not sent
                     for(int i = messagesNotSent - 1; i >= 0; i--)
                     {
-                        SelectedMessage messageNotSent = _folders.GetMessage(FOLDER_TYPES.Outbox, i);
+                        SelectedMessage messageNotSent = _folders.GetMessage(FOLDER_TYPES.FT_OUTBOX, i);
                         _folders.DeleteMessage(messageNotSent);
                     }
                 }
@@ -1153,7 +1153,7 @@ namespace LanriNia.Communicator.Email.Engine
             // reset at once, without waiting for the Ended event.
             Session.Default.LastTimeCheckedForEmail = DateTime.Now;
 
-            if (_selectedFolder == FOLDER_TYPES.Inbox)
+            if (_selectedFolder == FOLDER_TYPES.FT_INBOX)
             {
                 _scrolloffsetSelectedFolder = 0;
                 _selectedMessage = new SelectedMessage();
@@ -1202,7 +1202,7 @@ namespace LanriNia.Communicator.Email.Engine
 
         public void ClearDeletedItems()
         {
-            _folders.PurgeFolder(FOLDER_TYPES.Deleted);
+            _folders.PurgeFolder(FOLDER_TYPES.FT_DELETED);
             _selectedMessage = new SelectedMessage();
 
             _scrollOffsetSelectedMessageAttachments = 0;
@@ -1254,7 +1254,7 @@ namespace LanriNia.Communicator.Email.Engine
             if (SelectedFolderCount > 0)
             {
                 // The unread flag is always cleared on item 0, whichever message ends up selected.
-                _folders.RemoveMessageStatus(_selectedFolder, 0, MESSAGE_STATE.UNREAD);
+                _folders.RemoveMessageStatus(_selectedFolder, 0, MESSAGE_STATE.MS_UNREAD);
                 int newSelectedMessageIndex = GetNewSelectedMessageIndex(oldSelectedMessageIndex);
                 _selectedMessage = _folders.GetMessage(_selectedFolder, newSelectedMessageIndex);
             }
@@ -1288,7 +1288,7 @@ namespace LanriNia.Communicator.Email.Engine
             if (containerToEdit == null)
             {
                 // When no contact matches, the text is used as both the name and the address.
-                _newMessage.AddRecipient(nameOrAddress, nameOrAddress, RECIPIENT_TYPE.TO);
+                _newMessage.AddRecipient(nameOrAddress, nameOrAddress, RECIPIENT_TYPE.RT_NORMAL);
             }
             else if (containerToEdit.IsGroup)
             {
@@ -1301,13 +1301,13 @@ namespace LanriNia.Communicator.Email.Engine
 
                     if (contactInGroupItem == null)
                     {
-                        _newMessage.AddRecipient(groupEmailAddress, groupEmailAddress, RECIPIENT_TYPE.TO);
+                        _newMessage.AddRecipient(groupEmailAddress, groupEmailAddress, RECIPIENT_TYPE.RT_NORMAL);
                     }
                 }
             }
             else
             {
-                _newMessage.AddRecipient(containerToEdit.Name, containerToEdit.EmailAddress, RECIPIENT_TYPE.TO);
+                _newMessage.AddRecipient(containerToEdit.Name, containerToEdit.EmailAddress, RECIPIENT_TYPE.RT_NORMAL);
             }
         }
 

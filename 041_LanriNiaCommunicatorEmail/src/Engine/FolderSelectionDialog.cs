@@ -43,17 +43,17 @@ namespace LanriNia.Communicator.Email.Engine {
             get {
                 switch (_folderToPurgeCombo.SelectedIndex) {
                     case 0:
-                        return LanriNia.Communicator.EmailEngine.FOLDER_TYPES.FOLDER_TYPE_INBOX;
+                        return LanriNia.Communicator.EmailEngine.FOLDER_TYPES.FT_INBOX;
                     case 1:
-                        return LanriNia.Communicator.EmailEngine.FOLDER_TYPES.FOLDER_TYPE_OUTBOX;
+                        return LanriNia.Communicator.EmailEngine.FOLDER_TYPES.FT_OUTBOX;
                     case 2:
-                        return LanriNia.Communicator.EmailEngine.FOLDER_TYPES.FOLDER_TYPE_SENT;
+                        return LanriNia.Communicator.EmailEngine.FOLDER_TYPES.FT_SENT;
                     case 3:
-                        return LanriNia.Communicator.EmailEngine.FOLDER_TYPES.FOLDER_TYPE_DELETED;
+                        return LanriNia.Communicator.EmailEngine.FOLDER_TYPES.FT_DELETED;
                     case 4:
-                        return LanriNia.Communicator.EmailEngine.FOLDER_TYPES.FOLDER_TYPE_DRAFTS;
+                        return LanriNia.Communicator.EmailEngine.FOLDER_TYPES.FT_DRAFTS;
                     default:
-                        return LanriNia.Communicator.EmailEngine.FOLDER_TYPES.FOLDER_TYPE_DELETED;
+                        return LanriNia.Communicator.EmailEngine.FOLDER_TYPES.FT_DELETED;
                 }
             }
         }

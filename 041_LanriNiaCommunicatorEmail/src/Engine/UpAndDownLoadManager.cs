@@ -4,7 +4,6 @@ using LanriNia.Communicator.EmailEngine.MailService;
 using LanriNia.Communicator.EmailEngine;
 using LanriNia.Communicator.EmailEngine.Utilities;
 using System.Threading;
-using LanriNia.Communicator.EmailEngine.Actions;
 using LanriNia.Communicator.Email.Properties;
 using LanriNia.Communicator.Audio;
 using LanriNia.Communicator.Utilities.DotNet;

@@ -209,13 +209,13 @@ namespace LanriNia.Communicator.Email.Engine
         private void UploadOneMessage()
         {
             //step 1
-            SelectedMessage selectedMessage = _folders.GetMessage(FOLDER_TYPES.FT_OUTBOX, (Int32)Folders.FOLDER_CONSTS.SELECT_FIRST);
+            SelectedMessage selectedMessage = _folders.GetMessage(FOLDER_TYPES.FT_OUTBOX, 0);
             if (selectedMessage.MessageObject == null)
-                throw new UploadError(UploadError.UL_ERROR_SOURCES.UL_ERROR_SOURCE_IN_OBJECT, 1);
+                throw new UploadError(UploadError.UL_ERROR_SOURCES.ERR_SMTP_MAILSTORE, 1);
             _mailService.SendMessage(selectedMessage.MessageObject);
             //step 2
             if (!_folders.OutBoxItemToSent(selectedMessage))
-                throw new UploadError(UploadError.UL_ERROR_SOURCES.UL_ERROR_SOURCE_IN_OBJECT, 3);
+                throw new UploadError(UploadError.UL_ERROR_SOURCES.ERR_SMTP_MAILSTORE, 3);
         }
 
         private void SetStep(UL_STEPS nStep)

@@ -14,7 +14,7 @@ namespace LanriNia.Communicator.Email.Forms {
     /// </summary>
     internal class AddRecipientDialog : CommandDialog {
         private System.Windows.Forms.ListView recipeintTypeList;
-        private EmailEngine.RECIPIENT_TYPE _typeToSet = EmailEngine.RECIPIENT_TYPE.RECIPIENT_TYPE_NORMAL;
+        private EmailEngine.RECIPIENT_TYPE _typeToSet = EmailEngine.RECIPIENT_TYPE.RT_NORMAL;
         /// <summary> 
         /// Required designer variable.
         /// </summary>
@@ -37,7 +37,7 @@ namespace LanriNia.Communicator.Email.Forms {
                 if (recipeintTypeList.SelectedItems.Count > 0) {
                     return (EmailEngine.RECIPIENT_TYPE) recipeintTypeList.SelectedItems[0].Tag;
                 } else {
-                    return EmailEngine.RECIPIENT_TYPE.RECIPIENT_TYPE_NORMAL;
+                    return EmailEngine.RECIPIENT_TYPE.RT_NORMAL;
                 }
             }
             set {
@@ -52,9 +52,9 @@ namespace LanriNia.Communicator.Email.Forms {
             recipeintTypeList.Items[1].Text = Resources.RecipientCC;
             recipeintTypeList.Items[2].Text = Resources.RecipientBCC;
 
-            recipeintTypeList.Items[0].Tag = EmailEngine.RECIPIENT_TYPE.RECIPIENT_TYPE_NORMAL;
-            recipeintTypeList.Items[1].Tag = EmailEngine.RECIPIENT_TYPE.RECIPIENT_TYPE_CC;
-            recipeintTypeList.Items[2].Tag = EmailEngine.RECIPIENT_TYPE.RECIPIENT_TYPE_BCC;
+            recipeintTypeList.Items[0].Tag = EmailEngine.RECIPIENT_TYPE.RT_NORMAL;
+            recipeintTypeList.Items[1].Tag = EmailEngine.RECIPIENT_TYPE.RT_CC;
+            recipeintTypeList.Items[2].Tag = EmailEngine.RECIPIENT_TYPE.RT_BCC;
 
             // MultiSelect is off, so at most the one item tagged with the stored type is selected,
             // and the getter can read SelectedItems[0].

@@ -57,7 +57,7 @@ namespace LanriNia.Communicator.Email.Forms
 				else
 				{
 					// With no selection the dialog reports the inbox rather than failing.
-					return LanriNia.Communicator.EmailEngine.FOLDER_TYPES.FOLDER_INBOX;
+					return LanriNia.Communicator.EmailEngine.FOLDER_TYPES.FT_INBOX;
 				}
 			}
 			set
@@ -95,11 +95,11 @@ namespace LanriNia.Communicator.Email.Forms
 			folderList.Items[2].Text = LanriNia.Communicator.Email.Properties.Resources.FOLDER_DELETED;
 			folderList.Items[3].Text = LanriNia.Communicator.Email.Properties.Resources.FOLDER_SENT;
 			folderList.Items[4].Text = LanriNia.Communicator.Email.Properties.Resources.FOLDER_DRAFTS;
-			folderList.Items[0].Tag = LanriNia.Communicator.EmailEngine.FOLDER_TYPES.FOLDER_INBOX;
-			folderList.Items[1].Tag = LanriNia.Communicator.EmailEngine.FOLDER_TYPES.FOLDER_OUTBOX;
-			folderList.Items[2].Tag = LanriNia.Communicator.EmailEngine.FOLDER_TYPES.FOLDER_DELETED;
-			folderList.Items[3].Tag = LanriNia.Communicator.EmailEngine.FOLDER_TYPES.FOLDER_SENT;
-			folderList.Items[4].Tag = LanriNia.Communicator.EmailEngine.FOLDER_TYPES.FOLDER_DRAFTS;
+			folderList.Items[0].Tag = LanriNia.Communicator.EmailEngine.FOLDER_TYPES.FT_INBOX;
+			folderList.Items[1].Tag = LanriNia.Communicator.EmailEngine.FOLDER_TYPES.FT_OUTBOX;
+			folderList.Items[2].Tag = LanriNia.Communicator.EmailEngine.FOLDER_TYPES.FT_DELETED;
+			folderList.Items[3].Tag = LanriNia.Communicator.EmailEngine.FOLDER_TYPES.FT_SENT;
+			folderList.Items[4].Tag = LanriNia.Communicator.EmailEngine.FOLDER_TYPES.FT_DRAFTS;
 		}
 
 		private void folderList_DoubleClick(System.Object sender, System.EventArgs e)

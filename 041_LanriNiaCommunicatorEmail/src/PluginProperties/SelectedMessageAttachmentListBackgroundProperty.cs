@@ -7,7 +7,7 @@ namespace LanriNia.Communicator.Email.PluginProperties
 	class SelectedMessageAttachmentListBackgroundProperty : PluginPropertyClass<EmailDocument>
 	{
 		public SelectedMessageAttachmentListBackgroundProperty()
-			: base(PluginPropertyID, PluginPropertyType.RGBColorForBackground, DefaultBackgroundColor)
+			: base(PluginPropertyID, PluginPropertyType.Color, DefaultBackgroundColor)
 		{ }
 
 		public const string PluginPropertyID = "{48422E49-8F91-4c04-8957-8AC6565A7A38}";

@@ -7,7 +7,7 @@ namespace LanriNia.Communicator.Email.PluginProperties
 	class SelectedMessageAttachmentListForegroundProperty : PluginPropertyClass<EmailDocument>
 	{
 		public SelectedMessageAttachmentListForegroundProperty()
-			: base(PluginPropertyID, PluginPropertyType.RGBColorForBackground,  DefaultColor)
+			: base(PluginPropertyID, PluginPropertyType.Color,  DefaultColor)
 		{ }
 
 		public const string PluginPropertyID = "{B3C65BD6-EE06-4fb5-A710-2FD1CE12256E}";

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using System.Text;
 
 using LanriNia.Communicator.Utilities;
-using LanriNia.Communicator.Utilities.Win32;
+using Win32 = LanriNia.Communicator.Utilities.Win32;
 
 using LanriNia.Communicator.Email.Properties;
 

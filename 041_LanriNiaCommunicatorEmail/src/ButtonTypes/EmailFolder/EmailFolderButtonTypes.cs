@@ -210,7 +210,7 @@ namespace LanriNia.Communicator.Email.ButtonTypes.EmailFolder
                 else
                 {                                        
                     // Shows a shortened preview of the plain body instead of the full text.
-                    string text = message.PlainBodyText.CutToLastWordOrFirstSentence();
+                    string text = Utils.CutToLastWordOrFirstSentence(message.PlainBodyText);
 
                     button.TextObject.Text = text;
                     // The cast throws if Unread holds a value that is not a bool; unread messages
@@ -252,7 +252,7 @@ namespace LanriNia.Communicator.Email.ButtonTypes.EmailFolder
                 }
                 else
                 {
-                    button.TextObject.Text = message.ReceivedDate.FormatDateToDisplay();
+                    button.TextObject.Text = Utils.FormatDateToDisplay(message.ReceivedDate);
                     button.TextFont.Bold = (bool)message.Unread;
                 }
             }
@@ -330,7 +330,7 @@ namespace LanriNia.Communicator.Email.ButtonTypes.EmailFolder
                 else
                 {
                     // Lists only the To recipients, each passed through the friendly-name lookup.
-                    button.TextObject.Text = message.RecipientsToString(RECIPIENT_TYPE.olTo, this.Document.GetFriendlyRecipientName);
+                    button.TextObject.Text = message.RecipientsToString(RECIPIENT_TYPE.RT_NORMAL, this.Document.GetFriendlyRecipientName);
                     button.TextFont.Bold = (bool)message.Unread;
                 }
             }

@@ -32,7 +32,7 @@ namespace LanriNia.Communicator.Email.ButtonTypes.EmailFolder
                 int listIndex = button.ButtonType.ListIndex;
                 // The button's list index picks the message, so each list button shows a different
                 // message of the explored folder.
-                SelectedMessage message = Document.GetExploredFolderItemMessage(listIndex);
+                var message = Document.GetExploredFolderItemMessage(listIndex);
 
                 // An empty file name clears the picture when no message sits at this index, so a
                 // stale sender picture is not left behind.

@@ -32,7 +32,7 @@ namespace LanriNia.Communicator.Email.ButtonTypes.EmailFolder
             {
                 int listIndex = button.ButtonType.ListIndex;
                 // Null when the list index is past the last message of the explored folder.
-                SelectedMessage message = Document.GetExploredFolderItemMessage(listIndex);
+                var message = Document.GetExploredFolderItemMessage(listIndex);
 
                 if (message == null)
                     button.TextObject.Text = string.Empty;

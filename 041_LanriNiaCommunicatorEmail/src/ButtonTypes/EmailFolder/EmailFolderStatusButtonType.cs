@@ -45,7 +45,7 @@ namespace LanriNia.Communicator.Email.ButtonTypes.EmailFolder
             if (button != null)
             {
                 int listIndex = button.ButtonType.ListIndex;
-                SelectedMessage message = Document.GetExploredFolderItemMessage(listIndex);
+                var message = Document.GetExploredFolderItemMessage(listIndex);
 
                 // The two values are read by fixed property IDs and converted with
                 // Convert.ToBoolean, so they must hold a value that converts to true or false.

@@ -30,7 +30,7 @@ namespace LanriNia.Communicator.Email.ButtonTypes.EmailFolder
             if (button != null)
             {
                 int listIndex = button.ButtonType.ListIndex;
-                SelectedMessage message = Document.GetExploredFolderItemMessage(listIndex);
+                var message = Document.GetExploredFolderItemMessage(listIndex);
 
                 if (message == null)
                     button.TextObject.Text = string.Empty;

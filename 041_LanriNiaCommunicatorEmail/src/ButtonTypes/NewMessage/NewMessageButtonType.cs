@@ -106,7 +106,7 @@ namespace LanriNia.Communicator.Email.ButtonTypes.NewMessage
                         break;
 
                     case NewMessageProperty.Receivers:
-                        button.TextObject.Text = newMessage.RecipientsToString(RECIPIENT_TYPE.RECIPIENT_TYPE_TO, this.Document.GetFriendlyRecipientName);
+                        button.TextObject.Text = newMessage.RecipientsToString(RECIPIENT_TYPE.RT_NORMAL, this.Document.GetFriendlyRecipientName);
                         break;
 
                     case NewMessageProperty.MainReceiverPicture:
@@ -155,11 +155,11 @@ namespace LanriNia.Communicator.Email.ButtonTypes.NewMessage
                         break;
 
                     case NewMessageProperty.CCReceivers:
-                        button.TextObject.Text = newMessage.RecipientsToString(RECIPIENT_TYPE.RECIPIENT_TYPE_CC, this.Document.GetFriendlyRecipientName);
+                        button.TextObject.Text = newMessage.RecipientsToString(RECIPIENT_TYPE.RT_CC, this.Document.GetFriendlyRecipientName);
                         break;
 
                     case NewMessageProperty.BCCReceivers:
-                        button.TextObject.Text = newMessage.RecipientsToString(RECIPIENT_TYPE.RECIPIENT_TYPE_BCC, this.Document.GetFriendlyRecipientName);
+                        button.TextObject.Text = newMessage.RecipientsToString(RECIPIENT_TYPE.RT_BCC, this.Document.GetFriendlyRecipientName);
                         break;
 
                     case NewMessageProperty.AttachmentCount:

@@ -110,7 +110,7 @@ namespace LanriNia.Communicator.Email.ButtonTypes.SelectedMessage
                     displayButton.TextObject.Text = string.IsNullOrEmpty(senderText) ? message.From : senderText;
                     break;
                 case SelectedMessageProperty.Receivers:
-                    displayButton.TextObject.Text = message.RecipientsToString(RECIPIENT_TYPE.RECIPIENT_TYPE_TO, Document.GetFriendlyRecipientName);
+                    displayButton.TextObject.Text = message.RecipientsToString(RECIPIENT_TYPE.RT_NORMAL, Document.GetFriendlyRecipientName);
                     break;
                 case SelectedMessageProperty.ReceivedDate:
                     displayButton.TextObject.Text = GetDisplayDate(message, DateTimeFormatter.Instance.GetNiceDateOrTimeString);
@@ -126,10 +126,10 @@ namespace LanriNia.Communicator.Email.ButtonTypes.SelectedMessage
                     displayButton.TextObject.OffsetY = (int)(-0.9 * ((IDisplayObject)displayButton).Height) * Document.SelectedMessageTextScrollIncrements;
                     break;
                 case SelectedMessageProperty.CCReceivers:
-                    displayButton.TextObject.Text = message.RecipientsToString(RECIPIENT_TYPE.RECIPIENT_TYPE_CC, Document.GetFriendlyRecipientName);
+                    displayButton.TextObject.Text = message.RecipientsToString(RECIPIENT_TYPE.RT_CC, Document.GetFriendlyRecipientName);
                     break;
                 case SelectedMessageProperty.BCCReceivers:
-                    displayButton.TextObject.Text = message.RecipientsToString(RECIPIENT_TYPE.RECIPIENT_TYPE_BCC, Document.GetFriendlyRecipientName);
+                    displayButton.TextObject.Text = message.RecipientsToString(RECIPIENT_TYPE.RT_BCC, Document.GetFriendlyRecipientName);
                     break;
                 case SelectedMessageProperty.AttachmentCount:
                     displayButton.TextObject.Text = Convert.ToString(message.AttachmentsAndMimePartPicturesCount);

@@ -93,6 +93,20 @@ namespace LanriNia.Communicator.Email.Engine
             set { _doReceive = value; } 
         }
 
+        /// <summary>
+        /// The task lists' order: index 0 is sending when sending is enabled, and receiving then
+        /// follows at index 1; without sending, receiving is at index 0.
+        /// </summary>
+        internal bool IsSendTask(int listIndex)
+        {
+            return DoSend && listIndex == 0;
+        }
+
+        internal bool IsReceiveTask(int listIndex)
+        {
+            return DoReceive && listIndex == (DoSend ? 1 : 0);
+        }
+
         public bool Cancelled
         {
             get { return _cancelled; }

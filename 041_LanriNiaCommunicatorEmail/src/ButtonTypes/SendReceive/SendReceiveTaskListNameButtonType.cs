@@ -34,15 +34,12 @@ namespace LanriNia.Communicator.Email.ButtonTypes.SendReceive
                 return;
             }
 
-            // Index 0 is Sending when sending is enabled, and Receiving then follows at index 1;
-            // without sending, Receiving is at index 0.
             int nIndex = displayButton.ButtonType.ListIndex;
-            if (Document.UpAndDowloadManager.DoSend && nIndex == 0)
+            if (Document.UpAndDowloadManager.IsSendTask(nIndex))
             {
                 displayButton.TextObject.Text = Resources.Sending;
             }
-            else if (Document.UpAndDowloadManager.DoReceive && (Document.UpAndDowloadManager.DoSend && nIndex == 1 ||
-                                                                !Document.UpAndDowloadManager.DoSend && nIndex == 0))
+            else if (Document.UpAndDowloadManager.IsReceiveTask(nIndex))
             {
                 displayButton.TextObject.Text = Resources.Receiving;
             }

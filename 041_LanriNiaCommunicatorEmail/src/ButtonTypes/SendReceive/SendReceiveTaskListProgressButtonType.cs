@@ -45,12 +45,11 @@ namespace LanriNia.Communicator.Email.ButtonTypes.SendReceive
             if (displayButton == null)
                 return;
 
-            // The same task order as the name list: sending first when enabled, then receiving.
             UpAndDownLoadManager manager = Document.UpAndDowloadManager;
             int nIndex = displayButton.ButtonType.ListIndex;
-            if (manager.DoSend && nIndex == 0)
+            if (manager.IsSendTask(nIndex))
                 displayButton.TextObject.Text = SendingText(manager.UploadManager.CurrentStep);
-            else if (manager.DoReceive && (manager.DoSend && nIndex == 1 || !manager.DoSend && nIndex == 0))
+            else if (manager.IsReceiveTask(nIndex))
                 displayButton.TextObject.Text = ReceivingText(manager.DownloadManager.CurrentStep);
             else
                 displayButton.TextObject.Text = string.Empty;

@@ -45,9 +45,9 @@ namespace LanriNia.Communicator.Email.ButtonTypes.SendReceive
 
             UpAndDownLoadManager manager = Document.UpAndDowloadManager;
             int nIndex = displayButton.ButtonType.ListIndex;
-            if (manager.DoSend && nIndex == 0)
+            if (manager.IsSendTask(nIndex))
                 displayButton.TextObject.Text = _sendTotal > 0 ? string.Format(Resources.ULDL_X1_OF_X2_COMPLETED, _sendDone, _sendTotal) : string.Empty;
-            else if (manager.DoReceive && (manager.DoSend && nIndex == 1 || !manager.DoSend && nIndex == 0))
+            else if (manager.IsReceiveTask(nIndex))
                 displayButton.TextObject.Text = _receiveTotal > 0 ? string.Format(Resources.ULDL_X1_OF_X2_COMPLETED, _receiveDone, _receiveTotal) : string.Empty;
             else
                 displayButton.TextObject.Text = string.Empty;

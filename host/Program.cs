@@ -9,6 +9,7 @@ using System.Text;
 using System.Windows.Forms;
 using Application = System.Windows.Forms.Application;
 using LanriNia.Communicator.DeviceAccess;
+using NotifyConstants = LanriNia.Communicator.PluginBase.NotifyConstants;
 using LanriNia.Communicator.PluginHandler;
 using LanriNia.Communicator.Utilities.TerminationHandler;
 using VSCommunicatorLib;
@@ -34,6 +35,23 @@ namespace CommunicatorHost
             string folder = _folder;
             _document = new DisplayDocument();
             _document.Display.Pages.Add("Page 1");
+            // The program's folders, as the host gives them: the program folder, and its ready-made
+            // page sets, one folder a category, under "PageSets"; the open page set is a file there.
+            string programPath = Path.GetDirectoryName(typeof(Program).Assembly.Location);
+            HostApplicationPaths paths = _document.Application.ApplicationPaths;
+            paths.ProgramPath = programPath;
+            foreach (var path in typeof(HostApplicationPaths).GetProperties().Where(p => p.Name.StartsWith("ReadyMade")))
+            {
+                path.SetValue(paths, Path.Combine(programPath, "PageSets", path.Name.Substring(9, path.Name.Length - 13)));
+            }
+            _document.FileName = Path.Combine(programPath, "PageSets", "Communicator.cdd");
+            _document.Application.Tools.ButtonTypeHandler.UpdateRequested += Redraw;
+            // The program language is the one the program starts in: the user's (LANG), where the host has it.
+            Language language;
+            if (Enum.TryParse(System.Globalization.CultureInfo.CurrentUICulture.TwoLetterISOLanguageName, out language))
+            {
+                _document.Application.ProgramLanguage = language;
+            }
             _scriptDialog = new ScriptDialog();
             try
             {
@@ -77,9 +95,16 @@ namespace CommunicatorHost
                 tokens.RemoveAt(tokens.Count - 1);
             }
             int messages = MsgBoxClass.Messages.Count;
+            MessageWindow messageWindow = _document.Application.Tools.MessageWindowCollection.ActiveMessageWindow;
+            string text = messageWindow.Text;
             try
             {
                 Execute(tokens[0].ToLowerInvariant(), tokens.Skip(1).ToList());
+                // The host's word prediction follows the message window; a new message gives new predictions.
+                if (messageWindow.Text != text)
+                {
+                    Notify((int)NotifyConstants.PredictionChange, string.Empty);
+                }
             }
             catch (Exception exception)
             {
@@ -96,13 +121,34 @@ namespace CommunicatorHost
             switch (command)
             {
                 case "run":
-                    _scriptDialog.ClearExecuteScript();
-                    foreach (Command c in Script(a))
+                    RunScript(a);
+                    break;
+                case "press":
+                    // The host runs a pressed button's script with the button as the pressed one.
+                    _document.PressedButton = _document.Display.GetButtonFromID(int.Parse(a[0]));
+                    try
                     {
-                        _scriptDialog.AddCommand(c.Id);
-                        c.Properties.ForEach(p => _scriptDialog.AddCommandProperty(p.Key, p.Value));
+                        RunScript(a.Skip(1));
                     }
-                    WithDialogs(() => { _scriptDialog.ExcecuteScript(); return true; });
+                    finally
+                    {
+                        _document.PressedButton = null;
+                    }
+                    break;
+                case "wait":
+                    DateTime until = DateTime.Now.AddMilliseconds(int.Parse(a[0]));
+                    WithDialogs(() =>
+                    {
+                        while (DateTime.Now < until)
+                        {
+                            Application.DoEvents();
+                            System.Threading.Thread.Sleep(10);
+                        }
+                        return true;
+                    });
+                    break;
+                case "addpage":
+                    _document.Display.Pages.Add(a[0]);
                     break;
                 case "macro":
                     foreach (Command c in Script(a.Skip(1)))
@@ -112,17 +158,45 @@ namespace CommunicatorHost
                     }
                     break;
                 case "button":
-                    var button = new DisplayButton { ID = _nextButtonId++ };
-                    button.ButtonType.ButtonTypeID = a[0];
-                    _document.Display.ActivePage.DisplayObjects.Add(button);
-                    _scriptDialog.ClearParameters();
-                    foreach (KeyValuePair<string, string> p in Properties(a.Skip(1)))
+                    // The buttons (";" between them) are put on the page, the new-button notice goes out for
+                    // each, then each is drawn. Each has a name, a list index, a text and a place of its own (eight a row).
+                    var buttons = new List<DisplayButton>();
+                    foreach (Command c in Script(a))
                     {
-                        button.ButtonType.SetParameter(p.Key, p.Value);
-                        _scriptDialog.AddParameter(p.Key, p.Value);
+                        int id = _nextButtonId++;
+                        var button = new DisplayButton { ID = id, Name = "Button " + id, Left = (id - 1) % 8 * 100, Top = (id - 1) / 8 * 100, Width = 100, Height = 100 };
+                        button.ButtonType.ButtonTypeID = c.Id;
+                        foreach (KeyValuePair<string, string> p in c.Properties)
+                        {
+                            switch (p.Key)
+                            {
+                                case "index": button.ButtonType.ListIndex = int.Parse(p.Value); break;
+                                case "text": button.TextObject.Text = p.Value; break;
+                                case "Left": button.Left = int.Parse(p.Value); break;
+                                case "Top": button.Top = int.Parse(p.Value); break;
+                                case "Width": button.Width = int.Parse(p.Value); break;
+                                case "Height": button.Height = int.Parse(p.Value); break;
+                                default: button.ButtonType.SetParameter(p.Key, p.Value); break;
+                            }
+                        }
+                        _document.Display.ActivePage.DisplayObjects.Add(button);
+                        buttons.Add(button);
                     }
-                    WithDialogs(() => { _scriptDialog.UpdateButtonType(a[0], button.ID); return true; });
-                    PrintButton(button);
+                    buttons.ForEach(b => Notify((int)PluginEventNotify.PLUGIN_EVENT_NEW_BUTTON_CREATED, string.Empty));
+                    buttons.ForEach(Draw);
+                    buttons.ForEach(PrintButton);
+                    break;
+                case "show":
+                    // The host shows the page anew: the page-close and page-open notices, each of its buttons
+                    // drawn, the post-page-open notice.
+                    Notify((int)NotifyConstants.PageClose, string.Empty);
+                    Notify((int)NotifyConstants.PageOpen, string.Empty);
+                    DisplayObjectCollection objects = _document.Display.ActivePage.DisplayObjects;
+                    for (int i = 0; i < objects.Count(); i++)
+                    {
+                        Draw((DisplayButton)objects.GetAt(i));
+                    }
+                    Notify((int)NotifyConstants.PostPageOpen, string.Empty);
                     break;
                 case "edit":
                 case "properties":
@@ -187,25 +261,74 @@ namespace CommunicatorHost
                     foreach (KeyValuePair<string, string> p in Properties(a.Skip(1)))
                     {
                         _scriptDialog.AddPagePropertyValue(p.Key, p.Value);
+                        _scriptDialog.AddDisplayPropertyValue(p.Key, p.Value);
                     }
                     Console.WriteLine("plugin properties: " + _scriptDialog.HasPluginProperties(a[0]) + ", saved: " +
                                       WithDialogs(() => _scriptDialog.ShowPluginPropertyForPlugin(a[0])));
                     KeepProperties("page", _scriptDialog.GetPagePropertiesForSavingCount(), _scriptDialog.GetPageProperty, _document.Display.ActivePage.Name);
                     KeepProperties("display", _scriptDialog.GetDisplayPropertiesForSavingCount(), _scriptDialog.GetDisplayProperty, string.Empty);
-                    KeepProperties("all pages", _scriptDialog.GetAllPagePropertiesCount(), _scriptDialog.GetPageAllProperty, null);
+                    KeepProperties("all pages", _scriptDialog.GetAllPagePropertiesCount(), _scriptDialog.GetPageAllProperty, string.Empty);
                     break;
                 case "notify":
-                    _scriptDialog.Notify(int.Parse(a[0]), string.Join(" ", a.Skip(1)));
+                    Notify(int.Parse(a[0]), string.Join(" ", a.Skip(1)));
                     break;
                 case "login":
-                    // The host gives the user its name and its folders, one folder each under the user's own.
-                    _document.Application.ActiveUser.UserInformation.Name = a[0];
+                    // The host's user list holds each user once; the user gets its folders, one folder
+                    // each under the user's own, and its home pages' folder.
+                    VSCommunicatorLib.Application application = _document.Application;
+                    application.SwitchUser(a[0]);
+                    if (application.ActiveUser.UserInformation.Name != a[0])
+                    {
+                        application.ActiveUser = application.AddUser(a[0], "");
+                    }
                     foreach (UserFolder userFolder in Enum.GetValues(typeof(UserFolder)))
                     {
-                        _document.Application.ActiveUser.SetFolder(userFolder,
+                        application.ActiveUser.SetFolder(userFolder,
                             Directory.CreateDirectory(Path.Combine(_folder, "Users", a[0], userFolder.ToString())).FullName + Path.DirectorySeparatorChar);
                     }
+                    application.ApplicationPaths.UserHomeDisplaysPath = Directory.CreateDirectory(Path.Combine(_folder, "Users", a[0], "HomeDisplays")).FullName;
                     WithDialogs(() => { _scriptDialog.UserLoggedIn(a[0], _document); return true; });
+                    break;
+                case "language":
+                    _document.Application.ProgramLanguage = (Language)Enum.Parse(typeof(Language), a[0].Replace('-', '_'), true);
+                    break;
+                case "grammar":
+                    // A grammar (the first one is the active one) and its word classes: <class>=<form>,<form>...
+                    Tools tools = _document.Application.Tools;
+                    LanguageGrammar grammar = tools.GrammarHandler.GetLanguageGrammarById(a[0]);
+                    if (grammar == null)
+                    {
+                        tools.GrammarHandler.Add(grammar = new LanguageGrammar { ID = a[0], Name = a[1] });
+                        tools.GrammarHandler.ActiveGrammar = tools.GrammarHandler.ActiveGrammar ?? grammar;
+                    }
+                    foreach (KeyValuePair<string, string> p in Properties(a.Skip(2)))
+                    {
+                        var wordClass = new WordClass { ID = p.Key, Name = p.Key };
+                        p.Value.Split(',').ToList().ForEach(form => wordClass.AddInflectionForm(form, form));
+                        grammar.AddWordClass(wordClass);
+                    }
+                    break;
+                case "word":
+                    // A word of a grammar in its forms: word <grammar> <wordId> <class>.<form>=<text> ...
+                    grammar = _document.Application.Tools.GrammarHandler.GetLanguageGrammarById(a[0]);
+                    foreach (KeyValuePair<string, string> p in Properties(a.Skip(2)))
+                    {
+                        string[] classAndForm = p.Key.Split('.');
+                        grammar.AddWordForm(a[1], grammar.GetWordClassById(classAndForm[0]).GetInflectionFormById(classAndForm[1]), p.Value);
+                    }
+                    break;
+                case "verb":
+                    // A verb's forms: verb <infinitive> <Tense>[/<Person>/<Number>]=<form> ...
+                    VerbForms verbForms = _document.Application.Tools.VerbConjugator.AddVerb(a[0]);
+                    foreach (KeyValuePair<string, string> p in Properties(a.Skip(1)))
+                    {
+                        string[] key = (p.Key + "/NotSet/NotSet").Split('/');
+                        verbForms.SetForm((VerbTense)Enum.Parse(typeof(VerbTense), key[0], true), (VerbPerson)Enum.Parse(typeof(VerbPerson), key[1], true),
+                                          (VerbNumber)Enum.Parse(typeof(VerbNumber), key[2], true), p.Value);
+                    }
+                    break;
+                case "wordlist":
+                    _document.Application.Tools.WordPrediction.AddWordList(a[0], File.ReadAllLines(a[1]).Where(w => w.Trim().Length > 0));
                     break;
                 case "variable":
                     if (a.Count > 1)
@@ -232,7 +355,7 @@ namespace CommunicatorHost
                     break;
                 case "page":
                     Page page = _document.Display.ActivePage;
-                    Console.WriteLine("page: " + page.Name);
+                    Console.WriteLine("page: " + page.Name + " (page set " + _document.FileName + ")");
                     for (int i = 0; i < page.DisplayObjects.Count(); i++)
                     {
                         var displayButton = page.DisplayObjects.GetAt(i) as DisplayButton;
@@ -319,6 +442,49 @@ namespace CommunicatorHost
             }
         }
 
+        /// <summary>Runs a button script: commands separated by ";", each with its name=value properties.</summary>
+        private static void RunScript(IEnumerable<string> tokens)
+        {
+            _scriptDialog.ClearExecuteScript();
+            foreach (Command c in Script(tokens))
+            {
+                _scriptDialog.AddCommand(c.Id);
+                c.Properties.ForEach(p => _scriptDialog.AddCommandProperty(p.Key, p.Value));
+            }
+            WithDialogs(() => { _scriptDialog.ExcecuteScript(); return true; });
+        }
+
+        /// <summary>Passes a notification on to the plug-ins.</summary>
+        private static void Notify(int notifyId, string text)
+        {
+            WithDialogs(() => { _scriptDialog.Notify(notifyId, text); return true; });
+        }
+
+        /// <summary>A plug-in asked for its button type to be redrawn: every such button of the page is drawn again.</summary>
+        private static void Redraw(string buttonTypeId)
+        {
+            DisplayObjectCollection objects = _document.Display.ActivePage.DisplayObjects;
+            for (int i = 0; i < objects.Count(); i++)
+            {
+                var button = objects.GetAt(i) as DisplayButton;
+                if (button != null && button.ButtonType.ButtonTypeID == buttonTypeId)
+                {
+                    Draw(button);
+                }
+            }
+        }
+
+        /// <summary>The plug-in that owns the button's type draws it, with the button type's properties.</summary>
+        private static void Draw(DisplayButton button)
+        {
+            _scriptDialog.ClearParameters();
+            for (int i = 0; i < button.ButtonType.ParameterCount; i++)
+            {
+                _scriptDialog.AddParameter(button.ButtonType.GetAt(i).Name, button.ButtonType.GetAt(i).Value);
+            }
+            WithDialogs(() => { _scriptDialog.UpdateButtonType(button.ButtonType.ButtonTypeID, button.ID); return true; });
+        }
+
         private static AudioHandler _audio;
 
         /// <summary>The host's sound and speech: 060's AudioHandler, set to the user's speech settings on first use.</summary>
@@ -338,17 +504,14 @@ namespace CommunicatorHost
 
         private delegate void PropertyGetter(int index, out string id, out string value);
 
-        /// <summary>Prints the properties the dialog gave back and keeps them in the document's display (per page).</summary>
+        /// <summary>Prints the properties the dialog gave back and keeps them in the document's display (per page; "" for all pages).</summary>
         private static void KeepProperties(string kind, int count, PropertyGetter get, string pageName)
         {
             for (int i = 0; i < count; i++)
             {
                 string id, value;
                 get(i, out id, out value);
-                if (pageName != null)
-                {
-                    _document.Display.SetPluginPropertyValue(id, pageName, value);
-                }
+                _document.Display.SetPluginPropertyValue(id, pageName, value);
                 Console.WriteLine("  " + kind + ": " + id + "=" + value);
             }
         }

@@ -30,11 +30,15 @@ namespace VSCommunicatorLib
             return null;
         }
 
-        /// <summary>A plug-in property's value for a page, as set by SetPluginPropertyValue; else the default.</summary>
+        /// <summary>
+        /// A plug-in property's value for a page, as set by SetPluginPropertyValue; else the value set
+        /// for all pages (page ""); else the default.
+        /// </summary>
         public string GetPluginPropertyValue(string pluginPropertyId, string pageName, string defaultValue)
         {
             string value;
-            return _pluginPropertyValues.TryGetValue(pageName + "\n" + pluginPropertyId, out value) ? value : defaultValue;
+            return _pluginPropertyValues.TryGetValue(pageName + "\n" + pluginPropertyId, out value)
+                || _pluginPropertyValues.TryGetValue("\n" + pluginPropertyId, out value) ? value : defaultValue;
         }
 
         public void SetPluginPropertyValue(string pluginPropertyId, string pageName, string value)

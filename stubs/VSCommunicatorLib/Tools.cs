@@ -27,7 +27,7 @@ namespace VSCommunicatorLib
         private readonly MessageWindowCollection _messageWindowCollection = new MessageWindowCollection();
         private readonly SpeechController _speechController = new SpeechController();
         private readonly Version3CommandConverter _commandConverter = new Version3CommandConverter();
-        private readonly WordPrediction _wordPrediction = new WordPrediction();
+        private readonly WordPrediction _wordPrediction;
         private readonly SendKeysHandler _sendKeysHandler = new SendKeysHandler();
         private readonly StartupInfo _startupInfo = new StartupInfo();
         private readonly ContentBundleCollection _contentBundleCollection = new ContentBundleCollection();
@@ -50,6 +50,7 @@ namespace VSCommunicatorLib
         public Tools()
         {
             _phrasePrediction = new PhrasePrediction(_messageWindowCollection);
+            _wordPrediction = new WordPrediction(_messageWindowCollection);
         }
 
         public ButtonTypeHandler ButtonTypeHandler { get { return _buttonTypeHandler; } }

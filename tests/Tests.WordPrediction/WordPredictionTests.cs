@@ -11,12 +11,14 @@ namespace Tests.WordPrediction
         private const string LoadWordListCommandId = "{135FBC1C-072F-4a1d-A22E-D603829D7B85}";
 
         [Fact]
-        public void PredictionButtonsShowTheHostsWordsAPressWritesOneAndAWordListButtonLoadsItsList()
+        public void PredictionButtonsShowTheHostsWordsForTheWrittenLettersAPressWritesOneAndAWordListButtonLoadsItsList()
         {
             var host = new PluginHost("Page 1");
             var prediction = host.Document.Application.Tools.WordPrediction;
-            prediction.Predictions.AddRange(new[] { "hello", "help" });
-            prediction.WordLists.AddRange(new[] { "English", "Medical" });
+            prediction.AddWordList("English", new[] { "hello", "world", "help" });
+            prediction.AddWordList("Medical", new[] { "heart" });
+            MessageWindow window = host.Document.Application.Tools.MessageWindowCollection.ActiveMessageWindow;
+            window.Write("he", "", "");
             DisplayButton first = host.AddButton(PredictionButtonTypeId, 0);
             DisplayButton second = host.AddButton(PredictionButtonTypeId, 1);
             host.AddButton(WordListButtonTypeId, 0);
@@ -24,8 +26,6 @@ namespace Tests.WordPrediction
             host.ShowPage();
             Assert.Equal(new[] { "hello", "help" }, new[] { first.TextObject.Text, second.TextObject.Text });
 
-            MessageWindow window = host.Document.Application.Tools.MessageWindowCollection.ActiveMessageWindow;
-            window.Clear();
             host.Press(second, WriteCommandId);
             Assert.Equal("help ", window.Text);
 

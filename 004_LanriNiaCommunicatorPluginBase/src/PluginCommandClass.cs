@@ -231,8 +231,9 @@ namespace LanriNia.Communicator.PluginBase
 
         /// <summary>
         /// Gets the value of a property as string, int or bool, read as the helpers above read it.
+        /// T is named by the caller: a call without it (a short default) reaches the int helper.
         /// </summary>
-        protected T GetPropertyValue<T>(List<IProperty> properties, string name, T defaultValue)
+        protected T GetPropertyValue<T>(List<IProperty> properties, string name, object defaultValue)
         {
             object value;
             if (typeof(T) == typeof(int))

@@ -76,9 +76,9 @@ namespace LanriNia.Communicator.PluginBase
         PictureSelectedForContact = NOTIFY_NEW_PICTURE_RETURNED_FROM_CONCRETE_PICTURE_CHOOSER_POPUP,
 
         /// <summary>
-        /// The file chooser popup hands the Picture Viewer's picture on to its invoker.
+        /// The file chooser popup hands the Picture Viewer's picture on to its invoker: its answer (PIC_FILECHOOSER_ANSWER).
         /// Parameter[0] - The invoker's key, Parameter[1] - The path to the picture
         /// </summary>
-        PluginsNotifyConstant_FileChooserPopup_PictureUpdated
+        PluginsNotifyConstant_FileChooserPopup_PictureUpdated = PIC_FILECHOOSER_ANSWER
     }
 }

@@ -162,9 +162,9 @@ namespace LanriNia.Communicator.Fiver
             UpdateAffectedButtons(index);
             if (CheckForVictory())
             {
-                // After a win the button bindings are cleared and the board is rebuilt. UpdateAll
-                // then returns early because the initialized flag is now false; the status buttons
-                // change on the next rebuild.
+                // After a win the status buttons show the victory, then the button bindings are
+                // cleared. UpdateAll then returns early because the initialized flag is now false;
+                // the board is built again when its tiles are next drawn.
                 DisplayVictory();
                 RemoveAll();
                 UpdateAll();
@@ -238,6 +238,7 @@ namespace LanriNia.Communicator.Fiver
         private void DisplayVictory()
         {
             _statusString = FiverResources.VictoryText;
+            UpdateStatusButtons();
         }
 
         /// <summary>

@@ -318,6 +318,10 @@ namespace LanriNia.Communicator.Facebook.Glue
         private Boolean Click(String tag, String attribute, String value)
         {
             var document = _browser.HtmlDocument;
+            // Mono's WebBrowser has no engine and never holds a page; here no element is found.
+            if (document == null)
+                return false;
+
             HtmlElement foundElement = null;
             // Only the first element with an exactly matching attribute value is clicked;
             // comparison is case-sensitive.

@@ -55,7 +55,7 @@ namespace LanriNia.Communicator.TicTacToe
                                 Engine.PlayerID.FirstPlayer,
                                 Document.Handler.PlayerOneColor),
                             new Engine.HumanPlayer(
-                                TicTacToeRes.PlayerName2P,
+                                string.Format(TicTacToeRes.PlayerName2P, 2),
                                 Engine.PlayerID.SecondPlayer,
                                 Document.Handler.PlayerTwoColor));
                     }

@@ -51,7 +51,7 @@ namespace LanriNia.Communicator.EmailEngine {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to \r\n\r\n-------- Original message ------ \r\n.
+        ///   Looks up a localized string similar to \r\n\r\n-------- Original message ------ \r\nFrom: {0} &lt;{1}&gt;\r\nDate: {2}\r\nTo: {3}\r\nCc: {4}\r\nSubject: {5}\r\n.
         /// </summary>
         internal static string FORWARD_BODY_HEADER {
             get {
@@ -136,7 +136,7 @@ namespace LanriNia.Communicator.EmailEngine {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to An unknown POP3 error occured while attempting to connect to POP3 server..
+        ///   Looks up a localized string similar to An unknown POP3 error occured while attempting to connect to POP3 server. {0}.
         /// </summary>
         internal static string POP3_ERROR_01 {
             get {
@@ -217,7 +217,7 @@ namespace LanriNia.Communicator.EmailEngine {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to POP3 server rejects APOP authorization. Either account password is too long (server supports up to 30 characters) or APOP authorization has been compromised.  Using regular authorization..
+        ///   Looks up a localized string similar to POP3 server rejects APOP authorization. Either account password is too long (server supports up to 30 characters) or APOP authorization has been compromised.  Using regular authorization. {0}.
         /// </summary>
         internal static string POP3_ERROR_09 {
             get {

@@ -21,10 +21,23 @@ namespace Tests.PictureViewer
         const string Viewer = "{98A40DE4-F4B7-41e8-B24E-E8A405C3258B}";
         const string SelectThumbnail = "{BD300CE4-ABC8-4abc-9ADF-962EB8638979}";
 
-        [Fact]
-        public void ThumbnailsShowTheWatchedFolderAndAPressedOneGoesToTheViewer()
+        const string ThumbnailScrollInfo = "{C9C928C7-CE0B-4fdd-B294-6AD41F814177}";
+        const string AlbumSelectedIndex = "{CAFA51DB-2AA4-443d-BA0E-90CE36300CB5}";
+        const string BeginCreateNewAlbum = "{52AC24C3-2ACE-466f-9964-479C6E5718A3}";
+        const string AcceptAlbumName = "{F4A6F8DD-0EB6-4e19-906A-EC8B7A5C1ABB}";
+        const string InsertSelectedToAlbum = "{C1523E67-827B-453c-AF2F-7F8782F63EDA}";
+
+        readonly string folder = Path.Combine(Path.GetTempPath(), "Tests.PictureViewer", Guid.NewGuid().ToString("N"));
+        readonly DisplayDocument document = new DisplayDocument();
+        readonly PictureViewerPlugin plugin = new PictureViewerPlugin();
+        List<DisplayButton> buttons;
+
+        /// <summary>
+        /// The user's picture folder holds a.png and b.png; the browser page has three thumbnails (ids 1-3)
+        /// and a button of each of the other types (ids 4...); the user logs in and the library is loaded.
+        /// </summary>
+        string OpenBrowser(params string[] otherTypes)
         {
-            string folder = Path.Combine(Path.GetTempPath(), "Tests.PictureViewer", Guid.NewGuid().ToString("N"));
             string pictures = Path.Combine(folder, "Pictures");
             Directory.CreateDirectory(pictures);
             foreach (string name in new[] { "a.png", "b.png" })
@@ -39,44 +52,77 @@ namespace Tests.PictureViewer
             config.SetKeyValue("Settings", "WatchDirs", "<?xml version=\"1.0\" encoding=\"utf-16\"?><ArrayOfString xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\" xmlns:xsd=\"http://www.w3.org/2001/XMLSchema\"><string>" + pictures + "</string></ArrayOfString>");
             config.Save();
 
-            var document = new DisplayDocument();
             document.Application.ActiveUser.SetFolder(UserFolder.Settings, settings);
             document.Application.ActiveUser.SetFolder(UserFolder.MyWebCam, Directory.CreateDirectory(Path.Combine(folder, "WebCam")).FullName);
             document.Display.Pages.Add("Browser");
-            var buttons = Enumerable.Range(0, 4).Select(i => new DisplayButton { ID = i + 1 }).ToList();
-            for (int i = 0; i < 3; i++)
+            string[] types = new[] { Thumbnail, Thumbnail, Thumbnail }.Concat(otherTypes).ToArray();
+            buttons = types.Select((type, i) => new DisplayButton { ID = i + 1 }).ToList();
+            for (int i = 0; i < types.Length; i++)
             {
-                buttons[i].ButtonType.ButtonTypeID = Thumbnail;
-                buttons[i].ButtonType.ListIndex = i;
+                buttons[i].ButtonType.ButtonTypeID = types[i];
+                buttons[i].ButtonType.ListIndex = i < 3 ? i : 0;
+                document.Display.ActivePage.DisplayObjects.Add(buttons[i]);
             }
-            buttons[3].ButtonType.ButtonTypeID = Viewer;
-            buttons.ForEach(b => document.Display.ActivePage.DisplayObjects.Add(b));
 
-            var plugin = new PictureViewerPlugin();
             plugin.SetDisplayDocument(document);
             plugin.UserLoggedIn("User");
-            Func<string, int, string> draw = (type, id) =>
-            {
-                plugin.ButtonTypes.Single(b => b.ID == type).UpdateButton(id, new List<IProperty>());
-                DisplayButton button = document.Display.GetButtonFromID(id);
-                return button.Visible ? button.PictureFileName : null;
-            };
-
             // The library is built on a thread of its own; the thumbnails show it once it is there.
             DateTime end = DateTime.Now.AddSeconds(20);
-            while (draw(Thumbnail, 2) == null && DateTime.Now < end)
+            while (Draw(Thumbnail, 2) == null && DateTime.Now < end)
             {
                 Application.DoEvents();
             }
-            Assert.Equal(new[] { Path.Combine(pictures, "a.png"), Path.Combine(pictures, "b.png"), null },
-                buttons.Take(3).Select(b => draw(Thumbnail, b.ID)).ToArray());
+            return pictures;
+        }
 
-            document.PressedButton = buttons[1];
-            plugin.Commands.Single(c => c.ID == SelectThumbnail).Execute(new List<IProperty>());
-            Assert.Equal(Path.Combine(pictures, "b.png"), draw(Viewer, 4));
+        /// <summary>Draws the button; the picture it shows, null when hidden.</summary>
+        string Draw(string type, int id)
+        {
+            plugin.ButtonTypes.Single(b => b.ID == type).UpdateButton(id, new List<IProperty>());
+            DisplayButton button = document.Display.GetButtonFromID(id);
+            return button.Visible ? button.PictureFileName : null;
+        }
 
+        void Run(string commandId)
+        {
+            plugin.Commands.Single(c => c.ID == commandId).Execute(new List<IProperty>());
+        }
+
+        void Close()
+        {
             plugin.SetDisplayDocument(null);
             Directory.Delete(folder, true);
+        }
+
+        [Fact]
+        public void ThumbnailsShowTheWatchedFolderAndAPressedOneGoesToTheViewer()
+        {
+            string pictures = OpenBrowser(Viewer);
+            Assert.Equal(new[] { Path.Combine(pictures, "a.png"), Path.Combine(pictures, "b.png"), null },
+                buttons.Take(3).Select(b => Draw(Thumbnail, b.ID)).ToArray());
+
+            document.PressedButton = buttons[1];
+            Run(SelectThumbnail);
+            Assert.Equal(Path.Combine(pictures, "b.png"), Draw(Viewer, 4));
+            Close();
+        }
+
+        // The thumbnails' scroll info tells which pictures the slots show, of how many; the selected-album info
+        // tells the place of the album's selected picture, of how many (a picture put in an album is selected).
+        [Fact]
+        public void InfoButtonsShowTheThumbnailRangeAndTheAlbumsPictureCount()
+        {
+            OpenBrowser(ThumbnailScrollInfo, AlbumSelectedIndex);
+            Draw(ThumbnailScrollInfo, 4);
+            Run(BeginCreateNewAlbum);
+            Run(AcceptAlbumName);
+            document.PressedButton = buttons[1];
+            Run(SelectThumbnail);
+            Run(InsertSelectedToAlbum);
+            Draw(AlbumSelectedIndex, 5);
+
+            Assert.Equal(new[] { "1 - 2 of 2", "1 of 1" }, buttons.Skip(3).Select(b => b.TextObject.Text));
+            Close();
         }
     }
 }

@@ -1,5 +1,4 @@
 using System.Linq;
-using System.Resources;
 using LanriNia.Communicator.TicTacToe;
 using VSCommunicatorLib;
 using Xunit;
@@ -32,8 +31,7 @@ namespace Tests.TicTacToe
             Assert.Equal(new[] { mark, mark, "", "" }, new[] { cells[1], cells[2], cells[5], cells[8] }.Select(c => c.TextObject.Text));
             Assert.NotEqual(mark, cells[3].TextObject.Text);
             Assert.Empty(host.Dialogs);
-            var resources = new ResourceManager("LanriNia.Communicator.TicTacToe.Properties.TicTacToeRes", typeof(BoardButtonType).Assembly);
-            Assert.Equal(resources.GetString("StatusButtonStatePlayerWon"), status.TextObject.Text);
+            Assert.Equal("Player 1 Wins", status.TextObject.Text);
         }
     }
 }

@@ -177,7 +177,7 @@ namespace LanriNia.Communicator.Desktop.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Check Windows Version.
+        ///   Looks up a localized string similar to Check Windows Version: %1.
         /// </summary>
         internal static string CheckWindowsVersionCommandDetails {
             get {
@@ -735,7 +735,7 @@ namespace LanriNia.Communicator.Desktop.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Width is now {0} and Height is now {1}.
+        ///   Looks up a localized string similar to Width is now %a and Height is now %d.
         /// </summary>
         internal static string ScreenSizeInfo {
             get {

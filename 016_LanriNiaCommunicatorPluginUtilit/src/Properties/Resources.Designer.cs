@@ -68,7 +68,7 @@ namespace LanriNia.Communicator.PluginUtilities.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Copies the script value to the specified property..
+        ///   Looks up a localized string similar to Copies the script value to the specified property ({0})..
         /// </summary>
         internal static string CopyValueToPropertyCommandDetails {
             get {
@@ -159,7 +159,7 @@ namespace LanriNia.Communicator.PluginUtilities.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Selected object to trigger content capture does not exist or &lt;Active content&gt; was specified..
+        ///   Looks up a localized string similar to Selected object &quot;%1%&quot; to trigger content capture does not exist or &lt;Active content&gt; was specified..
         /// </summary>
         internal static string ObjectDoesNotExistWarning {
             get {
@@ -195,7 +195,7 @@ namespace LanriNia.Communicator.PluginUtilities.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Script scrolls {0}. It will be {1} by {2} clicking the button..
+        ///   Looks up a localized string similar to %1% - %2% of %3%.
         /// </summary>
         internal static string ScrollStatusText {
             get {

@@ -52,7 +52,7 @@ namespace LanriNia.Communicator.Facebook.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Logged in as {0}. Profile picture is {1} extra pixels in each dimension..
+        ///   Looks up a localized string similar to Logged in as {0}..
         /// </summary>
         public static string AccountInfoFromatingLabel {
             get {
@@ -2122,7 +2122,7 @@ namespace LanriNia.Communicator.Facebook.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Picture {0} of {1}{2}{3}.
+        ///   Looks up a localized string similar to Picture {0} of {1}.
         /// </summary>
         public static string DisplayCurrentPictureCaptionFormatString {
             get {
@@ -2455,7 +2455,7 @@ namespace LanriNia.Communicator.Facebook.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Comment (#comments).
+        ///   Looks up a localized string similar to Comment ({0}).
         /// </summary>
         public static string DisplayNumComments {
             get {

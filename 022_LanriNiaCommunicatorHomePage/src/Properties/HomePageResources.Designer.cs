@@ -84,7 +84,7 @@ namespace LanriNia.Communicator.HomePage.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Application.
+        ///   Looks up a localized string similar to Application %1%.
         /// </summary>
         internal static string ApplicationItem {
             get {
@@ -773,7 +773,7 @@ namespace LanriNia.Communicator.HomePage.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Page Sets #.
+        ///   Looks up a localized string similar to Page Sets #%1.
         /// </summary>
         internal static string UsePageSetSelection {
             get {

@@ -98,7 +98,7 @@ namespace LanriNia.Communicator.GSM.BetulaEngine.Properties {
         }
         
         /// <summary>
-        ///   Letar upp en lokaliserad sträng som liknar Connection status.
+        ///   Letar upp en lokaliserad sträng som liknar Connection status: {0}.
         /// </summary>
         internal static string ConnectionStatus {
             get {

@@ -160,7 +160,7 @@ namespace LanriNia.Communicator.MusicPlayerPlugin.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Decrease VolumeWith.
+        ///   Looks up a localized string similar to Decrease VolumeWith %1.
         /// </summary>
         internal static string DecreaseVolumeWith {
             get {
@@ -216,7 +216,7 @@ namespace LanriNia.Communicator.MusicPlayerPlugin.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Increase Volume With.
+        ///   Looks up a localized string similar to Increase Volume With %1.
         /// </summary>
         internal static string IncreaseVolumeWith {
             get {
@@ -261,7 +261,7 @@ namespace LanriNia.Communicator.MusicPlayerPlugin.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Music Library Item.
+        ///   Looks up a localized string similar to Music Library Item %1%.
         /// </summary>
         internal static string MusicLibraryItem {
             get {
@@ -883,7 +883,7 @@ namespace LanriNia.Communicator.MusicPlayerPlugin.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Playlist Item.
+        ///   Looks up a localized string similar to Playlist Item %1%.
         /// </summary>
         internal static string PlayListItem {
             get {
@@ -1011,7 +1011,7 @@ namespace LanriNia.Communicator.MusicPlayerPlugin.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Set Fixed Volume To.
+        ///   Looks up a localized string similar to Set Fixed Volume To %1.
         /// </summary>
         internal static string SetFixedVolumeTo {
             get {

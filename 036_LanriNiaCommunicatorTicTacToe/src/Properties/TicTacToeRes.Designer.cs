@@ -48,7 +48,7 @@ namespace LanriNia.Communicator.TicTacToe.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to &lt;type&gt; : The argument for the command. Use &apos;NotVisible&apos; to make the board disappear. Use &apos;OnePlayerOnOneComputer&apos; to create a 1P, 1C board. Use &apos;TwoInstances&apos; to create a 1P, 2C board. Use &apos;TwoPlayersOnOneComputer&apos; to create a 2P, 1C board..
+        ///   Looks up a localized string similar to {0} against {1}.
         /// </summary>
         internal static string AssignPlayersArgumentDescription {
             get {
@@ -138,7 +138,7 @@ namespace LanriNia.Communicator.TicTacToe.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Computer.
+        ///   Looks up a localized string similar to Computer {0}.
         /// </summary>
         internal static string ComputerPlayerName2P {
             get {
@@ -192,7 +192,7 @@ namespace LanriNia.Communicator.TicTacToe.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Player 2.
+        ///   Looks up a localized string similar to Player {0}.
         /// </summary>
         internal static string PlayerName2P {
             get {
@@ -282,7 +282,7 @@ namespace LanriNia.Communicator.TicTacToe.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to 1 Player&apos;s Move.
+        ///   Looks up a localized string similar to {0}&apos;s Move.
         /// </summary>
         internal static string StatusButtonStatePlayerToPlay {
             get {
@@ -291,7 +291,7 @@ namespace LanriNia.Communicator.TicTacToe.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to 2 Player Wins.
+        ///   Looks up a localized string similar to {0} Wins.
         /// </summary>
         internal static string StatusButtonStatePlayerWon {
             get {

@@ -813,7 +813,7 @@ namespace LanriNia.Communicator.PhrasePlugin.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Select Spesific Phrase List.
+        ///   Looks up a localized string similar to Select Spesific Phrase List: %1.
         /// </summary>
         internal static string SELECT_SPESIFIC_PHRASE_LIST {
             get {

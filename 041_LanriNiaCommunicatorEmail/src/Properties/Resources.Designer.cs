@@ -1538,7 +1538,7 @@ namespace LanriNia.Communicator.Email.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to One message could not be send right now..
+        ///   Looks up a localized string similar to One message could not be send right now: &quot;{0}&quot; to {1}..
         /// </summary>
         internal static string NEGATIVE_SEND_RESULT_ONE {
             get {
@@ -1946,7 +1946,7 @@ namespace LanriNia.Communicator.Email.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to hour.
+        ///   Looks up a localized string similar to {0} hour.
         /// </summary>
         internal static string NHOUR {
             get {
@@ -1955,7 +1955,7 @@ namespace LanriNia.Communicator.Email.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to hours.
+        ///   Looks up a localized string similar to {0} hours.
         /// </summary>
         internal static string NHOURS {
             get {
@@ -2073,7 +2073,7 @@ namespace LanriNia.Communicator.Email.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to minutes.
+        ///   Looks up a localized string similar to {0} minutes.
         /// </summary>
         internal static string NMINUTES {
             get {
@@ -2217,7 +2217,7 @@ namespace LanriNia.Communicator.Email.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to One message has been sent..
+        ///   Looks up a localized string similar to One message has been sent: &quot;{0}&quot; to {1}..
         /// </summary>
         internal static string POSITIVE_SEND_RESULT_ONE {
             get {
@@ -2731,7 +2731,7 @@ namespace LanriNia.Communicator.Email.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to No.
+        ///   Looks up a localized string similar to {0}-{1} of {2}.
         /// </summary>
         internal static string SCROLLSTATUS {
             get {
@@ -2740,7 +2740,7 @@ namespace LanriNia.Communicator.Email.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to none.
+        ///   Looks up a localized string similar to {0} of {1}.
         /// </summary>
         internal static string SCROLLSTATUS_ZERO {
             get {

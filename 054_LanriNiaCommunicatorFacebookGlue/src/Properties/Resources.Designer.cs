@@ -48,10 +48,7 @@ namespace LanriNia.Communicator.Facebook.Glue.Properties {
         }
 
         /// <summary>
-        ///   Looks up a localized string similar to Album: {0}
-        ///{1}
-        ///Link: {2}
-        ///Description: {3}.
+        ///   Looks up a localized string similar to Album.
         /// </summary>
         internal static string DisplayAlbum {
             get {
@@ -61,9 +58,8 @@ namespace LanriNia.Communicator.Facebook.Glue.Properties {
         
         /// <summary>
         ///   Looks up a localized string similar to Attachment name: {0}
-        ///{1}
-        ///Attachment caption: {2}
-        ///Attachment description: {3}.
+        ///Attachment caption: {1}
+        ///Attachment description: {2}.
         /// </summary>
         internal static string DisplayAttachmentFormatString {
             get {
@@ -192,10 +188,7 @@ namespace LanriNia.Communicator.Facebook.Glue.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Link: {0}
-        ///{1}
-        ///Description: {2}
-        ///Message: {3}.
+        ///   Looks up a localized string similar to Link.
         /// </summary>
         internal static string DisplayLink {
             get {
@@ -214,8 +207,7 @@ namespace LanriNia.Communicator.Facebook.Glue.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to {0} 
-        ///{1}: {2}.
+        ///   Looks up a localized string similar to Video.
         /// </summary>
         internal static string DisplayVideo {
             get {

@@ -74,7 +74,7 @@ namespace LanriNia.Communicator.WordPrediction.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Inserted Word.
+        ///   Looks up a localized string similar to Inserted Word: %1.
         /// </summary>
         internal static string DICTIONARY_INSERT_NAME {
             get {

@@ -14,6 +14,7 @@ namespace Tests.CalendarPlugin
         private const string NewAppointmentCommandId = "{D4D92951-173A-4f8f-821B-E14341DE1DB9}";
         private const string SetDescriptionCommandId = "{935523D5-F316-426f-A7D6-D2A9EB6E1FB7}";
         private const string SaveAppointmentCommandId = "{AD73F638-11F1-43cc-9DB2-CC36CD53576C}";
+        private const string SelectedDayButtonId = "{EA43A73F-2FCF-42fb-9A77-0C002C7BD534}";
 
         private readonly DisplayDocument _document = new DisplayDocument();
         private readonly ScriptDialog _dialog = new ScriptDialog();
@@ -30,6 +31,9 @@ namespace Tests.CalendarPlugin
             }
             _document.Application.ActiveUser.SetFolder(UserFolder.AppData, folder);
             _document.Application.ActiveUser.UserInformation.Name = "User";
+            // The program folder (bin/, with its Holidays) and the program's language, as the host sets them.
+            _document.Application.ApplicationPaths.ProgramPath = Path.GetDirectoryName(typeof(ScriptDialog).Assembly.Location);
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
             _dialog.Initialize(folder, folder);
             _dialog.SetSettingsFolder(folder);
             _dialog.SetDisplayDocument(_document);
@@ -85,6 +89,22 @@ namespace Tests.CalendarPlugin
             Run(NewAppointmentCommandId, SetDescriptionCommandId, SaveAppointmentCommandId);
             Draw(appointmentButton); // as the host does when the save command goes back to the page
             Assert.Equal("Dentist", appointmentButton.TextObject.Text);
+        }
+
+        [Fact]
+        public void TheFirstOfJanuaryIsShownAsNewYearFromTheProgramsHolidayList()
+        {
+            DisplayButton dayButton = AddButton(SelectedDayButtonId);
+            // Next month, its first day selected, until January.
+            for (int month = DateTime.Today.Month; month <= 12; month++)
+            {
+                _dialog.ClearExecuteScript();
+                _dialog.AddCommand(NextMonthCommandId);
+                _dialog.AddCommandProperty("SelectFirstDayProperty", "True");
+                _dialog.ExcecuteScript();
+            }
+            Draw(dayButton);
+            Assert.EndsWith(", 1/1/" + (DateTime.Today.Year + 1) + Environment.NewLine + "New Year", dayButton.TextObject.Text);
         }
     }
 }

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using LanriNia.Communicator.PluginBase;
 using VSCommunicatorLib;
@@ -7,8 +6,9 @@ using Xunit;
 
 namespace Tests.KeyboardPlugin
 {
-    // The on-screen keyboard as the plug-in handler joins it: key buttons on a page, the layout file read on
-    // notification 21, each key drawn through UpdateButtonType, the keyboard's content switched by a script.
+    // The on-screen keyboard as the plug-in handler joins it: key buttons on a page, the en-US layout file shipped
+    // in the program's Keyboards read on notification 21, each key drawn through UpdateButtonType, the keyboard's
+    // content switched by a script.
     public class KeyboardPluginTests
     {
         const string KeyButtonType = "{9CF14461-8749-4fa4-B704-F27BE04D3ED4}";
@@ -17,17 +17,10 @@ namespace Tests.KeyboardPlugin
         [Fact]
         public void KeysShowTheLayoutsQwertyRowsAndFollowTheContentAScriptSwitchesTo()
         {
-            string folder = Path.Combine(Path.GetTempPath(), "Tests.KeyboardPlugin");
-            Directory.CreateDirectory(folder);
-            File.WriteAllLines(Path.Combine(folder, "Test.dta"), new[]
-            {
-                "Test", "qwertyuiop", "asdfghjklx", "zcvbnm,.-_", "", "qwertyuiopa", "asdfghjklöä", "zxcvbnm,.-_", "",
-                "qwertyuiopåa", "asdfghjklöäb", "zxcvbnm,.-_c", "", "abcdefghijklmnopqrstuvwxyz0123456789", "",
-                "etaoinshrdlcumwfgypbvkjxqz0123456789", "", "!?.,:;-+*/"
-            });
+            // The host's installed layouts are the program folder's Keyboards (the stand-in's default), and the
+            // user's layout file is the program language's, en-US.
             var document = new DisplayDocument();
-            document.Application.ApplicationPaths.InstalledKeyboardLayoutFilesPath = folder + Path.DirectorySeparatorChar;
-            document.Application.ActiveUser.UserOptions.GeneralOptions.KeyboardLayoutFile = "Test";
+            document.Application.ActiveUser.UserOptions.GeneralOptions.KeyboardLayoutFile = "en-US";
             document.Display.ActivePage = document.Display.Pages.Add("Keys");
             for (int id = 0; id < 30; id++)
             {
@@ -45,12 +38,12 @@ namespace Tests.KeyboardPlugin
                 foreach (int id in keys) plugin.GetButtonTypeByID(KeyButtonType).UpdateButton(id, new List<IProperty>());
                 return string.Join(" ", keys.Select(id => document.Display.GetButtonFromID(id).TextObject.Text));
             };
-            Assert.Equal("q p s m", draw());
+            Assert.Equal("q p s n", draw());
 
             foreach (var content in new[] { "2", "3" })
             {
                 plugin.GetCommandByID(ChangeContentCommand).Execute(new List<IProperty> { new PropertyClass("Content", content) });
-                Assert.Equal(content == "2" ? "Q P S M" : "1 0  ", draw());
+                Assert.Equal(content == "2" ? "Q P S N" : "1 0  ", draw());
             }
         }
     }

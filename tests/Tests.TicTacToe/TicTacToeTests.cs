@@ -19,7 +19,10 @@ namespace Tests.TicTacToe
             DisplayButton status = host.AddButton(StatusButtonType.ButtonTypeID);
             host.ShowPage();
 
+            // The first press starts a game; a coin flip names the player who moves first.
             host.Press(cells[8], SelectCommandId);
+            string starter = status.TextObject.Text.Replace("'s Move", "");
+            Assert.Contains(starter, new[] { "Player 1", "Player 2" });
             foreach (int cell in new[] { 0, 3, 1, 4, 2 })
             {
                 host.Press(cells[cell], SelectCommandId);
@@ -31,7 +34,7 @@ namespace Tests.TicTacToe
             Assert.Equal(new[] { mark, mark, "", "" }, new[] { cells[1], cells[2], cells[5], cells[8] }.Select(c => c.TextObject.Text));
             Assert.NotEqual(mark, cells[3].TextObject.Text);
             Assert.Empty(host.Dialogs);
-            Assert.Equal("Player 1 Wins", status.TextObject.Text);
+            Assert.Equal(starter + " Wins", status.TextObject.Text);
         }
     }
 }

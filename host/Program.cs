@@ -52,6 +52,7 @@ namespace CommunicatorHost
             {
                 _document.Application.ProgramLanguage = language;
             }
+            _document.Application.ActiveUser.UserOptions.GeneralOptions.KeyboardLayoutFile = System.Globalization.CultureInfo.CurrentUICulture.Name;
             _scriptDialog = new ScriptDialog();
             try
             {
@@ -280,6 +281,8 @@ namespace CommunicatorHost
                     if (application.ActiveUser.UserInformation.Name != a[0])
                     {
                         application.ActiveUser = application.AddUser(a[0], "");
+                        // A new user writes with the keyboard layout of the program's language.
+                        application.ActiveUser.UserOptions.GeneralOptions.KeyboardLayoutFile = System.Globalization.CultureInfo.CurrentUICulture.Name;
                     }
                     foreach (UserFolder userFolder in Enum.GetValues(typeof(UserFolder)))
                     {

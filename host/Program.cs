@@ -46,6 +46,7 @@ namespace CommunicatorHost
             }
             _document.FileName = Path.Combine(programPath, "PageSets", "Communicator.cdd");
             _document.Application.Tools.ButtonTypeHandler.UpdateRequested += Redraw;
+            _document.Application.Tools.SpeechController.Output = new HostSpeech();
             // The program language is the one the program starts in: the user's (LANG), where the host has it.
             Language language;
             if (Enum.TryParse(System.Globalization.CultureInfo.CurrentUICulture.TwoLetterISOLanguageName, out language))
@@ -96,6 +97,8 @@ namespace CommunicatorHost
                 tokens.RemoveAt(tokens.Count - 1);
             }
             int messages = MsgBoxClass.Messages.Count;
+            string lastWave = Chant.SpeechKit.NChantTTS.LastWaveFile;
+            _speaking = false;
             MessageWindow messageWindow = _document.Application.Tools.MessageWindowCollection.ActiveMessageWindow;
             string text = messageWindow.Text;
             try
@@ -114,6 +117,13 @@ namespace CommunicatorHost
             foreach (string message in MsgBoxClass.Messages.Skip(messages))
             {
                 Console.WriteLine("message box: " + message);
+            }
+            if (_speaking)
+            {
+                // The speech engine speaks on its own thread: its WAV file is waited for.
+                for (int i = 0; i < 200 && Chant.SpeechKit.NChantTTS.LastWaveFile == lastWave; i++) System.Threading.Thread.Sleep(50);
+                string wave = Chant.SpeechKit.NChantTTS.LastWaveFile;
+                Console.WriteLine(wave == lastWave ? "nothing spoken" : "spoken: \"" + File.ReadAllText(Path.ChangeExtension(wave, ".txt")) + "\" into " + wave);
             }
         }
 
@@ -284,10 +294,11 @@ namespace CommunicatorHost
                         // A new user writes with the keyboard layout of the program's language.
                         application.ActiveUser.UserOptions.GeneralOptions.KeyboardLayoutFile = System.Globalization.CultureInfo.CurrentUICulture.Name;
                     }
-                    foreach (UserFolder userFolder in Enum.GetValues(typeof(UserFolder)))
+                    // Each folder is named by the first name of its kind (Documents, Settings, ...).
+                    foreach (IGrouping<object, string> userFolder in Enum.GetNames(typeof(UserFolder)).GroupBy(n => Enum.Parse(typeof(UserFolder), n)))
                     {
-                        application.ActiveUser.SetFolder(userFolder,
-                            Directory.CreateDirectory(Path.Combine(_folder, "Users", a[0], userFolder.ToString())).FullName + Path.DirectorySeparatorChar);
+                        application.ActiveUser.SetFolder((UserFolder)userFolder.Key,
+                            Directory.CreateDirectory(Path.Combine(_folder, "Users", a[0], userFolder.First())).FullName + Path.DirectorySeparatorChar);
                     }
                     application.ApplicationPaths.UserHomeDisplaysPath = Directory.CreateDirectory(Path.Combine(_folder, "Users", a[0], "HomeDisplays")).FullName;
                     WithDialogs(() => { _scriptDialog.UserLoggedIn(a[0], _document); return true; });
@@ -399,13 +410,10 @@ namespace CommunicatorHost
                 case "speak":
                 case "say":
                 case "sentence":
-                    string lastWave = Chant.SpeechKit.NChantTTS.LastWaveFile;
                     if (command == "speak") Audio.TTS_Speak(string.Join(" ", a), true, 0);
                     if (command == "say") Audio.SpeakSentence(string.Join(" ", a), true, 0);
                     if (command == "sentence") Audio.PlaySentence(string.Join(" ", a), true, true, 0);
-                    for (int i = 0; i < 200 && Chant.SpeechKit.NChantTTS.LastWaveFile == lastWave; i++) System.Threading.Thread.Sleep(50);
-                    string wave = Chant.SpeechKit.NChantTTS.LastWaveFile;
-                    Console.WriteLine(wave == lastWave ? "nothing spoken" : "spoken: \"" + File.ReadAllText(Path.ChangeExtension(wave, ".txt")) + "\" into " + wave);
+                    _speaking = true;
                     break;
                 case "play":
                     Console.WriteLine("play: " + Audio.PlayFromFile(a[0], false, false, 0) + ", playing: " + Audio.IsPlaying(0));
@@ -486,6 +494,43 @@ namespace CommunicatorHost
                 _scriptDialog.AddParameter(button.ButtonType.GetAt(i).Name, button.ButtonType.GetAt(i).Value);
             }
             WithDialogs(() => { _scriptDialog.UpdateButtonType(button.ButtonType.ButtonTypeID, button.ID); return true; });
+        }
+
+        /// <summary>Whether the line asked for speech.</summary>
+        private static bool _speaking;
+
+        /// <summary>The host's audio component: what the plug-ins ask the host to say and play goes to 060's AudioHandler.</summary>
+        private class HostSpeech : ISpeechOutput
+        {
+            public void SpeakSentence(string sentence, bool wait)
+            {
+                Audio.SpeakSentence(sentence, wait, 0);
+                _speaking = true;
+            }
+
+            public void PlaySentence(string sentence, bool sapiAsReserve, bool wait)
+            {
+                Audio.PlaySentence(sentence, sapiAsReserve, wait, 0);
+                _speaking = true;
+            }
+
+            public void PlaySoundFile(string path, bool loop, bool wait)
+            {
+                Audio.PlayFromFile(path, loop, wait, 0);
+            }
+
+            public void StopPlayback()
+            {
+                Audio.StopPlayback(0);
+            }
+
+            public void SetVoice(string name)
+            {
+                for (int i = 0; i < Audio.TTS_GetVoiceCount(); i++)
+                {
+                    if (Audio.TTS_GetRealVoiceName(i) == name) Audio.TTS_SetActiveVoice(i);
+                }
+            }
         }
 
         private static AudioHandler _audio;
@@ -609,7 +654,7 @@ namespace CommunicatorHost
             {
                 foreach (object item in ((ListBox)list).Items)
                 {
-                    Console.WriteLine("    " + item);
+                    Console.WriteLine("    " + ((ListBox)list).GetItemText(item));
                 }
                 return;
             }

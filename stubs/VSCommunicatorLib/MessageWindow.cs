@@ -6,8 +6,8 @@ namespace VSCommunicatorLib
 {
     /// <summary>
     /// The host's message window: a text with a caret and a selection (from the anchor to the caret),
-    /// changed as the plug-ins write, delete, move and select. Speaking, sounds and scrolling are
-    /// the host's screen and speech work and do nothing here.
+    /// changed as the plug-ins write, delete, move and select. What it is asked to speak goes to the
+    /// host's speech output; sounds and scrolling are the host's screen work and do nothing here.
     /// </summary>
     public class MessageWindow : IMessageWindow
     {
@@ -21,6 +21,9 @@ namespace VSCommunicatorLib
         private int _anchor;
 
         public string Name { get; set; }
+
+        /// <summary>The host's speech output the window speaks through; set by the collection.</summary>
+        public SpeechController SpeechController { get; set; }
         public string AttachedVariable { get; set; }
         public int PictureSize { get; set; }
         public int FontSize { get; private set; }
@@ -204,15 +207,27 @@ namespace VSCommunicatorLib
 
         public void ScrollUp() { }
         public void ScrollDown() { }
-        public void SpeakMessage() { }
-        public void SpeakMessage2(bool waitUntilFinished) { }
-        public void SpeakSelectedText(bool moveCaret = false, bool waitUntilFinished = false) { }
+        public void SpeakMessage() { Speak(_text, false); }
+        public void SpeakMessage2(bool waitUntilFinished) { Speak(_text, waitUntilFinished); }
+        public void SpeakSelectedText(bool moveCaret = false, bool waitUntilFinished = false) { Speak(SelectedText, waitUntilFinished); }
 
-        // Speaking the next letter, word, sentence or paragraph moves the caret past it when asked to.
-        public void SpeakNextLetter(bool moveCaret = false, bool waitUntilFinished = false) { if (moveCaret) MoveRight(); }
-        public void SpeakNextWord(bool moveCaret = false, bool waitUntilFinished = false) { if (moveCaret) MoveWordRight(); }
-        public void SpeakNextSentence(bool moveCaret = false, bool waitUntilFinished = false) { if (moveCaret) MoveSentenceRight(); }
-        public void SpeakNextParagraph(bool moveCaret = false, bool waitUntilFinished = false) { if (moveCaret) MoveParagraphDown(); }
+        // Speaking the next letter, word, sentence or paragraph speaks the text from the caret to its end,
+        // and moves the caret past it when asked to.
+        public void SpeakNextLetter(bool moveCaret = false, bool waitUntilFinished = false) { SpeakTo(Math.Min(_caret + 1, _text.Length), moveCaret, waitUntilFinished); }
+        public void SpeakNextWord(bool moveCaret = false, bool waitUntilFinished = false) { SpeakTo(WordRight(_caret), moveCaret, waitUntilFinished); }
+        public void SpeakNextSentence(bool moveCaret = false, bool waitUntilFinished = false) { SpeakTo(SentenceRight(_caret), moveCaret, waitUntilFinished); }
+        public void SpeakNextParagraph(bool moveCaret = false, bool waitUntilFinished = false) { SpeakTo(ParagraphDown(_caret), moveCaret, waitUntilFinished); }
+
+        private void SpeakTo(int end, bool moveCaret, bool waitUntilFinished)
+        {
+            Speak(_text.Substring(_caret, end - _caret), waitUntilFinished);
+            if (moveCaret) MoveTo(end, false);
+        }
+
+        private void Speak(string text, bool waitUntilFinished)
+        {
+            if (SpeechController != null) SpeechController.SpeakSentence(text, waitUntilFinished);
+        }
         public void PlaySoundFiles() { }
         public void PlaySoundSentences(bool reverse, bool wait) { }
 

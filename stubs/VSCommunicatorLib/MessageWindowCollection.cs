@@ -10,8 +10,12 @@ namespace VSCommunicatorLib
         private readonly List<MessageWindow> _items = new List<MessageWindow>();
         private readonly List<string> _preservedMessages = new List<string>();
 
-        public MessageWindowCollection()
+        private readonly SpeechController _speechController;
+
+        /// <summary>The windows speak through the host's speech output.</summary>
+        public MessageWindowCollection(SpeechController speechController)
         {
+            _speechController = speechController;
             ActiveMessageWindow = CreateAndAddMessageWindow();
             ActiveMessageWindow.Name = "Message Window";
         }
@@ -44,7 +48,7 @@ namespace VSCommunicatorLib
 
         public MessageWindow CreateAndAddMessageWindow()
         {
-            var window = new MessageWindow();
+            var window = new MessageWindow { SpeechController = _speechController };
             _items.Add(window);
             return window;
         }

@@ -24,7 +24,7 @@ namespace VSCommunicatorLib
     {
         private readonly ButtonTypeHandler _buttonTypeHandler = new ButtonTypeHandler();
         private readonly Window _window = new Window();
-        private readonly MessageWindowCollection _messageWindowCollection = new MessageWindowCollection();
+        private readonly MessageWindowCollection _messageWindowCollection;
         private readonly SpeechController _speechController = new SpeechController();
         private readonly Version3CommandConverter _commandConverter = new Version3CommandConverter();
         private readonly WordPrediction _wordPrediction;
@@ -49,6 +49,7 @@ namespace VSCommunicatorLib
 
         public Tools()
         {
+            _messageWindowCollection = new MessageWindowCollection(_speechController);
             _phrasePrediction = new PhrasePrediction(_messageWindowCollection);
             _wordPrediction = new WordPrediction(_messageWindowCollection);
         }

@@ -20,7 +20,9 @@ namespace  LanriNia.Communicator.Utilities.DotNet
                 {
                     linkSubscribed.DynamicInvoke(sender, e);
                 }
-                catch (Exception exception)
+                // Mono aborts the background threads (060's speech thread) as the program ends; .NET
+                // ends them without one. Nobody is there to see the error box then, and it would stop the end.
+                catch (Exception exception) when (!Environment.HasShutdownStarted)
                 {
                     ExceptionHandler.ShowException(exception);
                 }

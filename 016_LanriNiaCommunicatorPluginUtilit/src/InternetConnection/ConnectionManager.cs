@@ -1,4 +1,5 @@
 using System;
+using System.Net.NetworkInformation;
 using System.Runtime.InteropServices;
 using LanriNia.Communicator.PluginUtilities.Displays;
 using LanriNia.Communicator.PluginUtilities.Properties;
@@ -158,7 +159,16 @@ namespace LanriNia.Communicator.PluginUtilities.InternetConnection
             int tmpLpdwFlags;
             // Every field is rewritten on each call, whatever the return value. For example, flags
             // 0x12 give _useLAN and _rasInstalled true and all the others false.
-            _connected = InternetGetConnectedState(out tmpLpdwFlags, 0);
+            try
+            {
+                _connected = InternetGetConnectedState(out tmpLpdwFlags, 0);
+            }
+            catch (Exception ex) when (ex is DllNotFoundException || ex is EntryPointNotFoundException)
+            {
+                // No WinINet (not Windows): the framework tells whether a network is up; no flags.
+                tmpLpdwFlags = 0;
+                _connected = NetworkInterface.GetIsNetworkAvailable();
+            }
             _useModem = ((tmpLpdwFlags & (int)InternetConnectionState.INTERNET_CONNECTION_MODEM) == 0) ? false : true;
             _useLAN = ((tmpLpdwFlags & (int)InternetConnectionState.INTERNET_CONNECTION_LAN) == 0) ? false : true;
             _useProxy = ((tmpLpdwFlags & (int)InternetConnectionState.INTERNET_CONNECTION_PROXY) == 0) ? false : true;

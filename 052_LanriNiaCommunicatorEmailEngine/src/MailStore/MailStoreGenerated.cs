@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
-using System.Data.Objects;
+using System.Data.Entity;
+using System.Data.Entity.Core.Objects;
 
 namespace LanriNia.Communicator.EmailEngine.MailStore
 {
@@ -13,6 +14,11 @@ namespace LanriNia.Communicator.EmailEngine.MailStore
     
         #region Constructors
     
+        static MailstoreEntities()
+        {
+            DbConfiguration.SetConfiguration(new MailstoreConfiguration());
+        }
+
         public MailstoreEntities() : base(ConnectionString, ContainerName)
         {
             this.ContextOptions.LazyLoadingEnabled = true;
@@ -23,7 +29,7 @@ namespace LanriNia.Communicator.EmailEngine.MailStore
             this.ContextOptions.LazyLoadingEnabled = true;
         }
     
-        public MailstoreEntities(System.Data.EntityClient.EntityConnection connection) : base(connection, ContainerName)
+        public MailstoreEntities(System.Data.Entity.Core.EntityClient.EntityConnection connection) : base(connection, ContainerName)
         {
             this.ContextOptions.LazyLoadingEnabled = true;
         }

@@ -18,7 +18,7 @@ namespace LanriNia.Communicator.EmailEngine.MailStore
         {
         }
 
-        protected override System.Data.Objects.ObjectSet<Message> GetTable()
+        protected override System.Data.Entity.Core.Objects.ObjectSet<Message> GetTable()
         {
             return context.Messages;
         }

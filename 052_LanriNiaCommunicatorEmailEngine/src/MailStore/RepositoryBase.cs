@@ -13,7 +13,7 @@ namespace LanriNia.Communicator.EmailEngine.MailStore
     public abstract class RepositoryBase<DbT> : IRepository<DbT>
         where DbT : class, IDbEntity, new()
     {
-        protected abstract System.Data.Objects.ObjectSet<DbT> GetTable();
+        protected abstract System.Data.Entity.Core.Objects.ObjectSet<DbT> GetTable();
         protected abstract void UpdateEntry(DbT dbEntity, DbT entity);
 
         protected MailstoreEntities context;

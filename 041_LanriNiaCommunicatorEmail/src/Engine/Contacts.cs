@@ -23,10 +23,13 @@ namespace LanriNia.Communicator.Email.Engine
             _persistent = false;
         }
 
+        /// <summary>
+        /// Keeps the application: the engine is also uninitialized around the configure dialog,
+        /// and only a user switch lets the application go (SetApplication(null)).
+        /// </summary>
         internal void Uninitialize()
         {
             _persistent = false;
-            _app = null;
         }
 
         internal void SetApplication(Application app)
@@ -104,11 +107,14 @@ namespace LanriNia.Communicator.Email.Engine
             return GetContactByAddress(nameOrAddress) ?? GetContactByName(nameOrAddress);
         }
 
-        /// <summary>The contact's name for a known address, else the address itself.</summary>
+        /// <summary>
+        /// The contact's name for a known address, else empty: the callers then show the name the
+        /// message itself gives.
+        /// </summary>
         public string GetContactFriendlyNameByAddress(string address)
         {
             Contact contact = GetContactByAddress(address);
-            return contact != null && contact.Name != "" ? contact.Name : address;
+            return contact != null ? contact.Name : string.Empty;
         }
 
         /// <summary>Adds each address not yet in the address book as a new contact.</summary>

@@ -1329,8 +1329,10 @@ namespace LanriNia.Communicator.Email.Engine
             if (Settings.Default.bRemoveFromServerAfterDays)
             {
                 // The day count is taken from settings when Initialize runs. Changes made in the
-                // configure dialog take effect because that dialog calls Initialize again.
-                _removeMessagesTaskExecutor = new TaskExecutor(new RemoveAfterDaysTask(_messageRepository, _mailService,  
+                // configure dialog take effect because that dialog calls Initialize again. The task
+                // runs on a timer thread, so it reads the store through a repository of its own (as
+                // the importer does): one context used by two threads at once crashes.
+                _removeMessagesTaskExecutor = new TaskExecutor(new RemoveAfterDaysTask(new MessageRepository(), _mailService,  
                     (int)Settings.Default.nRemoveFromServerAfterDays, Settings.Default.POP3Account));
                 // The interval is in milliseconds: 1000 × 60 × 60 × 24 = 86,400,000 ms, which is
                 // once a day.

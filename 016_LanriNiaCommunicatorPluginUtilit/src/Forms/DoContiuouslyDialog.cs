@@ -62,10 +62,18 @@ namespace LanriNia.Communicator.PluginUtilities.Forms
             }
             // Scan codes for Left Alt, Control, Shift and Right Alt, read once and reused for
             // every press and release.
-            _scanAlt = (byte)User.MapVirtualKey((int)0xA4, 0);
-            _scanCtrl = (byte)User.MapVirtualKey((int)0x11, 0);
-            _scanShift = (byte)User.MapVirtualKey((int)0x10, 0);
-            _scanAltGr = (byte)User.MapVirtualKey((int)0xA5, 0);
+            try
+            {
+                _scanAlt = (byte)User.MapVirtualKey((int)0xA4, 0);
+                _scanCtrl = (byte)User.MapVirtualKey((int)0x11, 0);
+                _scanShift = (byte)User.MapVirtualKey((int)0x10, 0);
+                _scanAltGr = (byte)User.MapVirtualKey((int)0xA5, 0);
+            }
+            catch (EntryPointNotFoundException)
+            {
+                // Without user32 (Mono on Linux) the scan codes stay 0: only keys sent to other
+                // programs use them, not the text written into the message window.
+            }
 
         }
 

@@ -1,4 +1,5 @@
 using System;
+using System.Net.NetworkInformation;
 using System.Runtime.InteropServices;
 using System.Threading;
 using LanriNia.Communicator.Utilities.DotNet;
@@ -54,7 +55,15 @@ namespace LanriNia.Communicator.SkypePlugin.Utilities
         private static bool IsConnectedToInternet()
         {
             int description;
-            return InternetGetConnectedState(out description, 0);
+            try
+            {
+                return InternetGetConnectedState(out description, 0);
+            }
+            catch (DllNotFoundException)
+            {
+                // No wininet (Mono on Linux): the network interfaces tell whether a connection is up.
+                return NetworkInterface.GetIsNetworkAvailable();
+            }
         }
 
         public void StartMonitor()

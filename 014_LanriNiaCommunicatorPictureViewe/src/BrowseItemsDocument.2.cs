@@ -187,6 +187,9 @@ namespace LanriNia.Communicator.PictureViewer
             try
             {
                 RegistryKey key = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Explorer\Shell Folders");
+                // Without the key (no Windows registry here) there is no shared pictures folder.
+                if (key == null)
+                    return "";
                 // Registry.GetValue needs the full key name, which is taken from the opened key.
                 // The default string is returned when the value is absent.
                 object result = Registry.GetValue(key.Name, "CommonPictures", "No shared Music Got!");

@@ -25,9 +25,9 @@ namespace LanriNia.Communicator.KeyboardPlugin
             string positionalLayoutPath = dispDoc.Application.ApplicationPaths.InstalledKeyboardLayoutFilesPath;
             foreach (string fileName in Directory.GetFileSystemEntries(positionalLayoutPath, @"*.dta"))
             {
-                // The culture is the file name between the last backslash and the last dot, for
-                // example "C:\\layouts\\sv-SE.dta" gives "sv-SE".
-                int posStart = fileName.LastIndexOf('\\') + 1;
+                // The culture is the file name between the last directory separator and the last
+                // dot, for example "C:\\layouts\\sv-SE.dta" gives "sv-SE".
+                int posStart = fileName.LastIndexOf(Path.DirectorySeparatorChar) + 1;
                 string currentCulture = fileName.Substring(posStart, fileName.LastIndexOf('.') - posStart);
                 string name = dispDoc.Application.Tools.GetLanguageNameByCultureInfo(currentCulture);
                 this._languageComboBox.Items.Add(name);

@@ -504,6 +504,9 @@ namespace LanriNia.Communicator.PluginHandler
         {
             TabPage page;
 
+            // Mono's tab control raises SelectedIndexChanged when the first page is added (.NET's
+            // does not); the tab is chosen afterwards by SetSelectedTab.
+            tabControl1.SelectedIndexChanged -= tabControl1_SelectedIndexChanged;
             foreach (string buttonTypeGroup in _buttonTypeGroups)
             {
                 // A group gets a tab only if some visible type belongs to it. The page Name is the
@@ -516,6 +519,7 @@ namespace LanriNia.Communicator.PluginHandler
                     tabControl1.TabPages.Add(page);
                 }
             }
+            tabControl1.SelectedIndexChanged += tabControl1_SelectedIndexChanged;
         }
 
         private bool HasCommands(string groupName)

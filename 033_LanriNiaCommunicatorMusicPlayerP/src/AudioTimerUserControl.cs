@@ -2,7 +2,7 @@ using System.Threading;
 
 namespace LanriNia.Communicator.MusicPlayerPlugin
 {
-    public partial class AudioTimerUserControl : System.Windows.Forms.UserControl
+    public partial class AudioTimerUserControl
 	{
 		private Thread _timerThread;
         private bool Terminate;
@@ -58,15 +58,6 @@ namespace LanriNia.Communicator.MusicPlayerPlugin
 
         internal void close()
         {
-        }
-
-        /// <summary>
-        /// Fires every 1000 ms while enabled; tickEvent must have a subscriber or this
-        /// throws.
-        /// </summary>
-        private void timer1_Tick(object sender, System.EventArgs e)
-        {
-            tickEvent();
         }
 
     }

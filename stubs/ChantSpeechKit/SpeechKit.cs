@@ -233,10 +233,14 @@ namespace Chant.SpeechKit
                 return;
             }
 
-            LastWaveFile = wave;
-            byte[] pcm;
-            int bytesPerSecond;
-            ReadWave(wave, out pcm, out bytesPerSecond);
+            byte[] pcm = new byte[0];
+            int bytesPerSecond = 0;
+            // espeak-ng writes no file for a text with nothing to say: that speech is silent and ends at once.
+            if (File.Exists(wave))
+            {
+                LastWaveFile = wave;
+                ReadWave(wave, out pcm, out bytesPerSecond);
+            }
             Raise(new NChantTTSEvent { ChantCallback = ChantCallback.ChantCallback_OnAudioStart });
             if (result == ChantPlaybackResult.PassAudioToEvent)
             {

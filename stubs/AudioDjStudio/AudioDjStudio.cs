@@ -154,8 +154,9 @@ namespace AudioDjStudio
     }
 
     /// <summary>
-    /// The player control. A sound (a WAV file, a WAV held in memory, or a queue of PCM buffers)
-    /// is loaded into a player; its length is read from it, and once started the player reports
+    /// The player control. A sound (a file, a WAV held in memory, or a queue of PCM buffers) is
+    /// loaded into a player; its length is read from it (through TagLibSharp for a file that is no
+    /// WAV), and once started the player reports
     /// playing until that length has passed, then raises SoundDone. Events are raised on the
     /// creating thread when it runs a message loop, else on the timer's thread.
     /// </summary>
@@ -309,15 +310,22 @@ namespace AudioDjStudio
             {
                 return LastError = enumErrorCodes.ERR_CANNOT_LOAD;
             }
-            return LoadSoundFromMemory(player, data, data.Length);
+            var duration = WaveDuration(data, data.Length);
+            // Any other format (MP3, WMA, ...) plays for the length TagLibSharp reads from it.
+            return Load(player, duration < TimeSpan.Zero ? TagsReaderMan.Duration(path) : duration);
         }
 
         public enumErrorCodes LoadSoundFromMemory(short player, byte[] buffer, int length)
         {
+            return Load(player, WaveDuration(buffer, length));
+        }
+
+        /// <summary>Loads a sound of the given length; a negative one (no sound read) can't be loaded.</summary>
+        private enumErrorCodes Load(short player, TimeSpan duration)
+        {
             var p = Get(player);
             if (p == null)
                 return LastError = enumErrorCodes.ERR_INVALID_PLAYER;
-            var duration = WaveDuration(buffer, length);
             if (duration < TimeSpan.Zero)
                 return LastError = enumErrorCodes.ERR_CANNOT_LOAD;
             Stop(player, p, false);
@@ -337,8 +345,13 @@ namespace AudioDjStudio
 
         public string GetFormattedSoundFileDuration(string path)
         {
-            var duration = TagsReaderMan.Duration(path);
-            return string.Format("{0:00}:{1:00}:{2:00}.{3:000}", (int)duration.TotalHours, duration.Minutes, duration.Seconds, duration.Milliseconds);
+            return Format(TagsReaderMan.Duration(path));
+        }
+
+        /// <summary>A length as "mm:ss.mmm" (all the minutes), so its callers' first five characters are "mm:ss".</summary>
+        private static string Format(TimeSpan duration)
+        {
+            return string.Format("{0:00}:{1:00}.{2:000}", (int)duration.TotalMinutes, duration.Seconds, duration.Milliseconds);
         }
 
         public enumErrorCodes SetPlayerVolume(short player, short volume)
@@ -464,6 +477,9 @@ namespace AudioDjStudio
             if (p == null)
                 return enumErrorCodes.ERR_INVALID_PLAYER;
             Stop(player, p, true);
+            // A stopped sound plays again from its start.
+            lock (_players)
+                p.Paused = TimeSpan.Zero;
             return enumErrorCodes.ERR_NOERROR;
         }
 
@@ -498,8 +514,7 @@ namespace AudioDjStudio
         public string GetFormattedSoundDuration(short player)
         {
             var p = Get(player);
-            var duration = p == null ? TimeSpan.Zero : p.Duration;
-            return string.Format("{0:00}:{1:00}:{2:00}.{3:000}", (int)duration.TotalHours, duration.Minutes, duration.Seconds, duration.Milliseconds);
+            return Format(p == null ? TimeSpan.Zero : p.Duration);
         }
 
         /// <summary>How much of the playing sound has been played, 0 to 100.</summary>

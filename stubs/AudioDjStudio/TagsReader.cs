@@ -58,7 +58,8 @@ namespace AudioDjStudio
             }
             catch (Exception)
             {
-                return TimeSpan.Zero;
+                // No sound TagLibSharp can read.
+                return TimeSpan.FromTicks(-1);
             }
         }
     }

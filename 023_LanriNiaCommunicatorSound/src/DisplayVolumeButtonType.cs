@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using LanriNia.Communicator.Audio;
 using LanriNia.Communicator.PluginBase;
 using LanriNia.Communicator.Sound.Properties;
 using LanriNia.Communicator.Utilities;
@@ -65,6 +66,15 @@ namespace LanriNia.Communicator.Sound
 					try
 					{
 						mixers = new Mixers();
+					}
+					catch (DllNotFoundException)
+					{
+						// No Windows mixer: the default output device is shown, as the device
+						// volume button reads it.
+						OutputDeviceHandler outputDevices = AudioHandlerSingleton.Instance.OutputDeviceHandler;
+						button.TextObject.Text = outputDevices.IsDeviceMuted(Document.DefaultOutputDevice)
+							? SoundResources.VolumeMuted
+							: outputDevices.GetDeviceVolume(Document.DefaultOutputDevice) + "%";
 					}
 					catch (Exception ex)
 					{

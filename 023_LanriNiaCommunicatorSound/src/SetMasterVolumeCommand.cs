@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using LanriNia.Communicator.Audio;
 using LanriNia.Communicator.PluginBase;
 using LanriNia.Communicator.Utilities.WindowsVersion;
 using LanriNia.Communicator.Utilities.WaveLibMixer.VistaVolumeControl;
@@ -131,6 +132,10 @@ namespace LanriNia.Communicator.Sound
                 try
                 {
                     mixer = new AudioMixer.Mixers();
+                }
+                catch (DllNotFoundException)
+                {
+                    ChangeOutputDevice(type, increase, decrease, fixedie);
                 }
                 catch (Exception ex)
                 {
@@ -276,6 +281,30 @@ namespace LanriNia.Communicator.Sound
             if (!WindowsVersionRecognizer.IsWIndowsVistaOrNewer())
             {
                 Document.OnOutputVolumeChanged();
+            }
+        }
+
+        /// <summary>
+        /// Where the Windows mixer can't be had, the change goes to the default output device
+        /// (setting a level unmutes it there too).
+        /// </summary>
+        private void ChangeOutputDevice(VolumeChangeType type, int increase, int decrease, int fixedie)
+        {
+            OutputDeviceHandler outputDevices = AudioHandlerSingleton.Instance.OutputDeviceHandler;
+            switch (type)
+            {
+                case VolumeChangeType.IncreaseVolume:
+                    outputDevices.ChangeDeviceVolume(Document.DefaultOutputDevice, increase);
+                    break;
+                case VolumeChangeType.DecreaseVolume:
+                    outputDevices.ChangeDeviceVolume(Document.DefaultOutputDevice, -decrease);
+                    break;
+                case VolumeChangeType.ToggleMute:
+                    outputDevices.ToggleMute(Document.DefaultOutputDevice);
+                    break;
+                default:
+                    outputDevices.SetDeviceVolume(Document.DefaultOutputDevice, fixedie);
+                    break;
             }
         }
 

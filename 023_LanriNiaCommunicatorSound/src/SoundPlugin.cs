@@ -99,6 +99,15 @@ namespace LanriNia.Communicator.Sound
 		}
 
 		/// <summary>
+		/// The default output device (the first), on which the master volume commands and button act
+		/// where the Windows mixer can't be had.
+		/// </summary>
+		internal OutputDeviceForVolumeHandling DefaultOutputDevice
+		{
+			get { return _outputDevices.FirstOrDefault(); }
+		}
+
+		/// <summary>
 		/// Button indexes are zero-based and relative to the current scroll offset. Out-of-range
 		/// indexes return an empty name rather than throwing.
 		/// </summary>

@@ -12,7 +12,7 @@ namespace Tests.Audio
     /// The jobs through the COM class as the host calls it. The audio state is one per process,
     /// so the tests run one after another.
     /// </summary>
-    public class AudioHandlerTests : IDisposable
+    public partial class AudioHandlerTests : IDisposable
     {
         private const int Communicative = (int)SoundType.CommunicativeSound;
         private readonly string _folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "SoundLibrary-" + Guid.NewGuid().ToString("N"))).FullName;

@@ -1,31 +1,18 @@
-using System;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using Chant.SpeechKit;
 using LanriNia.Communicator.Audio;
 using Xunit;
 
 namespace Tests.Audio
 {
-    public class Mp3AndEmptySpeechTests
+    public partial class AudioHandlerTests
     {
-        private const int Communicative = (int)SoundType.CommunicativeSound;
-
-        private static bool WaitFor(Func<bool> condition, int seconds)
-        {
-            var end = DateTime.Now.AddSeconds(seconds);
-            while (!condition() && DateTime.Now < end)
-                Thread.Sleep(50);
-            return condition();
-        }
-
         // An MP3 of a sound library is found by its name and plays for its length (1 s).
         [Fact]
         public void FindsAndPlaysAnMp3OfASoundLibrary()
         {
-            var folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "SoundLibrary-" + Guid.NewGuid().ToString("N"))).FullName;
-            var rain = Path.Combine(folder, "Rain.mp3");
+            var rain = Path.Combine(_folder, "Rain.mp3");
             // 39 silent MPEG-1 layer III frames of 104 bytes at 32 kbit/s.
             var frame = new byte[104];
             frame[0] = 0xFF;
@@ -34,7 +21,7 @@ namespace Tests.Audio
             File.WriteAllBytes(rain, Enumerable.Repeat(frame, 39).SelectMany(f => f).ToArray());
             var audio = new AudioHandler();
 
-            audio.AddSoundLibrary("weather", folder);
+            audio.AddSoundLibrary("weather", _folder);
             Assert.Equal(rain, audio.GetSoundPath("weather", "rain"));
             Assert.True(audio.PlayFromFile(rain, false, false, Communicative));
             Assert.True(audio.IsPlaying(Communicative));
@@ -46,7 +33,7 @@ namespace Tests.Audio
         public void AnEmptyTextIsSilentAndEndsAtOnce()
         {
             // A folder of its own: speech file names are counted per process.
-            NChantTTS.OutputDirectory = Path.Combine(Path.GetTempPath(), "ChantSpeech-" + Guid.NewGuid().ToString("N"));
+            NChantTTS.OutputDirectory = Path.Combine(_folder, "speech");
             var audio = new AudioHandler();
             audio.SAPI_SetEnabled(true);
             audio.SAPI_SetVoiceName("English_(America)");

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Tests.Sound
 {
-    public class SoundTests
+    public partial class SoundTests
     {
         private const string SetVoiceId = "{84AF0F59-BC16-406c-BDB6-8BC848B5CFB0}";
         private const string SetDeviceVolumeId = "{3783ED8C-E56A-43DD-AAE5-CD1908D194EE}";

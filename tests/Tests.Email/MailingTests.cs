@@ -138,7 +138,7 @@ namespace Tests.Email
                 Configure(host, smtp.Port, pop.Port, "wrong");
                 Compose(host, window, "Again", "Once more.", "bob@example.org", null);
                 host.Press(host.AddButton(""), SendAndReceiveId);
-                WaitFor(() => MsgBoxClass.Messages.Contains("One message could not be send right now."));
+                WaitFor(() => MsgBoxClass.Messages.Contains("One message could not be send right now: \"Again\" to bob@example.org."));
                 Assert.Equal("1", count(3));
                 Assert.Equal(2, smtpSent.Count);
                 Assert.StartsWith("After connecting to POP3 server, message headers could not be retrieved.", Draw(host, SendReceiveErrorId, 0));

@@ -46,7 +46,9 @@ namespace CommunicatorHost
             }
             _document.FileName = Path.Combine(programPath, "PageSets", "Communicator.cdd");
             _document.Application.Tools.ButtonTypeHandler.UpdateRequested += Redraw;
+            // The host's audio component starts with the program: its voices are there before any plug-in asks.
             _document.Application.Tools.SpeechController.Output = new HostSpeech();
+            Audio.TTS_GetVoiceCount();
             // The program language is the one the program starts in: the user's (LANG), where the host has it.
             Language language;
             if (Enum.TryParse(System.Globalization.CultureInfo.CurrentUICulture.TwoLetterISOLanguageName, out language))

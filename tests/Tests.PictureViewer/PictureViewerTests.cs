@@ -68,7 +68,7 @@ namespace Tests.PictureViewer
             plugin.UserLoggedIn("User");
             // The library is built on a thread of its own; the thumbnails show it once it is there.
             DateTime end = DateTime.Now.AddSeconds(20);
-            while (Draw(Thumbnail, 2) == null && DateTime.Now < end)
+            while (string.IsNullOrEmpty(Draw(Thumbnail, 2)) && DateTime.Now < end)
             {
                 Application.DoEvents();
             }
@@ -113,7 +113,14 @@ namespace Tests.PictureViewer
         public void InfoButtonsShowTheThumbnailRangeAndTheAlbumsPictureCount()
         {
             OpenBrowser(ThumbnailScrollInfo, AlbumSelectedIndex);
-            Draw(ThumbnailScrollInfo, 4);
+            // The library tells its new size on its timer's ticks: messages are let through until it has.
+            DateTime end = DateTime.Now.AddSeconds(20);
+            do
+            {
+                Application.DoEvents();
+                Draw(ThumbnailScrollInfo, 4);
+            }
+            while (buttons[3].TextObject.Text != "1 - 2 of 2" && DateTime.Now < end);
             Run(BeginCreateNewAlbum);
             Run(AcceptAlbumName);
             document.PressedButton = buttons[1];

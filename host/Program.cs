@@ -204,11 +204,7 @@ namespace CommunicatorHost
                     // drawn, the post-page-open notice.
                     Notify((int)NotifyConstants.PageClose, string.Empty);
                     Notify((int)NotifyConstants.PageOpen, string.Empty);
-                    DisplayObjectCollection objects = _document.Display.ActivePage.DisplayObjects;
-                    for (int i = 0; i < objects.Count(); i++)
-                    {
-                        Draw((DisplayButton)objects.GetAt(i));
-                    }
+                    PageButtons().ToList().ForEach(Draw);
                     Notify((int)NotifyConstants.PostPageOpen, string.Empty);
                     break;
                 case "edit":
@@ -372,14 +368,7 @@ namespace CommunicatorHost
                 case "page":
                     Page page = _document.Display.ActivePage;
                     Console.WriteLine("page: " + page.Name + " (page set " + _document.FileName + ")");
-                    for (int i = 0; i < page.DisplayObjects.Count(); i++)
-                    {
-                        var displayButton = page.DisplayObjects.GetAt(i) as DisplayButton;
-                        if (displayButton != null)
-                        {
-                            PrintButton(displayButton);
-                        }
-                    }
+                    PageButtons().ToList().ForEach(PrintButton);
                     break;
                 case "device":
                     var device = new LanriNia.Communicator.DeviceAccess.Interop.Device();
@@ -476,15 +465,14 @@ namespace CommunicatorHost
         /// <summary>A plug-in asked for its button type to be redrawn: every such button of the page is drawn again.</summary>
         private static void Redraw(string buttonTypeId)
         {
+            PageButtons().Where(b => b.ButtonType.ButtonTypeID == buttonTypeId).ToList().ForEach(Draw);
+        }
+
+        /// <summary>The buttons of the page on screen, in order.</summary>
+        private static IEnumerable<DisplayButton> PageButtons()
+        {
             DisplayObjectCollection objects = _document.Display.ActivePage.DisplayObjects;
-            for (int i = 0; i < objects.Count(); i++)
-            {
-                var button = objects.GetAt(i) as DisplayButton;
-                if (button != null && button.ButtonType.ButtonTypeID == buttonTypeId)
-                {
-                    Draw(button);
-                }
-            }
+            return Enumerable.Range(0, objects.Count()).Select(i => objects.GetAt(i)).OfType<DisplayButton>();
         }
 
         /// <summary>The plug-in that owns the button's type draws it, with the button type's properties.</summary>

@@ -21,7 +21,7 @@ namespace  LanriNia.Communicator.Utilities.DotNet
                     linkSubscribed.DynamicInvoke(sender, e);
                 }
                 // Mono aborts the background threads (060's speech thread) as the program ends; .NET
-                // ends them without one. Nobody is there to see the error box then, and it would stop the end.
+                // ends them without one. The abort must end the thread then, not be shown and swallowed.
                 catch (Exception exception) when (!Environment.HasShutdownStarted)
                 {
                     ExceptionHandler.ShowException(exception);
@@ -44,7 +44,7 @@ namespace  LanriNia.Communicator.Utilities.DotNet
                 {
                     linkSubscribed.DynamicInvoke();
                 }
-                catch (Exception exception)
+                catch (Exception exception) when (!Environment.HasShutdownStarted)
                 {
                     ExceptionHandler.ShowException(exception);
                 }

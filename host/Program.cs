@@ -46,9 +46,7 @@ namespace CommunicatorHost
             }
             _document.FileName = Path.Combine(programPath, "PageSets", "Communicator.cdd");
             _document.Application.Tools.ButtonTypeHandler.UpdateRequested += Redraw;
-            // The host's audio component starts with the program: its voices are there before any plug-in asks.
             _document.Application.Tools.SpeechController.Output = new HostSpeech();
-            Audio.TTS_GetVoiceCount();
             // The program language is the one the program starts in: the user's (LANG), where the host has it.
             Language language;
             if (Enum.TryParse(System.Globalization.CultureInfo.CurrentUICulture.TwoLetterISOLanguageName, out language))
@@ -61,6 +59,8 @@ namespace CommunicatorHost
             {
                 _scriptDialog.Initialize(Path.Combine(folder, "Settings"), Path.Combine(folder, "Logs"));
                 _scriptDialog.SetSettingsFolder(Path.Combine(folder, "Settings"));
+                // The audio component starts once the log is set up (it logs at once), before the plug-ins load and ask for voices.
+                Audio.TTS_GetVoiceCount();
                 WithDialogs(() => { _scriptDialog.SetDisplayDocument(_document); return true; });
             }
             catch (Exception exception)

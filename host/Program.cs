@@ -516,10 +516,7 @@ namespace CommunicatorHost
 
             public void SetVoice(string name)
             {
-                for (int i = 0; i < Audio.TTS_GetVoiceCount(); i++)
-                {
-                    if (Audio.TTS_GetRealVoiceName(i) == name) Audio.TTS_SetActiveVoice(i);
-                }
+                Audio.SetActiveVoice(name, (int)LanriNia.Communicator.Audio.TTS.AcapelaHandler.AcapelaVersion.NoVersion, false);
             }
         }
 

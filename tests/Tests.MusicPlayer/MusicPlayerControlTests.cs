@@ -62,9 +62,7 @@ namespace Tests.MusicPlayer
             string music = Directory.CreateDirectory(Path.Combine(folder, "Music")).FullName;
             WriteMp3(Path.Combine(music, "rain.mp3"), "Rain", "Ann");
             WriteMp3(Path.Combine(music, "sun.mp3"), "Sun", "Bo");
-            // A WAV of 5 s: 8 kHz, 8 bit, mono.
-            var wave = new byte[] { 82, 73, 70, 70, 0x64, 0x9C, 0, 0, 87, 65, 86, 69, 102, 109, 116, 32, 16, 0, 0, 0, 1, 0, 1, 0, 64, 31, 0, 0, 64, 31, 0, 0, 1, 0, 8, 0, 100, 97, 116, 97, 0x40, 0x9C, 0, 0 };
-            File.WriteAllBytes(Path.Combine(music, "bell.wav"), wave.Concat(new byte[40000]).ToArray());
+            MusicPlayerTests.WriteWave(Path.Combine(music, "bell.wav"), 5);
             string xdg = Directory.CreateDirectory(Path.Combine(folder, "xdg")).FullName;
             File.WriteAllText(Path.Combine(xdg, "user-dirs.dirs"), "XDG_MUSIC_DIR=\"" + music + "\"\n");
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", xdg);

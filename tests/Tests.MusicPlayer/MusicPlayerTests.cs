@@ -92,7 +92,7 @@ namespace Tests.MusicPlayer
         }
 
         /// <summary>A silent mono 8 kHz 8-bit WAV of the given length.</summary>
-        private static void WriteWave(string path, int seconds)
+        internal static void WriteWave(string path, int seconds)
         {
             int data = 8000 * seconds;
             using (var writer = new BinaryWriter(File.Create(path)))

@@ -87,9 +87,10 @@ namespace LanriNia.Communicator.KeyboardPlugin
         {
             get
             {
-                // Throws KeyNotFoundException when the combo box text is not one of the listed
-                // names, such as an empty selection.
-                return this._cultureToName[this._languageComboBox.Text];
+                // Returns null when the combo box text is not one of the listed names, such as
+                // an empty selection.
+                string culture;
+                return this._cultureToName.TryGetValue(this._languageComboBox.Text, out culture) ? culture : null;
             }
         }
     }

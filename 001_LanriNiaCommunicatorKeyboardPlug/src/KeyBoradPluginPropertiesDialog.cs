@@ -336,9 +336,9 @@ namespace LanriNia.Communicator.KeyboardPlugin
                     _backSpaceSelectedBGColor = Convert.ToInt32(Property.DefaultValue);
                 }
 
-                // Runs even when no default property was found; the "-1" default means the
-                // checkbox stays unchecked unless the loaded list set a colour.
-                if (!_backSpaceSelectedBGColorNoValue && !Property.DefaultValue.Equals("-1") )
+                // Without a default property, or with the "-1" default, the checkbox stays
+                // unchecked unless the loaded list set a colour.
+                if (!_backSpaceSelectedBGColorNoValue && Property != null && !Property.DefaultValue.Equals("-1") )
                     this._backgroundCheckBox.Checked = true;
             }
 
@@ -361,7 +361,7 @@ namespace LanriNia.Communicator.KeyboardPlugin
 
                 // Same rule as for backspace: a default of "-1" or an explicit "-1" in the loaded
                 // list leaves the checkbox unchecked.
-                if (!_spaceSelectedBGColorNoValue && !Property.DefaultValue.Equals("-1") )
+                if (!_spaceSelectedBGColorNoValue && Property != null && !Property.DefaultValue.Equals("-1") )
                     this._spaceBGColorChexkBox.Checked = true;
             }
 

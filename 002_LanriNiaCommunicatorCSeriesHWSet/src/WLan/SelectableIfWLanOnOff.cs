@@ -72,6 +72,10 @@ namespace LanriNia.Communicator.CSeriesHWSettingsPlugin.WLan
         /// </summary>
         public void OnWLanEnabledChanged(object sender, EventArgs eventArgs)
         {
+            if (Document == null)
+            {
+                return;
+            }
             Document.UpdateWLanButtonTypes();
             Document.DisplayDocument.Application.Tools.Window.Refresh();
         }

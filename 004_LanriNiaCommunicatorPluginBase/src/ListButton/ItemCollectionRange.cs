@@ -86,13 +86,13 @@ namespace LanriNia.Communicator.PluginBase.ListButton
         }
 
         /// <summary>
-        /// A null left operand is never equal, not even to null.
+        /// A null left operand is equal only to null.
         /// </summary>
         public static bool operator ==(ItemCollectionRange<T> a, ItemCollectionRange<T> b)
         {
             if (((object)a) == null)
             {
-                return false;
+                return ((object)b) == null;
             }
             return a.Equals(b);
         }

@@ -145,52 +145,65 @@ namespace LanriNia.Communicator.PluginBase.ListButton
         {
             // Indexes the view port, which can return null for a slot beyond the list; the
             // adapters rely on that.
-            return GetViewPort(listId)[index];
+            var viewPort = GetViewPort(listId);
+            return viewPort != null ? viewPort[index] : null;
         }
 
         public bool CanScrollUp(TId listId)
         {
-            return GetViewPort(listId).CanScrollUp();
+            var viewPort = GetViewPort(listId);
+            return viewPort != null && viewPort.CanScrollUp();
         }
 
         public bool CanScrollDown(TId listId)
         {
-            return GetViewPort(listId).CanScrollDown();
+            var viewPort = GetViewPort(listId);
+            return viewPort != null && viewPort.CanScrollDown();
         }
 
         public void ScrollPageUp(TId listId)
         {
-            GetViewPort(listId).ScrollPageUp();
+            var viewPort = GetViewPort(listId);
+            if (viewPort != null)
+                viewPort.ScrollPageUp();
         }
 
         public void ScrollPageDown(TId listId)
         {
-            GetViewPort(listId).ScrollPageDown();
+            var viewPort = GetViewPort(listId);
+            if (viewPort != null)
+                viewPort.ScrollPageDown();
         }
 
         public int GetScrollPageCount(TId listId)
         {
-            return GetViewPort(listId).ScrollPageCount;
+            var viewPort = GetViewPort(listId);
+            return viewPort != null ? viewPort.ScrollPageCount : 0;
         }
 
         public int GetScrollPageCurrent(TId listId)
         {
-            return GetViewPort(listId).ScrollPageCurrent;
+            var viewPort = GetViewPort(listId);
+            return viewPort != null ? viewPort.ScrollPageCurrent : 0;
         }
 
         public int GetPageIndexOfItemIndex(TId listId, int itemIndex)
         {
-            return GetViewPort(listId).GetPageIndexOfItemIndex(itemIndex);
+            var viewPort = GetViewPort(listId);
+            return viewPort != null ? viewPort.GetPageIndexOfItemIndex(itemIndex) : 0;
         }
 
         public void ScrollToPage(TId listId, int pageIndex)
         {
-            GetViewPort(listId).ScrollToPage(pageIndex);
+            var viewPort = GetViewPort(listId);
+            if (viewPort != null)
+                viewPort.ScrollToPage(pageIndex);
         }
 
         public bool IsIndexAssociated(TId listId, ScrollDirection direction, int index)
         {
-            return GetViewPort(listId).GetAssociatedIndexes(direction).Contains(index);
+            var viewPort = GetViewPort(listId);
+            return viewPort != null && viewPort.GetAssociatedIndexes(direction).Contains(index);
         }
 
         public bool IsListButtonType(string buttonTypeId)

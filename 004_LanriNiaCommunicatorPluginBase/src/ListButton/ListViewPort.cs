@@ -186,6 +186,7 @@ namespace LanriNia.Communicator.PluginBase.ListButton
         /// </summary>
         public void ScrollToPage(int pageIndex)
         {
+            UnsubscribeOnItemChanged(_itemsRange);
             _itemsRange = _itemsRange.Move(-_itemsRange.Offset);
             UpdateViewSizeByAssociatedButtons();
 
@@ -307,7 +308,7 @@ namespace LanriNia.Communicator.PluginBase.ListButton
 
                 // Stops once the old offset falls within or before the current page, so the view
                 // lands on the page that held it.
-                while (CanScrollDown() && oldItemsRange.Offset > _itemsRange.Offset + _itemsRange.ViewSize)
+                while (CanScrollDown() && oldItemsRange.Offset >= _itemsRange.Offset + _itemsRange.ViewSize)
                 {
                     ScrollPageDown();
                 }

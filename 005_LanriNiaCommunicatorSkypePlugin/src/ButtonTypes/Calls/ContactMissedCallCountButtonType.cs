@@ -30,16 +30,8 @@ namespace LanriNia.Communicator.SkypePlugin.ButtonTypes.Calls
 
             if (currentButton != null)
             {
-                // With no pending message the count is not read at all and the button stays empty.
-                if (this.Document.PendingSkypeMessage != null)
-                {
-                    int callCount = Document.TotalMissedCallsCount();
-                    currentButton.TextObject.Text = callCount > 0 ? callCount.ToString() : "";
-                }
-                else
-                {
-                    currentButton.TextObject.Text = "";
-                }
+                int callCount = Document.TotalMissedCallsCount();
+                currentButton.TextObject.Text = callCount > 0 ? callCount.ToString() : "";
             }
         }
 

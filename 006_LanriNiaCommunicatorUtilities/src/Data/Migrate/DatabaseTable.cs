@@ -157,7 +157,7 @@ namespace LanriNia.Communicator.Utilities.Data.Migrate
             }
 
             string[] columns = createTableMatch.Groups[2].ToString().Split(',');
-            var regex = new Regex(string.Format(@" *({0}|\[{0}\]|'{0}'|""{0}"") *(.*)", name));
+            var regex = new Regex(string.Format(@"^\s*({0}|\[{0}\]|'{0}'|""{0}"")(\s.*)?$", name));
             var newColumns = new List<string>();
             bool containsColumn = false;
             foreach (string oldColumn in columns)

@@ -32,7 +32,7 @@ namespace LanriNia.Communicator.Utilities.DotNet
 
         public void WaitOne(int millisecondsTimeout)
         {
-            var i = (long)millisecondsTimeout / Iterations;
+            var i = millisecondsTimeout == Timeout.Infinite ? long.MaxValue : (long)millisecondsTimeout / Iterations;
             while (IsSet && 0 < i)
             {
                 // Wait for a short time

@@ -94,7 +94,7 @@ namespace LanriNia.Communicator.Utilities.Files
 
             while (curDirInfo.Parent != null)
             {
-                if (curDirInfo.Parent.FullName == dirInfo.FullName)
+                if (curDirInfo.Parent.FullName.TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar) == dirInfo.FullName.TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar))
                 {
                     isSubSetFlag = true;
                     break;

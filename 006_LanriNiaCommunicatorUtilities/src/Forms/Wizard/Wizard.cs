@@ -186,6 +186,8 @@ namespace LanriNia.Communicator.Utilities.Forms.Wizard
                 // Makes Escape on the host form press Cancel.
                 ParentForm.CancelButton = bCancel;
             }
+
+            base.OnLoad(e);
         }
 
         private void UpdateParentForm()

@@ -253,16 +253,11 @@ namespace LanriNia.Communicator.Utilities.Logger
         }
 
         /// <summary>
-        /// Double-checked lookup: the unlocked read avoids the lock on hits, and the second check
-        /// inside the lock prevents adding the same name twice.
+        /// The lookup and the add both take the lock, because a writer may resize the dictionary
+        /// while another thread reads it.
         /// </summary>
         private static ILog GetLogger(string loggerName)
         {
-            if (Loggers.ContainsKey(loggerName))
-            {
-                return Loggers[loggerName];
-            }
-
             lock (LogSyncObj)
             {
                 if (Loggers.ContainsKey(loggerName))

@@ -83,7 +83,7 @@ namespace LanriNia.Communicator.Utilities.Power
                             var batteryInterfaceDetails = new SP_DEVICE_INTERFACE_DETAIL_DATA();
 
                             // Size has to be 5 in the structure for x86 and 8 for x64. Pretty lame.
-                            batteryInterfaceDetails.cbSize = (UInt32)(4 + Marshal.SystemDefaultCharSize);
+                            batteryInterfaceDetails.cbSize = IntPtr.Size == 8 ? 8u : (UInt32)(4 + Marshal.SystemDefaultCharSize);
 
                             // Get the batteryInterfaceDetails
                             if (SetupApi.SetupDiGetDeviceInterfaceDetail(setHandle, ref batteryInterfaceData, ref batteryInterfaceDetails, requiredSize, out requiredSize, IntPtr.Zero))

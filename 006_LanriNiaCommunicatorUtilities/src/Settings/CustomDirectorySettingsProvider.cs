@@ -152,8 +152,8 @@ namespace LanriNia.Communicator.Utilities.Settings
 				{
 					SettingsPropertyValue value = new SettingsPropertyValue(setting);
 
-					// Properties without a default value always come back empty, even if the file
-					// holds a value for them.
+					// Properties without a default value come back empty unless the file holds a
+					// value for them.
 					if (setting.DefaultValue != null)
 					{
 						//Failsafe catch if the setting is not set in the Section.
@@ -163,7 +163,7 @@ namespace LanriNia.Communicator.Utilities.Settings
 					}
 					else
 					{
-						value.SerializedValue = (object)"";
+						value.SerializedValue = xmlSettings.GetKeyValue(_settingsName, setting.Name, "");
 					}
 
 					value.IsDirty = false;

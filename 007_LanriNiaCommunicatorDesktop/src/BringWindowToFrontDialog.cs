@@ -43,8 +43,8 @@ namespace LanriNia.Communicator.Desktop
     /// </summary>
     private void BringWindowToFrontDialog_Load(object sender, EventArgs e)
     {
-      // OK starts disabled. Only the TextChanged handler turns it back on.
-      this._okButton.Enabled = false;
+      // OK starts enabled only if a title is already present; the TextChanged handler keeps it updated.
+      this._okButton.Enabled = !string.IsNullOrEmpty(this._windowTitleTextBox.Text);
     }
 
     /// <summary>

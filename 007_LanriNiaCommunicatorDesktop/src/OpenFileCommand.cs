@@ -57,7 +57,7 @@ namespace LanriNia.Communicator.Desktop
             // Strip one leading backslash so the name is treated as relative. Path.Combine returns
             // a rooted second path unchanged, so "\docs\a.txt" would ignore the page folder, while
             // "docs\a.txt" becomes "<page folder>\docs\a.txt".
-            if (fileName.StartsWith(@"\"))
+            if (fileName.StartsWith(@"\") && !fileName.StartsWith(@"\\"))
             {
                 fileName = fileName.Substring(1, fileName.Length - 1);
             }

@@ -253,9 +253,8 @@ namespace LanriNia.Communicator.Desktop
 
             if (pressKeyDialog.ShowDialog() == DialogResult.OK)
             {
-                // The list is cleared before the empty-parameter check, so returning false from
-                // that check leaves the properties empty.
-                properties.Clear();
+                // The list is cleared only after the empty-parameter check, so returning false from
+                // that check leaves the properties as they were.
                 method = pressKeyDialog.Method;
                 perameter = pressKeyDialog.Perameter;
                 // every method except ThisButton needs a parameter
@@ -264,6 +263,7 @@ namespace LanriNia.Communicator.Desktop
                     return false;
                 }
 
+                properties.Clear();
                 properties.Add(new PropertyClass(MethodProperty, ((int)method).ToString()));
                 properties.Add(new PropertyClass(ParameterProperty, perameter));
                 properties.Add(new PropertyClass(ContinuousProperty, pressKeyDialog.Continuous.ToString()));
@@ -570,7 +570,7 @@ namespace LanriNia.Communicator.Desktop
             }
             else if (keyName.Equals("ALT"))
             {
-                key = Keys.Alt;
+                key = Keys.Menu;
             }
             else if (keyName.Equals("PRINTSCREEN"))
             {

@@ -166,6 +166,8 @@ namespace LanriNia.Communicator.Desktop
                     {
                         parameters = parameters.TrimEnd('\\');
                     }
+                    // The folder keeps its trailing backslashes, doubled so that "C:\" stays the root.
+                    startInFolder += new string('\\', startInFolder.Length - startInFolder.TrimEnd('\\').Length);
                     parameters = "\"" + fileName + "\" \"" + parameters + "\" \"" + startInFolder + "\"";
                     // The folder now travels as an argument, so the helper gets no working
                     // directory of its own.

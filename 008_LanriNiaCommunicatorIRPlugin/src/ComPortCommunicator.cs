@@ -192,7 +192,11 @@ namespace LanriNia.Communicator.IRPlugin
             {
                 _receivedDataString = _comPort.ReadExisting();
                 if (!_isWaiting)
-                    OnDataOccured();
+                {
+                    OnDataOccuredEventHandler handler = OnDataOccured;
+                    if (handler != null)
+                        handler();
+                }
                 else
                     _isWaiting = false;
             }

@@ -244,7 +244,8 @@ namespace LanriNia.Communicator.IRPlugin.Dialogs
          // The signal is only usable when it was recorded by the same model as the selected unit.
          // The Model check in the selection handler does not cover this line, because it is
          // reached with any non-null unit.
-         if (_currentUnit != null && _currentUnit.Model.ModelInformation.ModelID == _signal.ModelID)
+         if (_currentUnit != null && _currentUnit.Model != null &&
+             _currentUnit.Model.ModelInformation.ModelID == _signal.ModelID)
          {
             _irDataTextBox.Text = string.Join("", _signal.Values);
             _irDataTextBox.Enabled = true;

@@ -546,7 +546,7 @@ namespace LanriNia.Communicator.IRPlugin
             string candidFileName, fileName;
             // Example: "TV / Sat #1" becomes "TV  Sat 1" since only letters, digits and spaces
             // survive.
-            foreach (char character in _remoteName)
+            foreach (char character in _remoteName ?? string.Empty)
             {
                 // copy only alphanumeric characters and spaces to the buffer
                 if (char.IsLetterOrDigit(character) || (character == ' '))

@@ -126,7 +126,7 @@ namespace LanriNia.Communicator.IRPlugin
         public override void Execute(List<IProperty> properties)
         {
             // Every path out of Execute must call EndNoTerminationSection to balance this; an
-            // exception thrown below would leave the section open.
+            // exception thrown below is covered by the finally block.
             LanriNia.Communicator.Utilities.TerminationHandler.TerminationHandlerSingleton.BeginNoTerminationSection();
             ExecuteCount++;
 
@@ -139,6 +139,8 @@ namespace LanriNia.Communicator.IRPlugin
                 return;
             }
 
+            try
+            {
             // no media or unit 
             const string dummyCommandsModel = "os3vos";
 
@@ -187,7 +189,11 @@ namespace LanriNia.Communicator.IRPlugin
                     }
                 }
             }
-            LanriNia.Communicator.Utilities.TerminationHandler.TerminationHandlerSingleton.EndNoTerminationSection();
+            }
+            finally
+            {
+                LanriNia.Communicator.Utilities.TerminationHandler.TerminationHandlerSingleton.EndNoTerminationSection();
+            }
         }
 
         /// <summary>

@@ -305,7 +305,7 @@ namespace LanriNia.Communicator.IRPlugin.TransceiverModels.Gewa3
             while (receivedBytes.Values.Count < _levelsToUse * 16 * 101)
             {
                 counter = history.IndexOf(':', counter + 1);
-                if (counter == -1)
+                if (counter == -1 || counter + 11 > history.Length)
                 {
                     return null;
                 }
@@ -321,6 +321,10 @@ namespace LanriNia.Communicator.IRPlugin.TransceiverModels.Gewa3
                 catch
                 {
                     break;
+                }
+                if (counter + 11 + 2 * lineLength > history.Length)
+                {
+                    return null;
                 }
                 currentIndex = 0;
                 // The checksum covers the length, the two address bytes and the type byte, which

@@ -418,6 +418,7 @@ namespace LanriNia.Communicator.IRPlugin.TransceiverModels.Gewa3
                     }
                     return GewaErrors.GW_UPLOADING_FAILED;
                 }
+            _currentState = GewaStates.GP3_IDLE;
             return GewaErrors.GW_INVALID_BUTTON;
         }
 
@@ -501,8 +502,8 @@ namespace LanriNia.Communicator.IRPlugin.TransceiverModels.Gewa3
                 string command = ToUCommandFormat(signal, level, buttonName);
                 string answer = _terminal.SendDataAndWait(command, 1000, false);
                 WaitForGewa();
-                // A "?" answer stops the upload, so the buttons that follow are not written.
-                if (answer.Equals("?"))
+                // A "?" answer or no answer stops the upload, so the buttons that follow are not written.
+                if (answer.Equals("?") || answer.Equals(""))
                 {
                     returnValue = false;
                     break;

@@ -12,6 +12,7 @@ namespace LanriNia.Communicator.IRPlugin.TransceiverModels.Gewa3
         private GewaSerialCommunication _gewa;
         private State _state;
         private bool _downloadSignal;
+        private bool _downloadRequested;
         private DateTime _startTime;
         private int _level;
         private IRSignal _signal;
@@ -88,6 +89,7 @@ namespace LanriNia.Communicator.IRPlugin.TransceiverModels.Gewa3
              
             _gewa = gewa;
             _downloadSignal = downloadSignal;
+            _downloadRequested = downloadSignal;
             _level = level;
             _button = button;
             _signal = new IRSignal(_gewa.UnitId);
@@ -195,9 +197,13 @@ namespace LanriNia.Communicator.IRPlugin.TransceiverModels.Gewa3
                     break;
                 case State.problemWithSending:
                     _stateLabel.Text = IRResources.UnitNotConnected;
-                    // The timer is only disabled here, not stopped through StopLearning, so the
-                    // handlers stay attached and the message stays visible until retry or close.
-                    updateTimer.Enabled = false;
+                    // Outside timeout mode the timer is only disabled here, not stopped through
+                    // StopLearning, so the handlers stay attached and the message stays visible
+                    // until retry or close; in timeout mode it keeps running so the limit applies.
+                    if (!_enableTimeout)
+                    {
+                        updateTimer.Enabled = false;
+                    }
                     break;
                 case State.downloadingSignal:
                     _stateLabel.Text =IRResources.StatusWHenDownloadingSignal;
@@ -278,6 +284,7 @@ namespace LanriNia.Communicator.IRPlugin.TransceiverModels.Gewa3
             // Cancels any operation already running on the unit before a new capture begins.
             _gewa.AbortSendingAndVerifyConnection();
             _retryButton.Visible = false;
+            _downloadSignal = _downloadRequested;
             AddEvents();
             // Each start resets the time limit, so a retry or a change of method gets a full
             // period again.
@@ -338,14 +345,18 @@ namespace LanriNia.Communicator.IRPlugin.TransceiverModels.Gewa3
         private void _positioningGuideButton_Click(object sender, EventArgs e)
         {
             _positioningGuideButton.Enabled = false;
-            // Learning is stopped and is not restarted after the guide closes; the user has to
-            // press retry.
+            // Learning is stopped; after the guide closes it restarts in timeout mode, otherwise
+            // the user has to press retry.
             StopLearning();
 
             GewaAlignRemoteDialog dialog = new GewaAlignRemoteDialog(_gewa, _isISeries);
             dialog.ShowDialog();
               
             _positioningGuideButton.Enabled = true;
+            if (_enableTimeout)
+            {
+                StartLearning();
+            }
         }
 
         private void ToggleExtraOptionsPanelVisible()

@@ -63,6 +63,10 @@ namespace LanriNia.Communicator.IRPlugin
                 {
                     return string.Format("I-Series ({0})", IRResources.BuiltIn);
                 }
+                if (_model == null)
+                {
+                    return _unitID;
+                }
                 if (_model.ModelInformation.UsesComPort)
                 {
                     return string.Format("{0} (COM{1})", _model.ModelInformation.ModelID, _comPort);

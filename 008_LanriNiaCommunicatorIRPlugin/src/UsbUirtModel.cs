@@ -73,6 +73,7 @@ namespace LanriNia.Communicator.IRPlugin
                     {
                         // If learning cannot start, null is returned. The finally block still
                         // detaches the handlers.
+                        _learnCompletedEventArgs = null;
                         _controller.LearnAsync(_transmitFormat, flags, _learnCompletedEventArgs);
                     }
                     catch

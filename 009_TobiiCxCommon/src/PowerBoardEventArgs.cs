@@ -16,7 +16,7 @@ namespace Tobii.Cx.Common
         [DataMember]
         private const int Head = 4;
         /// <summary>
-        /// Tail is the count of trailing characters after the arguments; one more is trimmed below.
+        /// Tail is the count of trailing characters after the arguments.
         /// </summary>
         [DataMember]
         private const int Tail = 1;
@@ -61,14 +61,14 @@ namespace Tobii.Cx.Common
             // sets it afterwards.
             if (!string.IsNullOrEmpty(response))
             {
-                // Slicing: with Head 4 and Tail 1, a length of 10 gives Substring(4, 4), which
-                // drops 4 leading and 2 trailing characters.
+                // Slicing: with Head 4 and Tail 1, a length of 10 gives Substring(4, 5), which
+                // drops 4 leading and 1 trailing character.
                 if (response.Length > MinLength)
                 {
                     try
                     {
                         // Get arguments from response
-                        string argResponse = response.Substring(Head, response.Length - (Head + Tail) - 1);
+                        string argResponse = response.Substring(Head, response.Length - (Head + Tail));
 
                         // Split arguments into string array and tell derived class to parse it into its own data format
                         string[] args = argResponse.Split(',');

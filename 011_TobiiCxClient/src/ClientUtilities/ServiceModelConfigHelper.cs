@@ -107,7 +107,7 @@ namespace Tobii.Cx.Client.ClientUtilities
                     // Equals call then throws; the catch below turns that into "no match" so the
                     // search moves on to the next endpoint.
                     Type type = Type.GetType(endpoint.Contract);
-                    if (type.Equals(contract))
+                    if (endpoint.Contract == contract.FullName || type.Equals(contract))
                     {
                         return endpoint;
                     }

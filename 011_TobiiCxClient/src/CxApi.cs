@@ -1847,10 +1847,9 @@ namespace Tobii.Cx.Client
         private void HandleExternalPowerEnabledCompleted(ExternalPowerEventArgs e)
         {
             _externalPowerMode = e.Value;
-            // The name raised here is "ExternalPowerEnabled", but the property is
-            // ExternalPowerMode. Bindings that use the property name receive no notification from
-            // this handler.
-            OnPropertyChanged("ExternalPowerEnabled");
+            // The name raised here matches the ExternalPowerMode property, so bindings to it
+            // are refreshed by this handler.
+            OnPropertyChanged("ExternalPowerMode");
         }
 
         private void HandleFanControlTemperatureCompleted(FanControlTemperatureEventArgs e)

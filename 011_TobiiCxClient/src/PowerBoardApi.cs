@@ -95,6 +95,11 @@ namespace Tobii.Cx.Client
                 FireInfoMessageEvent("Cx_Client_powerBoardApi_NoConnection", "No connection to hardware service.", InfoSeverity.Error);
                 Log.Fatal("Connect to hardware service failure", e);
             }
+            catch (Exception)
+            {
+                Disconnect();
+                throw;
+            }
 
             return IsConnected;
         }
@@ -120,6 +125,11 @@ namespace Tobii.Cx.Client
                     {
                         Log.Debug("Disconnect: Exception: ", e);
                     }
+                }
+                IDisposable client = _powerboardService as IDisposable;
+                if (client != null)
+                {
+                    client.Dispose();
                 }
                 _powerboardService = null;
                 _serverEventSubscriptions = 0;

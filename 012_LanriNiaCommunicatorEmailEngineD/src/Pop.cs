@@ -426,21 +426,14 @@ namespace LanriNia.Communicator.EmailEngine.Dart
 	    #region Certificate Handling
 
 	    /// <summary>
-	    /// A certificate the component already rejected is accepted only when it chains to a
-	    /// trusted root; otherwise login fails with a SecurityException.
+	    /// A certificate the component already rejected is never accepted; login fails with a
+	    /// SecurityException.
 	    /// </summary>
 	    private void PopCertificateReceived(object sender, global::Dart.PowerTCP.Mail.CertificateReceivedEventArgs e)
 	    {
 		    if (!e.Accept)
 		    {
-			    if (e.TrustedRoot)
-			    {
-                    e.Accept = true;
-			    }
-			    else
-			    {
-				    throw new System.Security.SecurityException("Certificate is not valid");
-			    }
+			    throw new System.Security.SecurityException("Certificate is not valid");
 		    }
 	    }
 

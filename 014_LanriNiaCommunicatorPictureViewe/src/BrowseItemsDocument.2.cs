@@ -191,8 +191,8 @@ namespace LanriNia.Communicator.PictureViewer
                 if (key == null)
                     return "";
                 // Registry.GetValue needs the full key name, which is taken from the opened key.
-                // The default string is returned when the value is absent.
-                object result = Registry.GetValue(key.Name, "CommonPictures", "No shared Music Got!");
+                // Null is returned when the value is absent.
+                object result = Registry.GetValue(key.Name, "CommonPictures", null);
                 if (result != null)
                     return result.ToString();
 

@@ -139,13 +139,23 @@ namespace LanriNia.Communicator.PictureViewer.ButtonTypes
         }
 
         /// <summary>
-        /// Checks selection by the page handler's item index, without the group offset used in the
-        /// pictures-only branch.
+        /// Checks selection of the item the label shows, using the same group offset and scroll
+        /// level as the pictures-only branch.
         /// </summary>
         protected override bool IsSelected(int index)
         {
             PageHandler PageHandler = Document.GetPageHandler(((PictureViewerPlugin)Plugin).GetBrowserName(), "");
-            Item item = PageHandler.GetItemByIndex(index);
+            Item item;
+            if (((PictureViewerPlugin)Plugin).GetUseOnlyPictures())
+            {
+                index += ((PictureViewerFilter)PageHandler.LastFilter).GetGroupsCount();
+                index += Document.OtherListsScrollManager.GetScrollLevel(PictureThumbnail.ButtonTypeID);
+                item = PageHandler.LastFilter.OutputItems.GetAt(index);
+            }
+            else
+            {
+                item = PageHandler.GetItemByIndex(index);
+            }
             if (item != null)
             {
                 if (item.IsSelected == true)

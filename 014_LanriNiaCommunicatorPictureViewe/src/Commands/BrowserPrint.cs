@@ -43,11 +43,11 @@ namespace LanriNia.Communicator.PictureViewer.Commands
             // Prints the pictures recorded as last selected, not the items currently visible.
             List<Item> items = Document.PictureLibrary.LastSelectedItems;
 
-            // Without the prompt option nothing is printed at all; with it, the user confirms the
+            // Without the prompt option the pictures print directly; with it, the user confirms the
             // count first.
-            if (items.Count > 0 && GetPrompt(properties))
+            if (items.Count > 0)
             {
-                if (CommunicatorMessageBox.Show(Properties.Resources.PluginName,String.Format(Properties.Resources.PrintingWarning, items.Count), VsMsgBoxType.vsMsgBOx_YesNo, VsMsgBoxIcon.vsMsgICon_Question) == VsMsgBoxResult.vsMsgRES_No)
+                if (GetPrompt(properties) && CommunicatorMessageBox.Show(Properties.Resources.PluginName,String.Format(Properties.Resources.PrintingWarning, items.Count), VsMsgBoxType.vsMsgBOx_YesNo, VsMsgBoxIcon.vsMsgICon_Question) == VsMsgBoxResult.vsMsgRES_No)
                 {
                     return;
                 }

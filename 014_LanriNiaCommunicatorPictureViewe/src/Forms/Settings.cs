@@ -85,8 +85,8 @@ namespace LanriNia.Communicator.PictureViewer.Forms
 
         /// <summary>
         /// Returns -1 if the proposed path contains an existing entry, the index of the first entry
-        /// that contains the proposed path, or Count when neither holds. Matching is a plain
-        /// case-sensitive substring test. Example: with "C:\Pics\A" listed, "C:\Pics" gives 0 and
+        /// that contains the proposed path, or Count when neither holds. Matching is a
+        /// case-sensitive test on whole path segments. Example: with "C:\Pics\A" listed, "C:\Pics" gives 0 and
         /// "C:\Pics\A\B" gives -1.
         /// </summary>
         private int IsNewDirectory(string proposedPath)
@@ -99,11 +99,11 @@ namespace LanriNia.Communicator.PictureViewer.Forms
                 // with Items.
                 if(!string.IsNullOrEmpty(dir))
                 {
-                    if(proposedPath.Contains(dir))
+                    if(IsSameOrInside(proposedPath, dir))
                     {
                         return -1;
                     }
-                    else if(dir.Contains(proposedPath))
+                    else if(IsSameOrInside(dir, proposedPath))
                     {
                         return i;
                     }
@@ -111,6 +111,12 @@ namespace LanriNia.Communicator.PictureViewer.Forms
                 i++;
             }
             return i;
+        }
+
+        private static bool IsSameOrInside(string path, string root)
+        {
+            string prefix = root.TrimEnd(System.IO.Path.DirectorySeparatorChar) + System.IO.Path.DirectorySeparatorChar;
+            return path == root || path.StartsWith(prefix, StringComparison.Ordinal);
         }
         private void _removeButton_Click(object sender, EventArgs e)
         {

@@ -42,6 +42,7 @@ namespace LanriNia.Communicator.PictureViewer
                 return _outputItems;
 
             // Scans the whole library and ignores inList, which is why callers pass null.
+            _outputItems.Items.Clear();
             foreach (Item pic in _pictureLibrary.Pictures)
             {
                 DateTime now = DateTime.Now;

@@ -119,9 +119,25 @@ namespace LanriNia.Communicator.PictureViewer
         private FileInfo[] GetPicturesByType(string directory, string pattern)
         {
             DirectoryInfo dir = new DirectoryInfo(directory);
-            FileInfo[] list = dir.GetFiles(pattern, SearchOption.AllDirectories);
+            List<FileInfo> list = new List<FileInfo>();
+            this.CollectPictures(dir, pattern, list);
 
-            return list;
+            return list.ToArray();
+        }
+
+        /// <summary>
+        /// Adds the files of a directory and its subfolders matching a pattern, skipping folders
+        /// that cannot be read.
+        /// </summary>
+        private void CollectPictures(DirectoryInfo dir, string pattern, List<FileInfo> list)
+        {
+            try
+            {
+                list.AddRange(dir.GetFiles(pattern, SearchOption.TopDirectoryOnly));
+                foreach (DirectoryInfo sub in dir.GetDirectories())
+                    this.CollectPictures(sub, pattern, list);
+            }
+            catch (UnauthorizedAccessException) { }
         }
 
     }

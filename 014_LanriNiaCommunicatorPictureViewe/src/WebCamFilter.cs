@@ -108,6 +108,8 @@ namespace LanriNia.Communicator.PictureViewer
 
             List<FileInfo> infos = GetPictures(path);
 
+            _outputItems = new ItemsCollection(this, new List<Item>());
+
             // Only files already in the library are listed here; new files are left to the
             // snapshot handler.
             foreach (FileInfo info in infos)

@@ -144,7 +144,7 @@ namespace LanriNia.Communicator.MessageWindow.Dialogs
     private void _setcustomAsActive_TextChanged(object sender, EventArgs e)
     {
       // Also fires when CustomName is set from code, so OK follows the assigned text.
-      if (this._customRadioButton.Checked && this._setcustomAsActive.Text.Trim().Length > 0)
+      if (!this._customRadioButton.Checked || this._setcustomAsActive.Text.Trim().Length > 0)
       {
         this._okButton.Enabled = true;
         return;

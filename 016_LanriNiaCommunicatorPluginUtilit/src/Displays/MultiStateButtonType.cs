@@ -59,7 +59,10 @@ namespace LanriNia.Communicator.PluginUtilities.Displays
                 _orginalAttributes.Add(buttonID, new ButtonAttributes(button));
             }
             //Set the attributes
-            attributes.ApplyButtonAttributes(button);
+            if (attributes != null)
+            {
+                attributes.ApplyButtonAttributes(button);
+            }
 
             UpdateButtonAfterSelection(buttonID, properties);
         }

@@ -54,7 +54,7 @@ namespace LanriNia.Communicator.PluginUtilities.Extensions
             // succeeds or is canceled.
             return task.ContinueWith(t =>
                                          {
-                                             if (task.IsFaulted)
+                                             if (task.IsFaulted && task.Exception != null)
                                              {
                                                  InvokeHelper.InvokeIfRequiredSynchronously(() => CommunicatorMessageBox.ShowModeless
                                                      (pluginName, message));

@@ -84,6 +84,10 @@ namespace LanriNia.Communicator.PluginUtilities
                     break;
                 case ScrollType.specific:
                     CurrentScrollIndex = numberOfLinesToScroll;
+                    if (CurrentScrollIndex == numberOfLinesToScroll)
+                    {
+                        Scrolled(this, EventArgs.Empty);
+                    }
                     break;
                 case ScrollType.toBottom:
                     ScrollDown(_totalItemsCount, itemsPerPage);

@@ -126,7 +126,7 @@ namespace LanriNia.Communicator.PluginUtilities.UserControls
                 NotifyContextNameValidityChanged(false);
                 return;
             }
-            if (!contextCollection.IsNameReserved(name))
+            if (contextCollection.IsNameReserved(name) && !contextCollection.IsNameDefault(name))
             {
                 ShowMessageLabel(Resources.ReservedContextNameWarning, Resources.Warning);
                 NotifyContextNameValidityChanged(false);

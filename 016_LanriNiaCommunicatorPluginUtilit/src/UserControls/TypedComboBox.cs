@@ -71,7 +71,7 @@ namespace LanriNia.Communicator.PluginUtilities.UserControls
             get
             {
                 var item = (NamedItem)base.SelectedItem;
-                return item.Value;
+                return item == null ? default(T) : item.Value;
             }
             set
             {

@@ -342,7 +342,7 @@ namespace LanriNia.Communicator.Match
 
         /// <summary>
         /// Only TTS, SAPI and WAV sound types play. Any other type is silent. The button text is
-        /// passed as the sentence or file name.
+        /// passed as the sentence, and WAV plays the configured file name.
         /// </summary>
         private void PlaySounds(SoundInfo SoundOnClick, string buttonText)
         {
@@ -356,7 +356,7 @@ namespace LanriNia.Communicator.Match
             }
             else if (SoundOnClick.SoundType == SoundType.WAV)
             {
-                _matchDocument.DisplayDocument.Application.Tools.SpeechController.PlaySoundFile(buttonText, false, SoundOnClick.WaitUntilFinished);
+                _matchDocument.DisplayDocument.Application.Tools.SpeechController.PlaySoundFile(SoundOnClick.FileName, false, SoundOnClick.WaitUntilFinished);
             }
         }
 

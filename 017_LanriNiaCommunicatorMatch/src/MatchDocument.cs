@@ -151,6 +151,9 @@ namespace LanriNia.Communicator.Match
 
             // GetLastBoardButtonClickedPosition returns null when the pressed button is not on the
             // board.
+            if ( pos == null )
+                return;
+
             OnBoardClick( pos.Pos );
 
 			pos = null;

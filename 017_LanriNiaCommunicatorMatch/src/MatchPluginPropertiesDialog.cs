@@ -350,11 +350,11 @@ namespace LanriNia.Communicator.Match
 
                 }
 
-                // Unlike thickness and background, a non-"-1" default here sets the border box to
-                // unchecked rather than checked.
+                // As with thickness and background, a non-"-1" default here sets the border box to
+                // checked.
                 if (!_selectedBorderColorNoValue && !borderColor.DefaultValue.Equals("-1"))
                 {
-                    this._applyBorderCheckBox.Checked = false;
+                    this._applyBorderCheckBox.Checked = true;
                 }
             }
             // This runs whatever the source was, so _selectedBorderColor must already hold a Win32

@@ -63,15 +63,18 @@ namespace LanriNia.Communicator.Facebook.Commands.Browser
             using (HtmlFormSelector formSelector = new HtmlFormSelector(formToDisplay))
             {
                 formSelector.DialogText = Name;
-                formSelector.ShowDialog();
+                if (formSelector.ShowDialog() != DialogResult.OK)
+                {
+                    return false;
+                }
+
                 // The list is cleared first so it holds exactly one "Form" entry; the number is
                 // written invariantly so that the int cast in GetHtmlFormSelection reads it back.
                 properties.Clear();
                 properties.Add(new PropertyClass("Form", ((int)formSelector.Form).ToString(CultureInfo.InvariantCulture)));
             }
 
-            // This returns true even when the dialog is cancelled, and the form the selector then
-            // holds is saved.
+            // This is only reached when the dialog is accepted, and the chosen form is saved.
             return true;
         }
 

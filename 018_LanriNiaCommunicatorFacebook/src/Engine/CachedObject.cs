@@ -56,7 +56,7 @@ namespace LanriNia.Communicator.Facebook.Engine
             }
 
             // Fresh data blocks a fetch until timestamp + stale time has passed.
-            if (DateTime.Now < _timestamp + _staleTime)
+            if (DateTime.Now - _timestamp < _staleTime)
             {
                 return false;
             }

@@ -1158,9 +1158,8 @@ namespace LanriNia.Communicator.Facebook.Engine
                 // current user's friend list, so it is fetched again on the next request.
                 if (notification.Unread && notification.NotificationText.Contains("accepted"))
                 {
-                    // Indexes the current user's entry directly, so the friend list for that user
-                    // must have been created before notifications are read.
-                    _friends[Settings.Default.currentFacebookUserID].MakeOld();
+                    // Ages the current user's friend list only if it has already been created.
+                    ExpireFriendsList(Settings.Default.currentFacebookUserID);
                     break;
                 }
             }

@@ -113,17 +113,19 @@ namespace LanriNia.Communicator.MyRecordedSounds {
         //Tries to load sound from file and sets the duration text from its length, otherwise sets it to ""
         public void LoadSoundFromText() {
             string soundDurationText;
-            if (System.IO.File.Exists(_soundFilePath)) {
+            if (System.IO.File.Exists(_soundFilePath) && !this._soundNeedsSaving) {
                 string filepathTemp = _safeStringCoder.GetUnicodeSafeString(this._soundFilePath);
                 AudioDjStudio.enumErrorCodes error = this._soundRecorderControl.audioDjStudio.LoadSound(0, filepathTemp);
-                if (error != AudioDjStudio.enumErrorCodes.SOUNDDJ_OK)
+                if (error != AudioDjStudio.enumErrorCodes.SOUNDDJ_OK) {
                     ExceptionHandler.ShowErrorDialog("Failed loading song, UpdateTextBoxes");
-
-                string duration = this._soundRecorderControl.audioDjStudio.GetFormattedSoundDuration(0);
-                // Keeps only the first 8 characters of the formatted duration, so a shorter string
-                // would throw here.
-                soundDurationText = duration.Substring(0, 8);
-                PlayerMode = PlaybackMode.File;
+                    soundDurationText = "";
+                } else {
+                    string duration = this._soundRecorderControl.audioDjStudio.GetFormattedSoundDuration(0);
+                    // Keeps only the first 8 characters of the formatted duration, so a shorter string
+                    // would throw here.
+                    soundDurationText = duration.Substring(0, 8);
+                    PlayerMode = PlaybackMode.File;
+                }
             } else if (this._soundRecorderControl.audioDjStudio.GetPlayerStatus(0) != AudioDjStudio.enumPlayerStatus.SOUNDDJ_PLAYERSTATUS_EMPTY && this._soundNeedsSaving)
                 soundDurationText = this._soundRecorderControl.audioSoundRecorder.RecordedSound.GetFormattedDuration(true, false);
             else
@@ -230,6 +232,8 @@ namespace LanriNia.Communicator.MyRecordedSounds {
 
                 // The take is freed after saving, so it can no longer be played from memory.
                 this._soundRecorderControl.audioSoundRecorder.RecordedSound.FreeMemory();
+                this._soundNeedsSaving = false;
+                this.PlayerMode = PlaybackMode.File;
 
                 return true;
             }

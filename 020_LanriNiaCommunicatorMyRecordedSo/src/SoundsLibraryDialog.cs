@@ -185,8 +185,8 @@ namespace LanriNia.Communicator.MyRecordedSounds
 
                     var lengthString = audioDjStudio1.GetFormattedSoundDuration(0);
                     // Keeps only the first eight characters of the player's formatted duration. A
-                    // shorter string would make Substring throw.
-                    _lengthTextBox.Text = lengthString.Substring(0,8);
+                    // shorter string is shown whole.
+                    _lengthTextBox.Text = lengthString.Length > 8 ? lengthString.Substring(0,8) : lengthString;
 
                     var lastWriteTime = File.GetLastWriteTime(idFlightPathfilePath);
                     _lastChangedTextBox.Text = lastWriteTime.ToLongDateString();

@@ -18,11 +18,19 @@ namespace LanriNia.Communicator.MyRecordedSounds {
 
 			if (ContainsNonAscii(path))
 			{	
-				// A short path longer than 255 characters does not fit; the call's return value is
-				// not checked, so the result can then be empty.
+				// A short path longer than the buffer gets a larger buffer; if the call fails,
+				// the original path is kept.
 				StringBuilder shortPath = new StringBuilder(255);
-				GetShortPathName(path, shortPath, shortPath.Capacity);
-				safeString = shortPath.ToString();
+				Int32 length = GetShortPathName(path, shortPath, shortPath.Capacity);
+				if (length >= shortPath.Capacity)
+				{
+					shortPath = new StringBuilder(length);
+					length = GetShortPathName(path, shortPath, shortPath.Capacity);
+				}
+				if (length > 0 && length < shortPath.Capacity)
+				{
+					safeString = shortPath.ToString();
+				}
 			}
 			return safeString;
 		}
@@ -31,8 +39,8 @@ namespace LanriNia.Communicator.MyRecordedSounds {
 		{	
 			for (Int32 i = 0; i < path.Length; i++)
 			{
-				// The test is greater than 256, so characters up to 256 keep the long path.
-				if (path[i] > 256)
+				// Any character above 127 lies outside the ASCII range.
+				if (path[i] > 127)
 				{
 					return true;
 				}

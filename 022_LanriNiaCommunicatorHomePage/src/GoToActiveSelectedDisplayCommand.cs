@@ -67,7 +67,7 @@ namespace LanriNia.Communicator.HomePage
             // own list. The index found there is the one checked and removed.
             int selectedIndex = selectedDisplaysCollection.GetIndex(path);
             //display missing warning            
-            if ((selectedIndex > 0) && (!selectedDisplaysCollection.ExistsAt(selectedIndex)) &&
+            if ((selectedIndex >= 0) && (!selectedDisplaysCollection.ExistsAt(selectedIndex)) &&
                 (CommunicatorMessageBox.Show(Plugin.Name,
                                 HomePageResources.QuestionRemoveUnavailableSelectedPageset,
                                 VsMsgBoxType.MsgBoxTypeYesNo,

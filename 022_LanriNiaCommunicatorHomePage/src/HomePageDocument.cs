@@ -381,7 +381,7 @@ namespace LanriNia.Communicator.HomePage
             selectedList = selectedDisplays;
          }
 
-         return CreateSelectedListItem(selectedList, selectedName, selectedThumbnailPath, false, listIndex, previewType);
+         return CreateSelectedListItem(selectedList, selectedName, selectedThumbnailPath, showingPartnerApps && selectingPartnerApp, listIndex, previewType);
       }
 
       private int GetListIndexForButtonType(IButtonType buttonType)

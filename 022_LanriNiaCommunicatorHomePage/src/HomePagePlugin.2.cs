@@ -226,8 +226,9 @@ namespace LanriNia.Communicator.HomePage
 
             // Update the property "Category"
             type = scriptLine.GetStringParameter(0);
-            // Matching is a case-insensitive exact compare, so a category such as
-            // "CHOOSE_COMMUNICATION" matches none of these and no category is written; GetCategory
+            if (type != null && type.StartsWith("CHOOSE_", StringComparison.OrdinalIgnoreCase)) type = type.Substring("CHOOSE_".Length);
+            // Matching is a case-insensitive exact compare after any "CHOOSE_" prefix is removed, so
+            // an unknown category matches none of these and no category is written; GetCategory
             // then falls back to Communication.
             if (string.Compare(type, "Communication", true) == 0) cmdConv.AddPropertyToButton(buttonID, FavoriteButtonType.PropertySelectedCategory, ((int)HomePageDocument.FavoriteCategory.Communication).ToString());
             else if (string.Compare(type, "Keyboard", true) == 0) cmdConv.AddPropertyToButton(buttonID, FavoriteButtonType.PropertySelectedCategory, ((int)HomePageDocument.FavoriteCategory.Keyboard).ToString());

@@ -37,14 +37,21 @@ namespace LanriNia.Communicator.HomePage.PartnerApplications
             Document.PartnerAppHandler.ApplicationListHandler.CheckPagingIsValid();
             DisplayButton button = Plugin.DisplayDocument.Display.GetButtonFromID(buttonID);
 
-            // An empty list gives -1, not 0, so this check does not hide the button in that case.
-            if (Document.PartnerAppHandler.ApplicationListHandler.MaxScrollLevel == 0)
+            // An empty list gives -1, not 0, so this check also hides the button in that case.
+            if (Document.PartnerAppHandler.ApplicationListHandler.MaxScrollLevel <= 0)
             {
-                // The button is only ever hidden here. Nothing in this method makes it visible
-                // again.
+                // The button is hidden here, and made visible again below when the list
+                // grows past one page.
                 new ButtonAttributes(button)
                 {
                     Visible = Tristate.False
+                }.ApplyButtonAttributes(button);
+            }
+            else
+            {
+                new ButtonAttributes(button)
+                {
+                    Visible = Tristate.True
                 }.ApplyButtonAttributes(button);
             }
         }

@@ -68,9 +68,9 @@ namespace LanriNia.Communicator.HomePage.PartnerApplications
             // is 7.
             int index = offsetBtns + indexOfAppPressed;
 
-            // The bound check uses the position on the page, not the full index, so a valid
-            // position on a later page can pass with an index past the end.
-            if (indexOfAppPressed < Document.PartnerAppHandler.ApplicationsCount())
+            // The bound check uses the full index, so a position on a later page that lies
+            // past the end of the list is ignored.
+            if (index < Document.PartnerAppHandler.ApplicationsCount())
             {
                 if (Document.PartnerAppHandler.IsSelected(index) == false)
                 {

@@ -156,7 +156,7 @@ namespace LanriNia.Communicator.HomePage.PartnerApplications
         {
           ProcessStartInfo processStartInfo = new ProcessStartInfo(processname, args)
               {
-                RedirectStandardOutput = true,
+                RedirectStandardOutput = false,
                 WindowStyle = ProcessWindowStyle.Hidden,
                 UseShellExecute = false
               };

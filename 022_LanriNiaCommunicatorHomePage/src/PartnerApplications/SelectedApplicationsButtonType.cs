@@ -57,7 +57,7 @@ namespace LanriNia.Communicator.HomePage.PartnerApplications
             //Check scroll level
             if (Document != null)
             {
-                Document.PartnerAppHandler.ApplicationListHandler.CheckPagingIsValid();
+                Document.PartnerAppHandler.SelectedApplicationListHandler.CheckPagingIsValid();
             }
         }
 

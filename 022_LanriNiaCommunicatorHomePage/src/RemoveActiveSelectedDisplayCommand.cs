@@ -46,6 +46,7 @@ namespace LanriNia.Communicator.HomePage
             if (count == 0)
             {
                 Document.SetActiveSelectedPageSetsIndex(selectedContext, -1);
+                ((HomePagePlugin) Plugin).UpdateButtons();
                 return;
             }
 

@@ -175,6 +175,11 @@ namespace LanriNia.Communicator.Sound
 
 			if (dlg.ShowDialog() == DialogResult.OK)
 			{
+				// An empty file name, or empty custom text, rejects the dialog before the list is
+				// cleared, so the properties stay as they were.
+				if (dlg.Parameter.Equals(string.Empty) && (dlg.Type == Type.file || dlg.Source == Source.custom))
+					return false;
+
 				// The list is rebuilt from scratch, so properties that do not apply to the chosen
 				// type are dropped: Source and Parameter for file mode, Parameter for button
 				// source, and Revert for everything but recorded.
@@ -185,11 +190,6 @@ namespace LanriNia.Communicator.Sound
 
 				if (type == Type.file)
 				{
-					// An empty file name rejects the dialog after the list has already been
-					// cleared, so the caller gets false while the properties are emptied.
-					if (dlg.Parameter.Equals(string.Empty))
-						return false;
-
 					properties.Add(new PropertyClass(PlayCommand.ParamererProperty, dlg.Parameter));
 				}
 				else
@@ -199,11 +199,6 @@ namespace LanriNia.Communicator.Sound
 					
 					if (source == Source.custom)
 					{
-						// Custom text must not be empty; as with the file case, returning here
-						// leaves the list partly rebuilt.
-						if (dlg.Parameter.Equals(string.Empty))
-							return false;
-
 						properties.Add(new PropertyClass(PlayCommand.ParamererProperty, dlg.Parameter));
 					}
 					

@@ -195,14 +195,14 @@ namespace LanriNia.Communicator.Sound
                                     {
                                         newright = 65535;
                                         int left = 65535 - oldright;
-                                        percRight = left / 65535; ;
+                                        percRight = (float)left * 100 / 65535; ;
                                         newleft = (int)(oldleft + (percLeft * 65536F * percRight / 100));
                                     }
                                     else if (newright < newleft)
                                     {
                                         newleft = 65535;
                                         int right = 65535 - oldleft;
-                                        percLeft = right / 65535; ;
+                                        percLeft = (float)right * 100 / 65535; ;
                                         newright = (int)(oldright + (percRight * 65536F * percLeft / 100));
                                     }
                                     else
@@ -225,14 +225,14 @@ namespace LanriNia.Communicator.Sound
                                     {
                                         newright = 0;
                                         int left = oldright;
-                                        percRight = left / 65535; ;
+                                        percRight = (float)left * 100 / 65535; ;
                                         newleft = (int)(oldleft - (percLeft * 65536F * percRight / 100));
                                     }
                                     else if (newright > newleft)
                                     {
                                         newleft = 0;
                                         int right = oldleft;
-                                        percLeft = right / 65535; ;
+                                        percLeft = (float)right * 100 / 65535; ;
                                         newright = (int)(oldright - (percRight * 65536F * percLeft / 100));
                                     }
                                     else

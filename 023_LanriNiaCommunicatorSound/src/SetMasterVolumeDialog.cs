@@ -139,9 +139,12 @@ namespace LanriNia.Communicator.Sound
         {
             get
             {
-                // Text that fails to parse reads as 0 here too, and 0 passes the OK range check.
-                int value = 20;
-                Int32.TryParse(this._fixedTextBox.Text, out value);
+                // Text that fails to parse reads as the default of 20.
+                int value;
+                if (!Int32.TryParse(this._fixedTextBox.Text, out value))
+                {
+                    value = 20;
+                }
 
                 return value;
             }

@@ -1,14 +1,14 @@
 namespace LanriNia.Communicator.GSM.ATLib
 {
     /// <summary>
-    /// Sends the "=?" query form, the same text as GetSupportedMobileEquipmentErrorReportsCommand.
+    /// Sends the "?" read form, which returns the current error reporting level.
     /// </summary>
     internal class GetCurrentMobileEquipmentErrorReportingCommand :
         ATCommand<GetCurrentMobileEquipmentErrorReportingResponse>
     {
         public override string CommandLine
         {
-            get { return "AT+CMEE=?"; }
+            get { return "AT+CMEE?"; }
         }
     }
 }

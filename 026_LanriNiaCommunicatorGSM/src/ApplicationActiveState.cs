@@ -285,6 +285,7 @@ namespace LanriNia.Communicator.GSM
 		/// </summary>
 		public override void Deactivate()
 		{
+			_waitingToSendMessagesTimer.Enabled = false;
 			_gsmDevice.Disconnect();
 			_gsmDevice.Dispose();
 			_gsmDevice = null;

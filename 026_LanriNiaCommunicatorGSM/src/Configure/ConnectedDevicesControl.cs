@@ -142,6 +142,10 @@ namespace LanriNia.Communicator.GSM.Configure
                 {
                     item.Selected = true;
                 }
+                else if (item.Selected)
+                {
+                    item.Selected = false;
+                }
             }
         }
 

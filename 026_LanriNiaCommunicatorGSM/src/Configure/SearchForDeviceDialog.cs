@@ -419,6 +419,7 @@ namespace LanriNia.Communicator.GSM.Configure
                         GewaModel gewaModel = new GewaModel(false);
                         if (gewaModel.ConnectAtPort(port))
                         {
+                            gewaModel.Disconnect();
                             continue;
                         }
                     }

@@ -59,8 +59,10 @@ namespace LanriNia.Communicator.GSM
         {
             get
             {
-                // Reads the expected count from an arbitrary part, so it throws on an empty
-                // message instead of returning false.
+                // Reads the expected count from an arbitrary part, and an empty message is never
+                // complete.
+                if (_messageParts.Count == 0)
+                    return false;
                 return AnyMessagePart.ConcatenationCount == _messageParts.Count;
             }
         }

@@ -129,6 +129,11 @@ namespace LanriNia.Communicator.GSM
                         if (!doSMS.Contains(messagePart) && !doSMS.ContainsPart(messagePart.MessagePartNumber))
                         {
                             doSMS.Add(messagePart);
+
+                            if (FolderChanged != null)
+                            {
+                                FolderChanged(_type);
+                            }
                         }
                         return;
                     }
@@ -432,7 +437,7 @@ namespace LanriNia.Communicator.GSM
         public void UnDotfuscateFolder(String folderPath)
         {
             String dotfuscatedFilePath = folderPath + this.FolderTypeToDotfuscatedString(_type) + FileSuffix;
-            String filePath = folderPath + this._type.ToString() + FileSuffix;
+            String filePath = folderPath + this.FolderTypeToString(_type) + FileSuffix;
 
             System.IO.FileInfo dotfuscatedFileInfo = new System.IO.FileInfo(dotfuscatedFilePath);
 

@@ -133,6 +133,8 @@ namespace LanriNia.Communicator.GSM.GSMDevice
                         TransitionToIdleState();
                         break;
                     }
+                    else
+                        break;
                 }
             }
             catch (NullReferenceException)

@@ -61,8 +61,8 @@ namespace LanriNia.Communicator.GSM.GSMDevice
 					DoRequestSignalQuaility();
 				else if (this._lastVerifyConnectionCheck.Add(GSMDeviceIdleState.VerifyConnectionInterval) <= DateTime.Now)
 				{
-					// This branch does not re-register the timer itself; ticking resumes only once
-					// DoDeque runs its finally block.
+					// This branch does not re-register the timer; the registered entry keeps ticking
+					// at its current interval.
 					DoCheckLifeSign();
 				}
 				else

@@ -283,9 +283,9 @@ namespace LanriNia.Communicator.GSM.GSMDevice
                     setCallingLineIdentificationPresenetationCommand.Execute(Context.Terminal);
 
                     listCurrentCallsCommand = new ListCurrentCallsCommand();
-                    // Unlike the probe above this call is not guarded, so a modem without the
-                    // command fails the attempt when dialing is in use.
-                    listCurrentCallsCommand.Execute(Context.Terminal);
+                    // Repeated only when the probe above found the command supported.
+                    if (Context.GSMDeviceInfo.SupportsListCurrentCalls)
+                        listCurrentCallsCommand.Execute(Context.Terminal);
 
 		            Context.Terminal.EventHeaders.Add("+CRING: ");  // Ring Indication
 		            Context.Terminal.EventHeaders.Add("RING");      // Ring Indication

@@ -3,6 +3,7 @@ using LanriNia.Communicator.Utilities;
 using LanriNia.Communicator.GSM.ATLib;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using LanriNia.Communicator.GSMContracts;
 using LanriNia.Communicator.GSMContracts.Utils;
 
@@ -230,15 +231,15 @@ namespace LanriNia.Communicator.GSM.GSMDevice
 			//Sort the list
 			if( this._countOfOldest > 0 )
 			{
-				deletedMessages.Sort(new SMSMessagePartComparer(SMSMessagePartComparer.SMSMessagePartCompareOption.TimeStamp, true));
+				this._messagesToDelete = this._messagesToDelete.OrderBy(p => p, new SMSMessagePartComparer(SMSMessagePartComparer.SMSMessagePartCompareOption.TimeStamp, true)).ToList();
 			}
 			else
 			{
-				deletedMessages.Sort( new SMSMessagePartComparer(SMSMessagePartComparer.SMSMessagePartCompareOption.MemoryIndex, true));
+				this._messagesToDelete = this._messagesToDelete.OrderBy(p => p, new SMSMessagePartComparer(SMSMessagePartComparer.SMSMessagePartCompareOption.MemoryIndex, true)).ToList();
 			}
 				
-			deletedMessages.Sort( new SMSMessagePartComparer(SMSMessagePartComparer.SMSMessagePartCompareOption.Memory, true));
-            deletedMessages.Sort(new SMSMessagePartComparer(SMSMessagePartComparer.SMSMessagePartCompareOption.DeviceID, true));
+			this._messagesToDelete = this._messagesToDelete.OrderBy(p => p, new SMSMessagePartComparer(SMSMessagePartComparer.SMSMessagePartCompareOption.Memory, true)).ToList();
+            this._messagesToDelete = this._messagesToDelete.OrderBy(p => p, new SMSMessagePartComparer(SMSMessagePartComparer.SMSMessagePartCompareOption.DeviceID, true)).ToList();
 
 			foreach (SMSMessagePart part in this._messagesToDelete)
 			{

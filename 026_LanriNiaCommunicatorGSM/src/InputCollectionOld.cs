@@ -99,9 +99,9 @@ namespace LanriNia.Communicator.GSM
                 input = input.Replace("\n\n", "\n"); //attempts to prevent blank lines from appearing from multiple carriage returns
             }
             int index = input.IndexOf("\n", 0);
-            // A line feed at index 0 stops the loop, so input that still starts with a line break
-            // after collapsing is appended as text to the current line.
-            while (index > 0)
+            // A line feed at index 0 ends the current line, so input that starts with a line break
+            // finishes the previous line before any new text is added.
+            while (index >= 0)
             {
 				PushText(input.Substring(0, index));
 				PushLine();
@@ -160,7 +160,7 @@ namespace LanriNia.Communicator.GSM
 				{
 					// This removes one line fewer than the OK branch, so the last line stays after
 					// an error line.
-					_lines.RemoveRange(i + 1, _lines.Count - i - 2);
+					_lines.RemoveRange(i + 1, Math.Max(0, _lines.Count - i - 2));
 					return;
 				}
 				// Unlike CheckForOKOrError, the custom reply must match the whole line here,

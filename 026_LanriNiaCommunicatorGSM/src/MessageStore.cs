@@ -65,6 +65,7 @@ namespace LanriNia.Communicator.GSM
 
 		public void Save(string folderPath)
 		{
+			_folderPath = folderPath;
 			try
 			{
 				_inbox.Save(folderPath);
@@ -99,6 +100,9 @@ namespace LanriNia.Communicator.GSM
 				_deleted.FolderChanged += new FolderChangedHandler(_inbox_FolderChanged);
 				_sync.FolderChanged += new FolderChangedHandler(_inbox_FolderChanged);
 				_deletedCompletely.FolderChanged += new FolderChangedHandler(_inbox_FolderChanged);
+				// Set only now: each Folder.Load raises FolderChanged on the old, still current
+				// folder, and autosave must not write that over the file just read.
+				_folderPath = folderPath;
 			}catch{}
 		}
         
@@ -272,8 +276,8 @@ namespace LanriNia.Communicator.GSM
 			message.Text = text;
 			message.TimeStamp = DateTime.Now;
 			message.PhoneNumber = phoneNumber;
-			// The folder argument is not used; the message always goes to the inbox.
-			this[FolderType.Inbox].Add(message);
+			// The message goes to the requested folder.
+			this[folder].Add(message);
 		}
 		public void AddMessage(ISMSMessage message)
 		{

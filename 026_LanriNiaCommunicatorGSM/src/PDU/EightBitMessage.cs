@@ -104,14 +104,13 @@ namespace LanriNia.Communicator.GSM.PDU
 			{
 				if (_encodedMessage.Length <= EncodedMessagePartMaxLength)
 				{
-					// Length 0 through 139 gives 1; exactly 140 gives 2 here while the split gives
-					// one part.
-					return _encodedMessage.Length / EncodedMessagePartMaxLength + 1;
+					// Length 0 through 140 gives 1, matching the split into one part.
+					return 1;
 				}
 				else
 				{
-					// 300 octets give 300/136+1 = 3 parts.
-					return _encodedMessage.Length / EncodedConcatenatedMessagePartMaxLength + 1;
+					// 300 octets give (300+135)/136 = 3 parts.
+					return (_encodedMessage.Length + EncodedConcatenatedMessagePartMaxLength - 1) / EncodedConcatenatedMessagePartMaxLength;
 				}
 			}
 		}

@@ -75,11 +75,17 @@ namespace LanriNia.Communicator.GSM.PDU
 				if (concatenationCount > 1)
 				{
 					userDataHeader = CreateUserDataHeader(CreateConcatenatedMessageInformationElement(concatenationID, concatenationCount, concatenationIndex));
-					// Header octets are counted in 7-bit septets and rounded up; a 6-octet header
+					// For 8-bit and UCS2 data the header is counted in octets. For the default
+					// alphabet header octets are counted in 7-bit septets and rounded up; a 6-octet header
 					// adds 48/7 = 6, plus 1 for the remainder, giving 7.
-					userDataLengthParameter += (userDataHeader.Length / 2) * 8 / 7;
-					if (((userDataHeader.Length / 2) % 8) != 0)
-						userDataLengthParameter++;
+					if (((byte)userDataMessage.CodingScheme & 0x0C) != 0)
+						userDataLengthParameter += userDataHeader.Length / 2;
+					else
+					{
+						userDataLengthParameter += (userDataHeader.Length / 2) * 8 / 7;
+						if (((userDataHeader.Length / 2) % 8) != 0)
+							userDataLengthParameter++;
+					}
 				}
 
 				//User data length

@@ -103,13 +103,12 @@ namespace LanriNia.Communicator.GSM.PDU
 			{
 				if (_encodedMessage.Length <= EncodedMessagePartMaxLength)
 				{
-					// Up to 139 bytes yields 1; exactly 140 yields 2 though only one part is
-					// produced.
-					return _encodedMessage.Length / EncodedMessagePartMaxLength + 1;
+					// Up to 140 bytes fit in a single part.
+					return 1;
 				}
 				else
 				{
-					return _encodedMessage.Length / EncodedConcatenatedMessagePartMaxLength + 1;
+					return (_encodedMessage.Length + EncodedConcatenatedMessagePartMaxLength - 1) / EncodedConcatenatedMessagePartMaxLength;
 				}
 			}
 		}

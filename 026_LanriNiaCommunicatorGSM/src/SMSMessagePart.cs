@@ -362,10 +362,9 @@ namespace LanriNia.Communicator.GSM
         {
             try
             {
-                // A null left side is never equal to anything, not even another null, so part ==
-                // null is always false.
+                // A null left side is equal only to another null.
                 if (Object.Equals(null, part1))
-                    return false;
+                    return Object.Equals(null, part2);
                 return part1.Equals(part2);
             }
             catch (Exception)
@@ -378,9 +377,9 @@ namespace LanriNia.Communicator.GSM
         {
             try
             {
-                // In the same way, a null left side always counts as different.
+                // In the same way, a null left side differs from everything but another null.
                 if (Object.Equals(null, part1))
-                    return true;
+                    return !Object.Equals(null, part2);
                 return !(part1.Equals(part2));
             }
             catch (Exception)

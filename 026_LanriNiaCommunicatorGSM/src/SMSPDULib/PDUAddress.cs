@@ -58,7 +58,7 @@ namespace LanriNia.Communicator.GSM.SMSPDULib
 						SevenBitMessage sbm = new SevenBitMessage();
 						// An alphanumeric sender is packed as 7-bit text, so it is read through
 						// the 7-bit decoder with no header.
-						sbm.FromUserDataMessageParts(_addressLength.Value, 0, _addressValue.ToString());
+						sbm.FromUserDataMessageParts(_addressLength.Value * 4 / 7, 0, _addressValue.ToString());
 						return sbm.UnicodeEncodedMessage;
 					default:
 						return _addressValue.SwitchNibbles().ToString().Substring(0, _addressLength.Value);

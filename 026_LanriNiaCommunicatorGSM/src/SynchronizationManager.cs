@@ -20,8 +20,11 @@ namespace LanriNia.Communicator.GSM
 			_context.StateChange += new GSMApplicationStateChangeHandler(_context_StateChange);
 			if (_context.GSMApplicationState.GSMApplicationStateType == GSMApplicationStateType.Connected)
 			{
-				// Starts the 10 second timer at once when already connected, since no Connected
-				// state change will arrive to start it.
+				// Subscribes to the device and starts the 10 second timer at once when already
+				// connected, since no Connected state change will arrive to do it.
+				_context.GSMDevice.GotDeviceMessages += GSMDevice_GotDeviceMessages;
+				_context.GSMDevice.DeviceMessagesDeleted += GSMDevice_DeviceMessagesDeleted;
+				_context.GSMDevice.StateChange += GSMDevice_StateChange;
 				_timerID = TimerFactory.Instance.MultiTimer.Register(_doSynchronization_OnTick, new TimeSpan(0, 0, 0, 0, 10000));
 			}
 

@@ -295,7 +295,7 @@ namespace LanriNia.Communicator.GSM.Terminal
                 return true;
             }
         }
-        return true;
+        return false;
     }
     
     //-------------------------------------------------------------

@@ -601,9 +601,10 @@ namespace LanriNia.Communicator.GSM.Terminal
                     Application.DoEvents();
                 }
             }
-            // Always goes back to idle, even on timeout, abort or lost connection, which replaces
-            // a not-connected state set by a CTS/DSR change.
-            Context.State = new TerminalIdleState(Context);
+            // Goes back to idle on completion, timeout or abort; a not-connected state set by a
+            // CTS/DSR change is kept.
+            if (_commandResult.Result != TerminalCommandOutputResult.NoConnection)
+                Context.State = new TerminalIdleState(Context);
             return _commandResult;
         }
 

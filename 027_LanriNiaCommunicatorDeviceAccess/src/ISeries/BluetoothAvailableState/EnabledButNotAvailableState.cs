@@ -13,6 +13,10 @@ namespace LanriNia.Communicator.DeviceAccess.ISeries.BluetoothAvailableState
 
 		private readonly Timer _betulaWatchdog;
 
+		private readonly object _stateLock = new object();
+
+		private bool _stopped;
+
 		public EnabledButNotAvailableState(IBluetoothAvailableContext context)
 			: base(context)
 		{
@@ -28,9 +32,16 @@ namespace LanriNia.Communicator.DeviceAccess.ISeries.BluetoothAvailableState
         {
             // Stopped before the switch so no callback can promote to available during a disable.
             // ChangeState also disposes this timer.
-            StopBetulaWatchdog();
+            lock (_stateLock)
+            {
+                if (!_stopped)
+                {
+                    _stopped = true;
+                    StopBetulaWatchdog();
+                }
 
-            Context.ChangeState(new DisabledState(Context));
+                Context.ChangeState(new DisabledState(Context));
+            }
         }
 
         public override void OnEnabledChanged(bool newValue)
@@ -60,13 +71,22 @@ namespace LanriNia.Communicator.DeviceAccess.ISeries.BluetoothAvailableState
 		/// </summary>
 		private void BetulaWatchdogCallback(object state)
 		{
-			if (Context.IsPortAvailable())
+			lock (_stateLock)
 			{
-				Logger.Instance.Info("BetulaWatchdog: Found available BT device.");
+				if (_stopped)
+				{
+					return;
+				}
 
-				StopBetulaWatchdog();
+				if (Context.IsPortAvailable())
+				{
+					Logger.Instance.Info("BetulaWatchdog: Found available BT device.");
 
-				Context.ChangeState(new EnabledAndAvailableState(Context));
+					_stopped = true;
+					StopBetulaWatchdog();
+
+					Context.ChangeState(new EnabledAndAvailableState(Context));
+				}
 			}
 		}
 	}

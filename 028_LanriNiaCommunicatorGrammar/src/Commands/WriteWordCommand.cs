@@ -41,6 +41,10 @@ namespace LanriNia.Communicator.Grammar.Commands
             }
 
             DisplayButton pressedButton = displayDocument.PressedButton;
+            if (pressedButton == null)
+            {
+                return;
+            }
             string buttonText = pressedButton.TextObject.Text;
             string picture = pressedButton.PictureFileName;
             MessageWindow messageWindow = tools.MessageWindowCollection.ActiveMessageWindow;

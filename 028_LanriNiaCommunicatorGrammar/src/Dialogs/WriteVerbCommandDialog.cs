@@ -171,6 +171,7 @@ namespace LanriNia.Communicator.Grammar.Dialogs
             this._customnTextRadioButton.CheckedChanged += new EventHandler(this.radioButton2_CheckedChanged);
             resources.ApplyResources(this._customTextTextBox, "_customTextTextBox");
             this._customTextTextBox.Name = "_customTextTextBox";
+            this._customTextTextBox.TextChanged += new EventHandler(this._customTextTextBox_TextChanged);
             this._spaceAfterVerb.Checked = true;
             this._spaceAfterVerb.CheckState = CheckState.Checked;
             resources.ApplyResources(this._spaceAfterVerb, "_spaceAfterVerb");

@@ -37,7 +37,7 @@ namespace LanriNia.Communicator.GSMPlugin.Actions
                 }
                 else
                 {
-                    Document.TextMessageHandler.CurrentNewMessage.AddRecipient("", recipientPhoneNr);
+                    window.Text = recipientPhoneNr;
                 }
                
             }

@@ -67,14 +67,15 @@ namespace LanriNia.Communicator.GSMPlugin.ButtonTypes
                 {
                     if ( showContactPicture )
                     {
-                        // Without pictures the picture file name is left as it was; only the
-                        // empty-row branch below clears it.
                         button.PictureFileName = contact.PictureFilePath;
                         button.TextObject.Text = contact.Name;
                         button.Visible = true;
                     }
                     else
                     {
+                        // Without pictures the picture file name is cleared, as in the
+                        // empty-row branch below.
+                        button.PictureFileName = string.Empty;
                         button.TextObject.Text = contact.Name;
                         button.Visible = true;
                     }

@@ -125,9 +125,11 @@ namespace LanriNia.Communicator.GSMPlugin
 		{
 			bool isDead = _gsmDocument.GetIsTamarin();
 			if (!isDead) {
-				// Unlike the other raise sites, this does not check for subscribers, so it throws
-				// NullReferenceException when nobody has subscribed to ApplicationStateChanged.
-				ApplicationStateChanged.Invoke(GSMApplicationStateType.Connected);
+				// Like the other raise sites, this checks for subscribers first, so nothing is
+				// raised when nobody has subscribed to ApplicationStateChanged.
+				if (ApplicationStateChanged != null) {
+					ApplicationStateChanged.Invoke(GSMApplicationStateType.Connected);
+				}
 			}
 		}
 

@@ -497,7 +497,7 @@ namespace LanriNia.Communicator.GSMPlugin
                 converter.AddParameter("SpeakSelectedMessageWaitUntilFinished", waitUntilCompletion.ToString());
                 return true;
             }
-            if (string.Compare(command, "TextMessaging.SpeakSelectedMessageCustomText ", true) == 0)
+            if (string.Compare(command, "TextMessaging.SpeakSelectedMessageCustomText", true) == 0)
             {
                 converter.AddCommand("{A20FC632-6B45-48ce-BAB1-7D05B6D874CF}");
                 string textToSpeak = commandParser.GetParameter(0);

@@ -59,9 +59,11 @@ namespace LanriNia.Communicator.GSMPlugin
             {
                 _popupId = _displayDocument.Application.Tools.NavigationHandler.OpenGlobalPopup(PopupFileName, true);
             }
-            // Start only creates the timer and does not enable it, so the close tick depends on
-            // Enabled being set elsewhere.
+            // Start only creates the timer and does not enable it, so it is enabled here to
+            // schedule the close tick.
             Start();
+            _newMessagePopupTimer.Enabled = false;
+            _newMessagePopupTimer.Enabled = true;
         }
     }
 }

@@ -589,7 +589,10 @@ namespace LanriNia.Communicator.GSMPlugin
             {
                 FolderContentChanged();
             }
-            NewMessageRecieved();
+            if (NewMessageRecieved != null)
+            {
+                NewMessageRecieved();
+            }
         }
 
         #endregion

@@ -140,7 +140,7 @@ namespace LanriNia.Communicator.SystemSelectHomePlugin
         {
             string destinationContextName = GetPropertyValue(properties, DestinationContext, "");
             ContentContext destinationContext = this.Document.DisplayDocument.Application.ActiveUser.UserOptions.ContentContextCollection.GetByName(destinationContextName);
-            if (destinationContext.Name == this.Document.DisplayDocument.Application.ActiveUser.UserOptions.ContentContextCollection.Default.Name)
+            if (destinationContext != null && destinationContext.Name == this.Document.DisplayDocument.Application.ActiveUser.UserOptions.ContentContextCollection.Default.Name)
                 return Properties.Resources.StandardPageSetSelection;
             else
                 return Properties.Resources.PageSetSelection.Replace("%1", destinationContextName);

@@ -41,7 +41,13 @@ namespace LanriNia.Communicator.GSM.BetulaEngine
             _messageHandler.FolderUpdated += MessageFolderUpdatedHandler;
             _messageHandler.SendOutboxResult += MessagesSendResultHandler;
 
-            _gsmProvider.NewMessageReceived += (o, e) => NewMessageArrived();
+            _gsmProvider.NewMessageReceived += (o, e) =>
+            {
+                if (NewMessageArrived != null)
+                {
+                    NewMessageArrived();
+                }
+            };
             _gsmProvider.MapConnectFailed += OnMapConnectFailed;
             _gsmProvider.SignalQualityChanged += OnSignalQualityChanged;
             
@@ -367,12 +373,18 @@ namespace LanriNia.Communicator.GSM.BetulaEngine
 
         public void UpdateDeviceState(GSMDeviceStateType newState, DeviceConnectedTransition transition, bool idle, object details = null)
         {
-            DeviceStateChanged(newState, transition, idle, details);
+            if (DeviceStateChanged != null)
+            {
+                DeviceStateChanged(newState, transition, idle, details);
+            }
         }
 
         public void UpdateDialerInfoChanged(DialerInfo dialerInfo)
         {
-            DialerInfoChanged(dialerInfo);
+            if (DialerInfoChanged != null)
+            {
+                DialerInfoChanged(dialerInfo);
+            }
         }
 
         public void UpdateLogHandler(string source, string message)
@@ -405,22 +417,34 @@ namespace LanriNia.Communicator.GSM.BetulaEngine
 
         public void UpdateUserNotificationHandler(string message, string details)
         {
-            UserNotification(message, details);
+            if (UserNotification != null)
+            {
+                UserNotification(message, details);
+            }
         }
 
         public void UpdateSynchronizeResultHandler(int id, int count)
         {
-            SynchronizeResult(id, count);
+            if (SynchronizeResult != null)
+            {
+                SynchronizeResult(id, count);
+            }
         }
 
         public void UpdateSynchronizeDeletedMessagesHandler(int id, int count)
         {
-            SynchronizeDeletedMessagesResult(id, count);
+            if (SynchronizeDeletedMessagesResult != null)
+            {
+                SynchronizeDeletedMessagesResult(id, count);
+            }
         }
 
         private void UpdateMessageFolderChangedHandler(FolderType folder)
         {
-            MessageFolderChanged(folder);
+            if (MessageFolderChanged != null)
+            {
+                MessageFolderChanged(folder);
+            }
         }
 
         private void UpdateStateChange(GSMApplicationStateType gsmApplicationStateType)
@@ -463,7 +487,10 @@ namespace LanriNia.Communicator.GSM.BetulaEngine
                     resultMessages.Add(pair.Value);
                 }
             }
-            SendOutboxResult(smsMessages.ToArray(), resultMessages.ToArray());
+            if (SendOutboxResult != null)
+            {
+                SendOutboxResult(smsMessages.ToArray(), resultMessages.ToArray());
+            }
         }
 
         private void OnMapConnectFailed(object sender, ParameterizedEventArgs<int> e)

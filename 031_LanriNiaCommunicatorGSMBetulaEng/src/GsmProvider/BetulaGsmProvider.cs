@@ -193,6 +193,8 @@ namespace LanriNia.Communicator.GSM.BetulaEngine.GsmProvider
 
         public void Dispose()
         {
+            AudioHandlerSingleton.Instance.SelectedOutputDeviceManager.SelectedOutputDeviceChanged -=
+                SelectedOutputDeviceManagerOnSelectedOutputDeviceChanged;
             _betula = null;
         }
 

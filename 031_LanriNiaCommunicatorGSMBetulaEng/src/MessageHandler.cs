@@ -312,6 +312,7 @@ namespace LanriNia.Communicator.GSM.BetulaEngine
         {
             // Reset before each message so a previous result does not carry over.
             _currentMessageUploadResult = true;
+            _messageUploadEvent.Reset();
             // Text over 4000 characters counts as failed without contacting the phone.
             if (message.Text.Length > MaxMessageLenght)
             {
@@ -334,6 +335,7 @@ namespace LanriNia.Communicator.GSM.BetulaEngine
             if (timedOut)
             {
                 LogEvent("WaitForMessageUploadResult", "Timed out");
+                return false;
             }
             return _currentMessageUploadResult;
         }

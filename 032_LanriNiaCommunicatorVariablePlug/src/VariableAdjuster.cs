@@ -46,7 +46,7 @@ namespace LanriNia.Communicator.VariablePlugin
                     if      (adjType == AdjustType.Plus)     newVal = (val1 + val2).ToString(culture);
                     else if (adjType == AdjustType.Minus)    newVal = (val1 - val2).ToString(culture);
                     else if (adjType == AdjustType.Multiply) newVal = (val1 * val2).ToString(culture);
-                    else if (adjType == AdjustType.Divide)   { if (val2 != 0) newVal = (val1 / val2).ToString(culture); }
+                    else if (adjType == AdjustType.Divide)   { if (val2 != 0) newVal = (val1 / val2).ToString(culture); else newVal = oldVal; }
                     else if (adjType == AdjustType.Append)   newVal = (val1.ToString(culture) + val2.ToString(culture));
                     gl.Value = newVal;
                     return;

@@ -173,7 +173,7 @@ namespace LanriNia.Communicator.MusicPlayerPlugin
                 InitAudioPlayer();
             }
             _audioPlayer.StopSound(0);
-
+            _paused = false;
         }
 
         public void Pause()
@@ -237,7 +237,7 @@ namespace LanriNia.Communicator.MusicPlayerPlugin
                 InitAudioPlayer();
             }
             float a = ConvertStringPosToSeconds(pos);
-            enumErrorCodes err = _audioPlayer.SeekSound(0, (uint)a);
+            enumErrorCodes err = _audioPlayer.SeekSound(0, (uint)(a * 1000));
             if (err != enumErrorCodes.errNone)
             {
                 ExceptionHandler.ShowErrorDialog(_audioPlayer.LastError.ToString());
@@ -469,6 +469,12 @@ namespace LanriNia.Communicator.MusicPlayerPlugin
             }
             if (_audioPlayer != null)
             {
+                if (this._mediaPlayer != null)
+                {
+                    this._mediaPlayer.IncomingReset -= new Action(MediaPlayerIncomingReset);
+                    this._mediaPlayer.PlayerReset -= new EventHandler(MediaPlayerPlayerReset);
+                }
+                AudioHandlerSingleton.Instance.SelectedOutputDeviceManager.SelectedOutputDeviceChanged -= new EventHandler<SelectedOutputDeviceChangedEventArgs>(this.Instance_OnOutputDeviceSettingChanged);
                 _audioPlayer.StopSound(0);
                 _audioPlayer = null;
             }

@@ -46,6 +46,14 @@ namespace LanriNia.Communicator.MusicPlayerPlugin
         internal void start()
         {
             Terminate = false;
+            if (_timerThread.IsAlive)
+            {
+                return;
+            }
+            if (_timerThread.ThreadState != ThreadState.Unstarted)
+            {
+                InitializeTimer();
+            }
             _timerThread.Start();
 
         }

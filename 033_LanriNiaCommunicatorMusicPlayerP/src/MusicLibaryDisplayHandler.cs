@@ -160,9 +160,11 @@ namespace LanriNia.Communicator.MusicPlayerPlugin
             if (_document.DisplayDocument != null && count > 0)
             {
                 // List indexes start at 0, so the highest index plus one is the number of list
-                // buttons on the active page. If the page has none, buttons is 0 and the division
-                // below throws.
+                // buttons on the active page. If the page has none, buttons is 0 and the request
+                // is ignored.
                 int buttons = _document.DisplayDocument.Display.ActivePage.GetHighestListIndexByType(MusicPlayerMusicLibaryListButtonType.ButtonTypeID) + 1;
+                if (buttons <= 0)
+                    return;
 
                 // Example: 25 items on 10 buttons gives pages 0..2. With 20 items, 20 / 10 = 2,
                 // and the step below takes it down to 1, because a full last page does not start a
@@ -205,6 +207,8 @@ namespace LanriNia.Communicator.MusicPlayerPlugin
             if (_document.DisplayDocument != null && count > 0)
             {
                 int buttons = _document.DisplayDocument.Display.ActivePage.GetHighestListIndexByType(MusicPlayerMusicLibaryListButtonType.ButtonTypeID) + 1;
+                if (buttons <= 0)
+                    return;
 
                 _maxPlayListScroll = count / buttons;
 

@@ -457,7 +457,7 @@ namespace LanriNia.Communicator.MusicPlayerPlugin
         {
             List<Album> albumList = _musicLibary.GetAlbumList();
 
-            if (CurrentPlayingAlbumIndex != -1 && CurrentPlayingAlbumIndex <= albumList.Count)
+            if (CurrentPlayingAlbumIndex != -1 && CurrentPlayingAlbumIndex < albumList.Count)
             {
                 _audioPlayer.Stop();
                 _currentPlayList.Clear();

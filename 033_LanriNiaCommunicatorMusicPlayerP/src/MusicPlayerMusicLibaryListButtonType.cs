@@ -107,6 +107,11 @@ namespace LanriNia.Communicator.MusicPlayerPlugin
                       
                         
                     }
+                    else
+                    {
+                        button.TextObject.Text = Document.MusicLibaryListViewHandler.GetItemAtIndex(indexOfItem);
+                        button.PictureFileName = string.Empty;
+                    }
                 }
                 else
                 {

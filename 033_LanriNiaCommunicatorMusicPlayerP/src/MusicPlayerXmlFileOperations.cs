@@ -24,9 +24,9 @@ namespace LanriNia.Communicator.MusicPlayerPlugin
             // The folder is created first so the writer cannot fail on a missing directory.
             if (!Directory.Exists(path))
                 Directory.CreateDirectory(path);
-            // Any old file is removed before the count check, so saving an empty library leaves no
-            // file at all.
-            if (File.Exists(Path.Combine(path, fileName)))
+            // An old file is removed here only when the library is empty, so saving an empty library
+            // leaves no file at all.
+            if (list.SongCount == 0 && File.Exists(Path.Combine(path, fileName)))
                 File.Delete(Path.Combine(path, fileName));
 
             if (list.SongCount > 0)
@@ -34,7 +34,8 @@ namespace LanriNia.Communicator.MusicPlayerPlugin
                 try
                 {
                     // The file name is used exactly as given; no .xml suffix is added here.
-                    XmlWriter wr = XmlWriter.Create(Path.Combine(path, fileName));
+                    string tempFile = Path.Combine(path, fileName) + ".tmp";
+                    XmlWriter wr = XmlWriter.Create(tempFile);
                     if (wr != null)
                     {
                         wr.WriteStartElement("PlayList");
@@ -58,6 +59,9 @@ namespace LanriNia.Communicator.MusicPlayerPlugin
                         wr.WriteEndElement();
                         wr.Flush();
                         wr.Close();
+                        if (File.Exists(Path.Combine(path, fileName)))
+                            File.Delete(Path.Combine(path, fileName));
+                        File.Move(tempFile, Path.Combine(path, fileName));
                     }
                 }
                 catch (Exception ex)
@@ -78,14 +82,15 @@ namespace LanriNia.Communicator.MusicPlayerPlugin
         {
             if (!Directory.Exists(path))
                 Directory.CreateDirectory(path);
-            if (File.Exists(Path.Combine(path, fileName)))
+            if (list.SongCount == 0 && File.Exists(Path.Combine(path, fileName)))
                 File.Delete(Path.Combine(path, fileName));
 
             if (list.SongCount > 0)
             {
                 try
                 {
-                    XmlWriter wr = XmlWriter.Create(Path.Combine(path, fileName));
+                    string tempFile = Path.Combine(path, fileName) + ".tmp";
+                    XmlWriter wr = XmlWriter.Create(tempFile);
                     if (wr != null)
                     {
                         wr.WriteStartElement("PlayList");
@@ -115,6 +120,9 @@ namespace LanriNia.Communicator.MusicPlayerPlugin
                         wr.WriteEndElement();
                         wr.Flush();
                         wr.Close();
+                        if (File.Exists(Path.Combine(path, fileName)))
+                            File.Delete(Path.Combine(path, fileName));
+                        File.Move(tempFile, Path.Combine(path, fileName));
                     }
                 }
                 catch (Exception ex)

@@ -125,8 +125,8 @@ namespace LanriNia.Communicator.MusicPlayerPlugin
         /// </summary>
         public void UpDate()
         {
-            // DisplayDocument is not checked for null here, unlike PlayListNext and PlayListPrev.
-            if (_playList != null && _musicPlayerDocument != null && _musicPlayerDocument.DisplayDocument.Display.ActivePage.GetButtonCountByType(MusicPlayerPlayListButtonType.ButtonTypeID) > 0)
+            // DisplayDocument is checked for null here, as in PlayListNext and PlayListPrev.
+            if (_playList != null && _musicPlayerDocument != null && _musicPlayerDocument.DisplayDocument != null && _musicPlayerDocument.DisplayDocument.Display.ActivePage.GetButtonCountByType(MusicPlayerPlayListButtonType.ButtonTypeID) > 0)
             {
                 int maxCnt = _musicPlayerDocument.DisplayDocument.Display.ActivePage.GetHighestListIndexByType(MusicPlayerPlayListButtonType.ButtonTypeID) + 1;
                 // Shows the page that holds the current song; for example index 7 with 5 buttons

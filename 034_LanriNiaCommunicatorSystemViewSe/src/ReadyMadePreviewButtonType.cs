@@ -74,11 +74,12 @@ namespace LanriNia.Communicator.SystemViewSelect
 			// preview buttons in the active screen.
 			int buffer = Document.GetScrollValueOffsetFromButtonType(buttonType);
 			// An offset beyond the maximum for the current page size is treated as stale and all
-			// scroll values are reset, though the offset read above is still used for this update.
+			// scroll values are reset, and the offset is read again for this update.
 			if (buffer > Document.GetMaxScrollValueFromButtonType(buttonType, buttonCountOnActivePage))
 			{
 				// If greater, it means the user started scrolling through categories of ready made buttons.
 				Document.ResetScrollValues();
+				buffer = Document.GetScrollValueOffsetFromButtonType(buttonType);
 			}
 
 			// The index of the ready made image's filename in the document's ready made collection.

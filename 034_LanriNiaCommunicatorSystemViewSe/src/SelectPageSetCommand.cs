@@ -71,7 +71,7 @@ namespace LanriNia.Communicator.SystemViewSelect
                 ContentContextCollection contexts =
                     Document.DisplayDocument.Application.ActiveUser.UserOptions.ContentContextCollection;
                 // Creates the chosen context now, so it exists before the command first runs.
-                contexts.GetOrAddByName(contextName);
+                contexts.GetOrAddByName(selectDlg.ContextName);
                 return true;
             }
             return false;

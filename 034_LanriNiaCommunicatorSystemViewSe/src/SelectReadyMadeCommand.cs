@@ -56,9 +56,9 @@ namespace LanriNia.Communicator.SystemViewSelect
                     ToggleCheck(selectedDisplays,
                                 readyMadeFile);
 
-                    // Clearing also runs after an add, so a favourite that gets toggled never
-                    // keeps its slot.
-                    if (IsFavorite(readyMadeFile))
+                    // Clearing runs only after a confirmed deselect, so a favourite that gets
+                    // added keeps its slot.
+                    if (!selectedDisplays.IsAdded(readyMadeFile) && IsFavorite(readyMadeFile))
                     {
                         ClearFavorite(readyMadeFile);
                     }

@@ -52,11 +52,12 @@ namespace LanriNia.Communicator.SystemViewSelect
                     int maxOffset = Document.GetMaxScrollValueFromButtonType(btnType,
                         pageButtonCount);
 
-                    // An out-of-range scroll is reset, but the old offset is still used below for
+                    // An out-of-range scroll is reset, and the reset offset is used below for
                     // this press.
                     if (offset > maxOffset)
                     {
                         Document.ResetScrollValues();
+                        offset = Document.GetScrollValueOffsetFromButtonType(btnType);
                     }
                     // The item index is the button's slot plus the number of whole pages scrolled.
                     // For example, slot 2, offset 3 and 4 buttons per page give item 14.

@@ -73,7 +73,7 @@ namespace LanriNia.Communicator.SystemViewSelect
                 string dir = Path.GetDirectoryName(Document.DisplayDocument.FileName);
                 filePath = Path.Combine(dir, filePath);
             }
-            if (!string.IsNullOrEmpty(filePath))
+            if (!string.IsNullOrEmpty(filePath) && filePath[0] != '$')
             {
                 filePath = Path.GetFullPath(filePath);
             }

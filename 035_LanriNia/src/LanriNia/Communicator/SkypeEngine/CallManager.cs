@@ -127,7 +127,7 @@ namespace LanriNia.Communicator.SkypeEngine
             }            
             if (e.Value.Status == CallStatus.Missed)
             {
-                AddMissedCall(e.Value.Id);
+                AddMissedCall(e.Value.PartnerSkypeName);
             }
             EventHelper.Fire(SkypeCallStatusChanged, this, EventArgs.Empty);
         }

@@ -138,17 +138,17 @@ namespace LanriNia.Communicator.SkypeEngine.Skype
             var callSeconds = PendingCallConversation.CallDuration.Ticks / TimeSpan.TicksPerMillisecond / 1000; // time in sec. since call start till now
             var offsetTillNow = timeInSeconds - callSeconds; // call start time = current time - time passed since call start
 
-            // The value returned is the call start time in seconds, derived as now minus elapsed
-            // call time. Example: now 10000 s, call running 30 s, start 9970 s. It is only updated
-            // while the call has a nonzero duration and the new start is under two hours (7200 s)
-            // past the previous one; otherwise the last start is returned again, and it stays 0
-            // until the first accepted update.
-            if (callSeconds != 0 && (offsetTillNow - _lastDuration) < 2 * 60 * 60)
+            // The call start time in seconds is derived as now minus elapsed call time. Example: now
+            // 10000 s, call running 30 s, start 9970 s. It is only updated while the call has a
+            // nonzero duration and either no start is stored yet or the new start is under two hours
+            // (7200 s) past the previous one; otherwise the last start is kept. The value returned
+            // is the time since that start, and it is 0 until the first accepted update.
+            if (callSeconds != 0 && (_lastDuration == 0 || (offsetTillNow - _lastDuration) < 2 * 60 * 60))
             {
                 _lastDuration = offsetTillNow;
             }
 
-            return _lastDuration;
+            return _lastDuration == 0 ? 0 : timeInSeconds - _lastDuration;
         }
 
         public List<IContact> GetRecentContacts()
@@ -577,10 +577,9 @@ namespace LanriNia.Communicator.SkypeEngine.Skype
         {
             var engineCall = call.ToEngineCall();
             // A finished status from a conversation other than the pending one is dropped here so
-            // that a cancelled second caller does not end the current call. This dereferences
-            // PendingCallConversation, so it relies on a pending call having been recorded before
-            // any finished status arrives.
-            if (engineCall.Status == CallStatus.CsFinished && PendingCallConversation.Id != engineCall.Id)
+            // that a cancelled second caller does not end the current call. When no pending call
+            // is recorded, a finished status is not dropped.
+            if (engineCall.Status == CallStatus.CsFinished && PendingCallConversation != null && PendingCallConversation.Id != engineCall.Id)
             {
                 LoginManager.Logger.Debug("Event dropped: " + engineCall.Status); // If call is from other caller and is cancelled, drop it.
                 return;

@@ -19,9 +19,8 @@ namespace LanriNia.Communicator.SkypeEngine.Utilities
             var xList = x.Split(',');
             var yList = y.Split(',');
 
-            // This only checks that every name in x appears in y, so "a" equals "a,b" but not the
-            // reverse.
-            return xList.All(w => yList.Contains(w));
+            // Every name in x must appear in y and every name in y must appear in x.
+            return xList.All(w => yList.Contains(w)) && yList.All(w => xList.Contains(w));
         }
 
         public override int GetHashCode(string obj)
@@ -31,9 +30,9 @@ namespace LanriNia.Communicator.SkypeEngine.Utilities
                 return 0;
             }
 
-            var xList = obj.Split(',');
+            var xList = obj.Split(',').Distinct();
             // XOR does not depend on order, so "a,b" and "b,a" hash the same; a repeated name
-            // cancels itself out.
+            // is counted once.
             return xList.Select(w => w.GetHashCode()).Aggregate((h, next) => h ^ next);
         }
     }

@@ -867,6 +867,10 @@ namespace LanriNia.Communicator.CalendarPlugin
                 // Returns null if the id is no longer in the list, for example when the
                 // appointment was deleted while it was being edited.
                 Appointment prevApp = GetAppointmentWithID(app.AppointmentID);
+                if (prevApp == null)
+                {
+                    return;
+                }
                 prevApp.End = app.End;
                 prevApp.Start = app.Start;
                 prevApp.Description = app.Description;

@@ -15,9 +15,9 @@ namespace LanriNia.Communicator.CalendarPlugin
 				Directory.CreateDirectory(path);
 			}
 
-			// The old file is deleted before writing. With an empty list no file is written at
+			// With an empty list the old file is deleted and no file is written at
 			// all, and that missing file later loads as no appointments.
-			if (File.Exists(Path.Combine(path, fileName)))
+			if (appointments.Count == 0 && File.Exists(Path.Combine(path, fileName)))
 			{
 				File.Delete(Path.Combine(path, fileName));
 			}
@@ -25,7 +25,8 @@ namespace LanriNia.Communicator.CalendarPlugin
 			{
 				try
 				{
-					XmlWriter fileWriter = XmlWriter.Create(Path.Combine(path, fileName));
+					string tempFile = Path.Combine(path, fileName + ".tmp");
+					XmlWriter fileWriter = XmlWriter.Create(tempFile);
 					fileWriter.WriteStartElement("AppointmentList");
 					foreach (Appointment a in appointments)
 					{
@@ -44,6 +45,10 @@ namespace LanriNia.Communicator.CalendarPlugin
 					fileWriter.WriteEndElement();
 					fileWriter.Flush();
 					fileWriter.Close();
+					if (File.Exists(Path.Combine(path, fileName)))
+						File.Replace(tempFile, Path.Combine(path, fileName), null);
+					else
+						File.Move(tempFile, Path.Combine(path, fileName));
 				}
 				catch (Exception ex)
 				{

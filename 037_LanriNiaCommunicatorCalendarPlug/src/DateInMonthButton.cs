@@ -31,6 +31,9 @@ namespace LanriNia.Communicator.CalendarPlugin
 
         private DayUserControl _userControl;
 
+        // Picture and text placement each button had before the appointment picture replaced them.
+        private Dictionary<int, KeyValuePair<string, TextPlacement>> _savedLooks = new Dictionary<int, KeyValuePair<string, TextPlacement>>();
+
         #endregion
 
         #region public properties
@@ -72,6 +75,13 @@ namespace LanriNia.Communicator.CalendarPlugin
                 // Reset visibility first, because a slot hidden while it held no date must
                 // reappear once the month gives it one.
                 button.Visible = true;
+                KeyValuePair<string, TextPlacement> savedLook;
+                if (_savedLooks.TryGetValue(buttonID, out savedLook))
+                {
+                    button.PictureFileName = savedLook.Key;
+                    button.TextObject.TextPlacement = savedLook.Value;
+                    _savedLooks.Remove(buttonID);
+                }
                 DateTime date = Document.GetDayMonth(button.ButtonType.ListIndex);
                 // 1000-01-01 is the sentinel for "no date in this slot", matched by exact
                 // equality.
@@ -89,6 +99,7 @@ namespace LanriNia.Communicator.CalendarPlugin
                         }
                         else
                         {
+                            _savedLooks[buttonID] = new KeyValuePair<string, TextPlacement>(button.PictureFileName, button.TextObject.TextPlacement);
                             button.PictureFileName = appointmentPicturePath;
                             // Centre the text so the day number sits over the appointment picture.
                             button.TextObject.TextPlacement = TextPlacement.Center;

@@ -52,6 +52,12 @@ namespace LanriNia.Communicator.CalendarPlugin
             var date = Document.WeekHandler.GetWeekDay(displayButton.ButtonType.ListIndex);
             string showAppointments = GetPropertyValue(properties, _showAppointmentsProperty);
             string text = date.Day.ToString();
+            // Only the appointment picture that an earlier update set is taken off; a picture of the
+            // button's own stays.
+            if (displayButton.PictureFileName == Settings.Default.AppointmentPicturePath)
+            {
+                displayButton.PictureFileName = string.Empty;
+            }
             // The property is stored as "1" or "0"; any other value, including a missing one,
             // hides the appointment mark.
             if (string.Compare(showAppointments, "1", false) == 0 && Document.AppointmentHandler.DayHasAppointments(date))

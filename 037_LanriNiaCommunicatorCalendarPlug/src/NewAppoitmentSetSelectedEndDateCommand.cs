@@ -14,8 +14,8 @@ namespace LanriNia.Communicator.CalendarPlugin
 
         public static string CommandID
         {
-            // The id returned here is an empty string.
-            get { return ""; }
+            // The id returned here is the full type name of this command.
+            get { return typeof(NewAppoitmentSetSelectedEndDateCommand).FullName; }
         }
 
         public override void Execute(List<IProperty> properties)

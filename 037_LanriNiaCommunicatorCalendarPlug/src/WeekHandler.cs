@@ -76,7 +76,7 @@ namespace LanriNia.Communicator.CalendarPlugin
 
 				if (prevWeek == 1)
 				{
-					_weekWorkDate = new DateTime(_weekWorkDate.Year, 1, 1);
+					_weekWorkDate = new DateTime(_weekWorkDate.Month == 12 ? _weekWorkDate.Year + 1 : _weekWorkDate.Year, 1, 1);
 				}
 			}
 
@@ -88,7 +88,7 @@ namespace LanriNia.Communicator.CalendarPlugin
 			if (_firstDOW != _weekWorkDate.DayOfWeek)
 			{
 
-				_weekWorkDate = WeekStartDate(_selectedWeek, _weekWorkDate.Year);
+				_weekWorkDate = _daysInSelectedWeek[0];
 			}
 
 			Refresh();
@@ -232,6 +232,10 @@ namespace LanriNia.Communicator.CalendarPlugin
 			{
 				DateTime temp = _weekWorkDate.AddDays(4);
 				selectedYear = temp.Year;
+			}
+			else if (_selectedWeek >= 52 && _weekWorkDate.Month == 1)
+			{
+				selectedYear = _weekWorkDate.Year - 1;
 			}
 
 			DateTime startDate = WeekStartDate(_selectedWeek, selectedYear);

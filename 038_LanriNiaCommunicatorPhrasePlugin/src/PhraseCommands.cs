@@ -620,7 +620,7 @@ namespace LanriNia.Communicator.PhrasePlugin
         {
             DisplayDocument displayDoc = Document.DisplayDocument;
             DisplayButton pressedButton = displayDoc.PressedButton;
-            if (pressedButton == null)
+            if (pressedButton == null && GetPropertyValue(properties, SELECT_TARGET, true))
             {
                 return;
             }

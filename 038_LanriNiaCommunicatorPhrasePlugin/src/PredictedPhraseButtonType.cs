@@ -34,6 +34,10 @@ namespace LanriNia.Communicator.PhrasePlugin
             DisplayDocument displayDoc = this.Document.DisplayDocument;
 
             DisplayButton button = displayDoc.Display.GetButtonFromID(buttonID);
+            if (button == null)
+            {
+                return;
+            }
 
             PhrasePrediction phrasePredictor = displayDoc.Application.Tools.PhrasePrediction;
 

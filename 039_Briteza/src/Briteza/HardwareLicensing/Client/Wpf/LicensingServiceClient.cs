@@ -243,7 +243,14 @@ namespace Briteza.HardwareLicensing.Client.Wpf
                     _controller = controller;
                 }
 
-                public bool IsRunning => _controller.Status == ServiceControllerStatus.Running;
+                public bool IsRunning
+                {
+                    get
+                    {
+                        _controller.Refresh();
+                        return _controller.Status == ServiceControllerStatus.Running;
+                    }
+                }
 
                 public void Start()
                 {

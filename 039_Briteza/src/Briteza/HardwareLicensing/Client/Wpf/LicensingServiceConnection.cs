@@ -141,7 +141,7 @@ namespace Briteza.HardwareLicensing.Client.Wpf
                           {
                               CloseTimeout = TimeSpan.FromMinutes(1),
                               OpenTimeout = TimeSpan.FromMinutes(1),
-                              ReceiveTimeout = TimeSpan.Zero,
+                              ReceiveTimeout = TimeSpan.MaxValue,
                               SendTimeout = TimeSpan.FromMinutes(1),
                               TransactionFlow = false,
                               TransferMode = TransferMode.Buffered,

@@ -216,7 +216,7 @@ namespace LanriNia.Communicator.PluginHandler.Dialogs
 
 		private void _cancelButton_Click(object sender, System.EventArgs e)
 		{
-      Properties.Settings.Default.Reset();
+      Properties.Settings.Default.Reload();
 		}
 
 		private void listView1_SelectedIndexChanged(object sender, System.EventArgs e)

@@ -373,6 +373,7 @@ namespace LanriNia.Communicator.PluginHandler
         {
             List<IPluginButtonType> subItems;
             ListViewItem item;
+            _selectedButtonTypeIndex = -1;
 
             foreach (ListViewGroup lg in _buttonTypeListView.Groups)
             {
@@ -418,6 +419,10 @@ namespace LanriNia.Communicator.PluginHandler
                         _selectedButtonTypeIndex = item.Index;
                         _selectedPluginButtonType = (IPluginButtonType)item.Tag;
 
+                    }
+                    else if (buttonType == _selectedPluginButtonType)
+                    {
+                        _selectedButtonTypeIndex = item.Index;
                     }
                 }
                 _buttonTypeListView.EndUpdate();
@@ -977,6 +982,10 @@ namespace LanriNia.Communicator.PluginHandler
                                 this.defaultCommandID = this._selectedPluginButtonType.DefaultCommands[2];
                             }
                         }
+                    }
+                    else
+                    {
+                        this.defaultCommandID = "";
                     }
                 }
                 else

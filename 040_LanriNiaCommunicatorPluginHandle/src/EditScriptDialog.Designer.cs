@@ -1678,7 +1678,7 @@ namespace LanriNia.Communicator.PluginHandler
                 {
                     ListViewItem item = (ListViewItem)items[i].Clone();
 
-                    if (this.addedScriptCommandsListView.Items.IndexOf(items[i]) > 0)
+                    if (this.addedScriptCommandsListView.Items.IndexOf(items[i]) > 0 && !selectedIndexes.Contains(this.addedScriptCommandsListView.Items.IndexOf(items[i]) - 1))
                     {
 
                         int newIndex = this.addedScriptCommandsListView.Items.IndexOf(items[i]) - 1;
@@ -1705,9 +1705,9 @@ namespace LanriNia.Communicator.PluginHandler
                         selectedIndexes.Add(newIndex);
 
                     }
-                    else if (this.addedScriptCommandsListView.Items.IndexOf(items[i]) == 0)
+                    else
                     {
-                        selectedIndexes.Add(0);
+                        selectedIndexes.Add(this.addedScriptCommandsListView.Items.IndexOf(items[i]));
                     }
                 }
 
@@ -1743,7 +1743,7 @@ namespace LanriNia.Communicator.PluginHandler
                 {
                     ListViewItem item = (ListViewItem)items[i].Clone();
 
-                    if (this.addedScriptCommandsListView.Items.IndexOf(items[i]) < this.addedScriptCommandsListView.Items.Count - 1)
+                    if (this.addedScriptCommandsListView.Items.IndexOf(items[i]) < this.addedScriptCommandsListView.Items.Count - 1 && !selectedIndexes.Contains(this.addedScriptCommandsListView.Items.IndexOf(items[i]) + 1))
                     {
 
                         int newIndex = this.addedScriptCommandsListView.Items.IndexOf(items[i]) + 1;
@@ -1769,9 +1769,9 @@ namespace LanriNia.Communicator.PluginHandler
 
                         selectedIndexes.Add(newIndex);
                     }
-                    else if (this.addedScriptCommandsListView.Items.IndexOf(items[i]) == this.addedScriptCommandsListView.Items.Count - 1)
+                    else
                     {
-                        selectedIndexes.Add(this.addedScriptCommandsListView.Items.Count - 1);
+                        selectedIndexes.Add(this.addedScriptCommandsListView.Items.IndexOf(items[i]));
                     }
                 }
 

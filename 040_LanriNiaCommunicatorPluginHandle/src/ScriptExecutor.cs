@@ -72,9 +72,9 @@ namespace LanriNia.Communicator.PluginHandler
 			// A null graph is reported as an unknown command.
 			if (graph != null)
 			{
-				// The first node runs unconditionally, so the graph must hold at least one node.
+				// The first node runs only if the graph holds at least one node.
 				// Each node returns the index of the next one, and -1 ends the script.
-				index = RunGraphNode(graph, index, executeCommandsCopy);
+				index = graph.Count > 0 ? RunGraphNode(graph, index, executeCommandsCopy) : -1;
 				while (index != -1)
 				{
 					index = RunGraphNode(graph, index, executeCommandsCopy);
@@ -222,7 +222,14 @@ namespace LanriNia.Communicator.PluginHandler
 			}
 
 			// Execute the random node
-			graph[index+randomIndex].ScriptCommand.Execute(executeCommandsCopy[index+randomIndex].CommandProperties);
+			if (graph[index+randomIndex].ScriptCommand.ID.Equals(RunMacroActionID))
+			{
+				RunMacro(graph, index+randomIndex, executeCommandsCopy);
+			}
+			else
+			{
+				graph[index+randomIndex].ScriptCommand.Execute(executeCommandsCopy[index+randomIndex].CommandProperties);
+			}
 
 			// Return followin node
 			//index+nNumofNodes+1 is the index of randomEnd node: jump one node forward

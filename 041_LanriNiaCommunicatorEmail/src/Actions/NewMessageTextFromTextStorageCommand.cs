@@ -22,9 +22,11 @@ namespace LanriNia.Communicator.Email.Actions
 
         public override void Execute(List<IProperty> properties)
         {
-            // Unlike the subject version, there is no null check here, so a missing active window
-            // throws.
-            var s = this.Plugin.DisplayDocument.Application.Tools.MessageWindowCollection.ActiveMessageWindow.Text;
+            // As in the subject version, nothing is done when there is no active window.
+            var w = this.Plugin.DisplayDocument.Application.Tools.MessageWindowCollection.ActiveMessageWindow;
+            if (w == null)
+                return;
+            var s = w.Text;
             foreach(var v in this.Plugin.Variables)
             {
                 if (v.ID == "{EFDE4685-27B4-407a-A7D8-E1037C4D309B}")

@@ -24,6 +24,11 @@ namespace LanriNia.Communicator.Email.Actions
 
         public override void Execute(List<IProperty> properties)
         {
+            if (Plugin.DisplayDocument == null || Plugin.DisplayDocument.Display == null || Plugin.DisplayDocument.Display.ActivePage == null)
+            {
+                return;
+            }
+
             // The highest list index is zero-based, so adding 1 gives the count. For example,
             // buttons indexed 0 to 7 give 8 items.
             int numItems = Plugin.DisplayDocument.Display.ActivePage.GetHighestListIndexByType("{E6A658DB-6DE9-4e29-B14A-94FC5EC0C162}") + 1;

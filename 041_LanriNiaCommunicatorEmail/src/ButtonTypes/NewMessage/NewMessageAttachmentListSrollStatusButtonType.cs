@@ -39,7 +39,7 @@ namespace LanriNia.Communicator.Email.ButtonTypes.NewMessage
             var button = ((DisplayDocument)this.Plugin.DisplayDocument).Display.GetButtonFromID(buttonID);
             if (button != null)
             {
-                var totalAttachmentCount = this.Document.CurrentNewMessage.AttachmentsCount;
+                var totalAttachmentCount = this.Document.CurrentNewMessage != null ? this.Document.CurrentNewMessage.AttachmentsCount : 0;
                 var offset = this.Document.NewMessageAttachmentsScrollOffset;
                 // The visible line count is one more than the highest list index on the active
                 // page, so list indexes 0 to 3 give 4 lines.

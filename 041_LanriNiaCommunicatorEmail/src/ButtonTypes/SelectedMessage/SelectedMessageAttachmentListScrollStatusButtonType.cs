@@ -39,7 +39,7 @@ namespace LanriNia.Communicator.Email.ButtonTypes.SelectedMessage
             {
                 // The count includes picture MIME parts, matching what the attachment list buttons
                 // can show.
-                var totalAttachmentCount = this.Document.CurrentSelectedMessage.AttachmentsAndMimePartPicturesCount;
+                var totalAttachmentCount = this.Document.CurrentSelectedMessage != null ? this.Document.CurrentSelectedMessage.AttachmentsAndMimePartPicturesCount : 0;
                 var offset = this.Document.SelectedMessageAttachmentsScrollOffset;
                 // The visible line count comes from the highest list index of the attachment list
                 // buttons on the active page, plus one.

@@ -1088,6 +1088,7 @@ namespace LanriNia.Communicator.Email {
                 else if (String.Compare(command, "Email.NewBodyFromTextStorage", true) == 0) {
                     // What command key is equivalent in version6
                     converter.AddCommand("{D53CFADF-6083-4e5c-9E30-42BDE9ADAFAC}");
+                    return true;
                 }
                 else if (String.Compare(command, "Email.ScrollFolderDown", true) == 0) {
                     // Action commands are converted only when the source is a version-4 command.
@@ -1612,12 +1613,15 @@ namespace LanriNia.Communicator.Email {
                 }
                 else if (String.Compare(command, "Email.NewBodyToTextStorage", true) == 0) {
                     converter.AddCommand("{6F60586B-F003-415f-9032-989A7444D601}");
+                    return true;
                 }
                 else if (String.Compare(command, "Email.NewSubjectFromTextStorage", true) == 0) {
                     converter.AddCommand("{100EEEB6-295F-4871-ADBA-8E0FC3B70531}");
+                    return true;
                 }
                 else if (String.Compare(command, "Email.NewSubjectToTextStorage", true) == 0) {
                     converter.AddCommand("{B152941F-0F42-496f-BCC0-8AE845CCD8B0}");
+                    return true;
                 }
             }
             catch (Exception) {

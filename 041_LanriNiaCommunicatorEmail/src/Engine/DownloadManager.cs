@@ -130,7 +130,7 @@ namespace LanriNia.Communicator.Email.Engine
 			// cannot trigger overlapping ticks.
 			_upDateProgressTimer.Stop();
 
-			DLMessageProgress(_currentBytes, _totalBytes);
+			if (DLMessageProgress != null) DLMessageProgress(_currentBytes, _totalBytes);
 
 			_upDateProgressTimer.Start();
 
@@ -282,6 +282,8 @@ namespace LanriNia.Communicator.Email.Engine
 
 		private void SetMessageProgress(int nCurrentBytes, int nTotalBytes)
 		{
+			_currentBytes = nCurrentBytes;
+			_totalBytes = nTotalBytes;
 			if (DLMessageProgress != null) InvokeHelper.InvokeIfRequired(() => DLMessageProgress(nCurrentBytes, nTotalBytes));
 		}
 

@@ -889,11 +889,14 @@ namespace LanriNia.Communicator.Email.Engine
             _mustDisconnect = false;
             if (!_conMan.Connected)
             {
-                // A successful dial-up sets the flag to drop the link after the run, yet the
-                // method still returns false without starting the transfer.
+                // A successful dial-up sets the flag to drop the link after the run. A failed
+                // dial-up returns false without starting the transfer.
                 if (_conMan.Connect(Resources.PLUGIN_NAME))
                 {
                     _mustDisconnect = true;
+                }
+                else
+                {
                     return false;
                 }
             }
@@ -902,6 +905,10 @@ namespace LanriNia.Communicator.Email.Engine
             // manager never use the server at the same time.
             if (_newMessageMonitor.IsChecking)
             {
+                if (_mustDisconnect)
+                {
+                    _conMan.Disconnect();
+                }
                 return false;
             }
 
@@ -949,7 +956,11 @@ namespace LanriNia.Communicator.Email.Engine
             // queued during the run. Example: 5 queued before and 2 left after gives 3 sent and 2
             // not sent.
             int messagesNotSent     = _messagesInOutboxBeforeSend - messagesSent;
-            ShowPostSendReceiveDialogs(messagesSent, messagesNotSent);
+            // Only a run that sent (SendAndReceiveInDisplay) has a baseline to count from.
+            if (_upAndDownLoadManager.DoSend)
+            {
+                ShowPostSendReceiveDialogs(messagesSent, messagesNotSent);
+            }
 
             // The baseline is cleared so that a later end event with no matching
             // SendAndReceiveInDisplay (a background receive, for example) counts from zero.

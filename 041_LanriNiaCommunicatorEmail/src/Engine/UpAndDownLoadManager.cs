@@ -245,6 +245,8 @@ namespace LanriNia.Communicator.Email.Engine
                         // This is to make sure that only one Ended event is fired, because we can end case all kind of exception during the action or even when we close/maximize the client during the action-parameters
                         // OBS: We must hold the lock while invoking, because otherwise we could be trying to start a new action while we are still invoking the Ended event
                         // OBS: This could fail if the Invoke on the form was called and we are stuck in a while loop
+                        InvokeHelper.InvokeIfRequiredSynchronously(() =>
+                        {
                         bool proceed = false;
                         // Monitor.Enter with a ref flag ensures the lock is released only if it
                         // was actually taken, even if an exception interrupts entering it.
@@ -257,7 +259,7 @@ namespace LanriNia.Communicator.Email.Engine
                             _isInSendAndRecive = false; // Make sure it is set in the same place as the Ended event is fired
                             // Ended has no default handler, so this throws if nothing is
                             // subscribed.
-                            InvokeHelper.InvokeIfRequiredSynchronously(() => Ended(this, EventArgs.Empty));
+                            Ended(this, EventArgs.Empty);
                         }
                         finally
                         {
@@ -265,6 +267,7 @@ namespace LanriNia.Communicator.Email.Engine
                             if (proceed == true)
                                 Monitor.Exit(_startedEndedLocker);
                         }
+                        });
                     }
                 }
             }

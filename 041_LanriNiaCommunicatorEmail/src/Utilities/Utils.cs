@@ -375,11 +375,6 @@ namespace LanriNia.Communicator.Email.Utilities
 
 			text = text.Trim(new char[]{' '});
 
-			if(text.Length > maxLength)
-			{
-				text = text.Substring(0,maxLength).Trim(new char[]{' '});
-			}
-
 			//if length is full-okay, then do nothing else
 			if(text.Length <= maxLength)
 			{
@@ -411,13 +406,15 @@ namespace LanriNia.Communicator.Email.Utilities
 
 				retPos = Min(periodPos, questionMarkPos, exclamationPos);
 
-				if(retPos < text.Length && retPos != -1)
+				if(retPos < maxLength && retPos != -1)
 				{
 					return text.Substring(0, retPos + 1);
 				}
 				else //if there is no sentence break then cut the last word
 				{
-					nLastSpacePos = text.LastIndexOf(" ")-1;
+					text = text.Substring(0,maxLength).Trim(new char[]{' '});
+
+					nLastSpacePos = text.LastIndexOf(" ");
 
 					if(nLastSpacePos < text.Length && nLastSpacePos != -1)
 					{

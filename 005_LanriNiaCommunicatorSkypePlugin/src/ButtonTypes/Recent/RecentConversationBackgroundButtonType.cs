@@ -35,7 +35,9 @@ namespace LanriNia.Communicator.SkypePlugin.ButtonTypes.Recent
                 string color = GetPluginPropertyValue("{50702DB6-836C-4A4A-95CE-8C3F492D3DD7}", button);
                 string border = GetPluginPropertyValue("{55E4BA53-1491-4E9F-99D6-F50BFE1A3F18}", button);
                 string borderColor = GetPluginPropertyValue("{1D3E394D-51BA-4B88-B0AB-AC3D47F4848B}", button);
-                Document.ContactListButtonStyle.SetStyle(int.Parse(border), int.Parse(color), int.Parse(borderColor));
+                int borderValue, colorValue, borderColorValue;
+                if (int.TryParse(border, out borderValue) && int.TryParse(color, out colorValue) && int.TryParse(borderColor, out borderColorValue))
+                    Document.ContactListButtonStyle.SetStyle(borderValue, colorValue, borderColorValue);
             }
         }
 

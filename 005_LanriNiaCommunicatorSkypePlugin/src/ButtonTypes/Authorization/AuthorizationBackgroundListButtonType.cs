@@ -24,7 +24,7 @@ namespace LanriNia.Communicator.SkypePlugin.ButtonTypes.Authorization
 
         /// <summary>
         /// Loads the highlight style from plugin properties once, until the document reports it
-        /// applied; int.Parse throws if any stored value is missing or not an integer.
+        /// applied; a missing or non-integer stored value leaves the style unapplied.
         /// </summary>
         protected override void OnBeforeUpdateButton(DisplayButton button)
         {
@@ -33,7 +33,9 @@ namespace LanriNia.Communicator.SkypePlugin.ButtonTypes.Authorization
                 string border = GetPluginPropertyValue(ContactListButtonStyle.BorderThicknessId, button);
                 string color = GetPluginPropertyValue(ContactListButtonStyle.ColorId, button);
                 string background = GetPluginPropertyValue(ContactListButtonStyle.BackgroundId, button);
-                Document.ContactListButtonStyle.SetStyle(int.Parse(color),int.Parse(border),int.Parse(background));
+                int colorValue, borderValue, backgroundValue;
+                if (int.TryParse(color, out colorValue) && int.TryParse(border, out borderValue) && int.TryParse(background, out backgroundValue))
+                    Document.ContactListButtonStyle.SetStyle(colorValue, borderValue, backgroundValue);
             }
 
         }

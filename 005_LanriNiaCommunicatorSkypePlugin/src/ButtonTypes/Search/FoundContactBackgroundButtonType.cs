@@ -49,9 +49,11 @@ namespace LanriNia.Communicator.SkypePlugin.ButtonTypes.Search
                 string borderSize= GetPluginPropertyValue("{55E4BA53-1491-4E9F-99D6-F50BFE1A3F18}", button);
                 string borderColor= GetPluginPropertyValue("{1D3E394D-51BA-4B88-B0AB-AC3D47F4848B}", button);
 
-                // int.Parse throws if any of the three property values is missing or not an
-                // integer.
-                this.Document.ContactListButtonStyle.SetStyle(int.Parse(borderSize), int.Parse(backgroundColor), int.Parse(borderColor));
+                // If any of the three property values is missing or not an integer, the style is
+                // left unapplied.
+                int borderSizeValue, backgroundColorValue, borderColorValue;
+                if (int.TryParse(borderSize, out borderSizeValue) && int.TryParse(backgroundColor, out backgroundColorValue) && int.TryParse(borderColor, out borderColorValue))
+                    this.Document.ContactListButtonStyle.SetStyle(borderSizeValue, backgroundColorValue, borderColorValue);
             }
         }
 

@@ -45,7 +45,9 @@ namespace LanriNia.Communicator.SkypePlugin.ButtonTypes.Message
                 string color = GetPluginPropertyValue("{A682817D-9762-4265-A31A-579AD17C16DC}", button);
                 string borderColor = GetPluginPropertyValue("{9E70A4D9-8241-4223-8E14-6EF415829E53}", button);
                 string border = GetPluginPropertyValue("{4678959E-37CF-454C-8CBE-4BA520ADA6ED}", button);
-                Document.HistoryPeriodListButtonStyle.SetStyle(int.Parse(color), int.Parse(borderColor), int.Parse(border));
+                int colorValue, borderColorValue, borderValue;
+                if (int.TryParse(color, out colorValue) && int.TryParse(borderColor, out borderColorValue) && int.TryParse(border, out borderValue))
+                    Document.HistoryPeriodListButtonStyle.SetStyle(colorValue, borderColorValue, borderValue);
             }
 
             if (Document.GetHistoryPeriod() == (int)period)

@@ -92,8 +92,10 @@ namespace LanriNia.Communicator.CSeriesHWSettingsPlugin.Backlight
 
         private void OnBacklightLevelChanged(object sender, EventArgs args)
         {
-            // Document is used without a null check here, so the event must not fire before the
-            // plugin assigns it.
+            if (Document == null)
+            {
+                return;
+            }
             Document.UpdateBacklightButtonTypes();
             // The window is redrawn so the new text is visible at once.
             Document.DisplayDocument.Application.Tools.Window.Refresh();

@@ -63,6 +63,23 @@ namespace Tests.PluginBase
         }
 
         [Fact]
+        public void RemovingItemsThatFreeTheDownButtonKeepsTheViewOnThePageThatHeldIt()
+        {
+            var items = Items(15);
+            var view = new ListViewPort<Item>(items, 8);
+            view.AssociateButtonIndex(ScrollDirection.Up, 0);
+            view.AssociateButtonIndex(ScrollDirection.Down, 7);
+            view.ScrollPageDown();
+            Assert.Same(items[7], view[1]);
+
+            items.RemoveAt(14);
+            items.RemoveAt(13);
+
+            Assert.Same(items[7], view[1]);
+            Assert.Equal(2, view.ScrollPageCurrent);
+        }
+
+        [Fact]
         public void ViewChanged_IsRaisedForItemsInView_AndShrinkingKeepsTheViewOnThePageThatHeldIt()
         {
             var items = Items(10);

@@ -53,6 +53,29 @@ namespace Tests.Utilities
         }
 
         [Fact]
+        public void ChangingAColumnTypeLeavesAColumnWhoseNameEndsWithItsName()
+        {
+            var connection = NewDatabase();
+            new MigrationManager
+            {
+                Migrations = new[]
+                {
+                    new Step(1, new List<int>(), db =>
+                    {
+                        db.CreateTable("Contacts");
+                        db.GetExistingTable("Contacts").CreateBoolColumn("IsFavorite", false);
+                        db.GetExistingTable("Contacts").CreateBoolColumn("Favorite", true);
+                        db.GetExistingTable("Contacts").ChangeColumnType("Favorite", "INTEGER");
+                    }),
+                }
+            }.Update(connection);
+
+            string schema = (string)Scalar(connection, "SELECT sql FROM sqlite_master WHERE name = 'Contacts'");
+            Assert.Contains("[IsFavorite] BOOLEAN", schema);
+            Assert.Contains("[Favorite] INTEGER", schema);
+        }
+
+        [Fact]
         public void AFailingMigrationRollsBackTheWholeUpdate()
         {
             var ran = new List<int>();

@@ -68,7 +68,7 @@ namespace LanriNia.Communicator.Desktop
                 // A leading backslash makes the path rooted, and Path.Combine would then drop the
                 // document folder. Stripping it turns "\Data" into "Data", which is treated as
                 // relative.
-                if (startInFolder.StartsWith("\\"))
+                if (startInFolder.StartsWith("\\") && !startInFolder.StartsWith("\\\\"))
                 {
                     startInFolder = startInFolder.Substring(1, startInFolder.Length - 1);
                 }

@@ -210,7 +210,11 @@ namespace LanriNia.Communicator.IRPlugin
                 // For example, bytes 0x0A and 0xFF become "0A FF ", with a trailing space.
                 _receivedDataString = ByteArrayToHexString(_receivedData);
                 if (!_isWaiting)
-                    OnDataOccured();
+                {
+                    OnDataOccuredEventHandler handler = OnDataOccured;
+                    if (handler != null)
+                        handler();
+                }
                 else
                     _isWaiting = false;
             }

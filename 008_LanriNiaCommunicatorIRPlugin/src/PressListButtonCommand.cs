@@ -28,6 +28,8 @@ namespace LanriNia.Communicator.IRPlugin
             // End must always pair with this Begin so the no-termination section is closed.
             TerminationHandlerSingleton.BeginNoTerminationSection();
 
+            try
+            {
             VSCommunicatorLib.DisplayButton displayButton = Document.DisplayDocument.PressedButton;
             if ( displayButton != null )
             {
@@ -40,8 +42,11 @@ namespace LanriNia.Communicator.IRPlugin
                     Document.CallCurrentRemoteButton(buttonNo);
                 }
             }
-
-            TerminationHandlerSingleton.EndNoTerminationSection();
+            }
+            finally
+            {
+                TerminationHandlerSingleton.EndNoTerminationSection();
+            }
         }
     }
 }

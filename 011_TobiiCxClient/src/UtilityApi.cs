@@ -104,6 +104,11 @@ namespace Tobii.Cx.Client
         public Boolean Disconnect()
         {
             Boolean previouslyConnected = IsConnected;
+            IDisposable client = _utilityService as IDisposable;
+            if (client != null)
+            {
+                client.Dispose();
+            }
             _utilityService = null;
             return previouslyConnected;
         }

@@ -165,6 +165,11 @@ namespace Tobii.Cx.Client
                         Log.Error("LicensingApi.Disconnect, UnSubscribe error.",e);
                     }
                 }
+                IDisposable client = _licensingService as IDisposable;
+                if (client != null)
+                {
+                    client.Dispose();
+                }
                 _licensingService = null; // Set to disconnected
                 _serverEventSubscriptions = 0;
             }

@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Threading;
 using Tobii.Cx.Client;
 using Tobii.Cx.Common;
+using Tobii.Cx.Common.Events;
 using Xunit;
 
 namespace Tests.TobiiCx
@@ -27,6 +28,16 @@ namespace Tests.TobiiCx
             }
 
             Assert.Equal(LcdBacklightLevel.Level_4, api.LcdBacklightLevel);
+        }
+
+        [Fact]
+        public void ABoardResponseKeepsItsWholeLastArgument()
+        {
+            // Four leading characters, the argument, one trailing character.
+            var args = new IntEventArgs(PowerBoardEvent.MountedModeAllowCompleted, true, "!MA 42\r");
+
+            Assert.True(args.ValidArguments);
+            Assert.Equal(42, args.Value);
         }
     }
 }

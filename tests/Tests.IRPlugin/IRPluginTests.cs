@@ -1,7 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using LanriNia.Communicator.IRPlugin;
+using LanriNia.Communicator.PluginBase;
 using LanriNia.Communicator.PluginHandler;
+using LanriNia.Communicator.Utilities.TerminationHandler;
 using VSCommunicatorLib;
 using Xunit;
 
@@ -61,6 +64,21 @@ namespace Tests.IRPlugin
 
             Assert.Equal("TV  Sat 1.xml", first.RemoteFileName);
             Assert.Equal("TV  Sat 1 1.xml", second.RemoteFileName);
+        }
+
+        [Fact]
+        public void ASendThatFailsStillLetsTheProgramTerminate()
+        {
+            _document.Application.IsPremium = true;
+            var properties = new List<IProperty>
+            {
+                new PropertyClass(SendSignalCommand.PROP_SENDINGSOURCE, ((int)SendSignalCommand.SendingSource.Button).ToString()),
+                new PropertyClass(SendSignalCommand.PROP_MODELNAME, "Tira2"),
+                new PropertyClass(SendSignalCommand.PROP_REPEATCOUNT, "three"),
+            };
+
+            Assert.ThrowsAny<FormatException>(() => _dialog.GetCommand(SendSignalCommand.CommandID).Execute(properties));
+            Assert.True(TerminationHandlerSingleton.CanTerminate());
         }
 
         private DisplayButton Draw(string buttonTypeId)

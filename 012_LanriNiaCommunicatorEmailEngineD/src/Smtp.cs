@@ -73,8 +73,7 @@ namespace LanriNia.Communicator.EmailEngine.Dart
 		}
 
 		/// <summary>
-		/// A certificate the component already accepted is left alone; otherwise only a certificate
-		/// with a trusted root is accepted.
+		/// A certificate the component already accepted is left alone; any other is refused.
 		/// </summary>
 		void OnCertificateReceived(object sender, CertificateReceivedEventArgs e)
 		{
@@ -83,10 +82,7 @@ namespace LanriNia.Communicator.EmailEngine.Dart
 			
 			// Throwing from the handler aborts the handshake with SecurityException, which is not
 			// converted to ProtocolException.
-			if (!e.TrustedRoot)
-				throw new SecurityException("Certificate is not valid");
-
-			e.Accept = true;
+			throw new SecurityException("Certificate is not valid");
 		}
 
 		void FireTrace(object s, SmtpTraceEventArgs e)

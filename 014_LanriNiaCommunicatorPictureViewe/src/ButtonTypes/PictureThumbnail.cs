@@ -94,10 +94,20 @@ namespace LanriNia.Communicator.PictureViewer.ButtonTypes
 
         protected override bool IsSelected(int index)
         {
-            // Selection is read through the page handler by plain index, without the pictures-only
-            // group offset used for drawing.
+            // Selection is read for the item drawn, with the pictures-only group offset and scroll
+            // level used for drawing.
             PageHandler handler = Document.GetPageHandler( ((PictureViewerPlugin)Plugin).GetBrowserName(), "" );
-            Item it = handler.GetItemByIndex( index );
+            Item it;
+            if ( ((PictureViewerPlugin)Plugin).GetUseOnlyPictures() )
+            {
+                index += ((PictureViewerFilter)handler.LastFilter).GetGroupsCount();
+                index += Document.OtherListsScrollManager.GetScrollLevel( ButtonTypeID );
+                it = handler.LastFilter.OutputItems.GetAt( index );
+            }
+            else
+            {
+                it = handler.GetItemByIndex( index );
+            }
             if ( it != null && it.IsSelected ) return true;
             return false;
         }

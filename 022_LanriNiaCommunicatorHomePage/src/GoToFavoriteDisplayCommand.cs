@@ -67,9 +67,9 @@ namespace LanriNia.Communicator.HomePage
                 SelectedDisplaysCollection selDisplays = Document.DisplayDocument.Application.ActiveUser.UserOptions.SelectedDisplaysCollection;                
                 int result = selDisplays.GetIndex(path);
 
-                // Availability is checked only for an index above 0. Any other result goes
-                // straight to navigation.
-                if ((result > 0) && (selDisplays.ExistsAt(result) == false))
+                // Availability is checked for any index found, the first entry included. A path
+                // that is not in the list goes straight to navigation.
+                if ((result >= 0) && (selDisplays.ExistsAt(result) == false))
                 {
                     // If the user answers No, the flag stays true and the code still navigates to
                     // the unavailable path.

@@ -101,10 +101,12 @@ namespace LanriNia.Communicator.Sound
         {
             get
             {
-                // Int32.TryParse sets the out value to 0 when it fails, so text that is not a
-                // number reads as 0, not 20.
-                int value = 20;
-                Int32.TryParse(this._increaseTextBox.Text, out value);
+                // Text that fails to parse reads as the default of 20.
+                int value;
+                if (!Int32.TryParse(this._increaseTextBox.Text, out value))
+                {
+                    value = 20;
+                }
 
                 return value;
             }
@@ -121,8 +123,11 @@ namespace LanriNia.Communicator.Sound
         {
             get
             {
-                int value = 20;
-                Int32.TryParse(this._decreaseTextBox.Text, out value);
+                int value;
+                if (!Int32.TryParse(this._decreaseTextBox.Text, out value))
+                {
+                    value = 20;
+                }
 
                 return value;
             }

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using VSCommunicatorLib;
 using Xunit;
@@ -11,6 +12,7 @@ namespace Tests.Match
         private const string SelectCommandId = "{8F5203B1-4709-42b9-823B-084AFE8FAE10}";
         private const string VictoryPagePropertyId = "{E49F341F-D5C2-4ae5-ABCD-67B0F447983C}";
         private const string PictureTimePropertyId = "{195E1C15-4D6F-4f28-85AC-67FE9B7E232E}";
+        private const string GameTypePropertyId = "{058B7331-BCD9-4954-BB6D-CBC1B0C39078}";
 
         [Fact]
         public void AMatchedPairLeavesTheBoardAMismatchStaysAndTheLastPairOpensTheVictoryPage()
@@ -40,6 +42,39 @@ namespace Tests.Match
             Assert.Equal("Well done", host.Document.Display.ActivePage.Name);
             Assert.Equal("3", tries.TextObject.Text);
             Assert.Empty(host.Dialogs);
+        }
+
+        [Fact]
+        public void InTheGameACardWhoseClickSoundIsASoundFilePlaysThatFileWhenTurnedUp()
+        {
+            var host = new PluginHost("Page 1", "Well done");
+            host.SetPluginProperty(VictoryPagePropertyId, "Well done");
+            host.SetPluginProperty(PictureTimePropertyId, "0");
+            host.SetPluginProperty(GameTypePropertyId, "True");
+            var output = new RecordingSpeech();
+            host.Document.Application.Tools.SpeechController.Output = output;
+            DisplayButton[] cards = Enumerable.Range(0, 4).Select(i => host.AddButton(ItemButtonTypeId, i, i < 2 ? "Cat" : "Dog")).ToArray();
+            foreach (DisplayButton card in cards)
+            {
+                card.SoundOnClick.SoundType = SoundType.WAV;
+                card.SoundOnClick.FileName = "meow.wav";
+            }
+            host.ShowPage();
+
+            host.Press(cards[0], SelectCommandId);
+
+            Assert.Equal(new[] { "meow.wav" }, output.SoundFiles);
+        }
+
+        private class RecordingSpeech : ISpeechOutput
+        {
+            public readonly List<string> SoundFiles = new List<string>();
+
+            public void PlaySoundFile(string path, bool loop, bool wait) { SoundFiles.Add(path); }
+            public void SpeakSentence(string sentence, bool wait) { }
+            public void PlaySentence(string sentence, bool sapiAsReserve, bool wait) { }
+            public void StopPlayback() { }
+            public void SetVoice(string name) { }
         }
     }
 }

@@ -55,6 +55,17 @@ namespace Tests.GSM
             Assert.Equal(1, part.MessagePartNumber);
         }
 
+        // A sender such as an operator shows a name, packed as 7-bit text in the address field.
+        [Fact]
+        public void AlphanumericSenderIsReadAsItsName()
+        {
+            var part = (SMSMessagePart)Create("LanriNia.Communicator.GSM.SMSMessagePart",
+                "06917409001200040DD0D432BBEC7ECB0100002130115141354005E8329BFD06");
+
+            Assert.Equal("Telenor", part.PhoneNumber);
+            Assert.Equal("hello", part.Text);
+        }
+
         [Fact]
         public void LongTextIsSentAsConcatenatedSevenBitParts()
         {

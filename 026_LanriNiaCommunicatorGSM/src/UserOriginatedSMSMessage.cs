@@ -11,7 +11,7 @@ namespace LanriNia.Communicator.GSM
     /// A message the user writes, kept as draft text and saved as XML through the shared
     /// serializer.
     /// </summary>
-    public class UserOriginatedSMSMessage : IRestorableSMSMessage
+    public class UserOriginatedSMSMessage : IRestorableSMSMessage, IXmlSerializable
     {
         #region Fields
         private SevenBitMessage _sevenBitText = new SevenBitMessage();

@@ -13,7 +13,7 @@ namespace LanriNia.Communicator.GSM
     /// Holds the received fragments of one text message, keyed by part number, so each part number
     /// appears at most once.
     /// </summary>
-    public class DeviceOriginatedSMSMessage : IRestorableSMSMessage
+    public class DeviceOriginatedSMSMessage : IRestorableSMSMessage, IXmlSerializable
     {
         internal const string DeviceOriginatedSMSMessageXmlTag = "DeviceOriginatedSMSMessage";
         private const string XmlVersionTag              = "Version";

@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using LanriNia.Communicator.GSM;
+using LanriNia.Communicator.GSMContracts;
 using Xunit;
 
 namespace Tests.GSM
@@ -53,6 +55,27 @@ namespace Tests.GSM
             Assert.Equal(0x2A, part.ConcatenationID);
             Assert.Equal(2, part.ConcatenationCount);
             Assert.Equal(1, part.MessagePartNumber);
+        }
+
+        // With autosave on, a message put into a folder is saved at once in the folder the store was
+        // loaded from.
+        [Fact]
+        public void MessageAddedToAFolderIsSavedWhereTheStoreWasLoadedFrom()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "Tests.GSM", Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
+            Directory.CreateDirectory(folder);
+            var store = new MessageStore(true);
+            store.Load(folder);
+
+            store.AddMessageToFolder(FolderType.Drafts, "See you at eight", "+4712345678");
+
+            // Loading it again, as the plug-in does at its next start, leaves the saved folder as it is.
+            new MessageStore(true).Load(folder);
+            var saved = new MessageStore(false);
+            saved.Load(folder);
+            Assert.Equal(0, saved.Count(FolderType.Inbox));
+            Assert.Equal(1, saved.Count(FolderType.Drafts));
+            Assert.Equal("See you at eight", saved.GetMessageInFolderByIndex(FolderType.Drafts, 0).Text);
         }
 
         // A sender such as an operator shows a name, packed as 7-bit text in the address field.

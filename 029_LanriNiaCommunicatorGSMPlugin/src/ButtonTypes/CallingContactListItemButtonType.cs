@@ -92,8 +92,8 @@ namespace LanriNia.Communicator.GSMPlugin.ButtonTypes
                 }
                 else
                 {
-                    // PictureFileName is not cleared here, so a picture set on an earlier update
-                    // stays on the button.
+                    // PictureFileName is cleared here, as for slots with no contact.
+                    but.PictureFileName = String.Empty;
                     but.TextObject.Text = contact.Name;
 
                     ((DisplayObject)but).Visible = true;

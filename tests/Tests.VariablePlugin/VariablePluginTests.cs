@@ -125,6 +125,9 @@ namespace Tests.VariablePlugin
             Assert.Equal("3", Value("n"));
             Run(Add("n", "1", AdjustType.Append));
             Assert.Equal("31", Value("n"));
+            // Dividing by zero leaves the number as it was.
+            Run(Add("n", "0", AdjustType.Divide));
+            Assert.Equal("31", Value("n"));
             Run(Set("w", "good"), Add("w", "bye", AdjustType.Minus));
             Assert.Equal("goodbye", Value("w"));
             // Initialization only leaves a variable that exists as it is.

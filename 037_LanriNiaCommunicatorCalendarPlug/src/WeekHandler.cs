@@ -121,7 +121,7 @@ namespace LanriNia.Communicator.CalendarPlugin
 			if (_firstDOW != _weekWorkDate.DayOfWeek)
 			{
 
-				_weekWorkDate = WeekStartDate(_selectedWeek, _weekWorkDate.Year);
+				_weekWorkDate = _daysInSelectedWeek[0];
 			}
 			_calDoc.SetWorkDate(_weekWorkDate);
 			Refresh();

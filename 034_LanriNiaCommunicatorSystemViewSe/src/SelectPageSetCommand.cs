@@ -109,7 +109,11 @@ namespace LanriNia.Communicator.SystemViewSelect
             // An empty path ends the command before any context is created or saved.
             if (!string.IsNullOrEmpty(filePath))
             {
-                filePath = Path.GetFullPath(filePath);
+                // A global variable path is kept as it is.
+                if (filePath[0] != '$')
+                {
+                    filePath = Path.GetFullPath(filePath);
+                }
             }
             else
             {

@@ -15,6 +15,8 @@ namespace Tests.CalendarPlugin
         private const string SetDescriptionCommandId = "{935523D5-F316-426f-A7D6-D2A9EB6E1FB7}";
         private const string SaveAppointmentCommandId = "{AD73F638-11F1-43cc-9DB2-CC36CD53576C}";
         private const string SelectedDayButtonId = "{EA43A73F-2FCF-42fb-9A77-0C002C7BD534}";
+        private const string DateInWeekButtonId = "{0E6A4A08-D7A1-4c93-B752-7BC0DDB4F567}";
+        private const string NextDayCommandId = "{61B23680-E241-42ca-BA7E-E3FCD20FBCCD}";
 
         private readonly DisplayDocument _document = new DisplayDocument();
         private readonly ScriptDialog _dialog = new ScriptDialog();
@@ -105,6 +107,27 @@ namespace Tests.CalendarPlugin
             }
             Draw(dayButton);
             Assert.EndsWith(", 1/1/" + (DateTime.Today.Year + 1) + Environment.NewLine + "New Year", dayButton.TextObject.Text);
+        }
+
+        [Fact]
+        public void TheWeekOfTheLastDayOfTheYearShowsTheDaysAroundThatDay()
+        {
+            DisplayButton weekDayButton = AddButton(DateInWeekButtonId);
+            // Next month, its first day selected, until December of next year; then on to its last day.
+            for (int month = DateTime.Today.Month; month < 24; month++)
+            {
+                _dialog.ClearExecuteScript();
+                _dialog.AddCommand(NextMonthCommandId);
+                _dialog.AddCommandProperty("SelectFirstDayProperty", "True");
+                _dialog.ExcecuteScript();
+            }
+            for (int day = 1; day < 31; day++)
+            {
+                Run(NextDayCommandId);
+            }
+            Draw(weekDayButton);
+            DateTime lastDay = new DateTime(DateTime.Today.Year + 1, 12, 31);
+            Assert.Equal(lastDay.AddDays(-(int)lastDay.DayOfWeek).Day.ToString(), weekDayButton.TextObject.Text);
         }
     }
 }

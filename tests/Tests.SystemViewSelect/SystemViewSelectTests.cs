@@ -14,6 +14,8 @@ namespace Tests.SystemViewSelect
     {
         const string NameButton = "{1FD9F3FD-5AEB-4cc2-99CE-240B46806F18}";
         const string GoToDisplayName = "{05C52A4B-6B66-4e48-9B85-9F4083C35038}";
+        const string SelectedButton = "{7BDE9AD9-43CA-4174-B714-25D1440D6103}";
+        const string SelectReadyMade = "{FA157316-5FEC-4019-BEC4-F9E0B28C61C4}";
 
         [Fact]
         public void NameButtonsListTheFoldersPageSetsAndAPressedOneIsOpened()
@@ -55,6 +57,37 @@ namespace Tests.SystemViewSelect
             document.PressedButton = buttons.Single(b => b.TextObject.Text == "School");
             plugin.Commands.Single(c => c.ID == GoToDisplayName).Execute(new List<IProperty>());
             Assert.Equal(Path.Combine(folder, "School.cdd"), document.FileName);
+        }
+
+        [Fact]
+        public void SelectingAFavouritePageSetKeepsItAsTheFavourite()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "Tests.SystemViewSelect", "Favourite");
+            Directory.CreateDirectory(folder);
+            string board = Path.Combine(folder, "Board.cdd");
+            File.WriteAllText(board, "");
+
+            var document = new DisplayDocument();
+            document.Display.Pages.Add("Page 1");
+            document.Application.ActiveUser.UserOptions.FavoriteOptions.CommunicationBoard = board;
+            var name = new DisplayButton { ID = 1 };
+            name.ButtonType.ButtonTypeID = NameButton;
+            var selected = new DisplayButton { ID = 2 };
+            selected.ButtonType.ButtonTypeID = SelectedButton;
+            foreach (var button in new[] { name, selected })
+            {
+                button.ButtonType.SetParameter("PageSetSourceType", "Folder");
+                button.ButtonType.SetParameter("SelectedPagesetsDirectory", folder);
+                button.ButtonType.SetParameter("SelectedContentContextName", "");
+                document.Display.ActivePage.DisplayObjects.Add(button);
+            }
+            var plugin = new SystemViewSelectPlugin();
+            plugin.SetDisplayDocument(document);
+
+            document.PressedButton = selected;
+            plugin.Commands.Single(c => c.ID == SelectReadyMade).Execute(new List<IProperty>());
+            Assert.True(document.Application.ActiveUser.UserOptions.ContentContextCollection.GetOrAddByName("").SelectedPageSets.IsAdded(board));
+            Assert.Equal(board, document.Application.ActiveUser.UserOptions.FavoriteOptions.CommunicationBoard);
         }
     }
 }

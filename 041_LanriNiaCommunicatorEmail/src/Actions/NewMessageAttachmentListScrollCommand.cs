@@ -28,6 +28,11 @@ namespace LanriNia.Communicator.Email.Actions
 
         public override void Execute(List<IProperty> properties)
         {
+            if (Plugin.DisplayDocument == null || Plugin.DisplayDocument.Display == null || Plugin.DisplayDocument.Display.ActivePage == null)
+            {
+                return;
+            }
+
             // get the number of attachment names displayed.
             int n = this.Plugin.DisplayDocument.Display.ActivePage.GetHighestListIndexByType("{D27F3CBA-C03D-4f95-B264-B631D57D284D}") + 1;
 

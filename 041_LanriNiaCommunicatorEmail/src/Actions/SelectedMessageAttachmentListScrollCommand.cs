@@ -29,6 +29,11 @@ namespace LanriNia.Communicator.Email.Actions
 
 		public override void Execute(List<IProperty> properties)
 		{
+			if (Plugin.DisplayDocument == null || Plugin.DisplayDocument.Display == null || Plugin.DisplayDocument.Display.ActivePage == null)
+			{
+				return;
+			}
+
 			string buttonTypeID = ButtonTypes.SelectedMessage.SelectedMessageAttachmentListButtonType.ButtonTypeID;
 
 			// The highest list index is zero-based, so adding one gives the count of attachment

@@ -67,7 +67,10 @@ namespace LanriNia.Communicator.Email.Actions
             }
             else
             {
-                var as1 = this.Plugin.DisplayDocument.Application.Tools.MessageWindowCollection.ActiveMessageWindow.Text;
+                var mw = this.Plugin.DisplayDocument.Application.Tools.MessageWindowCollection.ActiveMessageWindow;
+                if (mw == null)
+                    return;
+                var as1 = mw.Text;
 
                 var splits = as1.Split(';');
                 foreach(var split in splits)

@@ -141,6 +141,20 @@ namespace Tests.PluginHandler
             Assert.Equal("Credential Set Not Found", MsgBoxClass.Messages.Skip(messages).Single());
         }
 
+        // A button without commands does nothing; a macro that a random block picks runs.
+        [Fact]
+        public void AnEmptyScriptDoesNothingAndAMacroPickedInARandomBlockRuns()
+        {
+            int messages = MsgBoxClass.Messages.Count;
+            Run();
+            Assert.Empty(MsgBoxClass.Messages.Skip(messages));
+
+            MessageWindow.Clear();
+            _host.Document.MacroCollection.AddMacroAction("WriteLetter", WriteCommandId).Parameters.Add("varName", "Letter");
+            Run(Assign("Letter", "m"), new[] { RandomStartCommand.CommandID }, new[] { "A1", "Name", "WriteLetter" }, new[] { RandomEndCommand.CommandID });
+            Assert.Equal("m", MessageWindow.Text);
+        }
+
         [Fact]
         public void EditorListsCommandsByGroupOpensPropertiesAndFindsAnUnbalancedIf()
         {

@@ -37,8 +37,9 @@ namespace LanriNia.Communicator.MessageWindow
         {
             string filename =
                 GetPropertyValue(properties, FileNameProperty, string.Empty);
-            // A leading backslash is dropped so the name can be combined as a relative path.
-            if (filename.StartsWith(@"\"))
+            // A leading backslash is dropped so the name can be combined as a relative path; a
+            // network share name keeps its double backslash.
+            if (filename.StartsWith(@"\") && !filename.StartsWith(@"\\"))
                 filename = filename.Substring(1, filename.Length - 1);
             if (filename.Length > 0)
             {

@@ -761,9 +761,8 @@ namespace LanriNia.Communicator.MusicPlayerPlugin
 
                 if (rkTelephony != null)
                 {
-                    // The default text is returned when the value is missing, so callers may get
-                    // it as a path.
-                    Object regValue = Registry.GetValue(rkTelephony.Name, "CommonMusic", "No shared Music Got!");
+                    // Null is returned when the value is missing.
+                    Object regValue = Registry.GetValue(rkTelephony.Name, "CommonMusic", null);
 
                     if (regValue != null)
                         return regValue.ToString();

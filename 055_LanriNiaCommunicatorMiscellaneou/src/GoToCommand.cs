@@ -395,11 +395,11 @@ namespace LanriNia.Communicator.MiscellaneousPlugin
                 SelectedDisplaysCollection selDisplays = this.Document.DisplayDocument.Application.ActiveUser.UserOptions.SelectedDisplaysCollection;
 
                 int index = selDisplays.GetIndex(display);
-                // The question is asked only when the favourite is found at an index above zero
-                // and no longer exists. If the user answers Yes, the entry is removed and nothing
+                // The question is asked only when the favourite is found in the list and no
+                // longer exists. If the user answers Yes, the entry is removed and nothing
                 // is opened. If the user answers No, or the check does not apply, the code still
                 // tries to go to the stored display.
-                if (index > 0 && (!selDisplays.ExistsAt(index)) && CommunicatorMessageBox.Show(this.Plugin.Name, Properties.MiscResources.QuestionRemoveUnavailableSelectedPageset, VsMsgBoxType.MB_YESNO, VsMsgBoxIcon.MB_ICONQUESTION) == VsMsgBoxResult.MB_YES)
+                if (index >= 0 && (!selDisplays.ExistsAt(index)) && CommunicatorMessageBox.Show(this.Plugin.Name, Properties.MiscResources.QuestionRemoveUnavailableSelectedPageset, VsMsgBoxType.MB_YESNO, VsMsgBoxIcon.MB_ICONQUESTION) == VsMsgBoxResult.MB_YES)
                 {
                     // remove the favorite button assignment and the selected display
                     selDisplays.Remove(index);

@@ -26,23 +26,24 @@ namespace LanriNia.Communicator.PictureViewer.ButtonTypes
         {
             if (!Document.ColorManager.Initiated)
             {
-                // int.Parse throws if the property value is missing or not an integer, and
-                // Initiated then stays false.
-                Document.ColorManager.BackgruoundColor =
-                    int.Parse(GetPluginPropertyValue(
-                                  "{60FD097A-F333-4cef-949E-9B8FDEEA4D5F}",
-                                  button));
-                Document.ColorManager.BorderColor =
-                    int.Parse(GetPluginPropertyValue(
-                                  "{B647CCFD-A88E-4c0e-8841-3243B04FBDF6}",
-                                  button));
-                Document.ColorManager.TextColor =
-                    int.Parse(GetPluginPropertyValue(
-                                  "{A7190271-C366-467d-A7F6-8ADC276A447E}",
-                                  button));
-                // Set last so a parse failure above leaves the manager uninitialised and the read
-                // is tried again on the next update.
-                Document.ColorManager.Initiated = true;
+                // A missing or non-integer property value leaves the manager uninitialised, and
+                // the read is tried again on the next update.
+                int backgroundColor, borderColor, textColor;
+                if (int.TryParse(GetPluginPropertyValue(
+                                     "{60FD097A-F333-4cef-949E-9B8FDEEA4D5F}",
+                                     button), out backgroundColor) &&
+                    int.TryParse(GetPluginPropertyValue(
+                                     "{B647CCFD-A88E-4c0e-8841-3243B04FBDF6}",
+                                     button), out borderColor) &&
+                    int.TryParse(GetPluginPropertyValue(
+                                     "{A7190271-C366-467d-A7F6-8ADC276A447E}",
+                                     button), out textColor))
+                {
+                    Document.ColorManager.BackgruoundColor = backgroundColor;
+                    Document.ColorManager.BorderColor = borderColor;
+                    Document.ColorManager.TextColor = textColor;
+                    Document.ColorManager.Initiated = true;
+                }
             }
         }
         protected override ButtonAttributes GetAttributes(int index)

@@ -71,11 +71,16 @@ namespace LanriNia.Communicator.WebCamPlugin
             if(!Document.Initialized)
             {
                 string bgColor = GetPluginPropertyValue("{8DAF619A-1F53-4b17-A76C-86E45FAB48CF}", button);
-                // Convert.ToInt32 throws on non-numeric text and returns 0 for null.
-                Document.BgColor = Convert.ToInt32(bgColor);
                 string borderColor = GetPluginPropertyValue("{9E70258A-F01D-43c7-8AF2-6FC7056BCD54}", button); 
-                Document.BorderColor = Convert.ToInt32(borderColor);
-                Document.Initialized = true;
+                // A non-numeric value leaves the colours unread, and the read is tried again on
+                // the next update; no value counts as 0.
+                int bgColorValue, borderColorValue;
+                if (int.TryParse(bgColor ?? "0", out bgColorValue) && int.TryParse(borderColor ?? "0", out borderColorValue))
+                {
+                    Document.BgColor = bgColorValue;
+                    Document.BorderColor = borderColorValue;
+                    Document.Initialized = true;
+                }
             }
         }
 

@@ -132,20 +132,8 @@ namespace LanriNia.Communicator.PictureViewer.ButtonTypes
 
         protected override bool IsSelected(int index)
         {
-            var pageHandler = Document.GetPageHandler(((PictureViewerPlugin)Plugin).GetBrowserName(), String.Empty);
             // The index gets the same picture-only offset used when filling the button.
-            var pageItem = (Item)null;
-
-            if (((PictureViewerPlugin)Plugin).GetUseOnlyPictures())
-            {
-                index += ((PictureViewerFilter)pageHandler.LastFilter).GetGroupsCount();
-                index += Document.OtherListsScrollManager.GetScrollLevel("{45E054D8-9399-453b-8485-DDC72B31F7CB}");
-                pageItem = pageHandler.LastFilter.OutputItems.GetAt(index);
-            }
-            else
-            {
-                pageItem = pageHandler.GetItemByIndex(index);
-            }
+            var pageItem = GetShownBrowserItem(index);
 
             if (pageItem != null && pageItem.IsSelected)
             {

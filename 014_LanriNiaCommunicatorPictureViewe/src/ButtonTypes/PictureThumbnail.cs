@@ -96,18 +96,7 @@ namespace LanriNia.Communicator.PictureViewer.ButtonTypes
         {
             // Selection is read for the item drawn, with the pictures-only group offset and scroll
             // level used for drawing.
-            PageHandler handler = Document.GetPageHandler( ((PictureViewerPlugin)Plugin).GetBrowserName(), "" );
-            Item it;
-            if ( ((PictureViewerPlugin)Plugin).GetUseOnlyPictures() )
-            {
-                index += ((PictureViewerFilter)handler.LastFilter).GetGroupsCount();
-                index += Document.OtherListsScrollManager.GetScrollLevel( ButtonTypeID );
-                it = handler.LastFilter.OutputItems.GetAt( index );
-            }
-            else
-            {
-                it = handler.GetItemByIndex( index );
-            }
+            Item it = GetShownBrowserItem( index );
             if ( it != null && it.IsSelected ) return true;
             return false;
         }

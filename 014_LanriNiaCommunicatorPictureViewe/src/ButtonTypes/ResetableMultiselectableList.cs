@@ -78,6 +78,23 @@ namespace LanriNia.Communicator.PictureViewer.ButtonTypes
         protected abstract bool IsSelected(int index);
 
         /// <summary>
+        /// The browser's item that the list button with this index shows: in pictures-only mode
+        /// the groups are skipped and the thumbnails' scroll level added, as when the button is
+        /// filled.
+        /// </summary>
+        protected Item GetShownBrowserItem(int index)
+        {
+            PageHandler pageHandler = Document.GetPageHandler(((PictureViewerPlugin)Plugin).GetBrowserName(), "");
+            if (((PictureViewerPlugin)Plugin).GetUseOnlyPictures())
+            {
+                index += ((PictureViewerFilter)pageHandler.LastFilter).GetGroupsCount();
+                index += Document.OtherListsScrollManager.GetScrollLevel(PictureThumbnail.ButtonTypeID);
+                return pageHandler.LastFilter.OutputItems.GetAt(index);
+            }
+            return pageHandler.GetItemByIndex(index);
+        }
+
+        /// <summary>
         /// Drops the stored attributes so the next update starts again from the buttons' own
         /// settings.
         /// </summary>

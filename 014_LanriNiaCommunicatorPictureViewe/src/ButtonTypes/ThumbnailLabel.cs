@@ -144,18 +144,7 @@ namespace LanriNia.Communicator.PictureViewer.ButtonTypes
         /// </summary>
         protected override bool IsSelected(int index)
         {
-            PageHandler PageHandler = Document.GetPageHandler(((PictureViewerPlugin)Plugin).GetBrowserName(), "");
-            Item item;
-            if (((PictureViewerPlugin)Plugin).GetUseOnlyPictures())
-            {
-                index += ((PictureViewerFilter)PageHandler.LastFilter).GetGroupsCount();
-                index += Document.OtherListsScrollManager.GetScrollLevel(PictureThumbnail.ButtonTypeID);
-                item = PageHandler.LastFilter.OutputItems.GetAt(index);
-            }
-            else
-            {
-                item = PageHandler.GetItemByIndex(index);
-            }
+            Item item = GetShownBrowserItem(index);
             if (item != null)
             {
                 if (item.IsSelected == true)

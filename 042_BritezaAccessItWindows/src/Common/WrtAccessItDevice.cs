@@ -334,7 +334,16 @@ namespace Briteza.AccessIt.Windows.Common
 
             // A failed LED query does not fail the connection. _keyboardLeds keeps its previous
             // value until the device reports one.
-            if (!await InitKeyboardLedLockedAsync())
+            bool ledInitialized;
+            try
+            {
+                ledInitialized = await InitKeyboardLedLockedAsync();
+            }
+            catch (AccessItEventFailedToSendException)
+            {
+                ledInitialized = false;
+            }
+            if (!ledInitialized)
             {
                 _logger.Error($"{tag} failed to get initial keyboardLed state -- continuing with potentially incorrect initial state");
             }
@@ -606,7 +615,8 @@ namespace Briteza.AccessIt.Windows.Common
             _communicationCharacteristic = result.Characteristics[0];
 
             // configure indicate/notify
-            bool success = await WriteCharacteristicClientConfigAsync(GattCharacteristicProperties.Indicate,
+            bool success = _communicationCharacteristic.CharacteristicProperties.HasFlag(GattCharacteristicProperties.Indicate)
+                && await WriteCharacteristicClientConfigAsync(GattCharacteristicProperties.Indicate,
                     GattClientCharacteristicConfigurationDescriptorValue.Indicate)
                 || await WriteCharacteristicClientConfigAsync(GattCharacteristicProperties.Notify,
                     GattClientCharacteristicConfigurationDescriptorValue.Notify);

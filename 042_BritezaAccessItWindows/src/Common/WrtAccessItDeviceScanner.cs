@@ -270,9 +270,9 @@ namespace Briteza.AccessIt.Windows.Common
             // always add unknown devices to unknown list
             if (!di.Name.ToLowerInvariant().Contains(AccessItBleConstants.AccessItIdentifier))
             {
-                // Unknown devices are matched by reference, not by id, so a second
-                // DeviceInformation object for the same id would be added again.
-                if (_unknownDevices.Contains(di)) return false;
+                // Unknown devices are matched by id, so a second DeviceInformation
+                // object for the same id is not added again.
+                if (_unknownDevices.Any(u => u.Id == di.Id)) return false;
                 _logger.Info($"{logMethod} add unknown device");
                 _unknownDevices.Add(di);
                 return true;

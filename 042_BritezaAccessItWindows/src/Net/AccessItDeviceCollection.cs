@@ -39,6 +39,13 @@ namespace Briteza.AccessIt.Windows.Net
 		public AccessItDeviceCollection(ReadOnlyObservableCollection<IAccessItDevice> devices)
 		{
 			this._Devices = devices;
+			foreach (IAccessItDevice device in devices)
+			{
+				if (device == null || _LocalDevices.ContainsKey(device.Identifier))
+					continue;
+				_LocalDevices.Add(device.Identifier, device);
+				device.PropertyChanged += OnDevicePropertyChanged;
+			}
 			((INotifyCollectionChanged)devices).CollectionChanged += AccessItDevices_CollectionChanged;
 		}
 

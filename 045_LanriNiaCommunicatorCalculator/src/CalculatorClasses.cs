@@ -145,10 +145,10 @@ namespace LanriNia.Communicator.Calculator
                 int j = _value.Length - i - 1;
                 if (j > _fractionDecimalFactor)
                 {
-                    _value = _value.Remove(i + _fractionDecimalFactor);
+                    _value = _value.Remove(i + _fractionDecimalFactor + 1);
                     // If the fraction is cut back to all zeros, the separator is removed, and a
                     // resulting "-0" loses its sign.
-                    if (Value.Substring(i) == "0000")
+                    if (Value.Substring(i + 1) == "0000")
                     {
                         _value = Value.Remove(i);
                         HasComma = false;
@@ -217,7 +217,7 @@ namespace LanriNia.Communicator.Calculator
         public void AssignValue(double dVal)
         {
             //small numbers
-            if ((Math.Abs(dVal) < Math.Pow(10, 10)) && (Math.Abs(dVal) > Math.Pow(10, -4)))
+            if ((Math.Abs(dVal) < Math.Pow(10, 10)) && (Math.Abs(dVal) >= Math.Pow(10, -4)))
             {
                 Value = dVal.ToString();
                 return;

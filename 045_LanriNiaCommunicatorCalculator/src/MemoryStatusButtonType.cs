@@ -33,7 +33,7 @@ namespace LanriNia.Communicator.Calculator
             {
                Button.TextObject.Text = this.Document.MemoryString;
 
-                if (base.GetPropertyValue(properties, VisibleWhenZeroProperty, false))
+                if (!base.GetPropertyValue(properties, VisibleWhenZeroProperty, false))
                 {
                     if (this.Document.MemoryString.Equals("") || this.Document.MemoryString.Equals("0"))
                     {
@@ -42,6 +42,8 @@ namespace LanriNia.Communicator.Calculator
                     else
                         Button.Visible = true;
                 }
+                else
+                    Button.Visible = true;
             }
 #endif
 

@@ -144,6 +144,10 @@ namespace LanriNia.Communicator.Calculator
 
         public void DoDecimal()
         {
+            if (CurrentToken().IsNumber() && CurrentToken().IsSealed == true)
+            {
+                RemoveCurrentToken();
+            }
             if (!CurrentToken().IsNumber())
             {
                 AddNumberToken(new Number(0.0));
@@ -177,7 +181,7 @@ namespace LanriNia.Communicator.Calculator
                 {
                     if (t.DecimalFactor < _maxDigitsBeforeComma)
                     {
-                        t.TokenNumber = Number.Add( Number.Multiply(t.TokenNumber, new Number(10)), new Number(n));
+                        t.TokenNumber = Number.Add( Number.Multiply(t.TokenNumber, new Number(10)), new Number(t.TokenNumber.NumValue < 0 ? -n : n));
                         t.DecimalFactor += 1;
                     }
                 }
@@ -194,7 +198,7 @@ namespace LanriNia.Communicator.Calculator
                         // Example: 3. with factor -1 and digit 5 gives 3 + 5*10^-1 = 3.5, and the
                         // factor becomes -2.
                         t.TokenNumber = Number.Add( t.TokenNumber, 
-                            Number.Multiply( new Number(n), new Number( Math.Pow(10, t.DecimalFactor))));
+                            Number.Multiply( new Number(t.TokenNumber.NumValue < 0 ? -n : n), new Number( Math.Pow(10, t.DecimalFactor))));
                         t.DecimalFactor -= 1;
                     }
                 }
@@ -247,6 +251,7 @@ namespace LanriNia.Communicator.Calculator
                 {
                     CurrentToken().TokenNumber = Number.Divide(new Number(1.0),CurrentToken().TokenNumber);
                 }
+                CurrentToken().IsSealed = true;
             }
  
         }
@@ -410,16 +415,20 @@ namespace LanriNia.Communicator.Calculator
 
                 else if (tok.IsOperator())
                 {
-                    if (operatorStack.Count > 0)
+                    while (operatorStack.Count > 0)
                     {
                         Token tokenTopStack = operatorStack.Peek();
 
-                        // An operator of the same or higher precedence already on the stack is
-                        // applied first, which keeps a - b - c left associative; only the top one
-                        // is reduced per token.
+                        // Operators of the same or higher precedence already on the stack are
+                        // applied first, which keeps a - b - c left associative; reduction stops
+                        // at the first lower precedence operator.
                         if (tok.IsLessThanOrEqualTo(tokenTopStack))
                         {
                             DoBinaryEval(operatorStack, numberStack);
+                        }
+                        else
+                        {
+                            break;
                         }
 
                     }

@@ -117,7 +117,7 @@ namespace LanriNia.Communicator.GSMContracts
 
             // Details are left out entirely when empty. Newlines inside them become spaces so the
             // entry stays on one line.
-            if (_details.Length > 0)
+            if (!string.IsNullOrEmpty(_details))
             {
                 sb.Append("\t["); 
                 string d = _details.Replace(System.Environment.NewLine, " ");

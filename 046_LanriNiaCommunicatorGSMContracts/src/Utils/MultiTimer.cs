@@ -142,7 +142,7 @@ namespace LanriNia.Communicator.GSMContracts.Utils
                 _delegateQueue.Push(entry);
 
                 LogFactory.RaiseLogEvent(
-                    	"Multi timer tick", "Before delegate On-Tick", "Current: " + entry.OnTickHandler.Target.ToString(), LogLevel.Minor);
+                    	"Multi timer tick", "Before delegate On-Tick", "Current: " + Convert.ToString(entry.OnTickHandler.Target), LogLevel.Minor);
                 // Exceptions from the callback end in the catch below, and the timer is still
                 // re-armed.
                 entry.OnTickHandler();
@@ -152,7 +152,7 @@ namespace LanriNia.Communicator.GSMContracts.Utils
                     TimeSpan nextEntryIn = entry.NextTick.Subtract(DateTime.Now);
                     LogFactory.RaiseLogEvent(
                         "Multi timer tick", "After Delegate On-Tick",
-                        string.Format("Next entry in {0}: {1}", nextEntryIn, nextEntry.OnTickHandler.Target.ToString()), LogLevel.Minor);
+                        string.Format("Next entry in {0}: {1}", nextEntryIn, Convert.ToString(nextEntry.OnTickHandler.Target)), LogLevel.Minor);
                 }
                 else
                 {
@@ -198,7 +198,7 @@ namespace LanriNia.Communicator.GSMContracts.Utils
                _delegateQueue.Push(newEntry);
                 _timerForm.Timer.Interval = (int)_delegateQueue.Peek().Interval.TotalMilliseconds;
                 LogFactory.RaiseLogEvent("Multi timer tick", "Register",
-                    string.Format("{0} in {1}: {2}", newEntry.ID, interval, OnTick.Target.ToString()), LogLevel.Minor);
+                    string.Format("{0} in {1}: {2}", newEntry.ID, interval, Convert.ToString(OnTick.Target)), LogLevel.Minor);
                Enable();
                return newEntry.ID;
             }

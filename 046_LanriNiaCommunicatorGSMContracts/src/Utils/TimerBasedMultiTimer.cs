@@ -18,6 +18,8 @@ namespace LanriNia.Communicator.GSMContracts.Utils
         private bool _disposed;
         // Re-entrancy flag for preventing bugs from delegates that take too long to execute
         private bool _inTick = false;
+        // Guards the queue and the re-entrancy flag between pool threads and callers
+        private readonly object _syncRoot = new object();
 
         #endregion
 
@@ -113,6 +115,15 @@ namespace LanriNia.Communicator.GSMContracts.Utils
         // Timer elapsed event, which pops queued entries, executes OnTicks and pushes them back to queue with new ticking times
         private void _timer_Elapsed(object sender, ElapsedEventArgs e)
         {
+            // Prevents recursive calls
+            lock (_syncRoot)
+            {
+                if (_inTick)
+                    return;
+                // Set before the handler runs; the finally block clears it even when the
+                // handler throws.
+                _inTick = true;
+            }
             try
             {
                 try
@@ -121,19 +132,16 @@ namespace LanriNia.Communicator.GSMContracts.Utils
                     // another Elapsed event.
                     Disable();
 
-                    // Prevents recursive calls
-                    if (_inTick)
-                        return;
-                    // Set before the handler runs; the finally block clears it even when the
-                    // handler throws.
-                    _inTick = true;
-
                     // First pop the delegate with earliest ticking time, recalculate its ticking time and push it back to the queue
-                    MultiTimerDelegateEntry entry = _delegateQueue.Pop();
-                    // The entry is re-pushed with a new LastTick so the queue re-sorts it by its
-                    // next due time before the handler runs.
-                    entry.LastTick = DateTime.Now;
-                    _delegateQueue.Push(entry);
+                    MultiTimerDelegateEntry entry;
+                    lock (_syncRoot)
+                    {
+                        entry = _delegateQueue.Pop();
+                        // The entry is re-pushed with a new LastTick so the queue re-sorts it by its
+                        // next due time before the handler runs.
+                        entry.LastTick = DateTime.Now;
+                        _delegateQueue.Push(entry);
+                    }
 
                     // Execute OnTick method of the delegate
                     entry.OnTickHandler();
@@ -146,15 +154,19 @@ namespace LanriNia.Communicator.GSMContracts.Utils
             finally
             {
                 // Remove the re-entrancy flag and enable the timer again
-                _inTick = false;
-                // Enable recomputes the interval from the entry now at the head of the queue.
-                Enable();
+                lock (_syncRoot)
+                {
+                    _inTick = false;
+                    // Enable recomputes the interval from the entry now at the head of the queue.
+                    Enable();
+                }
             }
         }
 
         // Inherited from MultiTimer
         public override int Register(OnTickHandler OnTick, TimeSpan interval)
         {
+            lock (_syncRoot)
             try
             {
                 // Stopped so Elapsed cannot pop from the queue while entries are removed and added
@@ -198,6 +210,7 @@ namespace LanriNia.Communicator.GSMContracts.Utils
         // Inherited from MultiTimer
         public override void Unregister(int id)
         {
+            lock (_syncRoot)
             try
             {
                 // After disposal the queue is null, so nothing is done.

@@ -176,7 +176,7 @@ namespace LanriNia.Communicator.TextFiles
                 File.WriteAllText(fileName, fileContent);
                 return true;
             }
-            catch (System.IO.IOException e)
+            catch (Exception e)
             {
                 ExceptionHandler.ShowException(e);
                 return false;

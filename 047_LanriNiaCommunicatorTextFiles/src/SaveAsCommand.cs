@@ -123,11 +123,12 @@ namespace LanriNia.Communicator.TextFiles
                     return text;
                 }
             }
-            // Without an early cut, the text is cut after the last '.' or space within 50
-            // characters, so a word is not split; if there is none, all 50 characters stay.
+            // Without an early cut, text longer than 50 characters is cut after the last '.' or
+            // space within 50 characters, so a word is not split; if there is none, all 50 characters stay.
+            bool textFits = text.Length <= textEnd;
             text = text.Substring(0, textEnd);
             int endPos = text.Length;
-            for (int counter = text.Length - 1; counter >= 0; counter--)
+            for (int counter = text.Length - 1; !textFits && counter >= 0; counter--)
             {
                 char theChar = text[counter];
                 if (theChar == '.' || theChar == ' ')

@@ -157,6 +157,12 @@ namespace LanriNia.Communicator.TextFiles
 				content = string.Empty;
 				return false;
 			}
+			catch( UnauthorizedAccessException e)
+			{
+				ExceptionHandler.ShowException(e);
+				content = string.Empty;
+				return false;
+			}
 		}
 
 		public List<string> GetTextFiles()
@@ -180,6 +186,7 @@ namespace LanriNia.Communicator.TextFiles
 
 				FileInfo[] f = d.GetFiles( "*.txt" );
                 
+				string previouslySelected = ( _selectedFileIndex >= 0 && _selectedFileIndex < _textFilesList.Count ) ? _textFilesList[ _selectedFileIndex ] : "";
 				// Allocate new list. At this point the currently selected
 				// item in textFilesList is a deadpointer.
 				_textFilesList = new List<string>();
@@ -189,6 +196,7 @@ namespace LanriNia.Communicator.TextFiles
 				{
 					_textFilesList.Add( f[ i ].FullName );
 				}
+				_selectedFileIndex = _textFilesList.IndexOf( previouslySelected );
              
 				// apply sort again
 				SortTextFiles( _sortCategory, _ascendingSort );
@@ -201,9 +209,9 @@ namespace LanriNia.Communicator.TextFiles
 		{
 			if( count > 0 )
 			{
-				// Integer division. With the selected index 7 and a count of 3 this gives 2. With
+				// Integer division, then back to an index. With the selected index 7 and a count of 3 this gives 6. With
 				// no selection (-1) and a count above 1 it gives 0.
-				_textFileScrollOffset = _selectedFileIndex / count;
+				_textFileScrollOffset = ( _selectedFileIndex / count ) * count;
 			}
 			else
 			{

@@ -110,10 +110,9 @@ namespace Briteza.AccessIt
                             0, 0, 0, 0, 0, 0,
                         };
                         int j = 0;
-                        // The bound on j checks the total key count, not the count left after i,
-                        // so a second report reads keys beyond the list when there are more than
-                        // six.
-                        for (; j < 6 && j < kevent.Keys.Count; j++)
+                        // The bound on j checks the count of keys left after i, so each report
+                        // reads only keys within the list.
+                        for (; j < 6 && j < kevent.Keys.Count - i; j++)
                         {
                             data[j + 4] = kevent.Keys[i + j];
                         }
@@ -211,7 +210,7 @@ namespace Briteza.AccessIt
             bool hasState = downstate != 0 || upstate != 0;
 
             // A full report is used only when move, scroll and button state are all present;
-            // otherwise one of the branches below runs.
+            // otherwise each part present is sent by its own branch below.
             bool combine = hasMove && hasScroll && hasState;
             if (mevent.IsContinuous)
             {
@@ -247,7 +246,7 @@ namespace Briteza.AccessIt
                     (byte)mk,
                 }));
             }
-            else if (hasMove && !(mevent.IsContinuous))
+            if (!combine && hasMove && !(mevent.IsContinuous))
             {
                 short x = mevent.X ?? 0;
                 short y = mevent.Y ?? 0;
@@ -263,7 +262,7 @@ namespace Briteza.AccessIt
                     }));
                 }
             }
-            else if (hasScroll)
+            if (!combine && hasScroll)
             {
                 short s = mevent.S ?? 0;
                 if (s != 0)

@@ -135,7 +135,7 @@ namespace LanriNia.Communicator.ImePlugin.PluginProperties
                 }
                 //check the box only if the providers had not indicated the setting shall not be set
                 //and the default value is to be applied
-                if (!this._bgcolorNoValue && !prop.DefaultValue.Equals("-1"))
+                if (prop != null && !this._bgcolorNoValue && !prop.DefaultValue.Equals("-1"))
                 {
                     this._applyBGColorCheckBox.Checked = true;
                 }
@@ -154,7 +154,7 @@ namespace LanriNia.Communicator.ImePlugin.PluginProperties
                 }
                 //check the box only if the providers had not indicated the setting shall not be set
                 //and the default value is to be applied
-                if (!this._borderColorNoValue && !prop.DefaultValue.Equals("-1"))
+                if (prop != null && !this._borderColorNoValue && !prop.DefaultValue.Equals("-1"))
                 {
                     this._applyBorderCheckBox.Checked = true;
                 }

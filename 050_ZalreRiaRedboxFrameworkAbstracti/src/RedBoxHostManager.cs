@@ -590,8 +590,8 @@ namespace ZalreRia.Redbox.FrameworkAbstraction
                 return;
             }
 
-            // Calibration is not null-checked. A host without calibration throws here.
-            EyeTrackingHost?.Calibration.Calibrate();
+            // A host without calibration does nothing here.
+            EyeTrackingHost?.Calibration?.Calibrate();
         }
 
         public void OpenSettingsApplication()
@@ -655,7 +655,7 @@ namespace ZalreRia.Redbox.FrameworkAbstraction
                     }
                     else
                     {
-                        if (_windowId != null)
+                        if (_eyeXVirtualWindow != null)
                         {
                             // Copy the id before clearing the fields, so that WindowDestroyed
                             // receives the id of the window that was just deleted.

@@ -269,8 +269,8 @@ namespace ZalreRia.Redbox.FrameworkAbstraction.SettingsHost
 
             _eyeXProfilesState.Changed -= OnProfilesChanged;
 
-            EyeTrackingProfileListChanged?.Invoke();
             UpdateProfileList();
+            EyeTrackingProfileListChanged?.Invoke();
         }
 
         /// <inheritdoc />
@@ -295,7 +295,11 @@ namespace ZalreRia.Redbox.FrameworkAbstraction.SettingsHost
             // engine's calibration prompt stays hidden while the profile switch settles. The saved
             // flag is put back by OnSuppressTimer about two seconds after the profile-change
             // notification arrives, not when this method returns.
-            _suppressCalibrateNotification = GetSuppressNotifications();
+            if (_suppressCalibrateNotification == null)
+            {
+                _suppressCalibrateNotification = GetSuppressNotifications();
+            }
+
             SetSuppressNotifications(true);
             try
             {
@@ -324,6 +328,7 @@ namespace ZalreRia.Redbox.FrameworkAbstraction.SettingsHost
             // Unlike create and switch, deletion is waited on before the list-changed event is
             // raised. An unknown name is ignored.
             EyeXHost.Commands.Profile.DeleteAsync(profileName).Wait();
+            UpdateProfileList();
             EyeTrackingProfileListChanged?.Invoke();
         }
 

@@ -39,6 +39,8 @@ namespace ZalreRia.Redbox.FrameworkAbstraction
             _interactionRegions = new List<InternalInteractionRegion>();
             _pauseRegions = new List<string>();
 
+            _syncEvent = new AutoResetEvent(false);
+
             _hostThread = new SingleThreadedTaskQueue(
                     "TobiiEyeControlWrapperHostThread",
                     OnHostThreadInit,
@@ -47,13 +49,11 @@ namespace ZalreRia.Redbox.FrameworkAbstraction
                     10,
                     ApartmentState.STA);
 
-            _syncEvent = new AutoResetEvent(false);
-
             // The constructor blocks until OnHostThreadInit signals _syncEvent, so every exit from
             // that method must call Set or construction fails with an exception after one minute.
             // The queue starts its thread in its own constructor, which is why the event is
-            // created after it but before the wait; init runs on that thread and can only call Set
-            // once the field is assigned, hence the null-conditional calls there.
+            // created before it; init runs on that thread and so always finds the field assigned
+            // when it calls Set.
             if (!_syncEvent.WaitOne(TimeSpan.FromMinutes(1)))
                 throw new Exception("Failed to initialize the TobiiEyeControlWrapper");
         }
@@ -713,7 +713,7 @@ namespace ZalreRia.Redbox.FrameworkAbstraction
 
                     _temporaryProfileName = Guid.NewGuid().ToString();
 
-                    CreateUserProfile(_temporaryProfileName);
+                    HostManager.AddProfile(_temporaryProfileName);
                 }
 
                 HostManager.SwitchProfile(_temporaryProfileName);

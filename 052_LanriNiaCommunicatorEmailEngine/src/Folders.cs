@@ -209,7 +209,8 @@ namespace LanriNia.Communicator.EmailEngine
                 if (message.DeletedFromType != null)
                 {
                     // Move message back to the original folder
-                    AddMessage((FOLDER_TYPES)message.DeletedFromType.Value, message);
+                    objMessage._index = AddMessage((FOLDER_TYPES)message.DeletedFromType.Value, message);
+                    objMessage._folderType = (FOLDER_TYPES)message.DeletedFromType.Value;
                 }
 
                 return true;

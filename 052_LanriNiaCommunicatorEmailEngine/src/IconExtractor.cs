@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using LanriNia.Communicator.Utilities;
 using Win32 = LanriNia.Communicator.Utilities.Win32;
@@ -8,6 +9,8 @@ namespace LanriNia.Communicator.EmailEngine
 {
 	internal static class IconExtractor
 	{
+		[DllImport( "user32.dll" )]
+		private static extern bool DestroyIcon( IntPtr hIcon );
 		/// <summary>
 		/// Returns the shell's icon for the file's extension, or null when the shell call returns
 		/// zero.
@@ -30,8 +33,10 @@ namespace LanriNia.Communicator.EmailEngine
 
 			if( retVal != 0 )
 			{
-				// The icon wraps the shell-owned handle in info.hIcon rather than copying it.
-				return Icon.FromHandle( info.hIcon );
+				// The icon copies the caller-owned handle in info.hIcon, which is then destroyed.
+				Icon icon = (Icon)Icon.FromHandle( info.hIcon ).Clone();
+				DestroyIcon( info.hIcon );
+				return icon;
 			}
 			return null;
 		}

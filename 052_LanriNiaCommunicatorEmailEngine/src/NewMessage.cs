@@ -42,6 +42,7 @@ namespace LanriNia.Communicator.EmailEngine
         public NewMessage(Message templateMessage)
         {
             _entityMessage = new Message();
+            _draftsIndex = -1;
             _entityMessage.Body = templateMessage.Body;
             _entityMessage.Date = templateMessage.Date;
             _entityMessage.Subject = templateMessage.Subject;

@@ -74,7 +74,7 @@ namespace LanriNia.Communicator.Facebook.Glue
             // across concurrent callers.
             lock (_callbackLock)
             {
-                if (e is FacebookOAuthException)
+                if (e is FacebookOAuthException && _clientCallbacks != null)
                 {
                     // Any OAuth error whose message mentions "session", in any case, counts as an
                     // expired login and never reaches the code lookup below.

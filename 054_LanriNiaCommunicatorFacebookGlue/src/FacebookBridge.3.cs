@@ -31,7 +31,7 @@ namespace LanriNia.Communicator.Facebook.Glue
             _logger.BeginRequest("Events");
             try
             {
-                resultFilter = _facebookClient.Get(@"me/events");
+                resultFilter = _facebookClient.Get(userId + "/events");
             }
             catch (Exception ex)
             {

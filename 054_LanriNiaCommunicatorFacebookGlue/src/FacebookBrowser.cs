@@ -63,7 +63,7 @@ namespace LanriNia.Communicator.Facebook.Glue
                 _url = "https://facebook.com";
 
             _browser = new OpenWebBrowserForm(bound, _document, _url, OnDocumentCompleted, placeOnButton, currentUserId);
-            // Each Start adds another handler to the same timer, and Stop does not remove it.
+            // Each Start adds a handler to the shared timer, and Stop removes it again.
             _browserResizeTimer.Tick += _browser.OnWindowResize;
             _browser.Show();
 
@@ -73,7 +73,10 @@ namespace LanriNia.Communicator.Facebook.Glue
         public void Stop()
         {
             if (_browser != null)
+            {
+                _browserResizeTimer.Tick -= _browser.OnWindowResize;
                 _browser.Close();
+            }
 
             _browser = null;
             _requests = null;
@@ -157,10 +160,9 @@ namespace LanriNia.Communicator.Facebook.Glue
                     _document.ExpireFriendsList(_currentUserId);
             }
 
-            // Runs in both modes, so a removal made while a profile page is shown also clicks Add
-            // Friend on that page.
+            // Only when adding: clicks Add Friend if a profile page is shown.
             var url = _browser.GetCurrentUrl();
-            if ((url != null) && ((url.StartsWith("https://m.facebook.com/profile.php")) || (url.StartsWith("http://m.facebook.com/profile.php"))))
+            if (!remove && (url != null) && ((url.StartsWith("https://m.facebook.com/profile.php")) || (url.StartsWith("http://m.facebook.com/profile.php"))))
                 ClickAddFriend();
         }
 

@@ -58,6 +58,7 @@ namespace LanriNia.Communicator.Facebook.Glue
             while (true)
             {
                 KeyValuePair<string, int> next;
+                string localpath = null;
                 lock (DownloaderLock)
                 {
                     if (_queue.Count == 0)
@@ -76,17 +77,19 @@ namespace LanriNia.Communicator.Facebook.Glue
                             next = pair;
                         }
                     }
+                    if (next.Value > 0)
+                    { localpath = _localpaths[next.Key]; }
                 }
                 if (next.Value > 0)
                 {
-                    string dirname = Path.GetDirectoryName(_localpaths[next.Key]);
+                    string dirname = Path.GetDirectoryName(localpath);
                     // Runs once per process, against the directory of the first picture fetched.
                     CleanPictureCache(dirname);
                     try
                     {
                         if (!Directory.Exists(dirname))
                         { Directory.CreateDirectory(dirname); }
-                        string fullpath = _localpaths[next.Key];
+                        string fullpath = localpath;
                         // The download goes to a side file and is moved into place afterwards, so
                         // the final path only ever exists once complete; a leftover side file is
                         // removed first.
@@ -97,6 +100,10 @@ namespace LanriNia.Communicator.Facebook.Glue
                     }
                     catch (IOException){ }
                     catch (WebException){ }
+                    catch (UnauthorizedAccessException){ }
+                    catch (ArgumentException){ }
+                    catch (UriFormatException){ }
+                    catch (NotSupportedException){ }
                     lock (DownloaderLock)
                     {
                         _queue.Remove(next.Key);

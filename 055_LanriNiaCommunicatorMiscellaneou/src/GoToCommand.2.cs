@@ -176,9 +176,10 @@ namespace LanriNia.Communicator.MiscellaneousPlugin
             {
                 response.Parameters = new Dictionary<string, string>();
                 reader.ReadWord();
-                // The word after the keyword is always consumed, whether or not it is "clear".
+                // The word after the keyword is consumed only when it is "clear".
                 // Only "clear", in any letter case, gives "true"; any other word gives "false".
-                response.Parameters["navigationClear"] = reader.ReadWord().ToLower() == "clear"? "true" : "false";
+                response.Parameters["navigationClear"] = reader.PeekNextWord().ToLower() == "clear"? "true" : "false";
+                if (response.Parameters["navigationClear"] == "true") reader.ReadWord();
 
                 // A non-empty string here means a page inside the named file and is followed by an
                 // action word. An empty string means a destination type word follows instead.
@@ -245,7 +246,8 @@ namespace LanriNia.Communicator.MiscellaneousPlugin
                 reader.ReadWord();
                 string fileName = reader.ReadString();
                 response.Parameters = new Dictionary<string, string>();
-                response.Parameters["navigationClear"] = reader.ReadWord().ToLower() == "clear" ? "true" : "false";
+                response.Parameters["navigationClear"] = reader.PeekNextWord().ToLower() == "clear" ? "true" : "false";
+                if (response.Parameters["navigationClear"] == "true") reader.ReadWord();
                 response.Parameters["destination"] = DestinationType.popup.ToString().ToLower();
                 response.Parameters["fileName"] = fileName;
                 string action = reader.ReadWord();
@@ -328,13 +330,15 @@ namespace LanriNia.Communicator.MiscellaneousPlugin
             switch (t)
             {
                 case "page/certain":
-                    // For example, start page "Intro" with immediate set gives "GoToPage " +
-                    // ToScript("Intro") + " immediately". When immediate is not set, a space takes
-                    // the place of the word.
+                    // With a file name, the file name, the action word and the start page word are
+                    // written; without one, an empty string, the "page" word and the start page
+                    // string. The immediacy flag follows as "true" or "false".
                     script.ReplaceWithPartialCommandString(cmd.StashGet("index"),
                         ((cmd.GetParameter("navigationClear") == "true")? "GoToPage clear ":"GoToPage ")
-                         + ScriptWriter.ToScript(cmd.GetParameter("startPage"))
-                         + " " + (cmd.GetParameter("immidiate") == "true" ? "immediately" : " "));
+                         + (string.IsNullOrEmpty(cmd.GetParameter("fileName"))
+                         ? ScriptWriter.ToScript(string.Empty) + " " + DestinationType.page.ToString().ToLower() + " " + ScriptWriter.ToScript(cmd.GetParameter("startPage"))
+                         : ScriptWriter.ToScript(cmd.GetParameter("fileName")) + " " + Action.certain.ToString() + " " + cmd.GetParameter("startPage"))
+                         + " " + (cmd.GetParameter("immidiate") == "true" ? "true" : "false"));
                     break;
                 case "popup/show": 
                 case "popup/close": 
@@ -359,9 +363,10 @@ namespace LanriNia.Communicator.MiscellaneousPlugin
                         + ScriptWriter.ToScript(cmd.GetParameter("fileName")) + " " + cmd.GetParameter("action"));
                     break;
                 case "display/certain":
-                    // Only the html value follows the keyword; no "display" word is written.
+                    // An empty string and the "display" word come before the html value.
                     script.ReplaceWithPartialCommandString(cmd.StashGet("index"),
                         ((cmd.GetParameter("navigationClear") == "true") ? "GoToPage clear " : "GoToPage ")
+                        + ScriptWriter.ToScript(string.Empty) + " " + DestinationType.display.ToString().ToLower() + " "
                         + ScriptWriter.ToScript(cmd.GetParameter("html")));
                     break;
                 // Every other pair, such as "display/standard", "display/system" or

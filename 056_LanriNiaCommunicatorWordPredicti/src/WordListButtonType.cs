@@ -106,12 +106,13 @@ namespace LanriNia.Communicator.WordPrediction
         }
 
         /// <summary>
-        /// The index is passed unchanged to IsWordListLoaded, so the scroll offset is not added
-        /// here.
+        /// The scroll offset is added to the index before it is passed to IsWordListLoaded.
         /// </summary>
         protected override bool IsSelectedItem(int buttonListIndex)
         {
-            if (Document.Handler.IsWordListLoaded(buttonListIndex))
+            int buttonCount = Document.DisplayDocument.Display.ActivePage.GetHighestListIndexByType(ID) + 1;
+            int index = Document.Handler.WordListScrollLevel * buttonCount + buttonListIndex;
+            if (Document.Handler.IsWordListLoaded(index))
             {
                 return true;
             }

@@ -133,7 +133,7 @@ namespace LanriNia.Communicator.Jigz
         {           
             int sqroot = (int)Math.Sqrt(SquareCount);
             // SquareCount is read again here, so it queries the page twice.
-            if (sqroot * sqroot == SquareCount)
+            if (sqroot > 0 && sqroot * sqroot == SquareCount)
             {
                 _gameSize = sqroot;
                 _isInitialized = true;

@@ -104,7 +104,7 @@ namespace LanriNia.Communicator.Audio
                 RecordedSoundInterface.Play(strText, bWaitUntilFinished);
             }
 
-            return bCanPronounce || bSapiAsReserve;
+            return bCanPronounce || bSapiAsReserve || RecordedSoundInterface.CanPronounceText(strText);
         }
 
 		/// <summary>

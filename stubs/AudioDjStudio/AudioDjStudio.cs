@@ -97,6 +97,12 @@ namespace AudioDjStudio
             return enumErrorCodes.ecSuccess;
         }
 
+        public enumErrorCodes CountGet(enumCoreAudioDataFlows flow, ref int count)
+        {
+            count = 1;
+            return enumErrorCodes.ecSuccess;
+        }
+
         public string DescGet(enumCoreAudioDataFlows flow, short index, enumCoreAudioDeviceNames names)
         {
             return index == 0 ? AudioDjStudio.DefaultDeviceName : string.Empty;

@@ -92,10 +92,11 @@ namespace LanriNia.Communicator.Audio.OsSpecificOutputDeviceHandling
             // in step.
             OutputDeviceList.Clear();
 
-            var audioOutputDeviceCount = AudioDjStudioInstance.GetOutputDevicesCount();
             // Only active devices are enumerated, so the descriptions below index into the
             // active-device list.
             AudioDjStudioInstance.CoreAudioDevices.Enum(AudioDjStudio.enumCoreAudioDeviceStates.CoreAudioDeviceStates_Active);
+            var audioOutputDeviceCount = 0;
+            AudioDjStudioInstance.CoreAudioDevices.CountGet(AudioDjStudio.enumCoreAudioDataFlows.CoreAudioDataFlows_Output, ref audioOutputDeviceCount);
 
             for (short index = 0; index < audioOutputDeviceCount; index++)
             {

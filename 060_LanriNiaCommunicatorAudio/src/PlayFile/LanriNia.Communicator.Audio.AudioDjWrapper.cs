@@ -37,6 +37,14 @@ namespace LanriNia.Communicator.Audio.PlayFile
         {
             _audioDjStudioForPlaying = audioDjStudio;
             _outputDeviceHandler = outputDeviceHandler;
+
+            AudioDjStudioControl audioDjStudioControl = new AudioDjStudioControl();
+            _audioDjStudioForAudioInfo = audioDjStudioControl.Audio;
+            if (_audioDjStudioForAudioInfo != null)
+            {
+                _audioDjStudioForAudioInfo.InitSoundSystem(1, 0, 0, 0, 0);
+                _audioDjStudioForAudioInfo.ScaleUnits = enumScaleUnits.SCALE_LOG;
+            }
         }
 
         /// <summary>

@@ -38,12 +38,12 @@ namespace LanriNia.Communicator.Audio.RecordedSound
                     if (bWaitUntilFinished)
                     {
                         // Waits at most 600 x 100 ms = 60 seconds while keeping the UI responsive.
-                        // The check uses player 0 only.
+                        // The check covers the whole word sequence.
                         for (int nCount = 0; nCount < 600; nCount++)
                         {
                             Application.DoEvents();
                             System.Threading.Thread.Sleep(100);
-                            if (!AudioDjWrapper.IsPlaying())
+                            if (!IsPlaying())
                             {
                                 break;
                             }
@@ -215,10 +215,10 @@ namespace LanriNia.Communicator.Audio.RecordedSound
 
             foreach (string file in files)
             {
-                // The extension comparison is case-sensitive, so ".WAV" files are skipped.
-                if ((System.IO.Path.GetExtension(file) == ".wav")
-                    || (System.IO.Path.GetExtension(file) == ".mp3")
-                    || (System.IO.Path.GetExtension(file) == ".wma"))
+                // The extension comparison is case-insensitive, so ".WAV" files are included.
+                if (string.Equals(System.IO.Path.GetExtension(file), ".wav", StringComparison.OrdinalIgnoreCase)
+                    || string.Equals(System.IO.Path.GetExtension(file), ".mp3", StringComparison.OrdinalIgnoreCase)
+                    || string.Equals(System.IO.Path.GetExtension(file), ".wma", StringComparison.OrdinalIgnoreCase))
                 {
                     string text = SoundLibraryUtils.GetTextFromFileName(System.IO.Path.GetFileNameWithoutExtension(file));
                     text = SoundLibraryUtils.RemoveConsecutiveSpaces(text);

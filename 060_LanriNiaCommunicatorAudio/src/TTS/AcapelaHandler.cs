@@ -133,7 +133,8 @@ namespace LanriNia.Communicator.Audio.TTS
         internal string GetRegisteredFolder()
         {
             // When nothing is registered this returns an empty string. Otherwise it returns the
-            // directory of the recorded file path for the registered version.
+            // directory of the recorded file path for the registered version, or an empty string
+            // when no path is recorded.
             if (this._registeredVersion == AcapelaVersion.None)
                 return string.Empty;
 
@@ -150,6 +151,9 @@ namespace LanriNia.Communicator.Audio.TTS
             {
                 path = this._acaTts9Path;
             }
+
+            if (string.IsNullOrEmpty(path))
+                return string.Empty;
 
             FileInfo acaTtsFileInfo = new FileInfo(path);
             return acaTtsFileInfo.DirectoryName;

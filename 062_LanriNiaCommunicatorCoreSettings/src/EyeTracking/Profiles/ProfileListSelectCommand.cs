@@ -47,9 +47,9 @@ namespace LanriNia.Communicator.CoreSettings.EyeTracking.Profiles
             int actualIndex = listIndex + listOffsetIndex;
 
 
-            // Checks the slot index, not the index including the page offset, against the profile
+            // Checks the index including the page offset against the profile
             // count.
-            if (listIndex < Document.ProfileHandler.ProfileCount)
+            if (actualIndex < Document.ProfileHandler.ProfileCount)
             {
                 // Selecting an already selected profile does nothing.
                 if (!Document.ProfileHandler.IsSelected(actualIndex))

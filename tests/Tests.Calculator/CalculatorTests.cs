@@ -41,6 +41,23 @@ namespace Tests.Calculator
         }
 
         [Fact]
+        public void AResultKeepsFourFractionDigitsAndOneTenThousandthIsNoOverflow()
+        {
+            Assert.Equal("1 / 3 = " + 0.3333.ToString(), Press("b1", "bDevide", "b3", "bEquals"));
+            Assert.Equal("1 / 10000 = " + 0.0001.ToString(), Press("bC", "b1", "bDevide", "b1", "b0", "b0", "b0", "b0", "bEquals"));
+        }
+
+        [Fact]
+        public void AMemoryButtonSetVisibleWhenZeroStaysVisibleWithAnEmptyMemory()
+        {
+            var memory = new DisplayButton { ID = 2 };
+            _document.Display.ActivePage.DisplayObjects.Add(memory);
+            _plugin.ButtonTypes.Single(b => b.ID == "{B1EB434E-FA7B-4230-AD06-D2E5A1F1B196}")
+                .UpdateButton(memory.ID, new List<IProperty> { new PropertyClass("Visible", "True") });
+            Assert.True(memory.Visible);
+        }
+
+        [Fact]
         public void AChainedOperatorEvaluatesFirstAndBackspaceOnAnEmptyOperandDropsTheOperator()
         {
             var machine = new CalculatorMachine();

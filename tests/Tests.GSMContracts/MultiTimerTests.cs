@@ -25,5 +25,25 @@ namespace Tests.GSMContracts
             Assert.True(fastSeen > 3 * slow, $"fast {fastSeen}, slow {slow}");
             Assert.Equal(fastSeen, fast);
         }
+
+        static int _staticTicks;
+
+        static void StaticTick()
+        {
+            _staticTicks++;
+        }
+
+        // A static method has no target object: it is registered and ticks like any other handler.
+        [Fact]
+        public void AStaticHandlerIsRegisteredAndTicks()
+        {
+            MultiTimer timer = TimerFactory.Instance.MultiTimer;
+            int id = timer.Register(StaticTick, TimeSpan.FromMilliseconds(30));
+            FormTimerThreading.Delay(TimeSpan.FromMilliseconds(300));
+            timer.Unregister(id);
+
+            Assert.NotEqual(-1, id);
+            Assert.True(_staticTicks > 0);
+        }
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using LanriNia.Communicator.PluginHandler;
+using LanriNia.Communicator.TextFiles;
 using VSCommunicatorLib;
 using Xunit;
 
@@ -53,6 +54,39 @@ namespace Tests.TextFiles
             dialog.AddCommandProperty("ConnectedMessageWindow", "0");
             dialog.ExcecuteScript();
             Assert.Equal("Hello there", document.Application.Tools.MessageWindowCollection.ActiveMessageWindow.Text);
+        }
+
+        private static ViewTextFilesHandler ViewOfFiles(string test, params string[] names)
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "Tests.TextFiles", test) + Path.DirectorySeparatorChar;
+            if (Directory.Exists(folder)) Directory.Delete(folder, true);
+            Directory.CreateDirectory(folder);
+            foreach (string name in names) File.WriteAllText(folder + name + ".txt", name);
+            TextFilesPlugin.TextFilesPath = folder;
+            return new ViewTextFilesHandler();
+        }
+
+        // A file saved while another is selected rebuilds the list; the selection stays on that file.
+        [Fact]
+        public void SelectionStaysOnTheFileWhenANewFileIsSaved()
+        {
+            var view = ViewOfFiles("Rebuild", "C", "B", "A");
+            view.GetTextFiles();
+            view.OpenTextFile(0);
+            File.WriteAllText(TextFilesPlugin.TextFilesPath + "D.txt", "D");
+            view.OnTextFileChange(TextFilesPlugin.TextFilesPath + "D.txt", "D");
+            Assert.Equal(view.SelectedFileName, view.GetTextFiles()[view.SelectedFileIndex]);
+        }
+
+        // Scrolling to the selected file shows the page (three buttons) that holds it.
+        [Fact]
+        public void ScrollToSelectedFileShowsItsPage()
+        {
+            var view = ViewOfFiles("Scroll", "A", "B", "C", "D", "E", "F", "G", "H");
+            view.GetTextFiles();
+            view.OpenTextFile(7);
+            view.ScrollTextFilesToSelectedFile(3);
+            Assert.Equal(6, view.TextFileScrollOffset);
         }
     }
 }

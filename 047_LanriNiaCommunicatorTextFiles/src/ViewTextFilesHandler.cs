@@ -268,6 +268,8 @@ namespace LanriNia.Communicator.TextFiles
 				}
 				catch( IOException )
 				{}
+				catch( UnauthorizedAccessException )
+				{}
 			}
 
 		}

@@ -189,10 +189,8 @@ namespace LanriNia.Communicator.Email.PluginProperties
                     this._bgColor = Convert.ToInt32(prop.DefaultValue);
                 }
 
-                // Only reached when no saved colour was read. If the property lookup returned
-                // null, prop.DefaultValue throws here, because the null check above does not guard
-                // this test.
-                if (!_bgcolorNoValue && !prop.DefaultValue.Equals("-1"))
+                // Only reached when no saved colour was read.
+                if (prop != null && !_bgcolorNoValue && !prop.DefaultValue.Equals("-1"))
                 {
                     _applyBGcolorCheckBox.Checked = false;
                 }
@@ -210,7 +208,7 @@ namespace LanriNia.Communicator.Email.PluginProperties
                     this._attBackCOlor = Convert.ToInt32(prop.DefaultValue);
                 }
 
-                if (!_attBgColorNoValue && !prop.DefaultValue.Equals("-1"))
+                if (prop != null && !_attBgColorNoValue && !prop.DefaultValue.Equals("-1"))
                 {
                     _attachmentUseBGCheckBox.Checked = false;
                 }
@@ -226,7 +224,7 @@ namespace LanriNia.Communicator.Email.PluginProperties
                     this._attForeColor = Convert.ToInt32(prop.DefaultValue);
                 }
 
-                if (!_attFgColorNoValue && !prop.DefaultValue.Equals("-1"))
+                if (prop != null && !_attFgColorNoValue && !prop.DefaultValue.Equals("-1"))
                 {
                     _attachmentUseFGCheckBox.Checked = false;
                 }
@@ -242,7 +240,7 @@ namespace LanriNia.Communicator.Email.PluginProperties
                     this._foreColor = Convert.ToInt32(prop.DefaultValue);
                 }
 
-                if (!_foregroundColorNoValue && !prop.DefaultValue.Equals("-1"))
+                if (prop != null && !_foregroundColorNoValue && !prop.DefaultValue.Equals("-1"))
                 {
                     _applyForeGroundCheckBox.Checked = false;
                 }

@@ -214,9 +214,7 @@ namespace LanriNia.Communicator.PhrasePlugin
                         _phraseItemSelectedBGColor = Convert.ToInt32(prop.DefaultValue);
                     }
 
-                    // This reads prop.DefaultValue even when the null check above failed, so the
-                    // property must be registered with the plugin.
-                    if ((!_phraseItemSelectedBGColorNoValue) && (!prop.DefaultValue.Equals("-1")))
+                    if ((prop != null) && (!_phraseItemSelectedBGColorNoValue) && (!prop.DefaultValue.Equals("-1")))
                     {
                         this._phraseBGCheckBox.Checked = true;
                     }
@@ -235,7 +233,7 @@ namespace LanriNia.Communicator.PhrasePlugin
                         _phraseItemSelectedBorderColor = Convert.ToInt32(prop.DefaultValue);
                     }
 
-                    if ((!_phraseItemSelectedBorderColorNoValue) && (!prop.DefaultValue.Equals("-1")))
+                    if ((prop != null) && (!_phraseItemSelectedBorderColorNoValue) && (!prop.DefaultValue.Equals("-1")))
                     {
                         this._phraseBorderCheckBox.Checked = true;
                     }
@@ -253,7 +251,7 @@ namespace LanriNia.Communicator.PhrasePlugin
                         _phraseListSelectedBGColor = Convert.ToInt32(prop.DefaultValue);
                     }
 
-                    if ((!_phraseListSelectedBGColorNoValue) && (!prop.DefaultValue.Equals("-1")))
+                    if ((prop != null) && (!_phraseListSelectedBGColorNoValue) && (!prop.DefaultValue.Equals("-1")))
                     {
                         this._phraseListBGCheckBox.Checked = true;
                     }
@@ -270,7 +268,7 @@ namespace LanriNia.Communicator.PhrasePlugin
                         _phraseListSelectedBorderColor = Convert.ToInt32(prop.DefaultValue);
                     }
 
-                    if ((!_phraseListSelectedBorderColorNoValue) && !(prop.DefaultValue.Equals("-1")))
+                    if ((prop != null) && (!_phraseListSelectedBorderColorNoValue) && !(prop.DefaultValue.Equals("-1")))
                     {
                         this._phraseListBorderCheckBox.Checked = true;
                     }

@@ -137,6 +137,7 @@ namespace LanriNia.Communicator.Facebook.Glue
                         File.Delete(file);
                     }
                 }catch(IOException){}
+                catch(UnauthorizedAccessException){}
             }
         }
     }

@@ -37,13 +37,27 @@ namespace Tests.Facebook
             Assert.Contains("friends wall", callbacks.Messages[0]);
         }
 
+        [Fact]
+        public void EventsAreRequestedForTheGivenUser()
+        {
+            var callbacks = new RecordingCallbacks();
+            var bridge = new FacebookBridge();
+            bridge.Initialize(callbacks, "no-token", "1001", callbacks);
+
+            bridge.RequestEvents("2002");
+
+            Assert.True(callbacks.ExceptionReported.WaitOne(10000));
+            Assert.Contains("'2002/events'", callbacks.Reported.Message);
+        }
+
         private class RecordingCallbacks : IClientCallbacks, ILogger
         {
             public readonly ManualResetEvent ExceptionReported = new ManualResetEvent(false);
             public readonly List<string> Messages = new List<string>();
             public List<IGluePost> NewsFeed;
+            public Exception Reported;
 
-            public void ExceptionCallback(Exception e) { ExceptionReported.Set(); }
+            public void ExceptionCallback(Exception e) { Reported = e; ExceptionReported.Set(); }
             public void ShowCommunicatorMessageBox(string callerName, string message) { Messages.Add(message); }
             public void RequestNewsFeedCallback(List<IGluePost> newsFeedPosts) { NewsFeed = newsFeedPosts; }
             public void Error(string message) { }

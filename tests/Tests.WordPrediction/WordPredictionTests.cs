@@ -9,6 +9,8 @@ namespace Tests.WordPrediction
         private const string WordListButtonTypeId = "{7A23BAE9-3384-49b8-B924-F0A60B1F6717}";
         private const string WriteCommandId = "{4121E384-ACB1-47c0-8F63-2459B9FC4955}";
         private const string LoadWordListCommandId = "{135FBC1C-072F-4a1d-A22E-D603829D7B85}";
+        private const string ScrollWordListCommandId = "{2931B876-D4C5-46b1-8DF9-53A7527E8D0A}";
+        private const string SelectedBackgroundColorId = "{84AAF239-F161-4b17-9B6F-6484835945F3}";
 
         [Fact]
         public void PredictionButtonsShowTheHostsWordsForTheWrittenLettersAPressWritesOneAndAWordListButtonLoadsItsList()
@@ -32,6 +34,25 @@ namespace Tests.WordPrediction
             host.Press(medical, LoadWordListCommandId);
             Assert.Equal("Medical", prediction.LoadedWordList);
             Assert.Empty(host.Dialogs);
+        }
+
+        [Fact]
+        public void AfterAScrollTheButtonShowingTheLoadedListIsTheMarkedOne()
+        {
+            var host = new PluginHost("Page 1");
+            host.SetPluginProperty(SelectedBackgroundColorId, "255");
+            var prediction = host.Document.Application.Tools.WordPrediction;
+            foreach (string name in new[] { "English", "Medical", "Sports" })
+                prediction.AddWordList(name, new[] { "word" });
+            DisplayButton first = host.AddButton(WordListButtonTypeId, 0);
+            host.AddButton(WordListButtonTypeId, 1);
+            host.ShowPage();
+
+            // Two buttons a page: one scroll down shows the third list on the first button.
+            host.Press(first, ScrollWordListCommandId);
+            host.Press(first, LoadWordListCommandId);
+            Assert.Equal("Sports", prediction.LoadedWordList);
+            Assert.Equal(255, first.BackgroundColor);
         }
     }
 }

@@ -120,5 +120,34 @@ namespace Tests.Audio
             Assert.True(audio.CanPronounceText("Good morning. Hello!"));
             Assert.False(audio.CanPronounceText("Hello Bob"));
         }
+
+        [Fact]
+        public void FindsLibrarySoundsWhoseExtensionIsUpperCase()
+        {
+            var audio = new AudioHandler();
+            var lantern = Path.Combine(_folder, "Lantern.WAV");
+            File.Move(Wave("Lantern", 0.1), lantern);
+            audio.AddSoundLibrary("upper", _folder);
+
+            Assert.Equal(lantern, audio.GetSoundPath("upper", "lantern"));
+        }
+
+        [Fact]
+        public void PlaysEveryQueuedSentenceFromRecordingsWithoutRevertingToSpeech()
+        {
+            var audio = new AudioHandler();
+            Wave("Sunrise", 0.6);
+            Wave("Harbour", 0.6);
+            audio.AddSoundLibrary("queued", _folder);
+
+            audio.ClearSoundSentences();
+            audio.AddSoundSentence("sunrise");
+            audio.AddSoundSentence("harbour");
+            audio.PlaySoundSentences(false, false, Communicative);
+            // The second sentence starts when the first ends, so the two play for 1.2 seconds.
+            Thread.Sleep(900);
+            Assert.True(audio.IsPlaying(Communicative));
+            Assert.True(WaitFor(() => !audio.IsPlaying(Communicative), 3));
+        }
     }
 }

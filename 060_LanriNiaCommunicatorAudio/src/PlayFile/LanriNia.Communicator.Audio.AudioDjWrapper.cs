@@ -37,14 +37,7 @@ namespace LanriNia.Communicator.Audio.PlayFile
         {
             _audioDjStudioForPlaying = audioDjStudio;
             _outputDeviceHandler = outputDeviceHandler;
-
-            AudioDjStudioControl audioDjStudioControl = new AudioDjStudioControl();
-            _audioDjStudioForAudioInfo = audioDjStudioControl.Audio;
-            if (_audioDjStudioForAudioInfo != null)
-            {
-                _audioDjStudioForAudioInfo.InitSoundSystem(1, 0, 0, 0, 0);
-                _audioDjStudioForAudioInfo.ScaleUnits = enumScaleUnits.SCALE_LOG;
-            }
+            _audioDjStudioForAudioInfo = CreateAudioInfoEngine();
         }
 
         /// <summary>
@@ -55,8 +48,7 @@ namespace LanriNia.Communicator.Audio.PlayFile
         {
             AudioDjStudioControl audioDjStudioControl = new AudioDjStudioControl();
             _audioDjStudioForPlaying = audioDjStudioControl.Audio;
-            audioDjStudioControl = new AudioDjStudioControl();
-            _audioDjStudioForAudioInfo = audioDjStudioControl.Audio;
+            _audioDjStudioForAudioInfo = CreateAudioInfoEngine();
             _outputDeviceHandler = outputDeviceHandler;
 
             _playerCount = playerCount;
@@ -72,15 +64,23 @@ namespace LanriNia.Communicator.Audio.PlayFile
                 _monoPlayerId = _audioDjStudioForPlaying.StreamMixerCreate((short)0, 44100, (short)1);
             }
 
-            if (_audioDjStudioForAudioInfo != null)
+            _outputDeviceHandler.AddDependentAudioDjWrapper(this);
+        }
+
+        /// <summary>
+        /// The engine that durations are read with, set up for both constructors.
+        /// </summary>
+        private static AudioDjStudio.AudioDjStudio CreateAudioInfoEngine()
+        {
+            AudioDjStudio.AudioDjStudio audioDjStudioForAudioInfo = new AudioDjStudioControl().Audio;
+            if (audioDjStudioForAudioInfo != null)
             {
                 // The info engine needs only player 0, because each duration query loads into it
                 // and then reads it back.
-                _audioDjStudioForAudioInfo.InitSoundSystem(1, 0, 0, 0, 0);
-                _audioDjStudioForAudioInfo.ScaleUnits = enumScaleUnits.SCALE_LOG;
+                audioDjStudioForAudioInfo.InitSoundSystem(1, 0, 0, 0, 0);
+                audioDjStudioForAudioInfo.ScaleUnits = enumScaleUnits.SCALE_LOG;
             }
-
-            _outputDeviceHandler.AddDependentAudioDjWrapper(this);
+            return audioDjStudioForAudioInfo;
         }
 
         public event Action IncomingReset;

@@ -153,6 +153,19 @@ namespace LanriNia.Communicator.IRPlugin
             }
 
             /// <summary>
+            /// Gives every button its snapshot back and drops the snapshots, so each button takes
+            /// a fresh one on its next update.
+            /// </summary>
+            public void RestoreOriginalAttributes()
+            {
+                foreach (var entry in OriginalAttributes)
+                {
+                    entry.Value.ApplyButtonAttributes(entry.Key);
+                }
+                OriginalAttributes.Clear();
+            }
+
+            /// <summary>
             /// Called on every button-up notification; it does nothing unless a continuous send is
             /// in progress.
             /// </summary>

@@ -179,11 +179,7 @@ namespace LanriNia.Communicator.IRPlugin
         {
             if ( Document.OriginalAttributes.Count > 0 )
             {
-                foreach ( var entry in Document.OriginalAttributes )
-                {
-                    entry.Value.ApplyButtonAttributes(entry.Key);
-                }
-                Document.OriginalAttributes.Clear();
+                Document.RestoreOriginalAttributes();
             }
         }
 

@@ -1,30 +1,34 @@
-using System;
-using System.Diagnostics;
-
 namespace LanriNia.Communicator.Facebook.Glue
 {
+    /// <summary>
+    /// Counts requests in progress; BeginRequest and EndRequest are meant to be called in pairs.
+    /// </summary>
     internal class RequestLogger
     {
-        private Stopwatch _timer;
-        private string _callerType;
-
-        /// <summary>
-        /// Call this before EndRequest. Each call restarts the timer and replaces the caller type,
-        /// so one instance times one request at a time.
-        /// </summary>
-        internal void BeginRequest(string callerType)
+        public RequestLogger()
         {
-            _callerType = callerType;
-            _timer = Stopwatch.StartNew();
+            _activeRequests = 0;
+        }
+
+        internal void BeginRequest(string type)
+        {
+            // Increment and decrement share one lock so concurrent begin and end calls never lose
+            // an update to the count.
+            lock (_activeRequestLock)
+            {
+                _activeRequests++;
+            }
         }
 
         internal void EndRequest()
         {
-            _timer.Stop();
-            FacebookSettings.RadiusRequest radiusRequest = new FacebookSettings.RadiusRequest(_callerType, "N/A", DateTime.UtcNow.ToString("s"), _timer.ElapsedMilliseconds);
-
-            // The logging call isn't awaited, so it doesn't hold up the caller.
-            FacebookSettings.Instance.LogRequestAsync(radiusRequest);
+            lock (_activeRequestLock)
+            {
+                _activeRequests--;
+            }
         }
+
+        int     _activeRequests;
+        readonly object _activeRequestLock = new object();
     }
 }

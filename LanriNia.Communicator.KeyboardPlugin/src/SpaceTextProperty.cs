@@ -1,14 +1,25 @@
+using System;
 using LanriNia.Communicator.PluginBase;
 
 namespace LanriNia.Communicator.KeyboardPlugin
 {
-    class SpaceTextProperty: PluginPropertyClass<KeyboardDocument>
-    {
-        public const string PluginPropertyID = "{00698CCC-8882-4cb2-88E1-C77E3DAD3069}";
-        
-        public SpaceTextProperty(): base(PluginPropertyID, PluginPropertyType.QUERY_TEXTVALUE, "")
-        {
-            
-        }
-    }
+   /// <summary>
+   ///  Property class for property with text to be used on "space" key
+   /// </summary>
+   internal class SpaceTextProperty : PluginPropertyClass<KeyboardDocument>
+   {
+      /// <summary>
+      /// ID for property type
+      /// </summary>
+      public const string PluginPropertyID = "{012FCBED-D1DB-4ddc-884E-A7157E080C82}";
+      /// <summary>
+      /// Constructor for the property
+      /// </summary>
+      public SpaceTextProperty()
+         : base(PluginPropertyID,
+               PluginPropertyType.Range,
+               "")
+      {
+      }
+   }
 }

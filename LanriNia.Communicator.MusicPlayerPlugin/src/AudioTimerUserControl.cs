@@ -1,72 +1,36 @@
-using System.Threading;
+using System;
+using System.Windows.Forms;
 
 namespace LanriNia.Communicator.MusicPlayerPlugin
 {
-    public partial class AudioTimerUserControl
-	{
-		private Thread _timerThread;
-        private bool Terminate;
-        public delegate void TimerTick();
-        public event TimerTick tickEvent;
-
-		public AudioTimerUserControl()
-		{
-			InitializeComponent();
-			InitializeTimer();
-		}
-
-		// Initialize the timer thread
-		private void InitializeTimer()
-		{
-            // As a background thread, a running tick loop does not keep the process alive on exit.
-            _timerThread = new Thread(Tick);
-            _timerThread.IsBackground = true;
-            _timerThread.Name = "AudioTimerUserControl_Tick";
-		}
-
-		// Raises the tick event once a second until stopped
-        private void Tick()
+        /// <summary>
+        /// Summary description for AudioTimer.
+        /// </summary>
+        public partial class AudioTimerUserControl : System.Windows.Forms.UserControl
         {
-            // Terminate is checked once per pass, so the thread can run up to one more second
-            // after stop() before it ends.
-            while (Terminate == false)
-            {
+                public delegate void TimerTick();
+                public event TimerTick tickEvent;
 
-                if (tickEvent != null)
+                public AudioTimerUserControl()
                 {
-                    // Handlers run on this worker thread, not on the UI thread.
+                    InitializeComponent();
+                }
+	
+                /// <summary>
+                /// Fires every 1000 ms while enabled; tickEvent must have a subscriber or this
+                /// throws.
+                /// </summary>
+                private void timer1_Tick(object sender, System.EventArgs e)
+                {
                     tickEvent();
                 }
-                Thread.Sleep(1000);
-            }
+
+                public void stop() { AudioTimer.Enabled = false; }
+                public void start() { AudioTimer.Enabled = true; }
+                /// <summary>
+                /// After close the timer is disposed and start must not be called again.
+                /// </summary>
+                public void close() { AudioTimer.Dispose(); }
 
         }
-
-		// This function called by the center class to start the timer
-        internal void start()
-        {
-            Terminate = false;
-            if (_timerThread.IsAlive)
-            {
-                return;
-            }
-            if (_timerThread.ThreadState != ThreadState.Unstarted)
-            {
-                InitializeTimer();
-            }
-            _timerThread.Start();
-
-        }
-
-		// This function called by the center class to stop the timer
-        internal void stop()
-        {
-            Terminate = true;
-        }
-
-        internal void close()
-        {
-        }
-
-    }
 }

@@ -1,129 +1,105 @@
 using System;
-using System.Collections.Generic;
-using System.Drawing;
 using System.Windows.Forms;
-
-using LanriNia.Communicator.PluginUtilities.Performance;
+using System.Collections.Generic;
+using LanriNia.Communicator.Utilities.Forms;
 using LanriNia.Communicator.PluginUtilities;
+using LanriNia.Communicator.PluginUtilities.Forms;
+using VSCommunicatorLib;
 using LanriNia.Communicator.PluginBase;
 using LanriNia.Communicator.Utilities;
 
-using VSCommunicatorLib;
-
 namespace LanriNia.Communicator.ContactsPlugin.PluginProperties
 {
-    /// <summary>
-    /// Dialog to configure the contacts.
-    /// </summary>
-    public partial class ContactSelectedPropertiesDialog : PluginPropertiesForm
+    public partial class ContactSelectedPropertiesDialog : PluginPropertiesDialog
     {
-        #region Initialization
-
-        public ContactSelectedPropertiesDialog(
-            IDisplayDocument displayDocument,
-            ContactsPlugin plugin,
-            ref List<PluginPropertyValue> propertiesPage,
-            ref List<PluginPropertyValue> propertiesDisplay,
-            ref List<PluginPropertyValue> propertiesAllPages) :
-            base(displayDocument, propertiesPage, propertiesAllPages)
-        {
-            // Controls must exist before properties are processed and the skin and values are
-            // applied to them.
-            InitializeComponent();
-            ProcessPluginProperties(plugin.PluginProperties);
-            InitializeControlsFromSkin();
-            // The form's own default values are fed back in, so controls start from these defaults
-            // before base-class handling.
-            InitializeControlsFromProperties(FormPropertyValues());
-        }
-
-        #endregion
-        #region Controls modified
+        private const string ContactSelectedPropertyId = "{6246C7BC-036E-4732-ABD1-CA2977BE9FBE}";
+        private const string ContactsPluginBGDrawColorPropertyId = "{6EE09A0B-3707-44D9-8592-B8FE1C50D584}";
 
         /// <summary>
-        /// Called when the "Show current contact" checkbox is changed: Color setup is applied to the preview.
+        /// Values come from the page list when it already holds this plugin's properties, otherwise
+        /// from the display-wide list.
         /// </summary>
-        /// <param name="sender"></param>
-        /// <param name="e"></param>
-        private void cbShowCurrentContact_CheckedChanged(object sender, EventArgs e)
+        public ContactSelectedPropertiesDialog(DisplayDocument DispDoc,
+           IPlugin plugin,
+           ref List<PluginPropertyValue> page,
+            ref List<PluginPropertyValue> display,
+            ref List<PluginPropertyValue> propertiesAllPages)
+            : base(DispDoc, plugin, ref page, ref display, ref propertiesAllPages)
         {
-            // The colour group is only editable while highlighting is on; the preview is refreshed
-            // with the current form values.
-            groupBoxColor.Enabled = cbShowCurrentContact.Checked;
-            ApplyColorSettings(FormPropertyValues());
+            this.InitializeComponent();
+
+            if (HasPagePropertiesFromSelectedPlugin(page))
+            {
+                SetPluginProperties(page);
+            }
+            else
+            {
+                SetPluginProperties(display);
+            }
         }
 
         /// <summary>
-        /// Called when the colorChooserBgContactSelected is modified.
+        /// Method to return the plugin properties that this dialog is going to set 
         /// </summary>
-        /// <param name="sender"></param>
-        /// <param name="e"></param>
-        private void colorChooserBgContactSelected_ColorChanged(object sender, EventArgs e)
+        /// <returns>Plugin properties</returns>
+        protected override List<PluginPropertyValue> GetPluginProperties()
         {
-            // Refresh first so the chooser repaints its new colour before the preview is rebuilt.
-            colorChooserBgContactSelected.Refresh();
-            ApplyColorSettings(FormPropertyValues());
-        }
+            // The colour is saved as the button's integer value and the flag as Boolean text, the
+            // forms SetPluginProperties parses back.
+            List<PluginPropertyValue> pluginProperties = new List<PluginPropertyValue>();
 
-        #endregion
-        #region Accessor methods
-
-        /// <summary>
-        /// get/set setting value of "Show current contact" checkbox.
-        /// </summary>
-        private bool CurrentContactIsChecked
-        {
-            get { return cbShowCurrentContact.Checked; }
-            set { cbShowCurrentContact.Checked = value; }
+            pluginProperties.Add(new PluginPropertyValue(ContactSelectedPropertyId, this._showContactSelectedCheckBox.Checked.ToString()));
+            pluginProperties.Add(new PluginPropertyValue(ContactsPluginBGDrawColorPropertyId, this._backgroundGetColorButton.ChoosedColorInt.ToString()));
+            return pluginProperties;
         }
 
         /// <summary>
-        /// get/set color of the ColorChooser named colorChooserBgContactSelected color on the form.
+        /// Processes the properties, setting their values
         /// </summary>
-        private string ColorChooserBgColorContactSelectedValue
+        protected override void SetPluginProperties(List<PluginPropertyValue> propertyList)
         {
-            get { return colorChooserBgContactSelected.CustomTextColor; }
-            set { colorChooserBgContactSelected.CustomTextColor = value; }
-        }
-        #endregion
-        #region Required by base class
-
-        internal override PluginPropertyValue Find(List<PluginPropertyValue> properties, string propertyID)
-        {
-            // Returns null when no entry has the given ID; callers must allow for that.
-            PluginPropertyValue value = properties.Find(
-                delegate(PluginPropertyValue v) 
+            // First fills in a default for every plugin property not already in the list, so the
+            // parse loop below also sees defaults; the list passed in grows as a result.
+            bool found;
+            // Look at all the PluginProperties and, if necessary, create an 
+            // instance of PluginPropertyValue class to insert into propertyList
+            foreach (IPluginProperty p in this._plugin.PluginProperties)
+            {
+                found = false;
+                foreach (PluginPropertyValue pv in propertyList)
                 {
-                    return v.ProperyID == propertyID;
-                });
-            return value;
-        }
+                    // Ids are compared by exact string match, so an id that differs only in case
+                    // counts as missing and gets a default added.
+                    if (pv.Id.Equals(p.ID))
+                    {
+                        found = true;
+                        break;
+                    }
+                }
 
-        internal override List<PluginPropertyValue> FormPropertyValues()
-        {
-            // A fresh list is built on each call from the controls, so it always reflects the
-            // current form state and holds both properties.
-            List<PluginPropertyValue> properties = new List<PluginPropertyValue>();
-            AddControlValue(properties, new ContactSelectedBGColor(), ColorChooserBgColorContactSelectedValue);
-            AddControlValue(properties, new ShowSelectedContact(), CurrentContactIsChecked.ToString());
-            return properties;
-        }
+                if (!found)
+                {
+                    propertyList.Add(new PluginPropertyValue(p.ID, p.DefaultValue));
+                }
+            }
 
-        internal override void InitializeControlsFromProperties(List<PluginPropertyValue> propertyValues)
-        {
-            // New property instances are created only to supply their IDs and defaults for the
-            // lookup.
-            InitializeControl(propertyValues, new ContactSelectedBGColor(), delegate(PluginPropertyValue value)
+            int color;
+            foreach (PluginPropertyValue pv in propertyList)
+            {
+                if (pv.Id.Equals(ContactsPluginBGDrawColorPropertyId))
                 {
-                    ColorChooserBgColorContactSelectedValue = value.Value;
-                });
-            InitializeControl(propertyValues, new ShowSelectedContact(), delegate(PluginPropertyValue value)
+                    // Int32.Parse and Boolean.Parse throw on malformed stored text, so a bad saved
+                    // value stops the dialog from opening.
+                    color = Int32.Parse(pv.Value);
+                    // A negative stored colour leaves the button at its designer default of black.
+                    if (color >= 0)
+                        this._backgroundGetColorButton.ChoosedColorInt = color;
+                }
+                else if (pv.Id.Equals(ContactSelectedPropertyId))
                 {
-                    // Setting Checked raises CheckedChanged, which also updates the colour group
-                    // and preview.
-                    CurrentContactIsChecked = value.Bool();
-                });
+                    this._showContactSelectedCheckBox.Checked = Boolean.Parse(pv.Value);
+                }
+            }
         }
-        #endregion
     }
 }

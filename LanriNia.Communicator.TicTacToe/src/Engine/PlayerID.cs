@@ -1,28 +1,42 @@
 namespace LanriNia.Communicator.TicTacToe.Engine
 {
     /// <summary>
-    /// Players are compared by reference, so use the shared FirstPlayer and SecondPlayer instances
-    /// rather than new ones.
+    /// Represents a player id.
     /// </summary>
     public class PlayerID
     {
-        private readonly int _id;
+        /// <summary>
+        /// Only these two instances exist because the constructor is private, so ids can be
+        /// compared by reference.
+        /// </summary>
+        private static PlayerID _firstPlayer = new PlayerID(1);
+        private static PlayerID _secondPlayer = new PlayerID(2);
+        private int _id;
 
-        public static readonly PlayerID FirstPlayer = new PlayerID(1);
+        private PlayerID(int id)
+        {
+            _id = id;
+        }
 
-        public static readonly PlayerID SecondPlayer = new PlayerID(2);
-
-        public int ID
+        /// <summary>
+        /// Returns the first player.
+        /// </summary>
+        public static PlayerID FirstPlayer
         {
             get
             {
-                return _id;
+                return _firstPlayer;
             }
         }
-
-        public PlayerID(int id)
+        /// <summary>
+        /// Returns the second player.
+        /// </summary>
+        public static PlayerID SecondPlayer
         {
-            _id = id;
+            get
+            {
+                return _secondPlayer;
+            }
         }
     }
 }

@@ -38,11 +38,11 @@ namespace LanriNia.Communicator.IRPlugin
             if (_remote.RemoteName == "")
             {
                 _remote.RemoteName = IRResources.DefaultNewRemoteName;
-                int num = 1;
+                int copyNumber = 1;
                 while (_config.RemoteWithSameCleanedNameExist(_remote.RemoteName))
                 {
-                    _remote.RemoteName = string.Format("{0} ({1})", IRResources.DefaultNewRemoteName, num);
-                    num++;
+                    _remote.RemoteName = string.Format("{0} ({1})", IRResources.DefaultNewRemoteName, copyNumber);
+                    copyNumber++;
                 }
             }
 

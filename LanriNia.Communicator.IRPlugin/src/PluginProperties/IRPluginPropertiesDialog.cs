@@ -213,37 +213,37 @@ namespace LanriNia.Communicator.IRPlugin.PluginProperties
                     // "-1" counts as set.
                     if ( property.Value != IRPluginPropertiesDialog.PROPERTY_NOT_SET )
                     {
-                        int num = 0;
-                        // If the value does not parse, num stays 0, and FromWin32(0) is black. The
+                        int win32Color = 0;
+                        // If the value does not parse, win32Color stays 0, and FromWin32(0) is black. The
                         // box is still checked, so the colour saves back as "0".
-                        int.TryParse( property.Value, out num );
+                        int.TryParse( property.Value, out win32Color );
 
                         _unrecordedBackgroundColorCheckBox.Checked = true;
                         // FromWin32 reverses the ToWin32 packing used in GetPluginProperties. For
                         // example, "255" becomes red, with full alpha.
-                        _unrecordedBackgroundColorButton.BackColor = System.Drawing.ColorTranslator.FromWin32(num);
+                        _unrecordedBackgroundColorButton.BackColor = System.Drawing.ColorTranslator.FromWin32(win32Color);
                     }
                 }
                 else if ( property.Id.Equals( "{806CA70E-69A9-4797-83FC-D85B51593DC6}" ) )
                 {
                     if ( property.Value != IRPluginPropertiesDialog.PROPERTY_NOT_SET )
                     {
-                        int num = 0;
-                        int.TryParse( property.Value, out num );
+                        int win32Color = 0;
+                        int.TryParse( property.Value, out win32Color );
 
                         _unrecordedBorderColorCheckBox.Checked = true;
-                        _unrecordedBorderColorButton.BackColor = System.Drawing.ColorTranslator.FromWin32(num);
+                        _unrecordedBorderColorButton.BackColor = System.Drawing.ColorTranslator.FromWin32(win32Color);
                     }
                 }
                 else if ( property.Id.Equals( "{0BDB28AB-4640-477D-BDA3-4651DEE6ADB2}" ) )
                 {
                     if ( property.Value != IRPluginPropertiesDialog.PROPERTY_NOT_SET )
                     {
-                        int num = 0;
-                        int.TryParse( property.Value, out num );
+                        int win32Color = 0;
+                        int.TryParse( property.Value, out win32Color );
 
                         _unrecordedTextColorCheckBox.Checked = true;
-                        _unrecordedTextColorButton.BackColor = System.Drawing.ColorTranslator.FromWin32(num);
+                        _unrecordedTextColorButton.BackColor = System.Drawing.ColorTranslator.FromWin32(win32Color);
                     }
                 }
 
@@ -251,33 +251,33 @@ namespace LanriNia.Communicator.IRPlugin.PluginProperties
                 {
                     if ( property.Value != IRPluginPropertiesDialog.PROPERTY_NOT_SET )
                     {
-                        int num = 0;
-                        int.TryParse( property.Value, out num );
+                        int win32Color = 0;
+                        int.TryParse( property.Value, out win32Color );
 
                         _disabledBackgroundColorCheckBox.Checked = true;
-                        _disabledBackgroundColorButton.BackColor = System.Drawing.ColorTranslator.FromWin32(num);
+                        _disabledBackgroundColorButton.BackColor = System.Drawing.ColorTranslator.FromWin32(win32Color);
                     }
                 }
                 else if ( property.Id.Equals( "{D408CB6F-C0A6-40D9-9DEE-2FD783561A0B}" ) )
                 {
                     if ( property.Value != IRPluginPropertiesDialog.PROPERTY_NOT_SET )
                     {
-                        int num = 0;
-                        int.TryParse( property.Value, out num );
+                        int win32Color = 0;
+                        int.TryParse( property.Value, out win32Color );
 
                         _disabledBorderColorCheckBox.Checked = true;
-                        _disabledBorderColorButton.BackColor = System.Drawing.ColorTranslator.FromWin32(num);
+                        _disabledBorderColorButton.BackColor = System.Drawing.ColorTranslator.FromWin32(win32Color);
                     }
                 }
                 else if ( property.Id.Equals( "{9B018C90-7484-434A-90F0-02DCDC4A9ECA}" ) )
                 {
                     if ( property.Value != IRPluginPropertiesDialog.PROPERTY_NOT_SET )
                     {
-                        int num = 0;
-                        int.TryParse( property.Value, out num );
+                        int win32Color = 0;
+                        int.TryParse( property.Value, out win32Color );
 
                         _disabledTextColorCheckBox.Checked = true;
-                        _disabledTextColorButton.BackColor = System.Drawing.ColorTranslator.FromWin32(num);
+                        _disabledTextColorButton.BackColor = System.Drawing.ColorTranslator.FromWin32(win32Color);
                     }
                 }
 
@@ -285,33 +285,33 @@ namespace LanriNia.Communicator.IRPlugin.PluginProperties
                 {
                     if ( property.Value != IRPluginPropertiesDialog.PROPERTY_NOT_SET )
                     {
-                        int num = 0;
-                        int.TryParse( property.Value, out num );
+                        int win32Color = 0;
+                        int.TryParse( property.Value, out win32Color );
 
                         _multiCmdBackgroundColorCheckBox.Checked = true;
-                        _multiCmdBackgroundColorButton.BackColor = System.Drawing.ColorTranslator.FromWin32(num);
+                        _multiCmdBackgroundColorButton.BackColor = System.Drawing.ColorTranslator.FromWin32(win32Color);
                     }
                 }
                 else if ( property.Id.Equals( "{DA0C72C4-16C7-47A1-A57F-7552BA60709B}" ) )
                 {
                     if ( property.Value != IRPluginPropertiesDialog.PROPERTY_NOT_SET )
                     {
-                        int num = 0;
-                        int.TryParse( property.Value, out num );
+                        int win32Color = 0;
+                        int.TryParse( property.Value, out win32Color );
 
                         _multiCmdBorderColorCheckBox.Checked = true;
-                        _multiCmdBorderColorButton.BackColor = System.Drawing.ColorTranslator.FromWin32(num);
+                        _multiCmdBorderColorButton.BackColor = System.Drawing.ColorTranslator.FromWin32(win32Color);
                     }
                 }
                 else if ( property.Id.Equals( "{EAD94182-798B-4657-B49E-38357C97E45B}" ) )
                 {
                     if ( property.Value != IRPluginPropertiesDialog.PROPERTY_NOT_SET )
                     {
-                        int num = 0;
-                        int.TryParse( property.Value, out num );
+                        int win32Color = 0;
+                        int.TryParse( property.Value, out win32Color );
 
                         _multiCmdTextColorCheckBox.Checked = true;
-                        _multiCmdTextColorButton.BackColor = System.Drawing.ColorTranslator.FromWin32(num);
+                        _multiCmdTextColorButton.BackColor = System.Drawing.ColorTranslator.FromWin32(win32Color);
                     }
                 }
 
@@ -319,33 +319,33 @@ namespace LanriNia.Communicator.IRPlugin.PluginProperties
                 {
                     if ( property.Value != IRPluginPropertiesDialog.PROPERTY_NOT_SET )
                     {
-                        int num = 0;
-                        int.TryParse( property.Value, out num );
+                        int win32Color = 0;
+                        int.TryParse( property.Value, out win32Color );
 
                         _selectedRemoteBackgroundColorCheckBox.Checked = true;
-                        _selectedRemoteBackgroundColorButton.BackColor = System.Drawing.ColorTranslator.FromWin32(num);
+                        _selectedRemoteBackgroundColorButton.BackColor = System.Drawing.ColorTranslator.FromWin32(win32Color);
                     }
                 }
                 else if ( property.Id.Equals( "{F17E9071-1271-40E2-A7B7-B00F96BFFD43}" ) )
                 {
                     if ( property.Value != IRPluginPropertiesDialog.PROPERTY_NOT_SET )
                     {
-                        int num = 0;
-                        int.TryParse( property.Value, out num );
+                        int win32Color = 0;
+                        int.TryParse( property.Value, out win32Color );
 
                         _selectedRemoteBorderColorCheckBox.Checked = true;
-                        _selectedRemoteBorderColorButton.BackColor = System.Drawing.ColorTranslator.FromWin32(num);
+                        _selectedRemoteBorderColorButton.BackColor = System.Drawing.ColorTranslator.FromWin32(win32Color);
                     }
                 }
                 else if ( property.Id.Equals( "{B373053A-1728-4208-A1D1-CFA1DB743C03}" ) )
                 {
                     if ( property.Value != IRPluginPropertiesDialog.PROPERTY_NOT_SET )
                     {
-                        int num = 0;
-                        int.TryParse( property.Value, out num );
+                        int win32Color = 0;
+                        int.TryParse( property.Value, out win32Color );
 
                         _selectedRemoteTextColorCheckBox.Checked = true;
-                        _selectedRemoteTextColorButton.BackColor = System.Drawing.ColorTranslator.FromWin32(num);
+                        _selectedRemoteTextColorButton.BackColor = System.Drawing.ColorTranslator.FromWin32(win32Color);
                     }
                 }
             }

@@ -949,13 +949,12 @@ namespace LanriNia.Communicator.IRPlugin.TransceiverModels.Gewa3
 
         private string MakeBeginingOfLine(int bytePositionInGewa, int BytesInThisLine)
         {
-            string v = " :";
+            string recordStart = " :";
             string stBytesInLine = Convert.ToString(BytesInThisLine, 16).PadLeft(2, '0');
-            string v2 = v + stBytesInLine;
+            string withByteCount = recordStart + stBytesInLine;
             string memPosition = Convert.ToString(bytePositionInGewa, 16).PadLeft(4, '0');
-            string v3 = v2 + memPosition;
-            string v4 = v3 + "00";
-            return v4;
+            string withAddress = withByteCount + memPosition;
+            return withAddress + "00";
         }
 
         private string GetCheckSum(string bytes)

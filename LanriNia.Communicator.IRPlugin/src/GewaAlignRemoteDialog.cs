@@ -75,7 +75,7 @@ namespace LanriNia.Communicator.IRPlugin
         {
             // Progress is elapsed time over the search time, scaled to the bar maximum; after 10
             // of 20 seconds with a maximum of 100 it is 50.
-            int progPercent = (int)((double)_alignProgressBar.Maximum * ((double)(DateTime.Now.Ticks - _startTime.Ticks)/(double)((long)(_maxSearchTime * TimeSpan.TicksPerSecond))));
+            int progPercent = (int)((double)_alignProgressBar.Maximum * ((double)(DateTime.Now.Ticks - _startTime.Ticks)/(double)(_maxSearchTime * TimeSpan.TicksPerSecond)));
             if (progPercent > _alignProgressBar.Maximum)
             {
                 // The first tick past the limit only clamps the bar to full; the second tick ends

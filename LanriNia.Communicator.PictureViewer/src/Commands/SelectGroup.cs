@@ -48,17 +48,17 @@ namespace LanriNia.Communicator.PictureViewer.Commands
                     // This turns the button's slot into an item index. It skips a leading ".." and
                     // adds the scroll offset. For example, slot 2 with ".." present and a scroll
                     // of 4 gives index 7.
-                    int num = btn.ButtonType.ListIndex;
+                    int itemIndex = btn.ButtonType.ListIndex;
 
                     Item it = ((PictureViewerFilter)armh.LastFilter).OutputItems.GetAt(0);
 
                     if (it != null && it.ID == "..")
                     {
-                        num = num + 1;
+                        itemIndex = itemIndex + 1;
                     }
-                    num = num + Document.OtherListsScrollManager.GetScrollLevel(ScrollOnlyGroups.GroupListID);
+                    itemIndex = itemIndex + Document.OtherListsScrollManager.GetScrollLevel(ScrollOnlyGroups.GroupListID);
 
-                    armh.SelectItemByIndex(num);
+                    armh.SelectItemByIndex(itemIndex);
 
                     // The group list's scroll goes back to the start after every selection.
                     Document.OtherListsScrollManager.SetScrolling(ScrollType.reset, 0, 0, ScrollOnlyGroups.GroupListID);

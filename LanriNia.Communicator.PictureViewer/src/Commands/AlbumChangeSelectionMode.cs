@@ -76,8 +76,8 @@ namespace LanriNia.Communicator.PictureViewer.Commands
 
 		private SelectionType GetSelectionType(List<IProperty> properties)
 		{
-			// A missing property falls back to 1, cast to SelectionType.
-			return (SelectionType)GetPropertyValue(properties, SelectionPropertyName, 1);
+			// A missing property falls back to SelectionType.Single.
+			return (SelectionType)GetPropertyValue(properties, SelectionPropertyName, (int)SelectionType.Single);
 		}
 	
 	}

@@ -98,8 +98,8 @@ namespace LanriNia.Communicator.PictureViewer.Commands
 
         private RotationDirection GetROtationDIrection(List<IProperty> properties)
         { 
-            // Defaults to the enum value 1 when the property is missing.
-            return (RotationDirection)GetPropertyValue(properties, RotationDirectionProperty, 1); 
+            // Defaults to RotationDirection.right when the property is missing.
+            return (RotationDirection)GetPropertyValue(properties, RotationDirectionProperty, (int)RotationDirection.right); 
         }
         #endregion Methods
     }

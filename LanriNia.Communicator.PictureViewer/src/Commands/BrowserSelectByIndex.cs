@@ -86,8 +86,8 @@ namespace LanriNia.Communicator.PictureViewer.Commands
 
 		private ViewerMoveOptions GetNavigation(List<IProperty> properties)
 		{
-			// A missing property falls back to 2, cast to ViewerMoveOptions.
-			return (ViewerMoveOptions)GetPropertyValue(properties, ViewerNavigateName, 2);
+			// A missing property falls back to ViewerMoveOptions.next.
+			return (ViewerMoveOptions)GetPropertyValue(properties, ViewerNavigateName, (int)ViewerMoveOptions.next);
 		}
 	
 	}

@@ -79,8 +79,8 @@ namespace LanriNia.Communicator.PictureViewer.Commands
 
         private SelectionType GetSelectionType(List<IProperty> properties)
         {
-            // Defaults to the enum value 1 when the property is missing.
-            return (SelectionType)GetPropertyValue(properties, SelectionPropertyName, 1);
+            // Defaults to SelectionType.Single when the property is missing.
+            return (SelectionType)GetPropertyValue(properties, SelectionPropertyName, (int)SelectionType.Single);
         }
 
         #endregion Methods

@@ -116,8 +116,8 @@ namespace LanriNia.Communicator.PictureViewer.Commands
 
 		private ChangeSlideshowSpeedType GetChangeType(List<IProperty> properties)
 		{
-			// A missing type falls back to 1, cast to ChangeSlideshowSpeedType.
-			return (ChangeSlideshowSpeedType)GetPropertyValue(properties, ChangeTypePropertyName, 1);
+			// A missing type falls back to ChangeSlideshowSpeedType.slower.
+			return (ChangeSlideshowSpeedType)GetPropertyValue(properties, ChangeTypePropertyName, (int)ChangeSlideshowSpeedType.slower);
 		}
 
 		private int GetSeconds(List<IProperty> properties)

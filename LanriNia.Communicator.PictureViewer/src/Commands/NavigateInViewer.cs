@@ -64,9 +64,9 @@ namespace LanriNia.Communicator.PictureViewer.Commands
 
         private ViewerMoveOptions GetNavigation(List<IProperty> properties)
         {
-            // When the property is absent, 2 is used. It must stay a defined member, or GetDetails
-            // returns empty text.
-            return (ViewerMoveOptions)GetPropertyValue(properties, ViewerNavigateName, 2);
+            // When the property is absent, ViewerMoveOptions.next is used. It must stay a defined member,
+            // or GetDetails returns empty text.
+            return (ViewerMoveOptions)GetPropertyValue(properties, ViewerNavigateName, (int)ViewerMoveOptions.next);
         }
     }
 }

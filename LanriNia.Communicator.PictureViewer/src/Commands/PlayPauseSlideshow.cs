@@ -75,9 +75,9 @@ namespace LanriNia.Communicator.PictureViewer.Commands
 
         private PlayPauseType GetPlayPauseType(List<IProperty> properties)
         {
-            // An absent property falls back to 2, which must stay a defined PlayPauseType member
+            // An absent property falls back to PlayPauseType.toggle, which must stay a defined PlayPauseType member
             // for Execute to act.
-            return (PlayPauseType)GetPropertyValue(properties, PlayPauseTypeName, 2);
+            return (PlayPauseType)GetPropertyValue(properties, PlayPauseTypeName, (int)PlayPauseType.toggle);
         }
     }
 }

@@ -75,9 +75,9 @@ namespace LanriNia.Communicator.PictureViewer.Commands
 
         private RotationDirection GetROtationDIrection(List<IProperty> properties)
         {
-            // When the property is missing, 1 is cast to RotationDirection and used as the
+            // When the property is missing, RotationDirection.right is used as the
             // default.
-            return (RotationDirection)GetPropertyValue(properties, RotationDirectionProperty, 1);
+            return (RotationDirection)GetPropertyValue(properties, RotationDirectionProperty, (int)RotationDirection.right);
         }
     }
 }

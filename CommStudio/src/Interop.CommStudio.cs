@@ -41,7 +41,7 @@ namespace CommStudio
             // m_ConnectionPoint stays null and no list is created, so the next add calls Init
             // again.
             this.m_ConnectionPointContainer.FindConnectionPoint(ref g, out pCP);
-            this.m_ConnectionPoint = (IConnectionPoint) pCP;
+            this.m_ConnectionPoint = pCP;
             // A new list is created on every Init. Any helpers from an earlier, fully released
             // connection were already dropped when the list was set to null.
             this.m_aEventSinkHelpers = new ArrayList();

@@ -52,7 +52,7 @@ namespace LanriNia.Communicator.PictureViewer.ButtonTypes
             {
                 var pageHandler = Document.GetPageHandler(((PictureViewerPlugin)Plugin).GetBrowserName(), String.Empty);
 
-                var item = (Item)null;
+                Item item = null;
                 // ListIndex is the button's zero-based position among list buttons of this type on
                 // its page.
                 var index = button.ButtonType.ListIndex;

@@ -57,7 +57,7 @@ namespace LanriNia.Communicator.PictureViewer.ButtonTypes
             if (button != null)
             {
                 var items = Document.PictureLibrary.LastSelectedItems;
-                var picture = (Item)null;
+                Item picture = null;
 
                 if (items.Count > 0)
                 {

@@ -264,8 +264,7 @@ namespace LanriNia.Communicator.MusicPlayerPlugin
                     // A failed parse leaves temp at 0, so a bad part adds nothing instead of
                     // throwing.
                     Single.TryParse(toSum[i], out temp);
-                    float tempF = (float)(temp * Math.Pow(60, (toSum.Length - i - 1)));
-                    sum += tempF;
+                    sum += (float)(temp * Math.Pow(60, (toSum.Length - i - 1)));
                 }
                 catch (Exception e)
                 {

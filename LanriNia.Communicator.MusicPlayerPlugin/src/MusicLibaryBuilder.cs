@@ -406,11 +406,8 @@ namespace LanriNia.Communicator.MusicPlayerPlugin {
                     artist = _tagReader.ID3v2Tag.Artist;
                     title = _tagReader.ID3v2Tag.Title;
 
-                    int? nullableTrack = _tagReader.TrackNum;
-                    int? cast = (nullableTrack == null ? (int?) null : (int) nullableTrack);
-                    if(cast != null) {
-                        Int16? tempTrack = _tagReader.TrackNum;
-                        track = (int) tempTrack;
+                    if(_tagReader.TrackNum != null) {
+                        track = (int) _tagReader.TrackNum;
                     }
                 }
                 else if(_tagReader.ID3v1Tag.ExistsInFile)
@@ -418,12 +415,9 @@ namespace LanriNia.Communicator.MusicPlayerPlugin {
                     title = _tagReader.ID3v1Tag.Title;
                     album = _tagReader.ID3v1Tag.Album;
                     artist = _tagReader.ID3v1Tag.Artist;
-                    Int16? nullableTrack = _tagReader.TrackNum;
-                    int? cast = (nullableTrack == null ? (int?)null : (int)nullableTrack);
-                    if(cast != null)
+                    if(_tagReader.TrackNum != null)
                     {
-                        Int16? tempTrack = _tagReader.TrackNum;
-                        track = (int)tempTrack;
+                        track = (int)_tagReader.TrackNum;
                     }
                 }
             }

@@ -236,8 +236,8 @@ namespace LanriNia.Communicator.MusicPlayerPlugin
             {
                 InitAudioPlayer();
             }
-            float a = ConvertStringPosToSeconds(pos);
-            enumErrorCodes err = _audioPlayer.SeekSound(0, (uint)(a * 1000));
+            float seconds = ConvertStringPosToSeconds(pos);
+            enumErrorCodes err = _audioPlayer.SeekSound(0, (uint)(seconds * 1000));
             if (err != enumErrorCodes.errNone)
             {
                 ExceptionHandler.ShowErrorDialog(_audioPlayer.LastError.ToString());

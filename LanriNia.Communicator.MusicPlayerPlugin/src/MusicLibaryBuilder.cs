@@ -201,9 +201,9 @@ namespace LanriNia.Communicator.MusicPlayerPlugin {
             // The path list must be sorted for the BinarySearch below to work; it is compared with
             // the same short-path form that CreateSong stores.
             list.SortOnPath();
-            var al = new ArrayList();
+            var songPaths = new ArrayList();
             foreach (Song s in list.Songs) {
-                al.Add(s.Path);
+                songPaths.Add(s.Path);
             }
             foreach (string file in fileList) {
                 if (stop) {
@@ -211,8 +211,8 @@ namespace LanriNia.Communicator.MusicPlayerPlugin {
                 }
                 // Songs are stored under the short path for non-ASCII names, so the file is
                 // converted before the lookup or it would never be found.
-                int i = al.BinarySearch(GetUnicodeSafeString(file));
-                if(i >= 0 && i < al.Count) continue;
+                int i = songPaths.BinarySearch(GetUnicodeSafeString(file));
+                if(i >= 0 && i < songPaths.Count) continue;
                 Song info = CreateSong(file);
                 if(info != null)
                 {
@@ -458,8 +458,8 @@ namespace LanriNia.Communicator.MusicPlayerPlugin {
                 // a failing folder is reported and skipped.
                 string[] directories = Directory.GetDirectories(directory);
 
-                foreach(string b in directories) {
-                    GetFilesByType(b, ref fileList, type);
+                foreach(string subDirectory in directories) {
+                    GetFilesByType(subDirectory, ref fileList, type);
                 }
 
                 var info = new DirectoryInfo(directory);
@@ -482,9 +482,9 @@ namespace LanriNia.Communicator.MusicPlayerPlugin {
         /// <param name="s">The String</param>
         /// <returns></returns>
         private static string TrimInfoStrings(string s) {
-            int x = s.IndexOf("\0");
+            int nullIndex = s.IndexOf("\0");
             // Cuts the string at the first null character, e.g. "03:45\0\0" becomes "03:45".
-            return x > -1 ? s.Remove(x) : s;
+            return nullIndex > -1 ? s.Remove(nullIndex) : s;
         }
         #endregion
         #endregion
@@ -504,9 +504,9 @@ namespace LanriNia.Communicator.MusicPlayerPlugin {
             }
             else if(list.SongCount == 1) {
                 string name = list.SongAtIndex(0).Artist;
-                var a = new Artist(name);
-                allArtists.Add(a);
-                a.AddSong(list.SongAtIndex(0));
+                var artist = new Artist(name);
+                allArtists.Add(artist);
+                artist.AddSong(list.SongAtIndex(0));
             }
         }
 

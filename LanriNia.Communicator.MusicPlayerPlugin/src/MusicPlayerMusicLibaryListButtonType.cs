@@ -208,8 +208,8 @@ namespace LanriNia.Communicator.MusicPlayerPlugin
                 _userControl = new MusicLibraryListUserControl();
             }
 
-            string pic = GetPropertyValue(properties, _pictureModeProperty);
-            if (string.Compare(pic, "1") == 0)
+            string pictureMode = GetPropertyValue(properties, _pictureModeProperty);
+            if (string.Compare(pictureMode, "1") == 0)
             {
                 _userControl.Picture = 1;
             }

@@ -278,8 +278,8 @@ namespace LanriNia.Communicator.MusicPlayerPlugin
                                     try
                                     {
                                         rd.Read();
-                                        string test = rd.ReadString();
-                                        int.TryParse(test, out trackNumber);
+                                        string trackNumberText = rd.ReadString();
+                                        int.TryParse(trackNumberText, out trackNumber);
                                     }
                                     catch(Exception e)
                                     {
@@ -345,8 +345,8 @@ namespace LanriNia.Communicator.MusicPlayerPlugin
             // accepts "C:\Music2".
             foreach (String str in strs)
             {
-                string test = Path.GetDirectoryName(path);
-                if (test.StartsWith(str))
+                string songDirectory = Path.GetDirectoryName(path);
+                if (songDirectory.StartsWith(str))
                 {                
                     return true;
                 }

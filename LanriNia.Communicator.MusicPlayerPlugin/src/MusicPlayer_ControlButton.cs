@@ -99,7 +99,7 @@ namespace LanriNia.Communicator.MusicPlayerPlugin
 			// still opens with whatever was set before the failure.
 			try
 			{
-				dlg.VolumeChangeType = (VolumeChangeType)GetPropertyValue(properties, "VolumeChangeType", 0);
+				dlg.VolumeChangeType = (VolumeChangeType)GetPropertyValue(properties, "VolumeChangeType", (int)VolumeChangeType.IncreaseVolume);
                 dlg.IncreaseVolumeChange = GetPropertyValue(properties, "IncreaseVolumeChange", 20);
 				dlg.DecreaseVolumeChange = GetPropertyValue(properties, "DecreaseVolumeChange", 20);
                 dlg.FixedVolume = GetPropertyValue(properties, "FixedVolume", 0);

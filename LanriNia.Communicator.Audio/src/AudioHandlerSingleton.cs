@@ -55,7 +55,7 @@ namespace LanriNia.Communicator.Audio
         private AudioHandlerSingleton()
         {
             // Construction builds every sub-handler and can be slow; the time taken is logged.
-            Stopwatch timer1 = Stopwatch.StartNew();
+            Stopwatch initTimer = Stopwatch.StartNew();
 
             Logger.Instance.Debug("AudioHandlerSingleton: init");
 
@@ -73,7 +73,7 @@ namespace LanriNia.Communicator.Audio
             // sound controllers.
             _soundTestPlayer = new AudioDjWrapper(_outputDeviceHandler, (short)1);
 
-            Logger.Instance.Debug("AudioHandlerSingleton: init took " + timer1.ElapsedMilliseconds + "ms");
+            Logger.Instance.Debug("AudioHandlerSingleton: init took " + initTimer.ElapsedMilliseconds + "ms");
         }
 
         /// <summary>

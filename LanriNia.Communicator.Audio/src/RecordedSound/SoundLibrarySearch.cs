@@ -124,8 +124,8 @@ namespace LanriNia.Communicator.Audio.RecordedSound
 
             // Strips trailing separators one at a time and retries, so "hello!" can match a
             // "hello" entry.
-            var flag = true;
-            while (flag)
+            var tryAgain = true;
+            while (tryAgain)
             {
                 var soundItem = library.GetSoundPath(strText);
 
@@ -141,7 +141,7 @@ namespace LanriNia.Communicator.Audio.RecordedSound
                 }
                 else
                 {
-                    flag = false;
+                    tryAgain = false;
                 }
             }
             return false;

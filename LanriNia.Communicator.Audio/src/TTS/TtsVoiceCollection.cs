@@ -275,14 +275,14 @@ namespace LanriNia.Communicator.Audio.TTS
 		private void EnumerateVoices(TtsVoiceCollection.VoiceVendor voiceVendor)
 		{
 			int engineCount = this._chantWrapper.GetEngineCount();
-			int num = 0;
+			int addedVoiceCount = 0;
 			LanriNia.Communicator.Audio.AudioLogging.Logger.Instance.Debug("TtsVoiceCollection: Enumerating " + engineCount + " voices.");
 			for (int i = 0; i < engineCount; i++)
 			{
 				TtsVoice ttsVoice = this._chantWrapper.GetTtsVoice(i);
 				if (ttsVoice != null)
 				{
-					bool flag = false;
+					bool addVoice = false;
 					if (voiceVendor == TtsVoiceCollection.VoiceVendor.AcapelaVoices)
 					{
 						if (ttsVoice.Api == Chant.Shared.ChantEngineAPI.CEAPI_Acapela)
@@ -291,7 +291,7 @@ namespace LanriNia.Communicator.Audio.TTS
 							// enumerated, which is how the same voice under V6 and V8 becomes two
 							// entries.
 							this.SetAcapelaVersionFromRegisteredVersion(ref ttsVoice);
-							flag = true;
+							addVoice = true;
 						}
 					}
 					else
@@ -299,14 +299,14 @@ namespace LanriNia.Communicator.Audio.TTS
 						if (ttsVoice.Api != Chant.Shared.ChantEngineAPI.CEAPI_Acapela)
 						{
 							this.Add(ttsVoice);
-							flag = true;
+							addVoice = true;
 						}
 					}
-					if (flag)
+					if (addVoice)
 					{
 						LanriNia.Communicator.Audio.AudioLogging.Logger.Instance.Info("TtsVoiceCollection: Found voice: " + ttsVoice.Name);
 						this.Add(ttsVoice);
-						num++;
+						addedVoiceCount++;
 					}
 					else
 					{
@@ -314,7 +314,7 @@ namespace LanriNia.Communicator.Audio.TTS
 					}
 				}
 			}
-			LanriNia.Communicator.Audio.AudioLogging.Logger.Instance.Info("TtsVoiceCollection: Found " + num + " voices.");
+			LanriNia.Communicator.Audio.AudioLogging.Logger.Instance.Info("TtsVoiceCollection: Found " + addedVoiceCount + " voices.");
 			this.AssertUniqueVoiceNames();
 		}
 
@@ -505,8 +505,8 @@ namespace LanriNia.Communicator.Audio.TTS
 				TtsVoice ttsVoice = this._arrayVoices[i];
 				if (ttsVoice.Api == Chant.Shared.ChantEngineAPI.CEAPI_Acapela)
 				{
-					string shortAcapelaName2 = TtsVoice.GetShortAcapelaName(ttsVoice.Name);
-					if (string.Compare(shortAcapelaName, shortAcapelaName2, true) == 0)
+					string voiceShortAcapelaName = TtsVoice.GetShortAcapelaName(ttsVoice.Name);
+					if (string.Compare(shortAcapelaName, voiceShortAcapelaName, true) == 0)
 					{
 						return ttsVoice.Name;
 					}
@@ -542,11 +542,11 @@ namespace LanriNia.Communicator.Audio.TTS
 			List<string> list = new List<string>();
 			this.GetPreferredAcapelaVoices(ref list);
 			int count = list.Count;
-			int count2 = this._arrayVoices.Count;
+			int voiceCount = this._arrayVoices.Count;
 			for (int i = 0; i < count; i++)
 			{
 				string text = list[i];
-				for (int j = 0; j < count2; j++)
+				for (int j = 0; j < voiceCount; j++)
 				{
 					TtsVoice ttsVoice = this._arrayVoices[j];
 					if (ttsVoice.Api == Chant.Shared.ChantEngineAPI.CEAPI_Acapela)
@@ -649,11 +649,11 @@ namespace LanriNia.Communicator.Audio.TTS
 			List<string> list = new List<string>();
 			this.GetPreferredNeoSpeechVoices(ref list);
 			int count = list.Count;
-			int count2 = this._arrayVoices.Count;
+			int voiceCount = this._arrayVoices.Count;
 			for (int i = 0; i < count; i++)
 			{
 				string value = list[i];
-				for (int j = 0; j < count2; j++)
+				for (int j = 0; j < voiceCount; j++)
 				{
 					TtsVoice ttsVoice = this._arrayVoices[j];
 					if (ttsVoice.Name.IndexOf(value) != -1)
@@ -678,11 +678,11 @@ namespace LanriNia.Communicator.Audio.TTS
 			List<string> list = new List<string>();
 			this.GetPreferredMicrosoftVoices(ref list);
 			int count = list.Count;
-			int count2 = this._arrayVoices.Count;
+			int voiceCount = this._arrayVoices.Count;
 			for (int i = 0; i < count; i++)
 			{
 				string value = list[i];
-				for (int j = 0; j < count2; j++)
+				for (int j = 0; j < voiceCount; j++)
 				{
 					TtsVoice ttsVoice = this._arrayVoices[j];
 					if (ttsVoice.Name.IndexOf(value) != -1)

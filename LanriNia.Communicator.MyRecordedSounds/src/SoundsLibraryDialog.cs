@@ -170,11 +170,11 @@ namespace LanriNia.Communicator.MyRecordedSounds
                 _nameTextBox.Text = selectedSoundName;
                 // If the file vanished since the last refresh, the name is still shown but the
                 // length and date keep their previous text.
-                string idFlightPathfilePath = _nameCoder.PathFromText(selectedSoundName);
+                string selectedSoundPath = _nameCoder.PathFromText(selectedSoundName);
 
-                if (File.Exists(idFlightPathfilePath))
+                if (File.Exists(selectedSoundPath))
                 {
-                    string audioPath = GetUnicodeSafeString(idFlightPathfilePath);
+                    string audioPath = GetUnicodeSafeString(selectedSoundPath);
 
                     enumErrorCodes loadResult = audioDjStudio1.LoadSound(0, audioPath);
 
@@ -188,7 +188,7 @@ namespace LanriNia.Communicator.MyRecordedSounds
                     // shorter string is shown whole.
                     _lengthTextBox.Text = lengthString.Length > 8 ? lengthString.Substring(0,8) : lengthString;
 
-                    var lastWriteTime = File.GetLastWriteTime(idFlightPathfilePath);
+                    var lastWriteTime = File.GetLastWriteTime(selectedSoundPath);
                     _lastChangedTextBox.Text = lastWriteTime.ToLongDateString();
 
                     CloseSound();
@@ -311,8 +311,8 @@ namespace LanriNia.Communicator.MyRecordedSounds
                 if (_playButton.Text.Equals(MyRecordedSoundsResource.Play))
                 {
                     var selectedSoundName = SelectedSoundName;
-                    string idFlightPathfilePath = _nameCoder.PathFromText(selectedSoundName);
-                    var audioPath = GetUnicodeSafeString(idFlightPathfilePath);
+                    string selectedSoundPath = _nameCoder.PathFromText(selectedSoundName);
+                    var audioPath = GetUnicodeSafeString(selectedSoundPath);
 
                     enumErrorCodes loadResult = audioDjStudio1.LoadSound(0, audioPath);
 

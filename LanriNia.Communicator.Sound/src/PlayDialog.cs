@@ -268,8 +268,7 @@ namespace LanriNia.Communicator.Sound
 			// left as it is, and PlayCommand then rejects it.
 			if (_fileRadio.Checked && (_fileText.Text.Length > 0))
 			{
-				string pointZeroName = _document.Application.Tools.SpeechController.EmbedSoundFile(_fileText.Text);
-				_fileText.Text = pointZeroName;
+				_fileText.Text = _document.Application.Tools.SpeechController.EmbedSoundFile(_fileText.Text);
 			}
 		}
 

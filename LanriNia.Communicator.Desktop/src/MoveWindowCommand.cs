@@ -69,7 +69,7 @@ namespace LanriNia.Communicator.Desktop
 			// The default "0" parses to up, not none, so a command with no saved direction moves
 			// the window upward.
 			Direction direction = this.ParseDirection(this.GetPropertyValue(properties, DirectionProperty, "0"));
-			int temp = this.GetPropertyValue(properties, DistanceProperty, 100);
+			int distance = this.GetPropertyValue(properties, DistanceProperty, 100);
 			// A handle of 0 means there is no previous window, and in that case nothing is moved.
 			int handle = this.Document.DisplayDocument.Application.Tools.Window.PreviousActive;
 			if ( handle != 0 && direction != Direction.none )
@@ -82,16 +82,16 @@ namespace LanriNia.Communicator.Desktop
 				switch ( direction )
 				{
 					case Direction.up:
-						y -= temp;
+						y -= distance;
 						break;
 					case Direction.down:
-						y += temp;
+						y += distance;
 						break;
 					case Direction.left:
-						x -= temp;
+						x -= distance;
 						break;
 					case Direction.right:
-						x += temp;
+						x += distance;
 						break;
 					default:
 						return;

@@ -150,9 +150,9 @@ namespace LanriNia.Communicator.Desktop
 
                         // With any modifier set, the text is routed through the hot-key sender
                         // instead of plain text sending.
-                        bool shiftCtrlAltX3 = shift || ctrl || alt;
+                        bool useHotKey = shift || ctrl || alt;
                     
-                        SendText(perameter, continuous, shift, ctrl, alt, shiftCtrlAltX3); // HotKey for sendkeys doesn't like special characters 
+                        SendText(perameter, continuous, shift, ctrl, alt, useHotKey); // HotKey for sendkeys doesn't like special characters 
                     }
                     catch (Exception ex)
                     {

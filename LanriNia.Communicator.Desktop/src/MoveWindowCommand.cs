@@ -101,7 +101,7 @@ namespace LanriNia.Communicator.Desktop
 				User.ShowWindow(window, (int)ShowWindow.ShowNormal);
 				// Flag 0x0004 is SWP_NOZORDER, which keeps the z-order; because of it the null
 				// insert-after handle is ignored.
-				uint flags = (uint)(UInt32.Parse("0004", System.Globalization.NumberStyles.HexNumber));
+				uint flags = UInt32.Parse("0004", System.Globalization.NumberStyles.HexNumber);
 				// Width and height are taken from the current rectangle, so only the position
 				// changes. For example, Left 100 with right by 100 gives x = 200 at the same size.
 				User.SetWindowPos(window, new IntPtr(0), x, y, rect.Right-rect.Left, rect.Bottom-rect.Top, (int)flags);

@@ -62,14 +62,14 @@ namespace LanriNia.Communicator.ImePlugin
 
 		public void SetScollLevel(int selectedIndex)
 		{
-			int num = _imePlugin.DisplayDocument.Display.ActivePage.GetHighestListIndexByType(CandidateListButtonType.ButtonTypeID) + 1;
-			if (num > 0)
+			int candidatesPerPage = _imePlugin.DisplayDocument.Display.ActivePage.GetHighestListIndexByType(CandidateListButtonType.ButtonTypeID) + 1;
+			if (candidatesPerPage > 0)
 			{
-				int scrollLevel = _scrollLevel;
+				int previousScrollLevel = _scrollLevel;
 				// E.g. selected index 20 with 9 per page gives level 2. Buttons are refreshed only
 				// when the level actually changes.
-				_scrollLevel = selectedIndex / num;
-				if (_scrollLevel != scrollLevel)
+				_scrollLevel = selectedIndex / candidatesPerPage;
+				if (_scrollLevel != previousScrollLevel)
 				{
 					UpDateButtons();
 				}
@@ -97,13 +97,13 @@ namespace LanriNia.Communicator.ImePlugin
 			// With no candidates, the level and the selection stay unchanged.
 			if (candidateCount > 0)
 			{
-				int num = _imePlugin.DisplayDocument.Display.ActivePage.GetHighestListIndexByType(CandidateListButtonType.ButtonTypeID) + 1;
-				if (num > 0)
+				int candidatesPerPage = _imePlugin.DisplayDocument.Display.ActivePage.GetHighestListIndexByType(CandidateListButtonType.ButtonTypeID) + 1;
+				if (candidatesPerPage > 0)
 				{
 					// The last page index is the count divided by the page size, minus one when
 					// the division is exact. 18 candidates at 9 per page give 1; 19 give 2.
-					_maxScrollLevel = GetCandidateCount() / num;
-					if (candidateCount % num == 0)
+					_maxScrollLevel = GetCandidateCount() / candidatesPerPage;
+					if (candidateCount % candidatesPerPage == 0)
 					{
 						_maxScrollLevel--;
 					}
@@ -112,12 +112,12 @@ namespace LanriNia.Communicator.ImePlugin
 					if (_scrollLevel < _maxScrollLevel)
 					{
 						_scrollLevel++;
-						_imePlugin.ImeHandler.SelectCandidateAt(num * _scrollLevel);
+						_imePlugin.ImeHandler.SelectCandidateAt(candidatesPerPage * _scrollLevel);
 					}
 					else
 					{
 						_scrollLevel = 0;
-						_imePlugin.ImeHandler.SelectCandidateAt(num * _scrollLevel);
+						_imePlugin.ImeHandler.SelectCandidateAt(candidatesPerPage * _scrollLevel);
 					}
 					UpDateButtons();
 				}
@@ -129,11 +129,11 @@ namespace LanriNia.Communicator.ImePlugin
 			int candidateCount = GetCandidateCount();
 			if (candidateCount > 0)
 			{
-				int num = _imePlugin.DisplayDocument.Display.ActivePage.GetHighestListIndexByType(CandidateListButtonType.ButtonTypeID) + 1;
-				if (num > 0)
+				int candidatesPerPage = _imePlugin.DisplayDocument.Display.ActivePage.GetHighestListIndexByType(CandidateListButtonType.ButtonTypeID) + 1;
+				if (candidatesPerPage > 0)
 				{
-					_maxScrollLevel = candidateCount / num;
-					if (candidateCount % num == 0)
+					_maxScrollLevel = candidateCount / candidatesPerPage;
+					if (candidateCount % candidatesPerPage == 0)
 					{
 						_maxScrollLevel--;
 					}
@@ -141,12 +141,12 @@ namespace LanriNia.Communicator.ImePlugin
 					if (_scrollLevel > 0)
 					{
 						_scrollLevel--;
-						_imePlugin.ImeHandler.SelectCandidateAt(num * _scrollLevel);
+						_imePlugin.ImeHandler.SelectCandidateAt(candidatesPerPage * _scrollLevel);
 					}
 					else
 					{
 						_scrollLevel = _maxScrollLevel;
-						_imePlugin.ImeHandler.SelectCandidateAt(num * _scrollLevel);
+						_imePlugin.ImeHandler.SelectCandidateAt(candidatesPerPage * _scrollLevel);
 					}
 					UpDateButtons();
 				}

@@ -50,8 +50,7 @@ namespace LanriNia.Communicator.ImePlugin.ButtonTypes
 			if (buttonFromID != null)
 			{
 				// The setup view numbers keys from 1: list index 0 shows "1".
-				int num = buttonFromID.ButtonType.ListIndex + 1;
-				buttonFromID.FixedSetupViewText = num.ToString();
+				buttonFromID.FixedSetupViewText = (buttonFromID.ButtonType.ListIndex + 1).ToString();
 				buttonFromID.LockNormalText = true;
 			}
 		}

@@ -383,58 +383,37 @@ namespace ZalreRia.Redbox.FrameworkAbstraction.SettingsHost
         TriggerSettingChanged(WindowsControlTypeChanged, new ZalreRia.FrameworkAbstraction.Client.Proxies.Settings.SettingChangedEventArgs<WindowsControlMode>(windowsControlType1, _windowsControlType));
       }
       BlinkSettings blinkSettings = interactionSettings.BlinkSettings;
-      int? nullable = blinkSettings.MinBlinkDurationMs;
-      if (nullable.HasValue)
+      int? minBlinkDurationMs = blinkSettings.MinBlinkDurationMs;
+      if (minBlinkDurationMs.HasValue && minBlinkDurationMs.Value != _minBlinkDurationMs)
       {
-        nullable = blinkSettings.MinBlinkDurationMs;
-        int num = _minBlinkDurationMs;
-        if (!(nullable.GetValueOrDefault() == num & nullable.HasValue))
-        {
-          int blinkDurationMs = _minBlinkDurationMs;
-          nullable = blinkSettings.MinBlinkDurationMs;
-          _minBlinkDurationMs = nullable.Value;
-          TriggerSettingChanged(MinBlinkDurationChanged, new ZalreRia.FrameworkAbstraction.Client.Proxies.Settings.SettingChangedEventArgs<int>(blinkDurationMs, _minBlinkDurationMs));
-        }
+        int oldMinBlinkDurationMs = _minBlinkDurationMs;
+        _minBlinkDurationMs = minBlinkDurationMs.Value;
+        TriggerSettingChanged(MinBlinkDurationChanged, new ZalreRia.FrameworkAbstraction.Client.Proxies.Settings.SettingChangedEventArgs<int>(oldMinBlinkDurationMs, _minBlinkDurationMs));
       }
-      nullable = blinkSettings.MaxBlinkDurationMs;
-      if (nullable.HasValue)
+      int? maxBlinkDurationMs = blinkSettings.MaxBlinkDurationMs;
+      if (maxBlinkDurationMs.HasValue && maxBlinkDurationMs.Value != _maxBlinkDurationMs)
       {
-        nullable = blinkSettings.MaxBlinkDurationMs;
-        int num = _maxBlinkDurationMs;
-        if (!(nullable.GetValueOrDefault() == num & nullable.HasValue))
-        {
-          int blinkDurationMs = _maxBlinkDurationMs;
-          nullable = blinkSettings.MaxBlinkDurationMs;
-          _maxBlinkDurationMs = nullable.Value;
-          TriggerSettingChanged(MaxBlinkDurationChanged, new ZalreRia.FrameworkAbstraction.Client.Proxies.Settings.SettingChangedEventArgs<int>(blinkDurationMs, _maxBlinkDurationMs));
-        }
+        int oldMaxBlinkDurationMs = _maxBlinkDurationMs;
+        _maxBlinkDurationMs = maxBlinkDurationMs.Value;
+        TriggerSettingChanged(MaxBlinkDurationChanged, new ZalreRia.FrameworkAbstraction.Client.Proxies.Settings.SettingChangedEventArgs<int>(oldMaxBlinkDurationMs, _maxBlinkDurationMs));
       }
       SwitchSettings switchSettings = interactionSettings.SwitchSettings;
-      nullable = switchSettings.ClickPressDurationMs;
-      if (nullable.HasValue)
+      int? clickPressDurationMs = switchSettings.ClickPressDurationMs;
+      if (clickPressDurationMs.HasValue && clickPressDurationMs.Value != _clickPressDurationMs)
       {
-        nullable = switchSettings.ClickPressDurationMs;
-        int num = _clickPressDurationMs;
-        if (!(nullable.GetValueOrDefault() == num & nullable.HasValue))
-        {
-          int clickPressDurationMs = _clickPressDurationMs;
-          nullable = switchSettings.ClickPressDurationMs;
-          _clickPressDurationMs = nullable.Value;
-          TriggerSettingChanged(ClickPressDurationChanged, new ZalreRia.FrameworkAbstraction.Client.Proxies.Settings.SettingChangedEventArgs<int>(clickPressDurationMs, _clickPressDurationMs));
-        }
+        int oldClickPressDurationMs = _clickPressDurationMs;
+        _clickPressDurationMs = clickPressDurationMs.Value;
+        TriggerSettingChanged(ClickPressDurationChanged, new ZalreRia.FrameworkAbstraction.Client.Proxies.Settings.SettingChangedEventArgs<int>(oldClickPressDurationMs, _clickPressDurationMs));
       }
-      nullable = switchSettings.ClickRepeatDurationMs;
+      int? clickRepeatDurationMs = switchSettings.ClickRepeatDurationMs;
       // This is the last setting, so a null or unchanged value just returns early.
-      if (!nullable.HasValue)
+      if (!clickRepeatDurationMs.HasValue)
         return;
-      nullable = switchSettings.ClickRepeatDurationMs;
-      int num1 = _clickRepeatDurationMs;
-      if (nullable.GetValueOrDefault() == num1 & nullable.HasValue)
+      if (clickRepeatDurationMs.Value == _clickRepeatDurationMs)
         return;
-      int clickRepeatDurationMs = _clickRepeatDurationMs;
-      nullable = switchSettings.ClickRepeatDurationMs;
-      _clickRepeatDurationMs = nullable.Value;
-      TriggerSettingChanged(ClickRepeatDurationChanged, new ZalreRia.FrameworkAbstraction.Client.Proxies.Settings.SettingChangedEventArgs<int>(clickRepeatDurationMs, _clickRepeatDurationMs));
+      int oldClickRepeatDurationMs = _clickRepeatDurationMs;
+      _clickRepeatDurationMs = clickRepeatDurationMs.Value;
+      TriggerSettingChanged(ClickRepeatDurationChanged, new ZalreRia.FrameworkAbstraction.Client.Proxies.Settings.SettingChangedEventArgs<int>(oldClickRepeatDurationMs, _clickRepeatDurationMs));
     }
 
     private void OnUserProfileSwitched(object sender, UserProfileSwitchedEventArgs e)

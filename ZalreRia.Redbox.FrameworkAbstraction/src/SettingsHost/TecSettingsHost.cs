@@ -147,7 +147,7 @@ namespace ZalreRia.Redbox.FrameworkAbstraction.SettingsHost
       {
         // This copies the cached drawing colour channel by channel, so the caller gets a new value
         // and not the field itself.
-        return Color.FromArgb((int) _feedbackColor.A, (int) _feedbackColor.R, (int) _feedbackColor.G, (int) _feedbackColor.B);
+        return Color.FromArgb(_feedbackColor.A, _feedbackColor.R, _feedbackColor.G, _feedbackColor.B);
       }
       set
       {
@@ -253,7 +253,7 @@ namespace ZalreRia.Redbox.FrameworkAbstraction.SettingsHost
     {
       // Nothing can have subscribed inside the constructor, so this invoke never reaches a
       // handler.
-      PreventReselectionChanged?.Invoke((object) null, false);
+      PreventReselectionChanged?.Invoke(null, false);
       Settings.CurrentUser.UserProfileChanged += OnUserProfileChanged;
       Settings.CurrentUser.UserProfileSwitched += OnUserProfileSwitched;
       TecClient.InteractionModeChanged += OnInteractionModeChanged;
@@ -276,9 +276,9 @@ namespace ZalreRia.Redbox.FrameworkAbstraction.SettingsHost
     public IList<string> GetEyeTrackingProfiles()
     {
       List<string> stringList = new List<string>();
-      foreach (string registeredProfile in (IEnumerable<string>) Settings.AllUsers.RegisteredProfiles)
+      foreach (string registeredProfile in Settings.AllUsers.RegisteredProfiles)
         stringList.Add(registeredProfile);
-      return (IList<string>) stringList;
+      return stringList;
     }
 
     public void SwitchProfile(string profileName)
@@ -349,7 +349,7 @@ namespace ZalreRia.Redbox.FrameworkAbstraction.SettingsHost
       System.Windows.Media.Color? feedbackColor = interactionSettings.FeedbackSettings.FeedbackColor;
       if (feedbackColor.HasValue)
       {
-        Color color = Color.FromArgb((int) feedbackColor.Value.A, (int) feedbackColor.Value.R, (int) feedbackColor.Value.G, (int) feedbackColor.Value.B);
+        Color color = Color.FromArgb(feedbackColor.Value.A, feedbackColor.Value.R, feedbackColor.Value.G, feedbackColor.Value.B);
         if (color != _feedbackColor)
         {
           Color color1 = _feedbackColor;
@@ -419,7 +419,7 @@ namespace ZalreRia.Redbox.FrameworkAbstraction.SettingsHost
     private void OnUserProfileSwitched(object sender, UserProfileSwitchedEventArgs e)
     {
       CheckSettings();
-      EyeTrackingProfileSwitched?.Invoke((object) this, new EyeTrackingProfileEventArgs(e.CurrentUserProfileName));
+      EyeTrackingProfileSwitched?.Invoke(this, new EyeTrackingProfileEventArgs(e.CurrentUserProfileName));
     }
 
     private void OnUserProfileChanged(object sender, UserProfileChangedEventArgs e)
@@ -429,7 +429,7 @@ namespace ZalreRia.Redbox.FrameworkAbstraction.SettingsHost
 
     private void OnInteractionModeChanged(object sender, InteractionModeChangedEventArgs e)
     {
-      InteractionModeChanged?.Invoke((object) this, e.InteractionMode.ToBridge());
+      InteractionModeChanged?.Invoke(this, e.InteractionMode.ToBridge());
     }
 
     /// <summary>
@@ -499,7 +499,7 @@ namespace ZalreRia.Redbox.FrameworkAbstraction.SettingsHost
         _lastGazeData = e;
         if (_pendingGazeDataTask != null)
           return;
-        _pendingGazeDataTask = _threadContext.Run((Action) (() => ProcessGazeData()));
+        _pendingGazeDataTask = _threadContext.Run(() => ProcessGazeData());
       }
     }
 
@@ -517,9 +517,9 @@ namespace ZalreRia.Redbox.FrameworkAbstraction.SettingsHost
         x = _lastGazeData.X;
         y = _lastGazeData.Y;
       }
-      _gazeData?.Invoke((object) this, new RawGazePointEventArgs(x, y));
+      _gazeData?.Invoke(this, new RawGazePointEventArgs(x, y));
       lock (this)
-        _pendingGazeDataTask = (Task) null;
+        _pendingGazeDataTask = null;
     }
 
     public void SetThreadContext(SingleThreadedTaskQueue threadContext)

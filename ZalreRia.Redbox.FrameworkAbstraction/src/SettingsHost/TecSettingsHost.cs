@@ -328,23 +328,23 @@ namespace ZalreRia.Redbox.FrameworkAbstraction.SettingsHost
       DwellFeedbackType dwellFeedbackType = interactionSettings.FeedbackSettings.DwellFeedbackType.HasValue ? interactionSettings.FeedbackSettings.DwellFeedbackType.Value.ToBridge() : DwellFeedbackType.Invalid;
       if (dwellFeedbackType != _dwellFeedbackType)
       {
-        DwellFeedbackType dwellFeedbackType1 = _dwellFeedbackType;
+        DwellFeedbackType oldDwellFeedbackType = _dwellFeedbackType;
         _dwellFeedbackType = dwellFeedbackType;
-        TriggerSettingChanged(DwellFeedbackTypeChanged, new ZalreRia.FrameworkAbstraction.Client.Proxies.Settings.SettingChangedEventArgs<DwellFeedbackType>(dwellFeedbackType1, _dwellFeedbackType));
+        TriggerSettingChanged(DwellFeedbackTypeChanged, new ZalreRia.FrameworkAbstraction.Client.Proxies.Settings.SettingChangedEventArgs<DwellFeedbackType>(oldDwellFeedbackType, _dwellFeedbackType));
       }
       double? feedbackSize = interactionSettings.FeedbackSettings.FeedbackSize;
       if (feedbackSize.HasValue && feedbackSize.Value != _feedbackSize)
       {
-        double feedbackSize1 = _feedbackSize;
+        double oldFeedbackSize = _feedbackSize;
         _feedbackSize = feedbackSize.Value;
-        TriggerSettingChanged(FeedbackSizeChanged, new ZalreRia.FrameworkAbstraction.Client.Proxies.Settings.SettingChangedEventArgs<double>(feedbackSize1, _feedbackSize));
+        TriggerSettingChanged(FeedbackSizeChanged, new ZalreRia.FrameworkAbstraction.Client.Proxies.Settings.SettingChangedEventArgs<double>(oldFeedbackSize, _feedbackSize));
       }
       Tobii.TecSDK.Client.StaticFeedbackType? staticFeedbackType = interactionSettings.FeedbackSettings.StaticFeedbackType;
       if (staticFeedbackType.HasValue && staticFeedbackType.Value.ToBridge() != _staticFeedbackType)
       {
-        StaticFeedbackType staticFeedbackType1 = _staticFeedbackType;
+        StaticFeedbackType oldStaticFeedbackType = _staticFeedbackType;
         _staticFeedbackType = staticFeedbackType.Value.ToBridge();
-        TriggerSettingChanged(StaticFeedbackTypeChanged, new ZalreRia.FrameworkAbstraction.Client.Proxies.Settings.SettingChangedEventArgs<StaticFeedbackType>(staticFeedbackType1, _staticFeedbackType));
+        TriggerSettingChanged(StaticFeedbackTypeChanged, new ZalreRia.FrameworkAbstraction.Client.Proxies.Settings.SettingChangedEventArgs<StaticFeedbackType>(oldStaticFeedbackType, _staticFeedbackType));
       }
       System.Windows.Media.Color? feedbackColor = interactionSettings.FeedbackSettings.FeedbackColor;
       if (feedbackColor.HasValue)
@@ -352,35 +352,35 @@ namespace ZalreRia.Redbox.FrameworkAbstraction.SettingsHost
         Color color = Color.FromArgb(feedbackColor.Value.A, feedbackColor.Value.R, feedbackColor.Value.G, feedbackColor.Value.B);
         if (color != _feedbackColor)
         {
-          Color color1 = _feedbackColor;
+          Color oldColor = _feedbackColor;
           _feedbackColor = color;
-          System.Windows.Media.Color c1 = System.Windows.Media.Color.FromArgb(color1.A, color1.R, color1.G, color1.B);
+          System.Windows.Media.Color oldMediaColor = System.Windows.Media.Color.FromArgb(oldColor.A, oldColor.R, oldColor.G, oldColor.B);
           // The new value in the event is the original media colour from the profile, not a round
           // trip through the drawing colour.
-          TriggerSettingChanged(FeedbackColorChanged, new ZalreRia.FrameworkAbstraction.Client.Proxies.Settings.SettingChangedEventArgs<System.Windows.Media.Color>(c1, feedbackColor.Value));
+          TriggerSettingChanged(FeedbackColorChanged, new ZalreRia.FrameworkAbstraction.Client.Proxies.Settings.SettingChangedEventArgs<System.Windows.Media.Color>(oldMediaColor, feedbackColor.Value));
         }
       }
       TimeSpan? dwellTime = interactionSettings.DwellTime;
       if (dwellTime.HasValue && dwellTime.Value != _dwellTime)
       {
-        TimeSpan dwellTime1 = _dwellTime;
+        TimeSpan oldDwellTime = _dwellTime;
         _dwellTime = dwellTime.Value;
-        TriggerSettingChanged(GlobalDwellTimeChanged, new ZalreRia.FrameworkAbstraction.Client.Proxies.Settings.SettingChangedEventArgs<TimeSpan>(dwellTime1, _dwellTime));
+        TriggerSettingChanged(GlobalDwellTimeChanged, new ZalreRia.FrameworkAbstraction.Client.Proxies.Settings.SettingChangedEventArgs<TimeSpan>(oldDwellTime, _dwellTime));
       }
       Tobii.TecSDK.Client.ActivationMethod? activationMethod = interactionSettings.ActivationMethod;
       if (activationMethod.HasValue && activationMethod.Value.ToBridge() != _activationMethod)
       {
-        ActivationMethod activationMethod2 = _activationMethod;
+        ActivationMethod oldActivationMethod = _activationMethod;
         _activationMethod = activationMethod.Value.ToBridge();
-        TriggerSettingChanged(ActivationMethodChanged, new ZalreRia.FrameworkAbstraction.Client.Proxies.Settings.SettingChangedEventArgs<ActivationMethod>(activationMethod2, _activationMethod));
+        TriggerSettingChanged(ActivationMethodChanged, new ZalreRia.FrameworkAbstraction.Client.Proxies.Settings.SettingChangedEventArgs<ActivationMethod>(oldActivationMethod, _activationMethod));
       }
       // A missing WindowsControlSettings is reported as gaze selection.
       WindowsControlMode windowsControlType = windowsControlSettings == null ? WindowsControlMode.GazeSelection : windowsControlSettings.WindowsControlMode.ToBridge();
       if (windowsControlType != _windowsControlType)
       {
-        WindowsControlMode windowsControlType1 = _windowsControlType;
+        WindowsControlMode oldWindowsControlType = _windowsControlType;
         _windowsControlType = windowsControlType;
-        TriggerSettingChanged(WindowsControlTypeChanged, new ZalreRia.FrameworkAbstraction.Client.Proxies.Settings.SettingChangedEventArgs<WindowsControlMode>(windowsControlType1, _windowsControlType));
+        TriggerSettingChanged(WindowsControlTypeChanged, new ZalreRia.FrameworkAbstraction.Client.Proxies.Settings.SettingChangedEventArgs<WindowsControlMode>(oldWindowsControlType, _windowsControlType));
       }
       BlinkSettings blinkSettings = interactionSettings.BlinkSettings;
       int? minBlinkDurationMs = blinkSettings.MinBlinkDurationMs;

@@ -127,7 +127,7 @@ namespace LanriNia.Communicator.CoreSettings
             // one.
             VSCommunicatorLib.ScanSwitchModeType scanMode = useCurrentScanSwitchMode ? currentScanSwitchModeType : scanSwitchMode;
             bool isDeviceSwitchScanMode = scanMode == VSCommunicatorLib.ScanSwitchModeType.SCAN_MODE_TYPE_DEVICE_SWITCH;
-            // 027's DeviceType names no IPAQ (no part reports one), so the device is matched by name.
+            // DeviceType has no IPAQ member (no device reports one), so the device is matched by name.
             bool isIpaq = deviceType.ToString() == "IPAQ";
             // Device switch scanning is rejected everywhere except on an IPAQ device. Every other
             // combination is allowed.

@@ -134,14 +134,14 @@ namespace LanriNia.Communicator.CoreSettings.EyeTracking.Activation
 		private BlinkTimeType ParseBlinkTime(List<IProperty> properties)
 		{
 			// A missing property defaults to "0", which is MinBlinkTime.
-			string typeValue = this.GetPropertyValue(properties, _typePropertyName, 0.ToString());
+			string typeValue = this.GetPropertyValue(properties, _typePropertyName, ((int)BlinkTimeType.MinBlinkTime).ToString());
 
 			// Every value other than "1" or "MaxBlinkTime", including unknown text, maps to the
 			// minimum.
 			var type = BlinkTimeType.MinBlinkTime;
 
 			// support enum or string values
-			if (typeValue == 1.ToString() || typeValue == "MaxBlinkTime")
+			if (typeValue == ((int)BlinkTimeType.MaxBlinkTime).ToString() || typeValue == "MaxBlinkTime")
 			{
 				type = BlinkTimeType.MaxBlinkTime;
 			}

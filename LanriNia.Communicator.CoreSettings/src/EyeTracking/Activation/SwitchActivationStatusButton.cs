@@ -131,14 +131,14 @@ namespace LanriNia.Communicator.CoreSettings.EyeTracking.Activation
 		private SwitchTimeType ParseSwitchTime(List<IProperty> properties)
 		{
 			// A missing property defaults to "0", which is ActivationTime.
-			string typeValue = this.GetPropertyValue(properties, _typePropertyName, 0.ToString());
+			string typeValue = this.GetPropertyValue(properties, _typePropertyName, ((int)SwitchTimeType.ActivationTime).ToString());
 
 			// Only "1" or "ActivationIntervalTime" select the interval; any other value, including
 			// the text "ActivationTime", gives the press time.
 			var type = SwitchTimeType.ActivationTime;
 
 			// support value or string
-			if (typeValue == 1.ToString() || typeValue == "ActivationIntervalTime")
+			if (typeValue == ((int)SwitchTimeType.ActivationIntervalTime).ToString() || typeValue == "ActivationIntervalTime")
 			{
 				type = SwitchTimeType.ActivationIntervalTime;
 			}

@@ -22,15 +22,15 @@ namespace LanriNia.Communicator.CoreSettings.EyeTracking.Feedback
 			// These settings replace the designer limits. Whole steps with no decimals keep Value
 			// integral, so the short casts in the getters lose nothing.
 			_numericLowerBounds.DecimalPlaces = 0;
-			_numericLowerBounds.Maximum = 50;
+			_numericLowerBounds.Maximum = FeedbackSizeCommand.RadiusMaxValue;
 			// Raising Minimum to 5 lifts the designer's starting Value of 1 up to 5, so a new
 			// control starts at 5.
-			_numericLowerBounds.Minimum = 5;
+			_numericLowerBounds.Minimum = FeedbackSizeCommand.RadiusMinValue;
 			_numericLowerBounds.Increment = 1;
 
             _numericUpperBounds.DecimalPlaces = 0;
-            _numericUpperBounds.Maximum = 50;
-            _numericUpperBounds.Minimum = 5;
+            _numericUpperBounds.Maximum = FeedbackSizeCommand.RadiusMaxValue;
+            _numericUpperBounds.Minimum = FeedbackSizeCommand.RadiusMinValue;
             _numericUpperBounds.Increment = 1;
 		}
         #endregion

@@ -30,9 +30,9 @@ namespace LanriNia.Communicator.CalendarPlugin
         {
             // Type 0 is treated as minutes here, the same unit the dialog compares against by
             // name. The default amount is 5 for minutes and 1 for every other unit.
-            int Type = GetPropertyValue(properties, AdjustmentType, 0);
+            int Type = GetPropertyValue(properties, AdjustmentType, (int)AppointmentHandler.AjustmentType.Minute);
             int Value;
-            if(Type == 0)
+            if(Type == (int)AppointmentHandler.AjustmentType.Minute)
                 Value = GetPropertyValue(properties, AdjustmentValue, 5);
             else
                 Value = GetPropertyValue(properties, AdjustmentValue, 1);
@@ -52,7 +52,7 @@ namespace LanriNia.Communicator.CalendarPlugin
             // with whatever defaults it already holds.
             try
             {
-                dialog.AdjustType = (AppointmentHandler.AjustmentType)GetPropertyValue(properties, AdjustmentType, 0);
+                dialog.AdjustType = (AppointmentHandler.AjustmentType)GetPropertyValue(properties, AdjustmentType, (int)AppointmentHandler.AjustmentType.Minute);
                 if (dialog.AdjustType == AppointmentHandler.AjustmentType.Minute)
                     dialog.Value = GetPropertyValue(properties, AdjustmentValue, 5);
                 else
@@ -78,7 +78,7 @@ namespace LanriNia.Communicator.CalendarPlugin
 
         public override string GetDetails(List<IProperty> properties)
         {
-            int AjustType = GetPropertyValue(properties, AdjustmentType, 0);
+            int AjustType = GetPropertyValue(properties, AdjustmentType, (int)AppointmentHandler.AjustmentType.Minute);
             string AdType = string.Empty;
             // An unknown unit leaves the label empty, and the text becomes a space followed by the
             // number.
@@ -104,7 +104,7 @@ namespace LanriNia.Communicator.CalendarPlugin
             // This uses the same defaults as Execute, so the summary matches what will actually
             // run: for example "Minutes 5" when nothing is stored.
             int Value;
-            if (AjustType == 0)
+            if (AjustType == (int)AppointmentHandler.AjustmentType.Minute)
                 Value = GetPropertyValue(properties, AdjustmentValue, 5);
             else
                 Value = GetPropertyValue(properties, AdjustmentValue, 1);

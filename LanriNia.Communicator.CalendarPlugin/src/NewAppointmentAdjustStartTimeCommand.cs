@@ -30,9 +30,9 @@ namespace LanriNia.Communicator.CalendarPlugin
         {
             // A type of 0 means minutes, with a default amount of 5. Every other unit defaults to
             // an amount of 1.
-            int Type = GetPropertyValue(properties, AdjustmentType, 0);
+            int Type = GetPropertyValue(properties, AdjustmentType, (int)AppointmentHandler.AjustmentType.Minute);
             int Value;
-            if(Type == 0)
+            if(Type == (int)AppointmentHandler.AjustmentType.Minute)
                 Value = GetPropertyValue(properties, AdjustmentValue, 5);
             else
                 Value = GetPropertyValue(properties, AdjustmentValue, 1);
@@ -50,7 +50,7 @@ namespace LanriNia.Communicator.CalendarPlugin
             // shown.
             try
             {
-                dialog.AdjustType = (AppointmentHandler.AjustmentType) GetPropertyValue(properties, AdjustmentType, 0);
+                dialog.AdjustType = (AppointmentHandler.AjustmentType) GetPropertyValue(properties, AdjustmentType, (int)AppointmentHandler.AjustmentType.Minute);
                 if (dialog.AdjustType == AppointmentHandler.AjustmentType.Minute)
                     dialog.Value = GetPropertyValue(properties, AdjustmentValue, 5);
                 else
@@ -76,7 +76,7 @@ namespace LanriNia.Communicator.CalendarPlugin
 
         public override string GetDetails(List<IProperty> properties)
         {
-            int AjustType = GetPropertyValue(properties, AdjustmentType, 0);
+            int AjustType = GetPropertyValue(properties, AdjustmentType, (int)AppointmentHandler.AjustmentType.Minute);
             string AdType = string.Empty;
             // Maps the unit to its localized label. An unknown unit yields an empty label.
             switch ((AppointmentHandler.AjustmentType)AjustType)
@@ -101,7 +101,7 @@ namespace LanriNia.Communicator.CalendarPlugin
             // The defaults here must stay in step with Execute so the details text describes what
             // will run.
             int Value;
-            if (AjustType == 0)
+            if (AjustType == (int)AppointmentHandler.AjustmentType.Minute)
                 Value = GetPropertyValue(properties, AdjustmentValue, 5);
             else
                 Value = GetPropertyValue(properties, AdjustmentValue, 1);

@@ -689,7 +689,7 @@ namespace LanriNia.Communicator.CalendarPlugin
 
             // Compares the DayOfWeek of the date itself, independent of the culture's first day of
             // week.
-            if (((int)date.DayOfWeek) == ((int)DayOfWeek.Sunday))
+            if (date.DayOfWeek == DayOfWeek.Sunday)
             {
                 return true;
             }

@@ -833,8 +833,8 @@ namespace LanriNia.Communicator.CalendarPlugin
 
         private void SkipDaysSundayIsFirstDayOfWeek()
         {
-            DateTime dateTime1 = new DateTime(_workDate.Year, _workDate.Month, 1);
-            DayOfWeek dow = _calendar.GetDayOfWeek(dateTime1);
+            DateTime firstDayOfMonth = new DateTime(_workDate.Year, _workDate.Month, 1);
+            DayOfWeek dow = _calendar.GetDayOfWeek(firstDayOfMonth);
 
 
             int daysToSkip =0;
@@ -878,8 +878,8 @@ namespace LanriNia.Communicator.CalendarPlugin
 
         private void SkipDaysMondayIsFirstDayOfWeek()
         {
-            DateTime dateTime1 = new DateTime(_workDate.Year, _workDate.Month, 1);
-            DayOfWeek dow = _calendar.GetDayOfWeek(dateTime1);
+            DateTime firstDayOfMonth = new DateTime(_workDate.Year, _workDate.Month, 1);
+            DayOfWeek dow = _calendar.GetDayOfWeek(firstDayOfMonth);
 
 
             int daysToSkip = 0;

@@ -183,7 +183,7 @@ namespace LanriNia.Communicator.Facebook
 
 			// Set all varible plugin references
 			foreach (PluginVariableClass z in this.Variables)
-				z.Plugin = (IPlugin)this;
+				z.Plugin = this;
 
 			// Add properties
 			this.PluginProperties.Add(new PageNameLogin());

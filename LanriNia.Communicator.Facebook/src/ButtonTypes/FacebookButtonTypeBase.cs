@@ -37,7 +37,7 @@ namespace LanriNia.Communicator.Facebook.ButtonTypes
         /// <param name="properties">List of properties of the button</param>
         public override void UpdateButtonSetupView(int buttonId, List<IProperty> properties)
         {
-            DisplayButton button = (DisplayButton)this.Plugin.DisplayDocument.Display.GetButtonFromID(buttonId);
+            DisplayButton button = this.Plugin.DisplayDocument.Display.GetButtonFromID(buttonId);
             if (button != null)
             {
                 // List buttons carry a zero-based ListIndex, and the setup label shows it

@@ -38,7 +38,7 @@ namespace LanriNia.Communicator.Facebook.ButtonTypes.Album
         public override void UpdateButton(int buttonId, List<IProperty> properties)
         {
             this.Document.FacebookButtonVisibleNotify();
-            DisplayButton button = (DisplayButton)this.Plugin.DisplayDocument.Display.GetButtonFromID(buttonId);
+            DisplayButton button = this.Plugin.DisplayDocument.Display.GetButtonFromID(buttonId);
 
             // ListIndex is passed through as given. A null result means no album sits at that
             // scroll slot.
@@ -79,7 +79,7 @@ namespace LanriNia.Communicator.Facebook.ButtonTypes.Album
         {
             // Setup view is handled here instead of in the base, so the index suffix is always
             // added, even for a negative ListIndex.
-            DisplayButton button = (DisplayButton)this.Plugin.DisplayDocument.Display.GetButtonFromID(buttonId);
+            DisplayButton button = this.Plugin.DisplayDocument.Display.GetButtonFromID(buttonId);
             if (button == null)
             {
                 // When the id does not resolve to a display button, nothing is changed.

@@ -29,7 +29,7 @@ namespace LanriNia.Communicator.Facebook.ButtonTypes.Album {
 		public override void UpdateButton(Int32 buttonId, List<IProperty> properties) {
 			Document.FacebookButtonVisibleNotify();
 
-			DisplayButton button = (DisplayButton) this.Plugin.DisplayDocument.Display.GetButtonFromID( buttonId );
+			DisplayButton button = this.Plugin.DisplayDocument.Display.GetButtonFromID( buttonId );
 			// Reads the scroll status stored under a separate list key rather than this button's
 			// own identifier.
 			button.TextObject.Text = Document.GetListScrollStatus("{6D4E38AA-D7FC-4a36-A1C0-9A0C3113E00B}");

@@ -35,7 +35,7 @@ namespace LanriNia.Communicator.Facebook.ButtonTypes.Album
         {
             // The document is notified on every refresh, the same as the other button types.
             this.Document.FacebookButtonVisibleNotify();
-            DisplayButton button = (DisplayButton)this.Plugin.DisplayDocument.Display.GetButtonFromID(buttonId);
+            DisplayButton button = this.Plugin.DisplayDocument.Display.GetButtonFromID(buttonId);
 
             Album currentAlbum = this.Document.GetCurrentAlbum();
             // With no current album the text is cleared to empty, so a stale name does not stay on

@@ -38,7 +38,7 @@ namespace LanriNia.Communicator.Facebook.ButtonTypes.Album
             this.Document.FacebookButtonVisibleNotify();
             // The cast and lookup assume the id belongs to a display button, and button is not
             // null-checked before use.
-            DisplayButton button = (DisplayButton)this.Plugin.DisplayDocument.Display.GetButtonFromID(buttonId);
+            DisplayButton button = this.Plugin.DisplayDocument.Display.GetButtonFromID(buttonId);
 
             AlbumPicture currentPicture = this.Document.GetCurrentPicture();
             string caption = null;

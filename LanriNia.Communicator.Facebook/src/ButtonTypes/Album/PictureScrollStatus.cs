@@ -35,7 +35,7 @@ namespace LanriNia.Communicator.Facebook.ButtonTypes.Album
         {
             // The document is notified on every refresh, the same as the other button types.
             this.Document.FacebookButtonVisibleNotify();
-            DisplayButton button = (DisplayButton)this.Plugin.DisplayDocument.Display.GetButtonFromID(buttonId);
+            DisplayButton button = this.Plugin.DisplayDocument.Display.GetButtonFromID(buttonId);
             // The document formats the whole scroll status string, and this button only shows it.
             button.TextObject.Text = this.Document.GetCurrentPictureScrollStatus();
         }

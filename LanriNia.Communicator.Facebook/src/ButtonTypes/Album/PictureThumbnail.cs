@@ -34,7 +34,7 @@ namespace LanriNia.Communicator.Facebook.ButtonTypes.Album {
 		public override void UpdateButton(Int32 buttonId, List<IProperty> properties) {
 			Document.FacebookButtonVisibleNotify();
 
-			DisplayButton button = (DisplayButton) this.Plugin.DisplayDocument.Display.GetButtonFromID( buttonId );
+			DisplayButton button = this.Plugin.DisplayDocument.Display.GetButtonFromID( buttonId );
 			// Picture mode applies when exactly one thumbnail button is on the active page; the
 			// value is passed to GetPicturePath.
 			Boolean inPictureMode = this.Plugin.DisplayDocument.Display.ActivePage.GetButtonCountByType( ButtonId ) == 1;
@@ -61,7 +61,7 @@ namespace LanriNia.Communicator.Facebook.ButtonTypes.Album {
 		}
 
 		public override void UpdateButtonSetupView(int buttonId, List<IProperty> properties) {
-			DisplayButton button = (DisplayButton) this.Plugin.DisplayDocument.Display.GetButtonFromID(buttonId);
+			DisplayButton button = this.Plugin.DisplayDocument.Display.GetButtonFromID(buttonId);
 			if (button != null) {
 				// Setup view labels each copy by position, counting from 1: ListIndex 0 shows
 				// "name 1".

@@ -29,7 +29,7 @@ namespace LanriNia.Communicator.Facebook.ButtonTypes.Album {
 		public override void UpdateButton(Int32 buttonId, List<IProperty> properties) {
 			Document.FacebookButtonVisibleNotify();
 
-			DisplayButton button = (DisplayButton) this.Plugin.DisplayDocument.Display.GetButtonFromID( buttonId );
+			DisplayButton button = this.Plugin.DisplayDocument.Display.GetButtonFromID( buttonId );
 			// Reads the scroll status stored under PictureThumbnail's identifier, so it follows
 			// the thumbnail list.
 			button.TextObject.Text = Document.GetListScrollStatus(PictureThumbnail.ButtonId);

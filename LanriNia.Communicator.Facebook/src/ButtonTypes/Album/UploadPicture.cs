@@ -35,7 +35,7 @@ namespace LanriNia.Communicator.Facebook.ButtonTypes.Album
         {
             // The document is notified on every refresh, even when the button ends up hidden.
             this.Document.FacebookButtonVisibleNotify();
-            DisplayButton button = (DisplayButton)this.Plugin.DisplayDocument.Display.GetButtonFromID(buttonId);
+            DisplayButton button = this.Plugin.DisplayDocument.Display.GetButtonFromID(buttonId);
 
             // Uploading is offered only while the logged-in user is the active user. In every
             // other case the button is hidden.

@@ -38,7 +38,7 @@ namespace LanriNia.Communicator.Facebook.ButtonTypes.Events
         public override void UpdateButton(int buttonId, List<IProperty> properties)
         {
             this.Document.FacebookButtonVisibleNotify();
-            DisplayButton button = (DisplayButton)this.Plugin.DisplayDocument.Display.GetButtonFromID(buttonId);
+            DisplayButton button = this.Plugin.DisplayDocument.Display.GetButtonFromID(buttonId);
             int index = button.ButtonType.ListIndex;
             // A null guest means the slot is beyond the guest list.
             FacebookUser user = this.Document.GetEventGuest(index);

@@ -35,7 +35,7 @@ namespace LanriNia.Communicator.Facebook.ButtonTypes.Events
         {
             // The document is notified on every refresh, the same as the other button types.
             this.Document.FacebookButtonVisibleNotify();
-            DisplayButton button = (DisplayButton)this.Plugin.DisplayDocument.Display.GetButtonFromID(buttonId);
+            DisplayButton button = this.Plugin.DisplayDocument.Display.GetButtonFromID(buttonId);
             string eventInfo = this.GetEventInfo();
             button.TextObject.Text = eventInfo;
             // The text scrolls by 10% of the button height per scroll step. For example, height

@@ -35,7 +35,7 @@ namespace LanriNia.Communicator.Facebook.ButtonTypes.Events
         {
             // The document is notified on every refresh, the same as the other button types.
             this.Document.FacebookButtonVisibleNotify();
-            DisplayButton button = (DisplayButton)this.Plugin.DisplayDocument.Display.GetButtonFromID(buttonId);
+            DisplayButton button = this.Plugin.DisplayDocument.Display.GetButtonFromID(buttonId);
             string eventPicture = this.GetEventPicture();
             button.PictureFileName = eventPicture;
         }

@@ -39,7 +39,7 @@ namespace LanriNia.Communicator.Facebook.ButtonTypes.Events
         public override void UpdateButton(int buttonId, List<IProperty> properties)
         {
             this.Document.FacebookButtonVisibleNotify();
-            DisplayButton button = (DisplayButton)this.Plugin.DisplayDocument.Display.GetButtonFromID(buttonId);
+            DisplayButton button = this.Plugin.DisplayDocument.Display.GetButtonFromID(buttonId);
             int index = button.ButtonType.ListIndex;
             string rsvpStatus = this.GetEventRsvpStatus(index);
 

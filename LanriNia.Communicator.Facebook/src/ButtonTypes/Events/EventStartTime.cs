@@ -31,7 +31,7 @@ namespace LanriNia.Communicator.Facebook.ButtonTypes.Events {
 			// Reports that a panel button is showing, before any data is read.
 			Document.FacebookButtonVisibleNotify();
 
-			DisplayButton button = (DisplayButton) this.Plugin.DisplayDocument.Display.GetButtonFromID( buttonId );
+			DisplayButton button = this.Plugin.DisplayDocument.Display.GetButtonFromID( buttonId );
 			// An empty string when there is no current event, so the button text is cleared rather
 			// than left stale.
 			string eventStartTime = GetEventStartTime();

@@ -33,7 +33,7 @@ namespace LanriNia.Communicator.Facebook.ButtonTypes.FriendList {
 		public override void UpdateButton(Int32 buttonId, List<IProperty> properties) {
 			Document.FacebookButtonVisibleNotify();
 
-			DisplayButton button = (DisplayButton) this.Plugin.DisplayDocument.Display.GetButtonFromID( buttonId );
+			DisplayButton button = this.Plugin.DisplayDocument.Display.GetButtonFromID( buttonId );
 			// The ListIndex of this copy picks the friend at the current scroll offset; null means
 			// the list has no entry in that slot.
 			FacebookUser user = Document.GetUserForScroll( ButtonId, button.ButtonType.ListIndex );

@@ -29,10 +29,10 @@ namespace LanriNia.Communicator.Facebook.ButtonTypes.General {
 		/// <param name="properties">a list of IProperty objects</param>
 		public override void UpdateButton(Int32 buttonId, List<IProperty> properties) {
 
-			DisplayButton button = (DisplayButton)this.Plugin.DisplayDocument.Display.GetButtonFromID( buttonId );
+			DisplayButton button = this.Plugin.DisplayDocument.Display.GetButtonFromID( buttonId );
 			// Starts the browser only once. Later updates leave it running and do not move it.
 			if (! Document.Browser.Active()) {
-				IDisplayObject displayObject = (IDisplayObject) button;
+				IDisplayObject displayObject = button;
 				// The browser takes the button's on-screen bounds and the signed-in user ID from
 				// settings.
 				Document.Browser.Start( new Rectangle( displayObject.Left, displayObject.Top, displayObject.Width, displayObject.Height ),

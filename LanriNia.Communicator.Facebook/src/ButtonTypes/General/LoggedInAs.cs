@@ -29,7 +29,7 @@ namespace LanriNia.Communicator.Facebook.ButtonTypes.General {
 		public override void UpdateButton(Int32 buttonId, List<IProperty> properties) {
 			Document.FacebookButtonVisibleNotify();
 
-			DisplayButton button = (DisplayButton) this.Plugin.DisplayDocument.Display.GetButtonFromID( buttonId );
+			DisplayButton button = this.Plugin.DisplayDocument.Display.GetButtonFromID( buttonId );
 			String userId = Settings.Default.currentFacebookUserID;
 			// The name comes from the user record for the ID stored in settings.
 			FacebookUser user = Document.GetUserFromId(userId);

@@ -29,7 +29,7 @@ namespace LanriNia.Communicator.Facebook.ButtonTypes.General {
 		public override void UpdateButton(Int32 buttonId, List<IProperty> properties) {
 			Document.FacebookButtonVisibleNotify();
 
-			DisplayButton button = (DisplayButton) this.Plugin.DisplayDocument.Display.GetButtonFromID( buttonId );
+			DisplayButton button = this.Plugin.DisplayDocument.Display.GetButtonFromID( buttonId );
 			// Shows the name of the page that is active right now, so the text changes whenever
 			// the page changes.
 			String displayText = Document.DisplayDocument.Display.ActivePage.Name;

@@ -36,7 +36,7 @@ namespace LanriNia.Communicator.Facebook.ButtonTypes.ListItems {
         public override void UpdateButton(Int32 buttonId, List<IProperty> properties) {
 
 
-            DisplayButton button = (DisplayButton) this.Plugin.DisplayDocument.Display.GetButtonFromID( buttonId );
+            DisplayButton button = this.Plugin.DisplayDocument.Display.GetButtonFromID( buttonId );
             // The list key is this type's ButtonId. Null means no friend in this slot.
             FacebookUser user = Document.GetUserForScroll( ButtonId, button.ButtonType.ListIndex );
 

@@ -34,7 +34,7 @@ namespace LanriNia.Communicator.Facebook.ButtonTypes.ListItems {
 		/// <param name="properties">a list of IProperty objects</param>
 		public override void UpdateButton(Int32 buttonId, List<IProperty> properties) {
 
-			DisplayButton button = (DisplayButton) this.Plugin.DisplayDocument.Display.GetButtonFromID( buttonId );
+			DisplayButton button = this.Plugin.DisplayDocument.Display.GetButtonFromID( buttonId );
 			// Null means this slot is past the end of the list.
 			FacebookUser user = Document.GetUserForScroll( ButtonId, button.ButtonType.ListIndex );
 

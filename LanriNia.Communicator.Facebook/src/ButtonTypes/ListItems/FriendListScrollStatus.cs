@@ -27,7 +27,7 @@ namespace LanriNia.Communicator.Facebook.ButtonTypes.ListItems {
 		/// <param name="buttonId">the current button ID</param>
 		/// <param name="properties">a list of IProperty objects</param>
 		public override void UpdateButton(Int32 buttonId, List<IProperty> properties) {
-			DisplayButton button = (DisplayButton) this.Plugin.DisplayDocument.Display.GetButtonFromID( buttonId );
+			DisplayButton button = this.Plugin.DisplayDocument.Display.GetButtonFromID( buttonId );
 			// Reads the scroll status stored under FriendListName's identifier, not this button's
 			// own, so the status follows the name list.
 			button.TextObject.Text = Document.GetListScrollStatus(FriendListName.ButtonId);

@@ -31,7 +31,7 @@ namespace LanriNia.Communicator.Facebook.ButtonTypes.Notifications {
 		public override void UpdateButton(Int32 buttonId, List<IProperty> properties) {
 			Document.FacebookButtonVisibleNotify();
 
-			DisplayButton button = (DisplayButton) this.Plugin.DisplayDocument.Display.GetButtonFromID( buttonId );
+			DisplayButton button = this.Plugin.DisplayDocument.Display.GetButtonFromID( buttonId );
 			Int32 numRequests = GetNumberOfFriendRequests();
 			// With zero requests only the label is shown. Otherwise the count is appended, for
 			// example "label: 3".

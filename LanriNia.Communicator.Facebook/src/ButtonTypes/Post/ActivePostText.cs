@@ -30,7 +30,7 @@ namespace LanriNia.Communicator.Facebook.ButtonTypes.Post {
 		public override void UpdateButton(Int32 buttonID, List<IProperty> properties) {
 			Document.FacebookButtonVisibleNotify();
 			
-			DisplayButton button = (DisplayButton) this.Plugin.DisplayDocument.Display.GetButtonFromID( buttonID );
+			DisplayButton button = this.Plugin.DisplayDocument.Display.GetButtonFromID( buttonID );
 
 			// Places the post content first; the vertical offset is applied afterwards.
 			Document.PlacePostContentOnButton( button, ButtonId );

@@ -29,7 +29,7 @@ namespace LanriNia.Communicator.Facebook.ButtonTypes.Post {
 		public override void UpdateButton(Int32 buttonId, List<IProperty> properties) {
 			Document.FacebookButtonVisibleNotify();
 			
-			DisplayButton button = (DisplayButton) this.Plugin.DisplayDocument.Display.GetButtonFromID( buttonId );
+			DisplayButton button = this.Plugin.DisplayDocument.Display.GetButtonFromID( buttonId );
 			String picturePath = GetActivePostPicturePath();
 			button.PictureFileName = picturePath;
 		}

@@ -42,22 +42,22 @@ namespace LanriNia.Communicator.Facebook.ButtonTypes.Profile
             // stored in the settings, because there is nobody to add or remove.
             if (Document.LoggedInUserIsActiveUser() || string.IsNullOrEmpty(Settings.Default.currentFacebookUserID))
             {
-                ((IDisplayObject)button).Visible = false;
+                button.Visible = false;
                 // Returning early keeps the friend check below from running when no profile is
                 // selected.
                 return;
             }
 
-            ((IDisplayObject)button).Visible = true;
+            button.Visible = true;
             // The label follows the friend state: existing friends are offered removal, anyone
             // else a friend request.
             if (Document.AreFriends(Document.GetCurrentUser().UserId))
             {
-                ((IDisplayButton)button).TextObject.Text = Resources.DisplayRemoveFromFriends;
+                button.TextObject.Text = Resources.DisplayRemoveFromFriends;
             }
             else
             {
-                ((IDisplayButton)button).TextObject.Text = Resources.DisplaySendFriendRequest;
+                button.TextObject.Text = Resources.DisplaySendFriendRequest;
             }
         }
     }

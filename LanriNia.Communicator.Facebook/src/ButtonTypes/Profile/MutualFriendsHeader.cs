@@ -43,11 +43,11 @@ namespace LanriNia.Communicator.Facebook.ButtonTypes.Profile
             // only the friends both users share, and the header text says which.
             if (Document.LoggedInUserIsActiveUser())
             {
-                ((IDisplayButton)button).TextObject.Text = Resources.DisplayFriends;
+                button.TextObject.Text = Resources.DisplayFriends;
             }
             else
             {
-                ((IDisplayButton)button).TextObject.Text = Resources.DisplayMutualFriends;
+                button.TextObject.Text = Resources.DisplayMutualFriends;
             }
         }
     }

@@ -39,7 +39,7 @@ namespace LanriNia.Communicator.Facebook.ButtonTypes.Profile
             // This button always shows the logged-in user's picture, taken from the stored user
             // ID, not the profile currently on show.
             string file = GetLoggedInUserPicturePath();
-            ((IDisplayButton)button).PictureFileName = file;
+            button.PictureFileName = file;
         }
 
         /// <summary>

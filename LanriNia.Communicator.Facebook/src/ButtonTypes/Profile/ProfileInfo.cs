@@ -38,11 +38,11 @@ namespace LanriNia.Communicator.Facebook.ButtonTypes.Profile
 
             // The text is set before the offset so that both come from the same cycle.
             string profileInfo = GetCurrentUserProfileInfo();
-            ((IDisplayButton)button).TextObject.Text = profileInfo;
+            button.TextObject.Text = profileInfo;
 
             // This will cause the text to scroll up a few pixels after the button has scrolled half way up.
             // This allows the text to be seen a bit longer on the way to the next button.
-            ((IDisplayButton)button).TextObject.OffsetY = (int)(-0.1 * ((IDisplayObject)button).Height * Document.GetSingleButtonScrollPosition(ButtonId));
+            button.TextObject.OffsetY = (int)(-0.1 * button.Height * Document.GetSingleButtonScrollPosition(ButtonId));
         }
 
         /// <summary>

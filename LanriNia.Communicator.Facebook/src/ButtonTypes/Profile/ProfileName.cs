@@ -39,8 +39,8 @@ namespace LanriNia.Communicator.Facebook.ButtonTypes.Profile
             // Name and status are joined with one space; when both are missing only that single
             // space is left.
             string name = GetCurrentUserNameAndStatus();
-            ((IDisplayButton)button).TextObject.WordEllipsis = true;
-            ((IDisplayButton)button).TextObject.Text = name;
+            button.TextObject.WordEllipsis = true;
+            button.TextObject.Text = name;
         }
 
         /// <summary>

@@ -39,7 +39,7 @@ namespace LanriNia.Communicator.Facebook.ButtonTypes.Profile
             // Unlike ProfileButtonPicture, this shows the profile currently on show, which may be
             // another user's.
             string picturePath = GetProfilePicturePath();
-            ((IDisplayButton)button).PictureFileName = picturePath;
+            button.PictureFileName = picturePath;
         }
 
         /// <summary>

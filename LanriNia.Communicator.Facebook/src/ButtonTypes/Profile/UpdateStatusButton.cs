@@ -40,15 +40,15 @@ namespace LanriNia.Communicator.Facebook.ButtonTypes.Profile
             {
                 // Updating status is only offered on the user's own profile.
                 Document.SetButtonSelectable(button, true);
-                ((IDisplayObject)button).Visible = true;
-                ((IDisplayButton)button).TextObject.Text = Resources.DisplayUpdateStatus;
+                button.Visible = true;
+                button.TextObject.Text = Resources.DisplayUpdateStatus;
             }
             else
             {
                 // On another user's profile the button is both hidden and not selectable, so
                 // scanning cannot land on an invisible button.
                 Document.SetButtonSelectable(button, false);
-                ((IDisplayObject)button).Visible = false;
+                button.Visible = false;
             }
         }
     }

@@ -44,14 +44,14 @@ namespace LanriNia.Communicator.Facebook.ButtonTypes.SearchFriends
 
             // Returns null when this row lies beyond the end of the results for the current scroll
             // position.
-            FacebookUser user = Document.GetUserForScroll(SearchFriendsBackgroundItem.ButtonId, ((IButtonType)button.ButtonType).ListIndex);
+            FacebookUser user = Document.GetUserForScroll(SearchFriendsBackgroundItem.ButtonId, button.ButtonType.ListIndex);
             if (user == null)
             {
-                ((IDisplayObject)button).Visible = false;
+                button.Visible = false;
                 return;
             }
 
-            ((IDisplayObject)button).Visible = true;
+            button.Visible = true;
             // A result without a user ID stays visible but cannot be selected, so there is nothing
             // to act on.
             Document.SetButtonSelectable(button, !string.IsNullOrEmpty(user.UserId));

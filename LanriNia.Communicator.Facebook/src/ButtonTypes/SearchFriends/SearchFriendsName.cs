@@ -43,15 +43,15 @@ namespace LanriNia.Communicator.Facebook.ButtonTypes.SearchFriends
             // Each part of a row asks for its own button ID and the same ListIndex;
             // GetUserForScroll must map them to the same person so that name, picture and
             // background line up.
-            FacebookUser user = Document.GetUserForScroll(SearchFriendsName.ButtonId, ((IButtonType)button.ButtonType).ListIndex);
+            FacebookUser user = Document.GetUserForScroll(SearchFriendsName.ButtonId, button.ButtonType.ListIndex);
             if (user == null)
             {
-                ((IDisplayObject)button).Visible = false;
+                button.Visible = false;
                 return;
             }
 
-            ((IDisplayObject)button).Visible = true;
-            ((IDisplayButton)button).TextObject.Text = user.Name;
+            button.Visible = true;
+            button.TextObject.Text = user.Name;
             // Rows without a user ID show their text but cannot be selected.
             Document.SetButtonSelectable(button, !string.IsNullOrEmpty(user.UserId));
         }

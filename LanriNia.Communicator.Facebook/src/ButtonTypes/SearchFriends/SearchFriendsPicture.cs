@@ -40,15 +40,15 @@ namespace LanriNia.Communicator.Facebook.ButtonTypes.SearchFriends
             var button = Plugin.DisplayDocument.Display.GetButtonFromID(buttonId);
 
             // A null user means the row is empty, and the picture is hidden along with it.
-            FacebookUser user = Document.GetUserForScroll(SearchFriendsPicture.ButtonId, ((IButtonType)button.ButtonType).ListIndex);
+            FacebookUser user = Document.GetUserForScroll(SearchFriendsPicture.ButtonId, button.ButtonType.ListIndex);
             if (user == null)
             {
-                ((IDisplayObject)button).Visible = false;
+                button.Visible = false;
                 return;
             }
 
-            ((IDisplayObject)button).Visible = true;
-            ((IDisplayButton)button).PictureFileName = user.GetPicturePath();
+            button.Visible = true;
+            button.PictureFileName = user.GetPicturePath();
             // The picture is still shown for a result without an ID, but pressing it does nothing.
             Document.SetButtonSelectable(button, !string.IsNullOrEmpty(user.UserId));
         }

@@ -35,7 +35,7 @@ namespace LanriNia.Communicator.Facebook.ButtonTypes.SearchFriends
             Document.FacebookButtonVisibleNotify();
             var button = Plugin.DisplayDocument.Display.GetButtonFromID(buttonId);
 
-            ((IDisplayButton)button).TextObject.Text = Document.GetListScrollStatus(SearchFriendsName.ButtonId);
+            button.TextObject.Text = Document.GetListScrollStatus(SearchFriendsName.ButtonId);
         }
     }
 }

@@ -40,17 +40,17 @@ namespace LanriNia.Communicator.Facebook.ButtonTypes.SearchUsers
             Document.FacebookButtonVisibleNotify();
             var button = Plugin.DisplayDocument.Display.GetButtonFromID(buttonId);
             // The row index is fixed by this copy's place in the list.
-            int listIndex = ((IButtonType)button.ButtonType).ListIndex;
+            int listIndex = button.ButtonType.ListIndex;
 
             // Null when the scroll has moved past the end of the results, and the row is hidden.
             FacebookUser user = Document.GetUserForScroll(SearchUsersBackgroundItem.ButtonId, listIndex);
             if (user == null)
             {
-                ((IDisplayObject)button).Visible = false;
+                button.Visible = false;
                 return;
             }
 
-            ((IDisplayObject)button).Visible = true;
+            button.Visible = true;
             // A result without an ID cannot be acted on, so it stays visible but is not
             // selectable.
             if (string.IsNullOrEmpty(user.UserId))

@@ -38,18 +38,18 @@ namespace LanriNia.Communicator.Facebook.ButtonTypes.SearchUsers
         {
             Document.FacebookButtonVisibleNotify();
             var button = Plugin.DisplayDocument.Display.GetButtonFromID(buttonId);
-            int listIndex = ((IButtonType)button.ButtonType).ListIndex;
+            int listIndex = button.ButtonType.ListIndex;
 
             // Looks up the person for this row and scroll position; null hides the row.
             FacebookUser user = Document.GetUserForScroll(SearchUsersName.ButtonId, listIndex);
             if (user == null)
             {
-                ((IDisplayObject)button).Visible = false;
+                button.Visible = false;
                 return;
             }
 
-            ((IDisplayObject)button).Visible = true;
-            ((IDisplayButton)button).TextObject.Text = user != null ? user.Name : string.Empty;
+            button.Visible = true;
+            button.TextObject.Text = user != null ? user.Name : string.Empty;
             // Selectability depends only on whether the result carries a user ID.
             if (string.IsNullOrEmpty(user.UserId))
             {

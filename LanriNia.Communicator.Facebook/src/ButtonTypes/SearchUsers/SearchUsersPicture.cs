@@ -40,18 +40,18 @@ namespace LanriNia.Communicator.Facebook.ButtonTypes.SearchUsers
             Document.FacebookButtonVisibleNotify();
             var button = Plugin.DisplayDocument.Display.GetButtonFromID(buttonId);
             // The row index ties this picture to the name and background of the same row.
-            int listIndex = ((IButtonType)button.ButtonType).ListIndex;
+            int listIndex = button.ButtonType.ListIndex;
 
             FacebookUser user = Document.GetUserForScroll(SearchUsersPicture.ButtonId, listIndex);
             // Empty rows past the end of the results are hidden.
             if (user == null)
             {
-                ((IDisplayObject)button).Visible = false;
+                button.Visible = false;
                 return;
             }
 
-            ((IDisplayObject)button).Visible = true;
-            ((IDisplayButton)button).PictureFileName = user.GetPicturePath();
+            button.Visible = true;
+            button.PictureFileName = user.GetPicturePath();
 
             // A result without an ID still shows its picture but is not selectable.
             if (string.IsNullOrEmpty(user.UserId))

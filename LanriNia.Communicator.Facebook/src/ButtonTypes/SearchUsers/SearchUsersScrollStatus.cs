@@ -36,7 +36,7 @@ namespace LanriNia.Communicator.Facebook.ButtonTypes.SearchUsers
             Document.FacebookButtonVisibleNotify();
             var button = Plugin.DisplayDocument.Display.GetButtonFromID(buttonId);
 
-            ((IDisplayButton)button).TextObject.Text = Document.GetListScrollStatus(SearchUsersName.ButtonId);
+            button.TextObject.Text = Document.GetListScrollStatus(SearchUsersName.ButtonId);
         }
     }
 }

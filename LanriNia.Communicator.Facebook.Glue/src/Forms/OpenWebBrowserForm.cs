@@ -84,10 +84,9 @@ namespace LanriNia.Communicator.Facebook.Glue.Forms
                         // clearing its session cookies, then the page is reloaded.
                         if (_currentUserId != userId)
                         {
-                            const int set_cookieOption = 42;
-                            // Option 42 is passed with no buffer before the cookies are
+                            // The end-session option is passed with no buffer before the cookies are
                             // overwritten with empty values.
-                            ConnectionManager.InternetSetOption(IntPtr.Zero, set_cookieOption, IntPtr.Zero, 0);
+                            ConnectionManager.InternetSetOption(IntPtr.Zero, ConnectionManager.InternetOptionEndBrowserSession, IntPtr.Zero, 0);
 
                             ConnectionManager.InternetSetCookie("http://facebook.com", "datr", string.Empty);
                             ConnectionManager.InternetSetCookie("http://facebook.com", "sct", string.Empty);

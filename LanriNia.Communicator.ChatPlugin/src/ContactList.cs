@@ -46,7 +46,7 @@ namespace LanriNia.Communicator.ChatPlugin
 				if( index < 0 || index >= _contacts.Count )
 					return null;
 
-				return (Contact)_contacts[index];
+				return _contacts[index];
 			}
 		}
        
@@ -76,8 +76,7 @@ namespace LanriNia.Communicator.ChatPlugin
         {
             // Returns only the first match; if two contacts share a name on different networks,
             // the later ones are never returned.
-            Contact tempResult = _contacts.Find((delegate(Contact inListContact) { return inListContact.UserName == name; }));
-            return tempResult;
+            return _contacts.Find((delegate(Contact inListContact) { return inListContact.UserName == name; }));
         }
 
         /// <summary>

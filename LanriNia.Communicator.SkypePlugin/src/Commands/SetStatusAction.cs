@@ -34,7 +34,7 @@ namespace LanriNia.Communicator.SkypePlugin.Commands {
 
             // A missing ByButton property counts as true, so unconfigured commands read the status
             // from the pressed button.
-            bool isStatusByButton = (bool)GetPropertyValue(properties, StatusByButtonPropertyName, true);
+            bool isStatusByButton = GetPropertyValue(properties, StatusByButtonPropertyName, true);
 
             // Fallback status index used when ByButton is set but the pressed button is absent or
             // not a SetStatus button.
@@ -71,7 +71,7 @@ namespace LanriNia.Communicator.SkypePlugin.Commands {
 
         public override bool ShowDialog(List<IProperty> properties) {
             var status = (int)GetStatusFromProperties(properties);
-            var isByButton = (bool)GetPropertyValue(properties, StatusByButtonPropertyName, true);
+            var isByButton = GetPropertyValue(properties, StatusByButtonPropertyName, true);
 
             var form = new SetStatusForm(status, isByButton);
             form.DialogText = Name;

@@ -26,7 +26,7 @@ namespace LanriNia.Communicator.SkypePlugin.Commands {
         public override void Execute(List<IProperty> properties) {
             // A missing ByButton property counts as false, unlike SetStatusAction where it
             // defaults to true.
-            bool isByButton = (bool)GetPropertyValue(properties, ByButtonPropertyName, false);
+            bool isByButton = GetPropertyValue(properties, ByButtonPropertyName, false);
             if (!isByButton) {
                 Document.UnblockSelectedContact();
             } else {
@@ -49,7 +49,7 @@ namespace LanriNia.Communicator.SkypePlugin.Commands {
         }
 
         public override bool ShowDialog(List<IProperty> properties) {
-            var isByButton = (bool)GetPropertyValue(properties, ByButtonPropertyName, false);
+            var isByButton = GetPropertyValue(properties, ByButtonPropertyName, false);
             var form = new RemoveBlockUnblockByButtonForm(isByButton);
             form.DialogText = Name;
 

@@ -38,7 +38,7 @@ namespace LanriNia.Communicator.SkypePlugin.Commands {
 
             // Fallback status index used when ByButton is set but the pressed button is absent or
             // not a SetStatus button.
-            int statusIndex = 4;
+            int statusIndex = (int)OnlineStatuses.Offline;
 
             if (isStatusByButton) {
                 DisplayButton ddButton = GetPressedButton(displayDoc);

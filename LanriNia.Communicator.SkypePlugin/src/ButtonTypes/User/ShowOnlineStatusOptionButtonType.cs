@@ -98,8 +98,8 @@ namespace LanriNia.Communicator.SkypePlugin.ButtonTypes.User
 
         private int GetStatusProperty(List<IProperty> properties)
         {
-            // A missing Status property falls back to status index 4.
-            return GetPropertyValue(properties, StatusPropertyName, 4);
+            // A missing Status property falls back to Offline.
+            return GetPropertyValue(properties, StatusPropertyName, (int)OnlineStatuses.Offline);
         }
 
         #endregion Methods

@@ -86,9 +86,9 @@ namespace LanriNia.Communicator.Facebook.Commands.Browser
         /// <returns>HtmlForm value of the Form property</returns>
         private HtmlForm GetHtmlFormSelection(List<IProperty> properties)
         {
-            // The stored value is the enum's integer, and 0 is the fallback when the property is
+            // The stored value is the enum's integer, and Email is the fallback when the property is
             // missing.
-            return (HtmlForm)GetPropertyValue(properties, "Form", 0);
+            return (HtmlForm)GetPropertyValue(properties, "Form", (int)HtmlForm.Email);
         }
     }
 }

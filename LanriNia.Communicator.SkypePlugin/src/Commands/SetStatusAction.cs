@@ -88,11 +88,11 @@ namespace LanriNia.Communicator.SkypePlugin.Commands {
         }
 
         /// <summary>
-        /// A missing Status property gives status 0.
+        /// A missing Status property gives Online.
         /// </summary>
         OnlineStatuses GetStatusFromProperties(List<IProperty> properties) {
             return
-                (OnlineStatuses)GetPropertyValue(properties, StatusPropertyName, 0);
+                (OnlineStatuses)GetPropertyValue(properties, StatusPropertyName, (int)OnlineStatuses.Online);
         }
     }
 }

@@ -11,10 +11,10 @@ namespace LanriNia.Communicator.EmailEngine.MailService
 {
 	public class DartMailService : IMailService
 	{
-		public event EventHandler<SendReceiveProgressEventArgs> SendReceiveProgressUpdated = (param0, param1) => {};
-		public event EventHandler<MessageProgressEventArgs> UploadMessageProgressUpdated = (param0, param1) => {};
-		public event EventHandler<MessageProgressEventArgs> DownloadMessageProgressUpdated = (param0, param1) => {};
-		public event EventHandler HeadersReceivingStarted = (param0, param1) => {};
+		public event EventHandler<SendReceiveProgressEventArgs> SendReceiveProgressUpdated = (sender, e) => {};
+		public event EventHandler<MessageProgressEventArgs> UploadMessageProgressUpdated = (sender, e) => {};
+		public event EventHandler<MessageProgressEventArgs> DownloadMessageProgressUpdated = (sender, e) => {};
+		public event EventHandler HeadersReceivingStarted = (sender, e) => {};
 		private IMailServiceSettings _settings;
 		private string _messageEncoding;
 		private bool _cancelOperation = false;

@@ -33,10 +33,10 @@ namespace LanriNia.Communicator.EmailEngine.MailService
         /// <summary>
         /// Events start with an empty handler, so they can be raised without a null check.
         /// </summary>
-        public event EventHandler<SendReceiveProgressEventArgs> SendReceiveProgressUpdated = (param0, param1) => { };
-        public event EventHandler<MessageProgressEventArgs> UploadMessageProgressUpdated = (param0, param1) => { };
-        public event EventHandler<MessageProgressEventArgs> DownloadMessageProgressUpdated = (param0, param1) => { };
-        public event EventHandler HeadersReceivingStarted = (param0, param1) => { };
+        public event EventHandler<SendReceiveProgressEventArgs> SendReceiveProgressUpdated = (sender, e) => { };
+        public event EventHandler<MessageProgressEventArgs> UploadMessageProgressUpdated = (sender, e) => { };
+        public event EventHandler<MessageProgressEventArgs> DownloadMessageProgressUpdated = (sender, e) => { };
+        public event EventHandler HeadersReceivingStarted = (sender, e) => { };
 
         #endregion
 

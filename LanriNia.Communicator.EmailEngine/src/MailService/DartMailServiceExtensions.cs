@@ -234,7 +234,7 @@ namespace LanriNia.Communicator.EmailEngine.MailService
         /// </summary>
         private static List<Attachment> GetAttachedFiles(PopMessage dartMessage)
         {
-            var frs = new List<Attachment>();
+            var attachments = new List<Attachment>();
             foreach (AttachmentStream attachment in dartMessage.Message.Attachments)
             {
                 try
@@ -244,14 +244,14 @@ namespace LanriNia.Communicator.EmailEngine.MailService
                     string filePath = System.IO.Path.Combine(temporaryFolderPath, suggestedFilename);
                     // The true argument allows an existing file at the same path to be replaced.
                     attachment.Save(filePath, true);
-                    frs.Add(new Attachment(filePath));
+                    attachments.Add(new Attachment(filePath));
                 }
                 catch (Exception ex)
                 {
                     Logger.Instance.Critical(string.Format("Exception when saving Dart attachment: {0}", ex.Message));
                 }
             }
-            return frs;
+            return attachments;
         }
 
         /// <summary>
@@ -260,7 +260,7 @@ namespace LanriNia.Communicator.EmailEngine.MailService
         /// </summary>
         private static List<Attachment> GetInlineFiles(Parts mesasgeParts)
         {
-            var frs = new List<Attachment>();
+            var attachments = new List<Attachment>();
             IEnumerable<MessagePartStream> withFiles = mesasgeParts.Simple.Cast<MessagePartStream>().Where(m => !String.IsNullOrEmpty(m.FileName));
 
             foreach (MessagePartStream inlineFile in withFiles)
@@ -279,7 +279,7 @@ namespace LanriNia.Communicator.EmailEngine.MailService
                         inlineFile.Content.CopyTo(fileStream);
                     }
 
-                    frs.Add(new Attachment(attachmentFullPath));
+                    attachments.Add(new Attachment(attachmentFullPath));
                 }
                 catch (Exception ex)
                 {
@@ -289,9 +289,9 @@ namespace LanriNia.Communicator.EmailEngine.MailService
 
             foreach (MessageStream part in mesasgeParts.Complex)
             {
-                frs.AddRange(GetInlineFiles(part.Parts));
+                attachments.AddRange(GetInlineFiles(part.Parts));
             }
-            return frs;
+            return attachments;
         }
     }
 }

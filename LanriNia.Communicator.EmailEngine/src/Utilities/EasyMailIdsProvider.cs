@@ -35,13 +35,13 @@ namespace LanriNia.Communicator.EmailEngine.Utilities
                 _idsIndex[pop3ServerName] = ids;
             }
 
-            using (var writer = new StreamReader(idsStream))
+            using (var reader = new StreamReader(idsStream))
             {
                 // Reads until the stream ends; blank or whitespace-only lines are skipped.
                 // Disposing the reader also closes the caller's stream.
-                while (writer.Peek() >= 0)
+                while (reader.Peek() >= 0)
                 {
-                    var id = writer.ReadLine();
+                    var id = reader.ReadLine();
                     if (!string.IsNullOrWhiteSpace(id))
                     {
                         ids.Add(id);

@@ -43,12 +43,12 @@ namespace LanriNia.Communicator.EmailEngine.Dart
 		/// </summary>
 		internal static MessageStreams Wrap(global::Dart.PowerTCP.Mail.MessageStreams ms)
 		{
-			return ms != null ? new MessageStreams(ms) : (MessageStreams)null;
+			return ms != null ? new MessageStreams(ms) : null;
 		}
 
 		internal static global::Dart.PowerTCP.Mail.MessageStreams Unwrap(MessageStreams ms)
 		{
-			return ms != null ? ms._inner : (global::Dart.PowerTCP.Mail.MessageStreams)null;
+			return ms != null ? ms._inner : null;
 		}
 
 		private MessageStreams(global::Dart.PowerTCP.Mail.MessageStreams inner)

@@ -249,26 +249,26 @@ namespace LanriNia.Communicator.EmailEngine.Dart
 		{
 			add
 			{
-				SmtpProgressEventHandler traceHandler;
+				SmtpProgressEventHandler progressHandler;
 				// Same lock-free retry loop as Trace, on the progress delegate.
 				var current = _ProgressEvent;
 				do
 				{
-					traceHandler = current;
-					var combined = (SmtpProgressEventHandler)Delegate.Combine(traceHandler, value);
-					current = System.Threading.Interlocked.CompareExchange(ref _ProgressEvent, combined, traceHandler);
-				} while (current != traceHandler);
+					progressHandler = current;
+					var combined = (SmtpProgressEventHandler)Delegate.Combine(progressHandler, value);
+					current = System.Threading.Interlocked.CompareExchange(ref _ProgressEvent, combined, progressHandler);
+				} while (current != progressHandler);
 			}
 			remove
 			{
-				SmtpProgressEventHandler traceHandler;
+				SmtpProgressEventHandler progressHandler;
 				var current = _ProgressEvent;
 				do
 				{
-					traceHandler = current;
-					var removed = (SmtpProgressEventHandler)Delegate.Remove(traceHandler, value);
-					current = System.Threading.Interlocked.CompareExchange(ref _ProgressEvent, removed, traceHandler);
-				} while (current != traceHandler);
+					progressHandler = current;
+					var removed = (SmtpProgressEventHandler)Delegate.Remove(progressHandler, value);
+					current = System.Threading.Interlocked.CompareExchange(ref _ProgressEvent, removed, progressHandler);
+				} while (current != progressHandler);
 			}
 		}
 

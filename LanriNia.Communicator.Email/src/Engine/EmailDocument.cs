@@ -1344,7 +1344,7 @@ namespace LanriNia.Communicator.Email.Engine
                 // runs on a timer thread, so it reads the store through a repository of its own (as
                 // the importer does): one context used by two threads at once crashes.
                 _removeMessagesTaskExecutor = new TaskExecutor(new RemoveAfterDaysTask(new MessageRepository(), _mailService,  
-                    (int)Settings.Default.nRemoveFromServerAfterDays, Settings.Default.POP3Account));
+                    Settings.Default.nRemoveFromServerAfterDays, Settings.Default.POP3Account));
                 // The interval is in milliseconds: 1000 × 60 × 60 × 24 = 86,400,000 ms, which is
                 // once a day.
                 _removeMessagesTaskExecutor.Start(1000L * 60 * 60 * 24);

@@ -67,22 +67,22 @@ namespace LanriNia.Communicator.Email.Utilities
 
         public bool POP3UseSSL
         {
-            get { return (bool)Settings.Default.POP3UseSSL; }
+            get { return Settings.Default.POP3UseSSL; }
         }
 
         public bool SMTPUseSSL
         {
-            get { return (bool)Settings.Default.SMTPUseSSL; }
+            get { return Settings.Default.SMTPUseSSL; }
         }
 
         public bool UseShiftJisEncoding
         {
-            get { return (bool)Settings.Default.UseShiftJisEncoding; }
+            get { return Settings.Default.UseShiftJisEncoding; }
         }
 
         public bool LeaveCopyOnServer
         {
-            get { return (bool)Settings.Default.LeaveCopyOnServer; }
+            get { return Settings.Default.LeaveCopyOnServer; }
         }
     }
 }

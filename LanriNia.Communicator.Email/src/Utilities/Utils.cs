@@ -147,7 +147,7 @@ namespace LanriNia.Communicator.Email.Utilities
 				{
 					dummy	= (Convert.ToInt32(cur_val[0]) - Convert.ToInt32('A')) + 10;
 				}
-				return_val = return_val + Convert.ToInt32(Math.Pow((double)16, (double)i)) * dummy;
+				return_val = return_val + Convert.ToInt32(Math.Pow(16, i)) * dummy;
 			}
 			return return_val;
 		}

@@ -215,7 +215,7 @@ namespace LanriNia.Communicator.Email.ButtonTypes.EmailFolder
                     button.TextObject.Text = text;
                     // The cast throws if Unread holds a value that is not a bool; unread messages
                     // appear in bold.
-                    button.TextFont.Bold = (bool)message.Unread;
+                    button.TextFont.Bold = message.Unread;
                 }
             }
         }
@@ -253,7 +253,7 @@ namespace LanriNia.Communicator.Email.ButtonTypes.EmailFolder
                 else
                 {
                     button.TextObject.Text = Utils.FormatDateToDisplay(message.ReceivedDate);
-                    button.TextFont.Bold = (bool)message.Unread;
+                    button.TextFont.Bold = message.Unread;
                 }
             }
         }
@@ -331,7 +331,7 @@ namespace LanriNia.Communicator.Email.ButtonTypes.EmailFolder
                 {
                     // Lists only the To recipients, each passed through the friendly-name lookup.
                     button.TextObject.Text = message.RecipientsToString(RECIPIENT_TYPE.RT_NORMAL, this.Document.GetFriendlyRecipientName);
-                    button.TextFont.Bold = (bool)message.Unread;
+                    button.TextFont.Bold = message.Unread;
                 }
             }
         }
@@ -438,7 +438,7 @@ namespace LanriNia.Communicator.Email.ButtonTypes.EmailFolder
                     string senderFriendlyName = this.Document.GetFriendlyRecipientName(message.FromAddr);
                     // Falls back to the raw From value when the address has no friendly name.
                     button.TextObject.Text = string.IsNullOrEmpty(senderFriendlyName) ? message.From : senderFriendlyName;
-                    button.TextFont.Bold = (bool)message.Unread;
+                    button.TextFont.Bold = message.Unread;
                 }
             }
         }

@@ -70,9 +70,9 @@ namespace LanriNia.Communicator.Email.Actions
                 var mw = this.Plugin.DisplayDocument.Application.Tools.MessageWindowCollection.ActiveMessageWindow;
                 if (mw == null)
                     return;
-                var as1 = mw.Text;
+                var messageWindowText = mw.Text;
 
-                var splits = as1.Split(';');
+                var splits = messageWindowText.Split(';');
                 foreach(var split in splits)
                 {
                     var s = split.Trim();

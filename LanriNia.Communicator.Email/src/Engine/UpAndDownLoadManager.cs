@@ -46,7 +46,7 @@ namespace LanriNia.Communicator.Email.Engine
         private readonly object _startedEndedLocker = new object();
         private ActionInvokeType _invokeType = ActionInvokeType.BackGround;
 
-        private readonly System.Threading.Timer _startProcedureTimer2;
+        private readonly System.Threading.Timer _startProcedureTimer;
 
         internal UpAndDownLoadManager(IMailService mailService)
         {
@@ -54,7 +54,7 @@ namespace LanriNia.Communicator.Email.Engine
             _downloadManager = new DownloadManager(mailService);
             // Created disabled; Start triggers it once with dueTime 0 and no period, so each Start
             // produces exactly one run on a pool thread.
-            _startProcedureTimer2 = new System.Threading.Timer(StartProcedureTimerTick, null, Timeout.Infinite, Timeout.Infinite);
+            _startProcedureTimer = new System.Threading.Timer(StartProcedureTimerTick, null, Timeout.Infinite, Timeout.Infinite);
         }
 
         private void StartProcedureTimerTick(object state)
@@ -165,7 +165,7 @@ namespace LanriNia.Communicator.Email.Engine
                     _uploadManager.Reset();
                     _downloadManager.Reset();
                     _invokeType = invokeType;
-                    _startProcedureTimer2.Change(0, Timeout.Infinite);
+                    _startProcedureTimer.Change(0, Timeout.Infinite);
                 }
                 else
                 {
@@ -179,8 +179,8 @@ namespace LanriNia.Communicator.Email.Engine
 
         internal void Stop()
         {
-            if (_startProcedureTimer2 != null)
-                _startProcedureTimer2.Change(Timeout.Infinite, Timeout.Infinite);
+            if (_startProcedureTimer != null)
+                _startProcedureTimer.Change(Timeout.Infinite, Timeout.Infinite);
 
             bool proceed = false;
             // Set before cancelling the managers so that a step not yet begun is skipped by the

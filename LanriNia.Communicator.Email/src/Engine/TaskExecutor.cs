@@ -60,7 +60,7 @@ namespace LanriNia.Communicator.Email.Engine
 
         public void Stop()
         {
-            _executionTimer.Change(-1, -1);
+            _executionTimer.Change(Timeout.Infinite, Timeout.Infinite);
             _started = false;
         }
 

@@ -29,7 +29,7 @@ namespace LanriNia.Communicator.Email.Actions
         int checkPrint;
 
         private PrintForm printForm;
-        private PrintDocument printDocument1;
+        private PrintDocument printDocument;
 
         public PrintSelectedMessageCommand()
             : base(CommandID, Resources.PrintSelectedMessageCommandName, Resources.PrintSelectedMessageCommandDescription, Resources.CommandGroupName, Resources.SelectedMessageCommandSubGroupName)
@@ -44,11 +44,11 @@ namespace LanriNia.Communicator.Email.Actions
             {
                 printForm = new PrintForm();
             }
-            if (printDocument1 == null)
+            if (printDocument == null)
             {
-                printDocument1 = new System.Drawing.Printing.PrintDocument();
-                printDocument1.BeginPrint += new System.Drawing.Printing.PrintEventHandler(printDocument1_BeginPrint);
-                printDocument1.PrintPage += new System.Drawing.Printing.PrintPageEventHandler(printDocument1_PrintPage);
+                printDocument = new System.Drawing.Printing.PrintDocument();
+                printDocument.BeginPrint += new System.Drawing.Printing.PrintEventHandler(printDocument_BeginPrint);
+                printDocument.PrintPage += new System.Drawing.Printing.PrintPageEventHandler(printDocument_PrintPage);
             }
             if (this.Document != null && this.Document.CurrentSelectedMessage != null)
             {
@@ -106,7 +106,7 @@ namespace LanriNia.Communicator.Email.Actions
             printForm.richTextBoxPrintCtrl1.Text = txt;
             try
             {
-                printDocument1.Print();
+                printDocument.Print();
             }
             catch (Exception ex)
             {
@@ -114,22 +114,22 @@ namespace LanriNia.Communicator.Email.Actions
             }
         }
 
-        private void printDocument1_BeginPrint(object sender, System.Drawing.Printing.PrintEventArgs e)
+        private void printDocument_BeginPrint(object sender, System.Drawing.Printing.PrintEventArgs e)
         {
             // Resets the offset so a second print of the same command starts again at the first
             // character.
             checkPrint = 0;
         }
 
-        private void printDocument1_PrintPage(System.Object sender, System.Drawing.Printing.PrintPageEventArgs e)
+        private void printDocument_PrintPage(System.Object sender, System.Drawing.Printing.PrintPageEventArgs e)
         {
             if (printForm == null)
             {
                 printForm = new PrintForm();
             }
-            if (printDocument1 == null)
+            if (printDocument == null)
             {
-                printDocument1 = new PrintDocument();
+                printDocument = new PrintDocument();
             }
             // Print returns the offset just past the last character that fit on this page. For
             // example, 5000 characters with 2100 fitting per page give offsets 2100, 4200 and

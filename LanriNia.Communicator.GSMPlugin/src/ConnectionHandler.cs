@@ -123,8 +123,8 @@ namespace LanriNia.Communicator.GSMPlugin
 
 		public void Activate()
 		{
-			bool isDead = _gsmDocument.GetIsTamarin();
-			if (!isDead) {
+			bool isTamarin = _gsmDocument.GetIsTamarin();
+			if (!isTamarin) {
 				// Like the other raise sites, this checks for subscribers first, so nothing is
 				// raised when nobody has subscribed to ApplicationStateChanged.
 				if (ApplicationStateChanged != null) {
@@ -144,7 +144,7 @@ namespace LanriNia.Communicator.GSMPlugin
 		{
 			// The previous flag must be read before it is overwritten, because the last branch
 			// compares it with the new setting.
-			bool aux = _coreApplication.UseDialingWhenConnect;
+			bool oldUseDialingWhenConnect = _coreApplication.UseDialingWhenConnect;
 			_coreApplication.UseDialingWhenConnect = Settings.Default.TelephonyEnabled;
 			if (oldComPort != Settings.Default.ComPort) {
 				if (Settings.Default.ComPort == 0) {
@@ -158,7 +158,7 @@ namespace LanriNia.Communicator.GSMPlugin
 				}
 			} else if (CanConnect()) {
 				Connect();
-			} else if (aux != Settings.Default.TelephonyEnabled && Settings.Default.ComPort != 0) {
+			} else if (oldUseDialingWhenConnect != Settings.Default.TelephonyEnabled && Settings.Default.ComPort != 0) {
 				Reconnect();
 			}
 		}

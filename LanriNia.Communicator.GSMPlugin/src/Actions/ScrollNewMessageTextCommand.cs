@@ -32,7 +32,7 @@ namespace LanriNia.Communicator.GSMPlugin.Actions
         {
             // When the property is missing the direction falls back to down, matching the default
             // shown in the dialog and in GetDetails.
-            int vertScrollDir = (int)GetPropertyValue(properties, ScrollDirectionPropertyName, (int)ScrollDirection.Down);
+            int vertScrollDir = GetPropertyValue(properties, ScrollDirectionPropertyName, (int)ScrollDirection.Down);
 
             if (vertScrollDir == (int)ScrollDirection.Down) // Down
             {

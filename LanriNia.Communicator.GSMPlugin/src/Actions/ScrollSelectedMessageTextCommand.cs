@@ -32,7 +32,7 @@ namespace LanriNia.Communicator.GSMPlugin.Actions
         {
             // A missing property falls back to down, the same default used by the dialog and
             // GetDetails.
-            int vertScrollDir = (int)GetPropertyValue(properties, ScrollDirectionPropertyName, (int)ScrollDirection.Down);
+            int vertScrollDir = GetPropertyValue(properties, ScrollDirectionPropertyName, (int)ScrollDirection.Down);
 
             // Compared against the literal 1 rather than the enum, so this relies on
             // ScrollDirectionDown having the value 1; any other value scrolls up.

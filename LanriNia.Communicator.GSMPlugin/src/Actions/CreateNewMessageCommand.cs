@@ -31,8 +31,8 @@ namespace LanriNia.Communicator.GSMPlugin.Actions
 
         public override void Execute(List<IProperty> properties)
         {
-            // With no stored option, 1 is used as the default.
-            CreateNewMessageOption option = (CreateNewMessageOption)GetPropertyValue(properties, CreateNewMessageOptionName, 1);
+            // With no stored option, CreateNewMessageAsBlank is used as the default.
+            CreateNewMessageOption option = (CreateNewMessageOption)GetPropertyValue(properties, CreateNewMessageOptionName, (int)CreateNewMessageOption.CreateNewMessageAsBlank);
             Document.TextMessageHandler.CreateNewMessage(option);
         }
 
@@ -46,7 +46,7 @@ namespace LanriNia.Communicator.GSMPlugin.Actions
             // so it can still be used.
             try
             {
-                dialog.Option = (CreateNewMessageOption)GetPropertyValue(properties, CreateNewMessageOptionName, 1);
+                dialog.Option = (CreateNewMessageOption)GetPropertyValue(properties, CreateNewMessageOptionName, (int)CreateNewMessageOption.CreateNewMessageAsBlank);
             }
             catch (Exception ex)
             {
@@ -68,7 +68,7 @@ namespace LanriNia.Communicator.GSMPlugin.Actions
         /// </summary>
         public override string GetDetails(List<IProperty> properties)
         {
-            CreateNewMessageOption option = (CreateNewMessageOption)GetPropertyValue(properties, CreateNewMessageOptionName, 1);
+            CreateNewMessageOption option = (CreateNewMessageOption)GetPropertyValue(properties, CreateNewMessageOptionName, (int)CreateNewMessageOption.CreateNewMessageAsBlank);
             switch (option)
             {
                 case CreateNewMessageOption.CreateNewMessageAsBlank:

@@ -34,9 +34,8 @@ namespace LanriNia.Communicator.GSMPlugin.Actions
             // GetDetails.
             int vertScrollDir = GetPropertyValue(properties, ScrollDirectionPropertyName, (int)ScrollDirection.Down);
 
-            // Compared against the literal 1 rather than the enum, so this relies on
-            // ScrollDirectionDown having the value 1; any other value scrolls up.
-            if (vertScrollDir == 1) // Down
+            // Any value other than Down scrolls up.
+            if (vertScrollDir == (int)ScrollDirection.Down) // Down
             {
                 Document.TextMessageHandler.ScrollSelectedMessageTextDown();
             }

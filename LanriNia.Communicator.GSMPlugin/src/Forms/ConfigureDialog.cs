@@ -294,7 +294,7 @@ namespace LanriNia.Communicator.GSMPlugin.Forms
         {
             get
             {
-                return 2;
+                return (int) WelcomeMessageAction.Always;
             }
         }
 

@@ -46,7 +46,7 @@ namespace LanriNia.Communicator.GSMPlugin.UserControls
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.Controls.Add(this.properties);
             this.Name = "SelectedMessageButtonTypeControl";
-            this.Load += new System.EventHandler(this.UserControl1_Load);
+            this.Load += new System.EventHandler(this.SelectedMessageButtonTypeControl_Load);
             this.ResumeLayout(false);
 
         }

@@ -21,7 +21,7 @@ namespace LanriNia.Communicator.GSMPlugin.UserControls
             properties.SelectedIndex = 0;
         }
 
-        private void UserControl1_Load(object sender, EventArgs e)
+        private void SelectedMessageButtonTypeControl_Load(object sender, EventArgs e)
         {
 
         }

@@ -225,7 +225,7 @@ namespace LanriNia.Communicator.GSM.Configure
 
                 // ExtractDeviceInfo selects the first phone found, so a single-phone search closes
                 // with OK here. SelectedPort -1 means nothing was chosen.
-                if (_connectedDevicesCollection.SelectedPort > -1)
+                if (_connectedDevicesCollection.SelectedPort > ConnectedDevicesCollection.NoPortSelected)
                 {
                     DialogResult = System.Windows.Forms.DialogResult.OK;
                 }

@@ -87,12 +87,12 @@ namespace LanriNia.Communicator.GSM.PDU
 
         public static BitPattern OnBit
         {
-            get { return new BitPattern((long)1, 1); }
+            get { return new BitPattern(1, 1); }
         }
 
         public static BitPattern OffBit
         {
-            get { return new BitPattern((long)0, 1); }
+            get { return new BitPattern(0, 1); }
         }
 
         public long Value

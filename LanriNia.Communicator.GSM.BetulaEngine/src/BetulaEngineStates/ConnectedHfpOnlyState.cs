@@ -74,8 +74,8 @@ namespace LanriNia.Communicator.GSM.BetulaEngine.BetulaEngineStates
 
 		internal override void SearchForDevice( IWin32Window owner )
 		{
-			using( var lorsaraDeviceHandler = new ConnectToDeviceHandler( Application, GsmProvider ) )
-			using( var searchForDeviceDialog = new SearchForDeviceDialog( new SearchForDeviceHandler( GsmProvider, Application ), lorsaraDeviceHandler ) )
+			using( var connectToDeviceHandler = new ConnectToDeviceHandler( Application, GsmProvider ) )
+			using( var searchForDeviceDialog = new SearchForDeviceDialog( new SearchForDeviceHandler( GsmProvider, Application ), connectToDeviceHandler ) )
 			{
 				searchForDeviceDialog.ShowDialog( owner );
 			}

@@ -76,10 +76,10 @@ namespace LanriNia.Communicator.GSM.BetulaEngine.BetulaEngineStates
 
 		internal override void SearchForDevice( IWin32Window owner )
 		{
-			using( var lorsaraDeviceHandler = new ConnectToDeviceHandler( Application, GsmProvider ) )
+			using( var connectToDeviceHandler = new ConnectToDeviceHandler( Application, GsmProvider ) )
 			using( var searchForDeviceDialog =
 				new SearchForDeviceDialog( new SearchForDeviceHandler( GsmProvider, Application ),
-										   lorsaraDeviceHandler ) )
+										   connectToDeviceHandler ) )
 			{
 				searchForDeviceDialog.ShowDialog( owner );
 			}

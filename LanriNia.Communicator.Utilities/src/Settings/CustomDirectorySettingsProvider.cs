@@ -121,9 +121,9 @@ namespace LanriNia.Communicator.Utilities.Settings
 						SettingsPropertyValue value = new SettingsPropertyValue(setting);
 
 						if (setting.DefaultValue != null)
-							value.SerializedValue = (object)setting.DefaultValue.ToString();
+							value.SerializedValue = setting.DefaultValue.ToString();
 						else
-							value.SerializedValue = (object)"";
+							value.SerializedValue = "";
 
 						value.IsDirty = false;
 						values.Add(value);

@@ -48,8 +48,8 @@ namespace LanriNia.Communicator.Utilities.Data.Migrate
                 throw new MigrationException("No migrations defined for update operation.");
             }
 
-            bool wasAlreadyOpen = connection.State == ConnectionState.Closed;
-            if (wasAlreadyOpen)
+            bool wasClosed = connection.State == ConnectionState.Closed;
+            if (wasClosed)
             {
                 connection.Open();
             }
@@ -69,7 +69,7 @@ namespace LanriNia.Communicator.Utilities.Data.Migrate
             }
 
             ReleaseUnusedSpace(connection);
-            if (wasAlreadyOpen)
+            if (wasClosed)
             {
                 connection.Close();
             }

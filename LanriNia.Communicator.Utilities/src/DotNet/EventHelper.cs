@@ -20,7 +20,7 @@ namespace  LanriNia.Communicator.Utilities.DotNet
                 {
                     linkSubscribed.DynamicInvoke(sender, e);
                 }
-                // Mono aborts the background threads (060's speech thread) as the program ends; .NET
+                // Mono aborts the background threads (LanriNia.Communicator.Audio's speech thread) as the program ends; .NET
                 // ends them without one. The abort must end the thread then, not be shown and swallowed.
                 catch (Exception exception) when (!Environment.HasShutdownStarted)
                 {

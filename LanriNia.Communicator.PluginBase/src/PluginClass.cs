@@ -188,31 +188,31 @@ namespace LanriNia.Communicator.PluginBase
                     // Each handler is copied to a local before the null check, so an unsubscribe
                     // on another thread between the check and the call cannot cause a null
                     // invocation.
-                    var handler = this.PageClose;
-                    if (handler != null)
-                        handler(this, EventArgs.Empty);
+                    var pageCloseHandler = this.PageClose;
+                    if (pageCloseHandler != null)
+                        pageCloseHandler(this, EventArgs.Empty);
                     break;
                 case NotifyConstants.PageOpen:
-                    var handler2 = this.PageOpen;
-                    if (handler2 != null)
-                        handler2(this, EventArgs.Empty);
+                    var pageOpenHandler = this.PageOpen;
+                    if (pageOpenHandler != null)
+                        pageOpenHandler(this, EventArgs.Empty);
                     break;
                 case NotifyConstants.DisplayOpen:
-                    var handler3 = this.DisplayOpen;
-                    if (handler3 != null)
-                        handler3(this, EventArgs.Empty);
+                    var displayOpenHandler = this.DisplayOpen;
+                    if (displayOpenHandler != null)
+                        displayOpenHandler(this, EventArgs.Empty);
                     break;
                 case NotifyConstants.UserSettingsChanged:
-                    var handler4 = this.UserSettingsChanged;
-                    if (handler4 != null)
-                        handler4(this, EventArgs.Empty);
+                    var userSettingsChangedHandler = this.UserSettingsChanged;
+                    if (userSettingsChangedHandler != null)
+                        userSettingsChangedHandler(this, EventArgs.Empty);
                     break;
                 // Only this notification uses extraInformation; it is passed on unchanged as the
                 // selected page sets name.
                 case NotifyConstants.SelectedPageSetsChanged:
-                    var handler5 = this.SelectedPageSetsChanged;
-                    if (handler5 != null)
-                        handler5(this, new SelectedPageSetsChangedEventArgs(extraInformation));
+                    var selectedPageSetsChangedHandler = this.SelectedPageSetsChanged;
+                    if (selectedPageSetsChangedHandler != null)
+                        selectedPageSetsChangedHandler(this, new SelectedPageSetsChangedEventArgs(extraInformation));
                     break;
                 default:
                     break;

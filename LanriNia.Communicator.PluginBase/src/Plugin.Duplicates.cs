@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using VSCommunicatorLib;
 
-// Earlier copies of IPlugin, IPluginVariable and IPluginProperty, and the IPropertyCollection of that earlier IPlugin, moved out of Plugin.cs; left out of the build (the files IPlugin.cs, IPluginVariable.cs, IPluginProperty.cs hold the ones in use; the IPropertyCollection its callers use is in 016, LanriNia.Communicator.PluginUtilities.ButtonProperties).
+// Earlier copies of IPlugin, IPluginVariable and IPluginProperty, and the IPropertyCollection of that earlier IPlugin, moved out of Plugin.cs; left out of the build (the files IPlugin.cs, IPluginVariable.cs, IPluginProperty.cs hold the ones in use; the IPropertyCollection its callers use is in LanriNia.Communicator.PluginUtilities.ButtonProperties).
 namespace LanriNia.Communicator.PluginBase
 {
     public interface IPlugin

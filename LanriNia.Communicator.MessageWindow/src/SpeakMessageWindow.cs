@@ -44,8 +44,8 @@ namespace LanriNia.Communicator.MessageWindow
 
             // Say type: 0 all text, 1 next sentence, 2 next paragraph, 3 next word, 4 next letter;
             // any other number speaks the selected text.
-            int sayMethod = (int)GetPropertyValue(properties, SayType, 0);
-            switch ((int)sayMethod)
+            int sayMethod = GetPropertyValue(properties, SayType, 0);
+            switch (sayMethod)
             {
                 case 0:
                     Document.ActiveMessageWindow.SpeakMessage2(waitUntilFinished);
@@ -107,9 +107,9 @@ namespace LanriNia.Communicator.MessageWindow
         {
             // Summary uses the same number-to-mode mapping as Execute, then adds the wait and
             // caret options after commas.
-            int sayMethod = (int)GetPropertyValue(properties, SayType, 0);
+            int sayMethod = GetPropertyValue(properties, SayType, 0);
             string text;
-            switch ((int)sayMethod)
+            switch (sayMethod)
             {
                 case 0:
                     text = MessageWindowResource.SpeakAllText;

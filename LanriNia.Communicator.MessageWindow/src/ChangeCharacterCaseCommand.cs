@@ -38,9 +38,9 @@ namespace LanriNia.Communicator.MessageWindow
 
         public override void Execute(List<IProperty> properties)
         {
-            // 4 is the fallback passed to GetPropertyValue; ShowDialog and GetDetails pass the
+            // Casing.None is the fallback passed to GetPropertyValue; ShowDialog and GetDetails pass the
             // same value, so keep all three in step.
-            Casing casing = (Casing) GetPropertyValue(properties, CaseProperty, 4);
+            Casing casing = (Casing) GetPropertyValue(properties, CaseProperty, (int)Casing.None);
             // Values outside these cases change no flag, but the buttons below are still
             // refreshed.
             switch (casing)
@@ -74,7 +74,7 @@ namespace LanriNia.Communicator.MessageWindow
         {
             var dialog = new ChangeCharacterCaseCommandDialog();
             dialog.DialogText = Name;
-            dialog.CasingType = (Casing) GetPropertyValue(properties, CaseProperty, 4);
+            dialog.CasingType = (Casing) GetPropertyValue(properties, CaseProperty, (int)Casing.None);
             // On cancel the stored properties are left as they were.
             if (dialog.ShowDialog() != DialogResult.OK) return false;
 
@@ -88,7 +88,7 @@ namespace LanriNia.Communicator.MessageWindow
         public override string GetDetails(List<IProperty> properties)
         {
             string detailsText = string.Empty;
-            Casing casing = (Casing) GetPropertyValue(properties, CaseProperty, 4);
+            Casing casing = (Casing) GetPropertyValue(properties, CaseProperty, (int)Casing.None);
             // Casing.None and any unlisted value give an empty details string.
             switch (casing)
             {

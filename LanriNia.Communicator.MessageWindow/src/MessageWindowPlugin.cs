@@ -126,7 +126,7 @@ namespace LanriNia.Communicator.MessageWindow
         /// </summary>
         public override void Notify(int notifyID, string extraInformation)
         {
-            if (notifyID == 15)
+            if (notifyID == (int)NotifyConstants.MessageWindowChange)
             {
                 // This reads through DisplayDocument without a null check, so it assumes a display
                 // document has been set when this notification arrives.

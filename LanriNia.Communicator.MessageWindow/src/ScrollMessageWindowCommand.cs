@@ -27,16 +27,16 @@ namespace LanriNia.Communicator.MessageWindow
 
         public override void Execute(List<IProperty> properties)
         {
-            // The direction is stored as an int and cast to the enum; 1 is the default when
+            // The direction is stored as an int and cast to the enum; PageDown is the default when
             // nothing is stored.
-            MessageWindosScrollDirection scrollDirection =(MessageWindosScrollDirection)GetPropertyValue(properties, PropertyScrollDirection, 1);
+            MessageWindosScrollDirection scrollDirection =(MessageWindosScrollDirection)GetPropertyValue(properties, PropertyScrollDirection, (int)MessageWindosScrollDirection.PageDown);
             Document.MessageWindowHelper.Scroll(scrollDirection);
         }
         public override bool ShowDialog(List<IProperty> properties)
         {
             ScrollMessageWindowCommandDialog dialog = new ScrollMessageWindowCommandDialog();
             dialog.DialogText = Name;
-            dialog.ScrollDirection = (MessageWindosScrollDirection)GetPropertyValue(properties, PropertyScrollDirection, 1);
+            dialog.ScrollDirection = (MessageWindosScrollDirection)GetPropertyValue(properties, PropertyScrollDirection, (int)MessageWindosScrollDirection.PageDown);
             if (dialog.ShowDialog() != DialogResult.OK)
             {
                 return false;
@@ -50,7 +50,7 @@ namespace LanriNia.Communicator.MessageWindow
 
         public override string GetDetails(List<IProperty> properties)
         {
-            MessageWindosScrollDirection scrollDirection = (MessageWindosScrollDirection)GetPropertyValue(properties, PropertyScrollDirection, 1);
+            MessageWindosScrollDirection scrollDirection = (MessageWindosScrollDirection)GetPropertyValue(properties, PropertyScrollDirection, (int)MessageWindosScrollDirection.PageDown);
             string az = string.Empty;
             // Any direction other than page up or page down gives an empty summary.
             switch (scrollDirection)

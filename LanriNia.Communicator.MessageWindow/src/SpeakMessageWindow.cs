@@ -47,7 +47,7 @@ namespace LanriNia.Communicator.MessageWindow
             int sayMethod = GetPropertyValue(properties, SayType, 0);
             switch (sayMethod)
             {
-                case 0:
+                case (int)SayMessageCommandDialog.SayType.All:
                     Document.ActiveMessageWindow.SpeakMessage2(waitUntilFinished);
                     // For whole-message speech the caret move is a separate step after speaking;
                     // with waiting off it can run while speech still plays.
@@ -58,19 +58,19 @@ namespace LanriNia.Communicator.MessageWindow
 
                     break;
 
-                case 1:
+                case (int)SayMessageCommandDialog.SayType.Sentence:
                     Document.ActiveMessageWindow.SpeakNextSentence(moveCaret, waitUntilFinished);
 
                     break;
-                case 2:
+                case (int)SayMessageCommandDialog.SayType.Paragraph:
                     Document.ActiveMessageWindow.SpeakNextParagraph(moveCaret, waitUntilFinished);
 
                     break;
-                case 3:
+                case (int)SayMessageCommandDialog.SayType.Word:
                     Document.ActiveMessageWindow.SpeakNextWord(moveCaret, waitUntilFinished);
 
                     break;
-                case 4:
+                case (int)SayMessageCommandDialog.SayType.Letter:
                     Document.ActiveMessageWindow.SpeakNextLetter(moveCaret, waitUntilFinished);
 
                     break;
@@ -111,20 +111,20 @@ namespace LanriNia.Communicator.MessageWindow
             string text;
             switch (sayMethod)
             {
-                case 0:
+                case (int)SayMessageCommandDialog.SayType.All:
                     text = MessageWindowResource.SpeakAllText;
                     break;
 
-                case 1:
+                case (int)SayMessageCommandDialog.SayType.Sentence:
                     text = MessageWindowResource.SpeakNextSentence;
                     break;
-                case 2:
+                case (int)SayMessageCommandDialog.SayType.Paragraph:
                     text = MessageWindowResource.SpeakNextParagraph;
                     break;
-                case 3:
+                case (int)SayMessageCommandDialog.SayType.Word:
                     text = MessageWindowResource.SpeakNextWord;
                     break;
-                case 4:
+                case (int)SayMessageCommandDialog.SayType.Letter:
                     text = MessageWindowResource.SpeakNextLetter;
                     break;
 

@@ -51,20 +51,20 @@ namespace LanriNia.Communicator.MessageWindow
         public override string GetDetails(List<IProperty> properties)
         {
             MessageWindosScrollDirection scrollDirection = (MessageWindosScrollDirection)GetPropertyValue(properties, PropertyScrollDirection, (int)MessageWindosScrollDirection.PageDown);
-            string az = string.Empty;
+            string details = string.Empty;
             // Any direction other than page up or page down gives an empty summary.
             switch (scrollDirection)
             {
                 case MessageWindosScrollDirection.PageUp:
-                    az = MessageWindowResource.ScrollUp;
+                    details = MessageWindowResource.ScrollUp;
                     break;
 
                 case MessageWindosScrollDirection.PageDown:
-                    az = MessageWindowResource.ScrollDown;
+                    details = MessageWindowResource.ScrollDown;
                     break;
             }
 
-            return az;
+            return details;
         }
 
     }

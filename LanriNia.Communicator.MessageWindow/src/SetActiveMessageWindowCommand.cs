@@ -51,10 +51,10 @@ namespace LanriNia.Communicator.MessageWindow
                 {
                     // A negative index means no window has that name; the active window then stays
                     // as it was rather than falling back to the first one.
-                    int index1 = windows.GetIndex(customName);
-                    if (index1 >= 0)
+                    int windowIndex = windows.GetIndex(customName);
+                    if (windowIndex >= 0)
                     {
-                        windows.ActiveMessageWindow = windows.GetAt(index1);
+                        windows.ActiveMessageWindow = windows.GetAt(windowIndex);
                         return;
                     }
                     else

@@ -29,17 +29,17 @@ namespace LanriNia.Communicator.MessageWindow
             DisplayButton button = Document.DisplayDocument.Display.GetButtonFromID(buttonID);
             if (button != null)
             {
-                IDisplayObject obj = (IDisplayObject)button;
+                IDisplayObject displayObject = (IDisplayObject)button;
                 // Visibility simply follows the shift flag, so the button must be updated again
                 // whenever shift changes.
                 if (MessageWindowPlugin.Shift)
                 {
-                    obj.Visible = true;
+                    displayObject.Visible = true;
 
                 }
                 else
                 {
-                    obj.Visible = false;
+                    displayObject.Visible = false;
                 }
             }
         }

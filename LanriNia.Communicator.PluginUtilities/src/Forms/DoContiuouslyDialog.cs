@@ -64,10 +64,10 @@ namespace LanriNia.Communicator.PluginUtilities.Forms
             // every press and release.
             try
             {
-                _scanAlt = (byte)User.MapVirtualKey((int)0xA4, 0);
-                _scanCtrl = (byte)User.MapVirtualKey((int)0x11, 0);
-                _scanShift = (byte)User.MapVirtualKey((int)0x10, 0);
-                _scanAltGr = (byte)User.MapVirtualKey((int)0xA5, 0);
+                _scanAlt = (byte)User.MapVirtualKey(0xA4, 0);
+                _scanCtrl = (byte)User.MapVirtualKey(0x11, 0);
+                _scanShift = (byte)User.MapVirtualKey(0x10, 0);
+                _scanAltGr = (byte)User.MapVirtualKey(0xA5, 0);
             }
             catch (EntryPointNotFoundException)
             {

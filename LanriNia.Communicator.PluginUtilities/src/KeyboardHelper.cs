@@ -13,33 +13,33 @@ namespace LanriNia.Communicator.PluginUtilities
         {
             switch (key)
             {
-                case 33:
+                case (byte)Keys.PageUp:
                     return 1;
-                case 34:
+                case (byte)Keys.PageDown:
                     return 1;
-                case 45:
+                case (byte)Keys.Insert:
                     return 1;
-                case 46:
+                case (byte)Keys.Delete:
                     return 1;
-                case 36:
+                case (byte)Keys.Home:
                     return 1;
-                case 35:
+                case (byte)Keys.End:
                     return 1;
-                case 37:
+                case (byte)Keys.Left:
                     return 1;
-                case 39:
+                case (byte)Keys.Right:
                     return 1;
-                case 38:
+                case (byte)Keys.Up:
                     return 1;
-                case 40:
+                case (byte)Keys.Down:
                     return 1;
-                case 144:
+                case (byte)Keys.NumLock:
                     return 1;
-                case 44:
+                case (byte)Keys.PrintScreen:
                     return 1;
-                case 111:
+                case (byte)Keys.Divide:
                     return 1;
-                case 19:
+                case (byte)Keys.Pause:
                     if (ctrlPressed)
                         return 1;
                     return 0;

@@ -112,8 +112,8 @@ namespace LanriNia.Communicator.PluginUtilities.Commands
 			{
 				// Converts the one-based dialog value back to zero-based storage, so 5 is stored
 				// as 4.
-				int custom2 = dvsd.Custom - 1;
-				properties.Add(new PropertyClass(CustomNumberProperty, custom2.ToString()));
+				int storedCustom = dvsd.Custom - 1;
+				properties.Add(new PropertyClass(CustomNumberProperty, storedCustom.ToString()));
 			}
 			else
 			{
@@ -151,8 +151,8 @@ namespace LanriNia.Communicator.PluginUtilities.Commands
 
 				case (ScrollType.specific):
 					// Shown one-based to match the dialog, so a stored 0 reads as 1.
-					int custom2 = custom + 1;
-					return Resources.ScrollTypeSpecific + " " + custom2;
+					int shownCustom = custom + 1;
+					return Resources.ScrollTypeSpecific + " " + shownCustom;
 				default:
 					return "error";
 			}

@@ -567,10 +567,10 @@ namespace LanriNia.Communicator.PluginHandler
         {
             if (displayDocument != null)
             {
-                var displayDocument1 = (VSCommunicatorLib.DisplayDocument) displayDocument;
-                VSCommunicatorLib.InputMode inputMode = displayDocument1.Application.ActiveUser.UserOptions.GeneralOptions.InputMode;
-                int sapiSelectedIndex = displayDocument1.Application.Tools.SpeechController.SapiSelectedIndex;
-                string tsSelectedVoice = displayDocument1.Application.Tools.SpeechController.GetSapiEnginName(sapiSelectedIndex);
+                var document = (VSCommunicatorLib.DisplayDocument) displayDocument;
+                VSCommunicatorLib.InputMode inputMode = document.Application.ActiveUser.UserOptions.GeneralOptions.InputMode;
+                int sapiSelectedIndex = document.Application.Tools.SpeechController.SapiSelectedIndex;
+                string tsSelectedVoice = document.Application.Tools.SpeechController.GetSapiEnginName(sapiSelectedIndex);
                 if (String.IsNullOrWhiteSpace(tsSelectedVoice))
                 {
                     tsSelectedVoice = "Metrics: Unable to get voice name";

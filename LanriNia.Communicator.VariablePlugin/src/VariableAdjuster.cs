@@ -36,12 +36,12 @@ namespace LanriNia.Communicator.VariablePlugin
 
             // Both sides parse with the document's format provider, so "1,5" and "1.5" differ by
             // culture.
-            bool num = double.TryParse(oldVal, NumberStyles.Any, culture, out val1);
-            bool num2 = double.TryParse(value, NumberStyles.Any, culture, out val2);
+            bool isNumber1 = double.TryParse(oldVal, NumberStyles.Any, culture, out val1);
+            bool isNumber2 = double.TryParse(value, NumberStyles.Any, culture, out val2);
 
-            if (num)
+            if (isNumber1)
             {
-                if (num2)
+                if (isNumber2)
                 {
                     if      (adjType == AdjustType.Plus)     newVal = (val1 + val2).ToString(culture);
                     else if (adjType == AdjustType.Minus)    newVal = (val1 - val2).ToString(culture);

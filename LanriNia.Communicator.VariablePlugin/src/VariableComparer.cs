@@ -32,12 +32,12 @@ namespace LanriNia.Communicator.VariablePlugin
             double val1;
             double val2;
 
-            bool num = double.TryParse(var1, NumberStyles.Any, culture, out val1);
-            bool num2 = double.TryParse(var2, NumberStyles.Any, culture, out val2);
+            bool isNumber1 = double.TryParse(var1, NumberStyles.Any, culture, out val1);
+            bool isNumber2 = double.TryParse(var2, NumberStyles.Any, culture, out val2);
 
             // When both operands are non-numeric variables with the same name, ignoring case, the
             // value is compared with that name.
-            if (!num && !num2 && pos1 != -1 && pos2 != -1)
+            if (!isNumber1 && !isNumber2 && pos1 != -1 && pos2 != -1)
             {
                 if (String.Compare(varname1, varname2, true) == 0)
                 {
@@ -47,9 +47,9 @@ namespace LanriNia.Communicator.VariablePlugin
 
             // Only when both sides parse are numeric comparisons used, so "10" > "9" holds as
             // numbers.
-            if (num)
+            if (isNumber1)
             {
-                if (num2)
+                if (isNumber2)
                 {
                     return CompareNumbers(val1, val2, compType);
                 }

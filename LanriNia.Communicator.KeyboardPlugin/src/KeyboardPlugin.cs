@@ -120,27 +120,27 @@ namespace LanriNia.Communicator.KeyboardPlugin
         /// </summary>
         public override void Notify(int notifyID, string extraInformation)
         {
-            if (notifyID == 6)
+            if (notifyID == (int)NotifyConstants.ButtonUp)
             {
                 DoContiuouslyDialog.Released = true;
             }
-            else if (notifyID == 5)
+            else if (notifyID == (int)NotifyConstants.ButtonDown)
             {
                 DoContiuouslyDialog.Released = false;
             }
-            else if (notifyID == 7)
+            else if (notifyID == (int)NotifyConstants.BeforeModeChange)
             {
                 if (!DisplayDocument.RunView) _document.DestroyLists();
             }
-            else if (notifyID == 2)
+            else if (notifyID == (int)NotifyConstants.DisplayClose)
             {
                 _document.DestroyLists();
             }
-            else if (notifyID == 1)
+            else if (notifyID == (int)NotifyConstants.DisplayOpen)
             {
                 _document.LoadLayout(false);
             }
-            else if (notifyID == 21)
+            else if (notifyID == (int)NotifyConstants.KeyboardLayoutChange)
             {
                 // Without a display document, notification 21 does nothing, including the layout
                 // reload.

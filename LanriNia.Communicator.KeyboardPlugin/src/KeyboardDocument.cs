@@ -432,7 +432,7 @@ namespace LanriNia.Communicator.KeyboardPlugin
 					// Each sample sums Gaussians of sigma a quarter button height; a row is
 					// recorded when the density starts falling after rising, at the centre of the
 					// previous sample, which was the peak.
-					Ys[i] += Gauss((double)yy, (double)s, avgButtonDimensions / 4.0);
+					Ys[i] += Gauss(yy, s, avgButtonDimensions / 4.0);
 				}
 				if (Ys[i] > prevV) bigger = true;
 				if (Ys[i] < prevV && bigger)

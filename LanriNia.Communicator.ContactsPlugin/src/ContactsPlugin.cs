@@ -140,7 +140,7 @@ namespace LanriNia.Communicator.ContactsPlugin
         public override void Notify(int notifyID, string extraInformation)
         {
             // Notification 16 is treated as a change in the contact store; other IDs are ignored.
-            if (notifyID == 16)
+            if (notifyID == (int)NotifyConstants.ContactChange)
                 // Contacts have changed - take appropriate action
                 Document.NotifyContactChange();
         }

@@ -39,7 +39,7 @@ namespace LanriNia.Communicator.ContactsPlugin
         /// existing contact, and both name and e-mail match the document's current contact.
         /// </summary>
         protected override bool IsSelectedItem(int buttonListIndex) {
-            var contactsPlugin = (ContactsPlugin)(object)Plugin;
+            var contactsPlugin = (ContactsPlugin)Plugin;
 
             var selectContactOnPageChangeString = contactsPlugin.GetPluginPropertyValue("{6246C7BC-036E-4732-ABD1-CA2977BE9FBE}", Plugin.DisplayDocument.Display.ActivePage);
 
@@ -119,7 +119,7 @@ namespace LanriNia.Communicator.ContactsPlugin
         protected override ButtonAttributes GetSelectedItemButtonAttributes(IDisplayButton button, List<IProperty> properties) {
             var btnAttrs = new ButtonAttributes(button);
 
-            var contactsPlugin = (ContactsPlugin)(object)Plugin;
+            var contactsPlugin = (ContactsPlugin)Plugin;
 
             var backgroundColor = contactsPlugin.GetPluginPropertyValue("{6EE09A0B-3707-44D9-8592-B8FE1C50D584}", Plugin.DisplayDocument.Display.ActivePage);
 

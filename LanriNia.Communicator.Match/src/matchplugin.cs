@@ -104,13 +104,13 @@ namespace LanriNia.Communicator.Match
         public override void Notify(int notifyID, string extraInformation)
         {
             // Codes 22 and 23 both start the game, but only once the document is initialized.
-            if (notifyID == 22)
+            if (notifyID == (int)NotifyConstants.PostPageOpen)
             {
                 if (MatchDocument.IsInitialized)
                     MatchDocument.Start();
                 return;
             }
-            else if (notifyID == 4)            
+            else if (notifyID == (int)NotifyConstants.PageClose)            
             {
                 // Codes 4 and 20 run page-close cleanup even after a failed initialization, so a
                 // partial setup is still torn down.
@@ -118,13 +118,13 @@ namespace LanriNia.Communicator.Match
                     _matchDocument.OnPageClose();
                 return;
             }
-            else if (notifyID == 23)
+            else if (notifyID == (int)NotifyConstants.PostPopupPageOpen)
             {
                 if (MatchDocument.IsInitialized)
                     _matchDocument.Start();
                 return;
             }
-            else if (notifyID == 20)
+            else if (notifyID == (int)NotifyConstants.PopupPageClose)
             {
                 if (MatchDocument.IsInitialized || MatchDocument.InitializeFailed)
                     MatchDocument.OnPageClose();

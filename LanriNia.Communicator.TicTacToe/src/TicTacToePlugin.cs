@@ -80,7 +80,7 @@ namespace LanriNia.Communicator.TicTacToe
         {
             // Only a board that is already set up is reset; notification 22 is ignored before
             // that.
-            if (notifyID == 22)
+            if (notifyID == (int)NotifyConstants.PostPageOpen)
             {
                 if (Handler.IsInitialized)
                 {

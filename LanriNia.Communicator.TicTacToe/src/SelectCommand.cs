@@ -39,8 +39,8 @@ namespace LanriNia.Communicator.TicTacToe
                     int stuffInRow = Document.Handler.Game.Board.Height;
                     // The row is index / Height and the column is index % Height. With Height 3,
                     // index 5 gives row 1, column 2.
-                    int row = (int)cellIndex/stuffInRow;
-                    int coloumn = (int)cellIndex%stuffInRow;
+                    int row = cellIndex/stuffInRow;
+                    int coloumn = cellIndex%stuffInRow;
 
                     // On the first press the game is started and no mark is placed.
                     if (Document.Handler.Game.State is NotStartedState)

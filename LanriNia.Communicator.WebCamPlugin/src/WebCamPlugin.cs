@@ -86,14 +86,14 @@ namespace LanriNia.Communicator.WebCamPlugin
 
                 // Notifications 7 and 3 clear Initialized, so the list colours are read again on
                 // the next button update.
-                if (notifyID == 7)
+                if (notifyID == (int)NotifyConstants.BeforeModeChange)
                 {
                     if (Initialized)
                     {
                         Initialized = false;
                     }
                 }
-                else if (notifyID == 3)
+                else if (notifyID == (int)NotifyConstants.PageOpen)
                 {
                     if (Initialized)
                     {

@@ -58,7 +58,7 @@ namespace LanriNia.Communicator.Users
         {
             // Notification 26 triggers a refresh of every button type this plug-in owns; all other
             // notifications are ignored.
-            if (notifyID == 26)
+            if (notifyID == (int)NotifyConstants.UserChange)
             {
                 UpdateButtons();
             }

@@ -85,7 +85,7 @@ namespace LanriNia.Communicator.Fiver
             {
                 // Notifications 22 and 23 both rebuild a running board; UpdateAll can throw if a
                 // tile has lost its button.
-                case 22:
+                case (int)NotifyConstants.PostPageOpen:
                     {
                         if (executor.IsInitialized)
                         {
@@ -93,7 +93,7 @@ namespace LanriNia.Communicator.Fiver
                         }
                         break;
                     }
-                case 23:
+                case (int)NotifyConstants.PostPopupPageOpen:
                     {
                         if (executor.IsInitialized)
                         {
@@ -103,7 +103,7 @@ namespace LanriNia.Communicator.Fiver
                     }
                 // Notification 4 resets the game even after a failed initialization, so the board
                 // can be built again.
-                case 4:
+                case (int)NotifyConstants.PageClose:
                     {
                         if (executor.IsInitialized || executor.InitializeFailed)
                         {

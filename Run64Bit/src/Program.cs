@@ -14,10 +14,10 @@ namespace Run64Bit
             if (args.Length == 3)
             {
                 string fn = args[0];
-                string args2 = args[1];
+                string arguments = args[1];
                 string workdir = args[2];
 
-                var procinfo = new ProcessStartInfo(fn, args2);
+                var procinfo = new ProcessStartInfo(fn, arguments);
                 procinfo.WorkingDirectory = workdir;
 
                 try

@@ -41,7 +41,7 @@ namespace LanriNia.Communicator.KeyboardPlugin
                         base.Document.ChangedColorsDigits.Add(buttonID, key);
                         // The saved color is the one restored later; the shown color is derived
                         // from it with the value 80.
-                        button.BackgroundColor = KeyboardDocument.ChangeToSelectedColor(key, 80);
+                        button.BackgroundColor = KeyboardDocument.ChangeToSelectedColor(key, KeyboardDocument.HighlightColorChange);
                     }
                 }
                 else if (base.Document.ChangedColorsDigits.ContainsKey(buttonID))

@@ -54,7 +54,7 @@ namespace LanriNia.Communicator.KeyboardPlugin
                     {
                         int key = button.BackgroundColor;
                         base.Document.ChangedColorsLower.Add(buttonID, key);
-                        button.BackgroundColor = KeyboardDocument.ChangeToSelectedColor(key, 80);
+                        button.BackgroundColor = KeyboardDocument.ChangeToSelectedColor(key, KeyboardDocument.HighlightColorChange);
                     }
                 }
                 else if (base.Document.ChangedColorsLower.ContainsKey(buttonID))

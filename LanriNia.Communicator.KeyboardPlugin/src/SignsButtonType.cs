@@ -70,7 +70,7 @@ namespace LanriNia.Communicator.KeyboardPlugin
 					this.Document.ChangedColorsSigns.Add(buttonID, origColor );
 
                // highlight
-					btn.BackgroundColor = KeyboardDocument.ChangeToSelectedColor( origColor, 80 );
+					btn.BackgroundColor = KeyboardDocument.ChangeToSelectedColor( origColor, KeyboardDocument.HighlightColorChange );
 				}
 				else
 				{

@@ -71,7 +71,7 @@ namespace LanriNia.Communicator.KeyboardPlugin
 					this.Document.ChangedColorsUpper.Add(buttonID, origColor );
 
                     // highlight
-					btn.BackgroundColor = KeyboardDocument.ChangeToSelectedColor( origColor, 80 );
+					btn.BackgroundColor = KeyboardDocument.ChangeToSelectedColor( origColor, KeyboardDocument.HighlightColorChange );
 				}
 				else
 				{

@@ -78,7 +78,7 @@ namespace LanriNia.Communicator.SystemViewSelect
                 int localIndex = buttonType.ListIndex;
                 // One-based category number; with scroll offset 1, the button at list index 2
                 // shows 2+1+4 = 7.
-                int listIndex = localIndex + 1 + 4 * scrollOffset;
+                int listIndex = localIndex + 1 + SystemViewSelectDocument.ScrollButtonCount * scrollOffset;
                 if (numCategories > 1 && numCategories >= listIndex)
                 {
                     isVisible = true;

@@ -57,7 +57,7 @@ namespace LanriNia.Communicator.SystemViewSelect
                     }
                     int scrollOffset = Document.GetScrollBarScrollOffsetFromButtonType(buttonType);
                     // Zero-based category: list index 1 at scroll offset 2 gives 1 + 2*4 = 9.
-                    int scrollValue = localIndex + scrollOffset * 4;
+                    int scrollValue = localIndex + scrollOffset * SystemViewSelectDocument.ScrollButtonCount;
                     int maxScrollValue = Document.GetMaxScrollValueFromButtonType(buttonType, buttonCount);
                     // Clamped so a button past the last category selects the last one.
                     if (scrollValue > maxScrollValue)

@@ -66,12 +66,12 @@ namespace LanriNia.Communicator.SystemViewSelect
                 int count = coll.Count;
                 int numCategories = (count - 1) / buttonCount + 1;
                 // Four or fewer categories fit on the numbered buttons, so down is never needed.
-                if (numCategories > 4)
+                if (numCategories > SystemViewSelectDocument.ScrollButtonCount)
                 {
                     int scrollOffset = Document.GetScrollBarScrollOffsetFromButtonType(buttonType);
                     // Number of categories shown through the current step: offset 0 covers 4,
                     // offset 1 covers 8.
-                    int listIndex = 4 * (scrollOffset + 1);
+                    int listIndex = SystemViewSelectDocument.ScrollButtonCount * (scrollOffset + 1);
                     // With 9 categories at offset 1, 9 > 8, so down stays visible.
                     if (numCategories > listIndex)
                     {

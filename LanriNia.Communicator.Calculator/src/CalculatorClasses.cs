@@ -217,7 +217,7 @@ namespace LanriNia.Communicator.Calculator
         public void AssignValue(double dVal)
         {
             //small numbers
-            if ((Math.Abs(dVal) < Math.Pow(10, 10)) && (Math.Abs(dVal) >= Math.Pow(10, -4)))
+            if ((Math.Abs(dVal) < Math.Pow(10, _integDecimalFactor)) && (Math.Abs(dVal) >= Math.Pow(10, -_fractionDecimalFactor)))
             {
                 Value = dVal.ToString();
                 return;
@@ -225,7 +225,7 @@ namespace LanriNia.Communicator.Calculator
 
             // Smaller magnitudes, including exact zero, show "0"; larger ones and NaN become
             // "INF". These go straight to the field and leave IsInitiated unchanged.
-            if (Math.Abs(dVal) < Math.Pow(10, -4)) // numbers after floating point is over 4
+            if (Math.Abs(dVal) < Math.Pow(10, -_fractionDecimalFactor)) // numbers after floating point is over 4
                 _value = "0"; // 0.000n ;    n != 0
 
             else //ie number of digits before floating point is over 10

@@ -25,8 +25,8 @@ namespace LanriNia.Communicator.TicTacToe.Engine
         {
             try
             {
-                IComparable compareX = (IComparable)x;
-                IComparable compareY = (IComparable)y;
+                IComparable compareX = x;
+                IComparable compareY = y;
 
                 // Two nulls are equal. A null compared with a non-null value gets a random order.
                 if (compareX == null)

@@ -69,7 +69,7 @@ namespace LanriNia.Communicator.HomePage
 
             // The stored integer is cast without checking, and 3 is used when the property is
             // absent.
-            int preview = GetPropertyValue(properties, "PreviewType", 3);
+            int preview = GetPropertyValue(properties, "PreviewType", (int)HomePageDocument.PageSetPreviewType.ThumbnailAndText);
             HomePageDocument.PageSetPreviewType pageSetPreviewType = (HomePageDocument.PageSetPreviewType)preview;
 
             //set preview

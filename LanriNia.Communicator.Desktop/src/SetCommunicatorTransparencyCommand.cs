@@ -60,7 +60,7 @@ namespace LanriNia.Communicator.Desktop
                     }
                     else
                     {
-                        Document.DisplayDocument.Application.Tools.Window.Transparency = (int)25;
+                        Document.DisplayDocument.Application.Tools.Window.Transparency = 25;
                     }
                     break;
                     
@@ -68,13 +68,13 @@ namespace LanriNia.Communicator.Desktop
 
                     param = Document.DisplayDocument.Application.Tools.Window.Transparency + param;
                     // Caps at 255.
-                    if (param <= (int)255)
+                    if (param <= 255)
                     {
                         Document.DisplayDocument.Application.Tools.Window.Transparency = param;
                     }
                     else
                     {
-                        Document.DisplayDocument.Application.Tools.Window.Transparency = (int)255;
+                        Document.DisplayDocument.Application.Tools.Window.Transparency = 255;
                     }
 					break;
 			}			

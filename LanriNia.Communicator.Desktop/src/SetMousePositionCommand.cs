@@ -65,8 +65,8 @@ namespace LanriNia.Communicator.Desktop
 			SetMousePositionDialog dlg = new SetMousePositionDialog();
 			dlg.DialogText = Name;
 			dlg.MovePointerType = (SetMousePositionDialog.MoveType)GetPropertyValue(properties, MoveTypeProperty, (int)SetMousePositionDialog.MoveType.MoveToMiddleOfScreen);
-			dlg.Vertical = GetPropertyValue(properties, HeightProperty, (int)500);
-			dlg.Horizontal = GetPropertyValue(properties, WidthProperty, (int)500);
+			dlg.Vertical = GetPropertyValue(properties, HeightProperty, 500);
+			dlg.Horizontal = GetPropertyValue(properties, WidthProperty, 500);
 			if(dlg.ShowDialog() == DialogResult.OK)
 			{
 				properties.Clear();

@@ -176,7 +176,7 @@ namespace LanriNia.Communicator.PictureViewer
             ScrollInfo info = null;
             if (hasFound)
             {
-                info = _scrollInfos[n] as ScrollInfo;
+                info = _scrollInfos[n];
             }
             else
             {

@@ -56,7 +56,7 @@ namespace LanriNia.Communicator.PluginHandler
 			if (_editCommands.Count > 0)
 			{
 				// Only the first edit command is used for details and for the properties dialog.
-				ScriptCommand cmd = (ScriptCommand) _editCommands[0];
+				ScriptCommand cmd = _editCommands[0];
 				IPluginCommand pluginCmd = GetCommand(cmd.ID);
 				if (pluginCmd != null)
 				{
@@ -83,7 +83,7 @@ namespace LanriNia.Communicator.PluginHandler
 		/// </summary>
 		public bool ShowCommandPropertiesDialog()
 		{
-			ScriptCommand cmd = (ScriptCommand) _editCommands[0];
+			ScriptCommand cmd = _editCommands[0];
 			IPluginCommand pluginCmd = GetCommand(cmd.ID);
 			if (pluginCmd != null)
 			{
@@ -132,7 +132,7 @@ namespace LanriNia.Communicator.PluginHandler
 			value = string.Empty;
 			if ((commandIndex>=0) && (commandIndex < _editCommands.Count))
 			{
-				ScriptCommand com = (ScriptCommand) _editCommands[commandIndex];
+				ScriptCommand com = _editCommands[commandIndex];
 				if ((parameterIndex  >= 0) && (parameterIndex < com.CommandProperties.Count) )
 				{
 					name = com.CommandProperties[parameterIndex].Name;

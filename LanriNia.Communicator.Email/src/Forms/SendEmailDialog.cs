@@ -92,7 +92,7 @@ namespace LanriNia.Communicator.Email.Forms
                 AutoCompleteStringCollection items = new AutoCompleteStringCollection();
                 for (int i = 0; i < _contacts.Count; i++)
                 {
-                    Contact contact = (Contact)_contacts[i];
+                    Contact contact = _contacts[i];
                     items.Add(contact.EmailAddress);
                     // A name is offered only when it is non-empty and differs from the address. A
                     // contact whose name equals its address adds one entry, and a contact with a

@@ -235,7 +235,7 @@ namespace LanriNia.Communicator.TextFiles.PluginProperties
             if (dresult == DialogResult.OK)
             {
                 
-                _borderColorButton.BackColor = (Color)colorDialog1.Color ;
+                _borderColorButton.BackColor = colorDialog1.Color ;
                 // Keeps _borderColor in step with the button so a later SetPluginProperties that
                 // finds no value shows this choice.
                 _borderColor = ColorTranslator.ToWin32(colorDialog1.Color);
@@ -250,7 +250,7 @@ namespace LanriNia.Communicator.TextFiles.PluginProperties
             if (dresult == DialogResult.OK)
             {
                 
-                _backgroundColorButton.BackColor = (Color)colorDialog1.Color ;
+                _backgroundColorButton.BackColor = colorDialog1.Color ;
                 _bgColor = ColorTranslator.ToWin32(colorDialog1.Color);
             }
         }

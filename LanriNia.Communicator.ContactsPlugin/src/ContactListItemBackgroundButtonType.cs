@@ -105,14 +105,14 @@ namespace LanriNia.Communicator.ContactsPlugin
                 var contact = displayDocument.Application.ActiveUser.UserTools.ContactCollection.GetAt((short)contactIndex);
 
                 if (contact == null) {
-                    (button as DisplayButton).Visible = false;
+                    button.Visible = false;
                     return;
                 }
 
-                (button as DisplayButton).Visible = true;
+                button.Visible = true;
             }
             else {
-                (button as DisplayButton).Visible = false;
+                button.Visible = false;
             }
         }
 

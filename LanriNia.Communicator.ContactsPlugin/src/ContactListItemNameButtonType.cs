@@ -49,17 +49,17 @@ namespace LanriNia.Communicator.ContactsPlugin
                 // The text is cleared before hiding, so an emptied slot does not keep a stale name
                 // if it is shown again.
                 if (contact == null) {
-                    (button as DisplayButton).TextObject.Text = "";
-                    (button as DisplayButton).Visible = false;
+                    button.TextObject.Text = "";
+                    button.Visible = false;
                     return;
                 }
 
-                (button as DisplayButton).TextObject.Text = contact.Name;
-                (button as DisplayButton).Visible = true;
+                button.TextObject.Text = contact.Name;
+                button.Visible = true;
             }
             else {
-                (button as DisplayButton).TextObject.Text = "";
-                (button as DisplayButton).Visible = false;
+                button.TextObject.Text = "";
+                button.Visible = false;
             }
         }
 

@@ -49,17 +49,17 @@ namespace LanriNia.Communicator.ContactsPlugin
                 // The picture path is cleared before hiding, so an emptied slot keeps no stale
                 // image.
                 if (contact == null) {
-                    (button as DisplayButton).PictureFileName = "";
-                    (button as DisplayButton).Visible = false;
+                    button.PictureFileName = "";
+                    button.Visible = false;
                     return;
                 }
 
-                (button as DisplayButton).PictureFileName = contact.Picture;
-                (button as DisplayButton).Visible = true;
+                button.PictureFileName = contact.Picture;
+                button.Visible = true;
             }
             else {
-                (button as DisplayButton).PictureFileName = "";
-                (button as DisplayButton).Visible = false;
+                button.PictureFileName = "";
+                button.Visible = false;
             }
         }
 

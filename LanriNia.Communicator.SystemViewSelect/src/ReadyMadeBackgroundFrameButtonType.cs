@@ -58,7 +58,7 @@ namespace LanriNia.Communicator.SystemViewSelect
 		/// <param name="properties"></param>
 		public override void UpdateButtonSetupView(int buttonID, List<IProperty> properties)
 		{
-			DisplayButton displayButton = (DisplayButton)Document.DisplayDocument.Display.GetButtonFromID(buttonID);
+			DisplayButton displayButton = Document.DisplayDocument.Display.GetButtonFromID(buttonID);
 			// The caption shows a one-based position, so ListIndex 0 appears as 1.
 			displayButton.FixedSetupViewText = SVSResources.ReadyMadeBackgroundFrameButtonTypeSetupViewText + " " + (displayButton.ButtonType.ListIndex + 1);
 			// Locking keeps the normal text from replacing this fixed setup caption.

@@ -62,7 +62,7 @@ namespace LanriNia.Communicator.SystemViewSelect
 			}
 			// This assumes the ID belongs to a DisplayButton; any other object makes the cast
 			// throw.
-			DisplayButton readyMadeButton = (DisplayButton)Document.DisplayDocument.Display.GetButtonFromID(buttonID);
+			DisplayButton readyMadeButton = Document.DisplayDocument.Display.GetButtonFromID(buttonID);
 			IButtonType buttonType = readyMadeButton.ButtonType;
 			IDisplayObject displayObject = (IDisplayObject)readyMadeButton;
 			Page activePage = (Page)Document.DisplayDocument.Display.ActivePage;

@@ -79,7 +79,7 @@ namespace LanriNia.Communicator.GSMPlugin.ButtonTypes
                     but.PictureFileName = String.Empty;
                     but.TextObject.Text = String.Empty;
 
-                    ((DisplayObject)but).Visible = false;
+                    but.Visible = false;
                     return;
                 }
 
@@ -88,7 +88,7 @@ namespace LanriNia.Communicator.GSMPlugin.ButtonTypes
                     but.PictureFileName = contact.PictureFilePath;
                     but.TextObject.Text = contact.Name;
 
-                    ((DisplayObject)but).Visible = true;
+                    but.Visible = true;
                 }
                 else
                 {
@@ -96,7 +96,7 @@ namespace LanriNia.Communicator.GSMPlugin.ButtonTypes
                     but.PictureFileName = String.Empty;
                     but.TextObject.Text = contact.Name;
 
-                    ((DisplayObject)but).Visible = true;
+                    but.Visible = true;
                 }
             }
         }

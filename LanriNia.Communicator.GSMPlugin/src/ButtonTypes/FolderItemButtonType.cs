@@ -61,7 +61,7 @@ namespace LanriNia.Communicator.GSMPlugin.ButtonTypes
         /// </summary>
         public override void UpdateButtonSetupView(int buttonID, List<IProperty> properties)
         {
-            DisplayButton button = (DisplayButton)Plugin.DisplayDocument.Display.GetButtonFromID(buttonID);
+            DisplayButton button = Plugin.DisplayDocument.Display.GetButtonFromID(buttonID);
             if (button != null)
             {
                 // Locks the normal text so the fixed label is not replaced while in setup view.
@@ -123,7 +123,7 @@ namespace LanriNia.Communicator.GSMPlugin.ButtonTypes
         /// </summary>
         protected override void UpdateButtonAfterSelection(int buttonID, List<IProperty> properties)
         {
-            DisplayButton button = (DisplayButton)Plugin.DisplayDocument.Display.GetButtonFromID(buttonID);
+            DisplayButton button = Plugin.DisplayDocument.Display.GetButtonFromID(buttonID);
             if (button != null)
             {
                 int buttonListIndex = button.ButtonType.ListIndex;
@@ -176,7 +176,7 @@ namespace LanriNia.Communicator.GSMPlugin.ButtonTypes
 
         protected override void UpdateButtonAfterSelection(int buttonID, List<IProperty> properties)
         {
-            DisplayButton button = (DisplayButton)Plugin.DisplayDocument.Display.GetButtonFromID(buttonID);
+            DisplayButton button = Plugin.DisplayDocument.Display.GetButtonFromID(buttonID);
             if (button != null)
             {
                 int buttonListIndex = button.ButtonType.ListIndex;
@@ -240,7 +240,7 @@ namespace LanriNia.Communicator.GSMPlugin.ButtonTypes
 
         protected override void UpdateButtonAfterSelection(int buttonID, List<IProperty> properties)
         {
-            DisplayButton button = (DisplayButton)Plugin.DisplayDocument.Display.GetButtonFromID(buttonID);
+            DisplayButton button = Plugin.DisplayDocument.Display.GetButtonFromID(buttonID);
             if (button != null)
             {
                 int buttonListIndex = button.ButtonType.ListIndex;
@@ -308,7 +308,7 @@ namespace LanriNia.Communicator.GSMPlugin.ButtonTypes
 
         protected override void UpdateButtonAfterSelection(int buttonID, List<IProperty> properties)
         {
-            DisplayButton button = (DisplayButton)Plugin.DisplayDocument.Display.GetButtonFromID(buttonID);
+            DisplayButton button = Plugin.DisplayDocument.Display.GetButtonFromID(buttonID);
             if (button != null)
             {
                 int buttonListIndex = button.ButtonType.ListIndex;
@@ -371,7 +371,7 @@ namespace LanriNia.Communicator.GSMPlugin.ButtonTypes
 
         protected override void UpdateButtonAfterSelection(int buttonID, List<IProperty> properties)
         {
-            DisplayButton button = (DisplayButton)Plugin.DisplayDocument.Display.GetButtonFromID(buttonID);
+            DisplayButton button = Plugin.DisplayDocument.Display.GetButtonFromID(buttonID);
             if (button != null)
             {
                 int buttonListIndex = button.ButtonType.ListIndex;

@@ -44,7 +44,7 @@ namespace LanriNia.Communicator.GSMPlugin.ButtonTypes
 
         public override void UpdateButton(int buttonID, List<IProperty> properties)
         {
-            DisplayButton button = (DisplayButton)Plugin.DisplayDocument.Display.GetButtonFromID(buttonID);
+            DisplayButton button = Plugin.DisplayDocument.Display.GetButtonFromID(buttonID);
             if (button != null)
             {
                 // Worked example with 10 rows per page: offset 30 and 35 messages give first 31
@@ -75,7 +75,7 @@ namespace LanriNia.Communicator.GSMPlugin.ButtonTypes
 
         public override void UpdateButtonSetupView(int buttonID, List<IProperty> properties)
         {
-            DisplayButton button = (DisplayButton)Plugin.DisplayDocument.Display.GetButtonFromID(buttonID);
+            DisplayButton button = Plugin.DisplayDocument.Display.GetButtonFromID(buttonID);
             if (button != null)
             {
                 button.FixedSetupViewText = Resources.ScrollStatusButtonTypeSetupViewText;

@@ -52,7 +52,7 @@ namespace LanriNia.Communicator.GSMPlugin.ButtonTypes
 
         public override void UpdateButton(int buttonID, List<IProperty> properties)
         {
-            DisplayButton button = (DisplayButton)Plugin.DisplayDocument.Display.GetButtonFromID(buttonID);
+            DisplayButton button = Plugin.DisplayDocument.Display.GetButtonFromID(buttonID);
             if (button != null)
             {
                 // A missing or non-numeric property falls back to the inbox count instead of
@@ -100,7 +100,7 @@ namespace LanriNia.Communicator.GSMPlugin.ButtonTypes
         /// </summary>
         public override void UpdateButtonSetupView(int buttonID, List<IProperty> properties)
         {
-            DisplayButton button = (DisplayButton)Plugin.DisplayDocument.Display.GetButtonFromID(buttonID);
+            DisplayButton button = Plugin.DisplayDocument.Display.GetButtonFromID(buttonID);
             if (button != null)
             {
                 button.LockNormalText = true;

@@ -36,14 +36,14 @@ namespace LanriNia.Communicator.Email.ButtonTypes.NewMessage
 
         public override void UpdateButton(int buttonID, List<IProperty> properties)
         {
-            var button = ((DisplayDocument)this.Plugin.DisplayDocument).Display.GetButtonFromID(buttonID);
+            var button = this.Plugin.DisplayDocument.Display.GetButtonFromID(buttonID);
             if (button != null)
             {
                 var totalAttachmentCount = this.Document.CurrentNewMessage != null ? this.Document.CurrentNewMessage.AttachmentsCount : 0;
                 var offset = this.Document.NewMessageAttachmentsScrollOffset;
                 // The visible line count is one more than the highest list index on the active
                 // page, so list indexes 0 to 3 give 4 lines.
-                var maxViewableLines = ((Page)((Display)((DisplayDocument)this.Plugin.DisplayDocument).Display).ActivePage).GetHighestListIndexByType("{D27F3CBA-C03D-4f95-B264-B631D57D284D}") + 1;
+                var maxViewableLines = this.Plugin.DisplayDocument.Display.ActivePage.GetHighestListIndexByType("{D27F3CBA-C03D-4f95-B264-B631D57D284D}") + 1;
 
                 // With no attachments the first line clamps to 0; otherwise it is 1-based, so
                 // offset 2 gives line 3.
@@ -66,7 +66,7 @@ namespace LanriNia.Communicator.Email.ButtonTypes.NewMessage
 
         public override void UpdateButtonSetupView(int buttonID, List<IProperty> properties)
         {
-            var button = ((DisplayDocument)this.Plugin.DisplayDocument).Display.GetButtonFromID(buttonID);
+            var button = this.Plugin.DisplayDocument.Display.GetButtonFromID(buttonID);
             if (button != null)
             {
                 button.FixedSetupViewText = Properties.Resources.NewMessageAttachmentListScrollStatusButtonTypeSetupViewText;

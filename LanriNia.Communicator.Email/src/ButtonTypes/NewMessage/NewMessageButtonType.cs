@@ -70,7 +70,7 @@ namespace LanriNia.Communicator.Email.ButtonTypes.NewMessage
 
         public override void UpdateButton(int buttonID, List<IProperty> properties)
         {
-            var button = ((DisplayDocument)this.Plugin.DisplayDocument).Display.GetButtonFromID(buttonID);
+            var button = this.Plugin.DisplayDocument.Display.GetButtonFromID(buttonID);
             if (button != null)
             {
                 var newMessage = this.Document.CurrentNewMessage;
@@ -171,7 +171,7 @@ namespace LanriNia.Communicator.Email.ButtonTypes.NewMessage
 
         public override void UpdateButtonSetupView(int buttonID, List<IProperty> properties)
         {
-            var button = ((DisplayDocument)this.Plugin.DisplayDocument).Display.GetButtonFromID(buttonID);
+            var button = this.Plugin.DisplayDocument.Display.GetButtonFromID(buttonID);
             if (button != null)
             {
 

@@ -47,7 +47,7 @@ namespace LanriNia.Communicator.Email.ButtonTypes.SelectedMessage
 
         protected override void UpdateButtonAfterSelection(int buttonID, List<IProperty> properties)
         {
-            var button = ((DisplayDocument)this.Plugin.DisplayDocument).Display.GetButtonFromID(buttonID);
+            var button = this.Plugin.DisplayDocument.Display.GetButtonFromID(buttonID);
 
             if (_tempFileList == null)
             {
@@ -86,7 +86,7 @@ namespace LanriNia.Communicator.Email.ButtonTypes.SelectedMessage
                             // Cleanup runs only when the last button of this type on the page
                             // updates, so files released by earlier slots are deleted once per
                             // pass.
-                            if (index == ((Page)((Display)((DisplayDocument)this.Plugin.DisplayDocument).Display).ActivePage).GetButtonCountByType(ButtonTypeID) - 1)
+                            if (index == this.Plugin.DisplayDocument.Display.ActivePage.GetButtonCountByType(ButtonTypeID) - 1)
                             {
                                 _tempFileList.CleanUp();
                             }
@@ -133,7 +133,7 @@ namespace LanriNia.Communicator.Email.ButtonTypes.SelectedMessage
 
         public override void UpdateButtonSetupView(int buttonID, List<IProperty> properties)
         {
-            var button = ((DisplayDocument)this.Plugin.DisplayDocument).Display.GetButtonFromID(buttonID);
+            var button = this.Plugin.DisplayDocument.Display.GetButtonFromID(buttonID);
             if (button != null)
             {
                 button.LockNormalText = true;

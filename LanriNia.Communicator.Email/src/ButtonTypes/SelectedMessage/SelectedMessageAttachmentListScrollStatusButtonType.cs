@@ -34,7 +34,7 @@ namespace LanriNia.Communicator.Email.ButtonTypes.SelectedMessage
 
         public override void UpdateButton(int buttonID, List<IProperty> properties)
         {
-            var button = ((DisplayDocument)this.Plugin.DisplayDocument).Display.GetButtonFromID(buttonID);
+            var button = this.Plugin.DisplayDocument.Display.GetButtonFromID(buttonID);
             if (button != null)
             {
                 // The count includes picture MIME parts, matching what the attachment list buttons
@@ -43,7 +43,7 @@ namespace LanriNia.Communicator.Email.ButtonTypes.SelectedMessage
                 var offset = this.Document.SelectedMessageAttachmentsScrollOffset;
                 // The visible line count comes from the highest list index of the attachment list
                 // buttons on the active page, plus one.
-                var maxViewableLines = ((Page)((Display)((DisplayDocument)this.Plugin.DisplayDocument).Display).ActivePage).GetHighestListIndexByType(SelectedMessageAttachmentListButtonType.ButtonTypeID) + 1;
+                var maxViewableLines = this.Plugin.DisplayDocument.Display.ActivePage.GetHighestListIndexByType(SelectedMessageAttachmentListButtonType.ButtonTypeID) + 1;
 
                 // Example: offset 0, 3 viewable lines, 2 attachments gives lines 1 to 2; with none
                 // it gives 0 and 0.
@@ -64,7 +64,7 @@ namespace LanriNia.Communicator.Email.ButtonTypes.SelectedMessage
 
         public override void UpdateButtonSetupView(int buttonID, List<IProperty> properties)
         {
-            var button = ((DisplayDocument)this.Plugin.DisplayDocument).Display.GetButtonFromID(buttonID);
+            var button = this.Plugin.DisplayDocument.Display.GetButtonFromID(buttonID);
             if (button != null)
             {
                 button.FixedSetupViewText = Properties.Resources.SelectedMessageAttachmentListSrollStatusButtonTypeSetupViewText;

@@ -41,7 +41,7 @@ namespace LanriNia.Communicator.Email.ButtonTypes.SelectedMessage
                 _tempFileInUse = new Guid();
             }
 
-            var button = ((DisplayDocument)this.Plugin.DisplayDocument).Display.GetButtonFromID(buttonID);
+            var button = this.Plugin.DisplayDocument.Display.GetButtonFromID(buttonID);
 
             if (button != null)
             {
@@ -91,7 +91,7 @@ namespace LanriNia.Communicator.Email.ButtonTypes.SelectedMessage
 
         public override void UpdateButtonSetupView(int buttonID, List<IProperty> properties)
         {
-            var button = ((DisplayDocument)this.Plugin.DisplayDocument).Display.GetButtonFromID(buttonID);
+            var button = this.Plugin.DisplayDocument.Display.GetButtonFromID(buttonID);
             if (button != null)
             {
                 button.LockNormalText = true;

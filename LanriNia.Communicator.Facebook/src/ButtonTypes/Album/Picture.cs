@@ -29,7 +29,7 @@ namespace LanriNia.Communicator.Facebook.ButtonTypes.Album {
         public override void UpdateButton( Int32 buttonId, List<IProperty> properties ) {
             Document.FacebookButtonVisibleNotify();
 
-            DisplayButton button = ( DisplayButton ) this.Plugin.DisplayDocument.Display.GetButtonFromID( buttonId );
+            DisplayButton button = this.Plugin.DisplayDocument.Display.GetButtonFromID( buttonId );
             AlbumPicture picture = Document.GetCurrentPicture();
 
             // Passes true to GetPicturePath. With no current picture, PictureFileName is set to

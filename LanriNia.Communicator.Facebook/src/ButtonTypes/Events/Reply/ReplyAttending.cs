@@ -36,7 +36,7 @@ namespace LanriNia.Communicator.Facebook.ButtonTypes.Events.Reply
 			// the button turns white.
 			string rsvp = eventItem == null ? null : eventItem.RsvpStatus;
 
-			DisplayButton button = ( DisplayButton )this.Plugin.DisplayDocument.Display.GetButtonFromID( buttonId );
+			DisplayButton button = this.Plugin.DisplayDocument.Display.GetButtonFromID( buttonId );
 			// Case-insensitive match, so "attending" and "ATTENDING" both highlight.
 			if( string.Compare( rsvp, "Attending", StringComparison.OrdinalIgnoreCase ) == 0 ) {
 				button.BackgroundColor = ColorTranslator.ToWin32( Color.LightGreen );

@@ -36,7 +36,7 @@ namespace LanriNia.Communicator.Facebook.ButtonTypes.Events.Reply
             // button turns white.
             string rsvp = eventItem == null ? null : eventItem.RsvpStatus;
 
-            DisplayButton button = ( DisplayButton )this.Plugin.DisplayDocument.Display.GetButtonFromID( buttonId );
+            DisplayButton button = this.Plugin.DisplayDocument.Display.GetButtonFromID( buttonId );
             // Two spellings count as declined; both are compared case-insensitively. Any other
             // status, including null, gives white.
             if( string.Compare( rsvp, "Declined", StringComparison.OrdinalIgnoreCase ) == 0 || string.Compare( rsvp, "NotAttending", StringComparison.OrdinalIgnoreCase ) == 0 ) {

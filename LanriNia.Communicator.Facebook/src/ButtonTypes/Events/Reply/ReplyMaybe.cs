@@ -36,7 +36,7 @@ namespace LanriNia.Communicator.Facebook.ButtonTypes.Events.Reply
             // button turns white.
             string rsvp = eventItem == null ? null : eventItem.RsvpStatus;
 
-            DisplayButton button = ( DisplayButton )this.Plugin.DisplayDocument.Display.GetButtonFromID( buttonId );
+            DisplayButton button = this.Plugin.DisplayDocument.Display.GetButtonFromID( buttonId );
             // Two spellings count as maybe; both are compared case-insensitively. Any other
             // status, including null, gives white.
             if( string.Compare( rsvp, "Unsure", StringComparison.OrdinalIgnoreCase ) == 0 || string.Compare( rsvp, "MaybeAttending", StringComparison.OrdinalIgnoreCase ) == 0 ) {

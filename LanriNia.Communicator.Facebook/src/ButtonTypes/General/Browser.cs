@@ -32,7 +32,7 @@ namespace LanriNia.Communicator.Facebook.ButtonTypes.General {
 			DisplayButton button = this.Plugin.DisplayDocument.Display.GetButtonFromID( buttonId );
 			// Starts the browser only once. Later updates leave it running and do not move it.
 			if (! Document.Browser.Active()) {
-				IDisplayObject displayObject = button;
+				IDisplayObject displayObject = (IDisplayObject) button;
 				// The browser takes the button's on-screen bounds and the signed-in user ID from
 				// settings.
 				Document.Browser.Start( new Rectangle( displayObject.Left, displayObject.Top, displayObject.Width, displayObject.Height ),

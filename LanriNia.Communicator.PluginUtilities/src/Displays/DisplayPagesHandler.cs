@@ -4,8 +4,8 @@ using VSCommunicatorLib;
 namespace LanriNia.Communicator.PluginUtilities.Displays
 {
     /// <summary>
-    /// Takes a snapshot of the page names at construction. Both lists receive every page name in
-    /// collection order, and later page changes are not reflected.
+    /// Takes a snapshot of the page names at construction. The popup pages go to PopupNames and the
+    /// other pages to PageNames, each in collection order, and later page changes are not reflected.
     /// </summary>
     public class DisplayPagesHandler
     {
@@ -30,8 +30,10 @@ namespace LanriNia.Communicator.PluginUtilities.Displays
             for (int i = 0; i < pages.Count; i++)
             {
                 Page page = pages.GetAt(i);
-                _pageNames.Add(page.Name);
-                _popupNames.Add(page.Name);
+                if (page.IsPopup)
+                    _popupNames.Add(page.Name);
+                else
+                    _pageNames.Add(page.Name);
             }
 
         }

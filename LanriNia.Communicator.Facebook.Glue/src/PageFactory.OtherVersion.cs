@@ -25,7 +25,7 @@ namespace LanriNia.Communicator.Facebook.Glue
             page.username = null;
             page.website = null;
 
-            return page as IGlueUser;
+            return new GlueUser(page.id, page.name, true, true, page.about, string.Empty, null);
         }
     }
 }

@@ -34,7 +34,7 @@ namespace LanriNia.Communicator.Facebook.Glue
             user.religion = sourceUser.religion ?? string.Empty;
             user.politicalOpinion = sourceUser.political ?? string.Empty;
 
-            return user as IGlueUser;
+            return new GlueUser(user.id, user.name);
         }
     }
 }

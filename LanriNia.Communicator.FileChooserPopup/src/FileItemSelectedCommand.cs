@@ -13,8 +13,8 @@ namespace LanriNia.Communicator.FileChooserPopup
 		}
 
 		/// <summary>
-		/// Only presses on a file item button select an entry; any other pressed button leaves the
-		/// index at -1 and does nothing.
+		/// Only presses on a file item, file item icon or file item label button select an entry; any
+		/// other pressed button leaves the index at -1 and does nothing.
 		/// </summary>
 		public override void Execute(List<IProperty> properties)
 		{
@@ -24,7 +24,7 @@ namespace LanriNia.Communicator.FileChooserPopup
 				int buttonListIndex = -1;
 				if (button != null)
 				{
-					if (button.ButtonType.ButtonTypeID == FileItemButtonType.buttonID) buttonListIndex = button.ButtonType.ListIndex;
+					if (button.ButtonType.ButtonTypeID == FileItemButtonType.buttonID || button.ButtonType.ButtonTypeID == FileItemIconButtonType.buttonID || button.ButtonType.ButtonTypeID == FileItemLabelButtonType.buttonID) buttonListIndex = button.ButtonType.ListIndex;
 					if (buttonListIndex >= 0)
 					{
                         FileItem file = Document.GetFileItemListEntry(buttonListIndex); //Not used for now

@@ -82,5 +82,31 @@ namespace Tests.FileChooserPopup
             Assert.Equal(new[] { "invoker", Path.Combine(folder, "sub", "c.png") }, handler.Sent.Single().Value);
             Directory.Delete(folder, true);
         }
+
+        [Fact]
+        public void PressingAFileItemLabelSelectsItsEntryAsAFileItemButtonDoes()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "Tests.FileChooserPopup", Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(folder, "sub"));
+            File.WriteAllText(Path.Combine(folder, "sub", "c.png"), "");
+            Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.MyPictures));
+            var plugin = new Popup();
+            var document = new DisplayDocument();
+            document.Display.Pages.Add("Popup");
+            var button = new DisplayButton { ID = 1 };
+            button.ButtonType.ButtonTypeID = Label;
+            document.Display.ActivePage.DisplayObjects.Add(button);
+            plugin.PluginHandler = new Handler();
+            plugin.SetDisplayDocument(document);
+            plugin.NotifyFromPlugin(PluginsNotifyConstants.PIC_FILECHOOSER_START, new List<string> { "invoker", folder, ".png" });
+
+            document.PressedButton = button;
+            plugin.Commands.Single(c => c.ID == Select).Execute(new List<IProperty>());
+            plugin.ButtonTypes.Single(b => b.ID == Label).UpdateButton(1, new List<IProperty>());
+
+            // The label's folder "sub" is opened, so the label now shows its file.
+            Assert.Equal("c.png", button.TextObject.Text);
+            Directory.Delete(folder, true);
+        }
     }
 }

@@ -53,6 +53,7 @@ namespace LanriNia.Communicator.HomePage
             AddCommand(new GoToActiveSelectedDisplayCommand());
             AddCommand(new ScrollActiveSelectedDisplayCommand());
             AddCommand(new RemoveActiveSelectedDisplayCommand());
+            AddCommand(new MoveActiveSelectedDisplayCommand());
             AddCommand(new ChooseFavoriteCommand());
             AddCommand(new ClearFavoriteCommand());
             AddCommand(new ChangeSelectedDisplaysOrderCommand());

@@ -20,7 +20,7 @@ namespace LanriNia.Communicator.KeyboardPlugin
             LanriNia.Communicator.KeyboardPlugin.Properties.Resources.TemplateDescriptionKeyboardButton,
             LanriNia.Communicator.KeyboardPlugin.Properties.Resources.MainGroup,
             LanriNia.Communicator.KeyboardPlugin.Properties.Resources.SubGroupWriting,
-            new CommandChangeContent(),
+            new PressKeyboardKeyCommand(),
             "{9CF14461-8749-4fa4-B704-F27BE04D3ED4}",
             "{00B2A9E5-3504-4465-A70E-6DF756B38A24}")
         {

@@ -22,7 +22,7 @@ namespace LanriNia.Communicator.KeyboardPlugin
             LanriNia.Communicator.KeyboardPlugin.Properties.Resources.TemplateDescriptionKeyboardWriteButton,
             LanriNia.Communicator.KeyboardPlugin.Properties.Resources.MainGroup,
             LanriNia.Communicator.KeyboardPlugin.Properties.Resources.SubGroupWriting,
-            new CommandChangeContent(),
+            new PressKeyboardKeyCommand(),
             "{9CF14461-8749-4fa4-B704-F27BE04D3ED4}",
             "{A437DB15-DC94-426f-97EC-4E7C69E55C47}")
         {

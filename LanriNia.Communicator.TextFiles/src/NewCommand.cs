@@ -32,6 +32,16 @@ internal class NewCommand : PluginCommandClass<TextFilesPlugin>
 		var displayDocument = Document.DisplayDocument;
 		var editHandler = Document.TextFilesHandler.EditTextFilesHandler;
 
+		//Get the properties
+		var connectTo = (SetMessageWindowDialog.ConnectTo)GetPropertyValue(properties, "ConnectedMessageWindow", 1);
+		Document.TextFilesHandler.AskForSave =  GetPropertyValue(properties, "askforsave", true);
+
+		//Check what to use
+		if (connectTo == SetMessageWindowDialog.ConnectTo.ActiveMessageWindow)
+			Document.TextFilesHandler.UseActiveMessageWindow = true;
+		else // SetMessageWindowDialog.ConnectTo.VariabelMessageWindow
+			Document.TextFilesHandler.UseActiveMessageWindow = false;
+
 		//Get text in active message window if UseActiveMessageWindow is set
 		if (Document.TextFilesHandler.UseActiveMessageWindow)
 			editHandler.TextToSave = displayDocument.Application.Tools.MessageWindowCollection.ActiveMessageWindow.Text;
@@ -56,21 +66,8 @@ internal class NewCommand : PluginCommandClass<TextFilesPlugin>
 		//Else just perform new
 		else
 			{
-			// PerformNew runs here with the UseActiveMessageWindow and AskForSave values left by
-			// the previous run, because this command's own properties are applied only after it.
 			PerformNew(Document);
 			}
-
-		//Get the properties
-		var connectTo = (SetMessageWindowDialog.ConnectTo)GetPropertyValue(properties, "ConnectedMessageWindow", 1);
-		// Stored for the next run; the check above used the value already held by the handler.
-		Document.TextFilesHandler.AskForSave =  GetPropertyValue(properties, "askforsave", true);
-
-		//Check what to use
-		if (connectTo == SetMessageWindowDialog.ConnectTo.ActiveMessageWindow)
-			Document.TextFilesHandler.UseActiveMessageWindow = true;
-		else // SetMessageWindowDialog.ConnectTo.VariabelMessageWindow
-			Document.TextFilesHandler.UseActiveMessageWindow = false;
 		}
 
 	public static void PerformNew(TextFilesPlugin document)

@@ -29,6 +29,16 @@ namespace LanriNia.Communicator.TextFiles
 			var displayDocument = Document.DisplayDocument;
 			var editHandler = Document.TextFilesHandler.EditTextFilesHandler;
 
+			//Get the properties
+			var connectTo =  (SetMessageWindowDialog.ConnectTo)GetPropertyValue(properties, "ConnectedMessageWindow", 1);
+			Document.TextFilesHandler.AskForSave = GetPropertyValue(properties, "askforsave", true);
+
+			//Check what to use
+			if (connectTo == SetMessageWindowDialog.ConnectTo.ActiveMessageWindow)
+				Document.TextFilesHandler.UseActiveMessageWindow = true;
+			else // SetMessageWindowDialog.ConnectTo.VariabelMessageWindow
+				Document.TextFilesHandler.UseActiveMessageWindow = false;
+
 			//Get text in active message window if UseActiveMessageWindow is set
 			if (Document.TextFilesHandler.UseActiveMessageWindow)
 				editHandler.TextToSave = displayDocument.Application.Tools.MessageWindowCollection.ActiveMessageWindow.Text;
@@ -59,17 +69,6 @@ namespace LanriNia.Communicator.TextFiles
 				else
 					OpenOpenFilePage(displayDocument);
 				}
-
-			//Get the properties
-			var connectTo =  (SetMessageWindowDialog.ConnectTo)GetPropertyValue(properties, "ConnectedMessageWindow", 1);
-			// Applied after navigation, so the check above used the previous run's setting.
-			Document.TextFilesHandler.AskForSave = GetPropertyValue(properties, "askforsave", true);
-
-			//Check what to use
-			if (connectTo == SetMessageWindowDialog.ConnectTo.ActiveMessageWindow)
-				Document.TextFilesHandler.UseActiveMessageWindow = true;
-			else // SetMessageWindowDialog.ConnectTo.VariabelMessageWindow
-				Document.TextFilesHandler.UseActiveMessageWindow = false;
 			}
 
 		public static void OpenOpenFilePage(DisplayDocument displayDocument)

@@ -34,6 +34,16 @@ namespace LanriNia.Communicator.TextFiles
 			var displayDocument = Document.DisplayDocument;
 			var editHandler = Document.TextFilesHandler.EditTextFilesHandler;
 
+			//Get the properties
+			var connectTo = (SetMessageWindowDialog.ConnectTo)GetPropertyValue(properties, "ConnectedMessageWindow", 1);
+			Document.TextFilesHandler.AskForSave = GetPropertyValue(properties, "askforsave", true);
+
+			//Check what to use
+			if (connectTo == SetMessageWindowDialog.ConnectTo.ActiveMessageWindow)
+				Document.TextFilesHandler.UseActiveMessageWindow = true;
+			else if (connectTo == SetMessageWindowDialog.ConnectTo.VariabelMessageWindow)
+				Document.TextFilesHandler.UseActiveMessageWindow = false;
+
 			//Get text in active message window if UseActiveMessageWindow is set
 			if (Document.TextFilesHandler.UseActiveMessageWindow)
 				editHandler.TextToSave = displayDocument.Application.Tools.MessageWindowCollection.ActiveMessageWindow.Text;
@@ -56,20 +66,8 @@ namespace LanriNia.Communicator.TextFiles
 			//Else just open last saved
 			else
 				{
-				// Uses the message-window setting from the previous run, because this command's
-				// properties are applied only below.
 				PerformOpenLastSaved(Document);
 				}
-
-			//Get the properties
-			var connectTo = (SetMessageWindowDialog.ConnectTo)GetPropertyValue(properties, "ConnectedMessageWindow", 1);
-			Document.TextFilesHandler.AskForSave = GetPropertyValue(properties, "askforsave", true);
-
-			//Check what to use
-			if (connectTo == SetMessageWindowDialog.ConnectTo.ActiveMessageWindow)
-				Document.TextFilesHandler.UseActiveMessageWindow = true;
-			else if (connectTo == SetMessageWindowDialog.ConnectTo.VariabelMessageWindow)
-				Document.TextFilesHandler.UseActiveMessageWindow = false;
 			}
 
 		/// <summary>

@@ -12,11 +12,13 @@ namespace Tests.TextFiles
         private const string TextFilesButtonTypeId = "{95F051C8-B049-4c83-8DBD-07A8B5545402}";
         private const string SelectTextFileId = "{C9F3D166-6CFE-44ab-A647-3155A503F6BF}";
         private const string OpenSelectedTextFileId = "{6B74FE0C-922A-4564-8E5D-A96210C16D5F}";
+        private const string NewId = "{D85F8111-9F05-4fbc-AABB-97678A81D412}";
 
         // The user's text files are listed on the list buttons; pressing one and running
         // "select text file", "open selected text file" puts its text in the message window.
+        // A later command works on the text its own button names.
         [Fact]
-        public void PressedTextFileIsListedAndOpenedIntoTheMessageWindow()
+        public void PressedTextFileIsListedOpenedAndLeftByEachButtonsOwnText()
         {
             string folder = Path.Combine(Path.GetTempPath(), "Tests.TextFiles");
             string documents = Path.Combine(folder, "Documents");
@@ -52,6 +54,14 @@ namespace Tests.TextFiles
             dialog.AddCommand(SelectTextFileId);
             dialog.AddCommand(OpenSelectedTextFileId);
             dialog.AddCommandProperty("ConnectedMessageWindow", "0");
+            dialog.ExcecuteScript();
+            Assert.Equal("Hello there", document.Application.Tools.MessageWindowCollection.ActiveMessageWindow.Text);
+
+            // "New" on a button for the text file variable empties that variable, not the message window.
+            dialog.ClearExecuteScript();
+            dialog.AddCommand(NewId);
+            dialog.AddCommandProperty("ConnectedMessageWindow", "1");
+            dialog.AddCommandProperty("askforsave", "False");
             dialog.ExcecuteScript();
             Assert.Equal("Hello there", document.Application.Tools.MessageWindowCollection.ActiveMessageWindow.Text);
         }

@@ -31,9 +31,8 @@ namespace LanriNia.Communicator.TextFiles
 				Document.TextFilesHandler.UseActiveMessageWindow = true;
 			else if (connectTo == SetMessageWindowDialog.ConnectTo.VariabelMessageWindow)
 				{
-				// The variable setting also turns AskForSave on; any other value leaves both
-				// settings as they were, so it behaves the same as the last Open.
-				Document.TextFilesHandler.AskForSave = true;
+				// Any other value leaves the setting as it was, so it behaves the same as the last
+				// Open.
 				Document.TextFilesHandler.UseActiveMessageWindow = false;
 				}
 

@@ -13,6 +13,8 @@ namespace Tests.TextFiles
         private const string SelectTextFileId = "{C9F3D166-6CFE-44ab-A647-3155A503F6BF}";
         private const string OpenSelectedTextFileId = "{6B74FE0C-922A-4564-8E5D-A96210C16D5F}";
         private const string NewId = "{D85F8111-9F05-4fbc-AABB-97678A81D412}";
+        private const string QuitId = "{5BDA1C67-7BF3-468a-AF7E-074F4641B061}";
+        private const string TextFileContentId = "{104BCA40-1DEF-4cfa-A3BB-6CCA9189E4E3}";
 
         // The user's text files are listed on the list buttons; pressing one and running
         // "select text file", "open selected text file" puts its text in the message window.
@@ -64,6 +66,19 @@ namespace Tests.TextFiles
             dialog.AddCommandProperty("askforsave", "False");
             dialog.ExcecuteScript();
             Assert.Equal("Hello there", document.Application.Tools.MessageWindowCollection.ActiveMessageWindow.Text);
+
+            // Opened into the variable and changed there, the file is quit without the question
+            // that this New button turned off.
+            dialog.ClearExecuteScript();
+            dialog.AddCommand(SelectTextFileId);
+            dialog.AddCommand(OpenSelectedTextFileId);
+            dialog.AddCommandProperty("ConnectedMessageWindow", "1");
+            dialog.ExcecuteScript();
+            dialog.PutContentIntoVariable(TextFileContentId, "Hello there, all");
+            dialog.ClearExecuteScript();
+            dialog.AddCommand(QuitId);
+            dialog.ExcecuteScript();
+            Assert.Equal("", dialog.GetContentFromVariable(TextFileContentId));
         }
 
         private static ViewTextFilesHandler ViewOfFiles(string test, params string[] names)

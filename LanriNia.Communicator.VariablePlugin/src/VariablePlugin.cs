@@ -154,12 +154,18 @@ namespace LanriNia.Communicator.VariablePlugin
                     inVar = inVar.Replace("\"", "");
                     inVar = inVar.Replace("'", "");
 
-                    // First adjusts varName2 by inVar, then, when the target differs, adjusts
-                    // varName1 by the updated varName2 using the same operator.
+                    // When the target differs, first assigns varName2 to varName1, then adjusts
+                    // varName1 by inVar.
                     if (!varName1.Equals("") && !varName2.Equals("") && !inVar.Equals(""))
                     {
+                        // Case-sensitive comparison, while variable lookup ignores case, so "X = x
+                        // + 1" also assigns x to itself first.
+                        if (string.Compare(varName1, varName2) != 0) // else if varName1 and varName2 are the same so it can be added in 1 command
+                        {
+                            converter.AddCommandWith2Parameters(VariablePluginAssignGlobaleVariableCommand.CommandID, "Variable Name", varName1, "Variable Value", varName2);
+                        }
                         converter.AddCommand(VariablePluginAdjustVariableCommand.CommandID);
-                        converter.AddParameter("Variable Name", varName2);
+                        converter.AddParameter("Variable Name", varName1);
                         converter.AddParameter("Variable Value", inVar);
                         if (matchResult.ToString().Equals("+"))
                         {
@@ -181,35 +187,6 @@ namespace LanriNia.Communicator.VariablePlugin
                         {
                             converter.AddParameter("adjustType", ((int)AdjustType.Plus).ToString());//DEFAULT, but this will never be default because of regEx
                         }                  
-
-                        // Case-sensitive comparison, while variable lookup ignores case, so "X = x
-                        // + 1" produces two commands.
-                        if (string.Compare(varName1, varName2) != 0) // else if varName1 and varName2 are the same so it can be added in 1 command
-                        {
-                            converter.AddCommand(VariablePluginAdjustVariableCommand.CommandID);
-                            converter.AddParameter("Variable Name", varName1);
-                            converter.AddParameter("Variable Value", varName2);
-                            if (matchResult.ToString().Equals("+"))
-                            {
-                                converter.AddParameter("adjustType", ((int)AdjustType.Plus).ToString());
-                            }
-                            else if (matchResult.ToString().Equals("-"))
-                            {
-                                converter.AddParameter("adjustType", ((int)AdjustType.Minus).ToString());
-                            }
-                            else if (matchResult.ToString().Equals("/"))
-                            {
-                                converter.AddParameter("adjustType", ((int)AdjustType.Divide).ToString());
-                            }
-                            else if (matchResult.ToString().Equals("*"))
-                            {
-                                converter.AddParameter("adjustType", ((int)AdjustType.Multiply).ToString());
-                            }
-                            else
-                            {
-                                converter.AddParameter("adjustType", ((int)AdjustType.Plus).ToString());//DEFAULT, but this will never be default because of regEx
-                            }
-                        }
                     }
                     else
                     {

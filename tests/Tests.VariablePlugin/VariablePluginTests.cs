@@ -174,7 +174,7 @@ namespace Tests.VariablePlugin
                     c.CommandID + string.Concat(Enumerable.Range(0, c.Parameters.Count).Select(j => " " + c.Parameters.GetAt(j).Name + "=" + c.Parameters.GetAt(j).Value))));
             };
             Assert.Equal(Assign + " Variable Name=a Variable Value=hello", convert("a = \"hello\""));
-            Assert.Equal(Adjust + " Variable Name=b Variable Value=5 adjustType=1 | " + Adjust + " Variable Name=a Variable Value=b adjustType=1", convert("a = b + 5"));
+            Assert.Equal(Assign + " Variable Name=a Variable Value=b | " + Adjust + " Variable Name=a Variable Value=5 adjustType=1", convert("a = b + 5"));
             Assert.Equal(If + " compVal1=a compVal2=3 compType=4", convert("if a >= 3 then"));
             Assert.Equal(ElseIf + " compVal1=a compVal2=1 compType=0", convert("else if a = 1 then"));
             Assert.Equal(Else, convert("Else"));

@@ -35,6 +35,7 @@ namespace Tests.Email
         private const string FolderSenderId = "{458F2722-1434-4470-874E-44A17C2E4E5A}";
         private const string SelectedMessageId = "{3EBEFCB5-45EE-4f96-8902-D948BEAA0F9F}";
         private const string SendReceiveErrorId = "{F40E1722-4829-4e91-8908-2181D0C5703D}";
+        private const string SendEmailId = "{5707B81A-271F-4eb3-AB88-B5CBA72517BC}";
 
         /// <summary>
         /// The mail server's certificate is trusted the way Mono's TLS looks roots up: a PEM file named
@@ -85,6 +86,10 @@ namespace Tests.Email
                 }
                 document.Application.ActiveUser.UserInformation.Name = "Anna";
                 document.Application.IsPremium = true;
+                ContactCollection contacts = document.Application.ActiveUser.UserTools.ContactCollection;
+                IContact gus = contacts.GetAt(contacts.Add());
+                gus.Name = "Gus";
+                gus.EMailAddress = "gus@example.org";
                 host.ScriptDialog.UserLoggedIn("Anna", document);
                 Configure(host, smtp.Port, pop.Port, "secret");
                 MessageWindow window = document.Application.Tools.MessageWindowCollection.ActiveMessageWindow;
@@ -142,6 +147,17 @@ namespace Tests.Email
                 Assert.Equal("1", count(3));
                 Assert.Equal(2, smtpSent.Count);
                 Assert.StartsWith("After connecting to POP3 server, message headers could not be retrieved.", Draw(host, SendReceiveErrorId, 0));
+
+                // Sent to a contact by its name: the mail goes to the contact's address.
+                Configure(host, smtp.Port, pop.Port, "secret");
+                messages = MsgBoxClass.Messages.Count;
+                host.ScriptDialog.ClearExecuteScript();
+                host.ScriptDialog.AddCommand(SendEmailId);
+                host.ScriptDialog.AddCommandProperty("Receiver", "Gus");
+                host.ScriptDialog.AddCommandProperty("Subject", "Hello Gus");
+                host.ScriptDialog.ExcecuteScript();
+                WaitFor(() => MsgBoxClass.Messages.Skip(messages).Contains("2 messages have been sent."));
+                Assert.Contains("RCPT TO:<gus@example.org>", smtpSent.Single(m => m.Contains("Subject: Hello Gus")));
             }
             finally
             {

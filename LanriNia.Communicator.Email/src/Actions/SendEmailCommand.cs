@@ -77,7 +77,7 @@ namespace LanriNia.Communicator.Email.Actions
 				contact = Document.ContactsDocument.Contacts.GetContactByName(receiver);
 				if (contact != null)
 				{
-					Document.CurrentNewMessage.AddRecipient("", receiver, RECIPIENT_TYPE.RT_NORMAL);
+					Document.CurrentNewMessage.AddRecipient(contact.Name, contact.EmailAddress, RECIPIENT_TYPE.RT_NORMAL);
 				}
 			}
 			Document.MoveNewMessageToOutbox();

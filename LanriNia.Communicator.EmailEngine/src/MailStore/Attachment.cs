@@ -173,14 +173,12 @@ namespace LanriNia.Communicator.EmailEngine.MailStore
         /// </summary>
         public TempFile CreateIconTempFile()
         {
-            // The temporary copy is disposed before the return value is chosen, so when no icon is
-            // extracted the returned TempFile has already been disposed.
             TempFile attachmentTempFile = new TempFile(FullPath, FileName);
             Icon extractedIcon = IconExtractor.ExtractIcon(attachmentTempFile.Path, true);
-            attachmentTempFile.Dispose();
 
             if (extractedIcon != null)
             {
+                attachmentTempFile.Dispose();
                 TempFile iconTempFile = new TempFile(new byte[] {}, "icon.bmp");
                 extractedIcon.ToBitmap().Save(iconTempFile.Path);
                 iconTempFile.Tag = FullPath;

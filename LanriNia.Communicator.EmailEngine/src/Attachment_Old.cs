@@ -89,12 +89,13 @@ namespace LanriNia.Communicator.EmailEngine
 
 		public TempFile CreateIconTempFile()
 		{
-			// The real file copy exists only so the shell can resolve an icon for its extension.
+			// The real file copy lets the shell resolve an icon for its extension; without an icon
+			// the copy itself is returned.
 			TempFile actualFile = new TempFile( _fullFileName, Name );
 			Icon attachmentIcon = IconExtractor.ExtractIcon( actualFile.Path, true );
-			actualFile.Dispose();
             if (attachmentIcon != null)
             {
+                actualFile.Dispose();
                 TempFile tempIcon = new TempFile(new byte[0], "icon.bmp");
                 attachmentIcon.ToBitmap().Save( tempIcon.Path );
                 tempIcon.Tag = _fullFileName;
@@ -102,7 +103,6 @@ namespace LanriNia.Communicator.EmailEngine
             }
             else
             {
-                // When no icon is found this temp file has already been disposed.
                 return actualFile;
             }
 		}

@@ -138,7 +138,7 @@ namespace LanriNia.Communicator.DeviceAccess
             {
                 if (_instanceLocker == null)
                 {
-                    _instanceLocker = new ManualResetEvent(false);
+                    Interlocked.CompareExchange(ref _instanceLocker, new ManualResetEvent(false), null);
                 }
 
                 lock(SyncLock)

@@ -1,7 +1,9 @@
 using System;
 using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 using Application = System.Windows.Forms.Application;
+using LanriNia.Communicator.DeviceAccess;
 using VSCommunicatorLib;
 using Xunit;
 
@@ -16,6 +18,7 @@ namespace Tests.GSMPlugin
         private const string SelectFolderId = "{FFAA803A-290F-4269-BC19-1FAA2AA5A2F1}";
         private const string SelectedMessageButtonTypeId = "{F249361F-7F0D-4905-A3EE-FD1D88CC04FC}";
         private const string FolderSizeButtonTypeId = "{0689FED3-A70A-4fef-9461-A7B767C920BE}";
+        private const string ConfigureCommandId = "{78A096FC-1FB9-426e-BC44-122FCF0C6D4F}";
 
         // A premium user logs in; a new text message is written (its text and receiver come from the
         // message windows attached to the plug-in's variables) and sent with no phone connected: it is
@@ -23,30 +26,9 @@ namespace Tests.GSMPlugin
         [Fact]
         public void NewMessageSentWithoutPhoneIsKeptInTheOutbox()
         {
-            // A new user each run: the message store and settings start empty.
-            string folder = Path.Combine(Path.GetTempPath(), "Tests.GSMPlugin", Guid.NewGuid().ToString("N"));
-            var host = new Tests.PluginHost("Page 1");
+            string folder;
+            var host = LogIn(out folder);
             DisplayDocument document = host.Document;
-            foreach (UserFolder userFolder in Enum.GetValues(typeof(UserFolder)))
-            {
-                document.Application.ActiveUser.SetFolder(userFolder, Path.Combine(folder, userFolder.ToString()));
-            }
-            document.Application.ActiveUser.UserInformation.Name = "Test";
-            document.Application.IsPremium = true;
-            // Logging in with ordinary values opens no window (one would be closed and counted here).
-            int opened = 0;
-            using (var timer = new Timer { Interval = 300 })
-            {
-                timer.Tick += (sender, e) =>
-                {
-                    if (Application.OpenForms.Count == 0) return;
-                    opened++;
-                    Application.OpenForms[Application.OpenForms.Count - 1].Dispose();
-                };
-                timer.Start();
-                host.ScriptDialog.UserLoggedIn("Test", document);
-            }
-            Assert.Equal(0, opened);
 
             MessageWindowCollection windows = document.Application.Tools.MessageWindowCollection;
             windows.ContentToVariable = host.ScriptDialog.PutContentIntoVariable;
@@ -89,6 +71,62 @@ namespace Tests.GSMPlugin
             Assert.Equal("+4712345678", selected.TextObject.Text);
             host.ScriptDialog.PrepareSwitchUser();
             Directory.Delete(folder, true);
+        }
+
+        // On a Bluetooth device the settings dialog follows the radio; closed by its close box (not OK or
+        // Cancel), it stops following it, as after OK or Cancel.
+        [Fact]
+        public void SettingsDialogClosedByItsCloseBoxStopsFollowingTheBluetoothRadio()
+        {
+            var device = new Tests.RadioDevice(DeviceType.ISeries);
+            Tests.RadioDevice.Use(device);
+            try
+            {
+                string folder;
+                var host = LogIn(out folder);
+                int listeners = device.AvailabilityListeners;
+
+                // The host's timer closes the dialog as its close box does.
+                host.Press(host.AddButton(""), ConfigureCommandId);
+
+                Assert.Single(host.Dialogs);
+                Assert.Equal(listeners, device.AvailabilityListeners);
+                host.ScriptDialog.PrepareSwitchUser();
+                Directory.Delete(folder, true);
+            }
+            finally
+            {
+                Tests.RadioDevice.Use(null);
+            }
+        }
+
+        /// <summary>A premium user, new each run (the message store and settings start empty), logs in.</summary>
+        private static Tests.PluginHost LogIn(out string folder)
+        {
+            folder = Path.Combine(Path.GetTempPath(), "Tests.GSMPlugin", Guid.NewGuid().ToString("N"));
+            var host = new Tests.PluginHost("Page 1");
+            DisplayDocument document = host.Document;
+            foreach (UserFolder userFolder in Enum.GetValues(typeof(UserFolder)))
+            {
+                document.Application.ActiveUser.SetFolder(userFolder, Path.Combine(folder, userFolder.ToString()));
+            }
+            document.Application.ActiveUser.UserInformation.Name = "Test";
+            document.Application.IsPremium = true;
+            // Logging in with ordinary values opens no window (one would be closed and counted here).
+            int opened = 0;
+            using (var timer = new Timer { Interval = 300 })
+            {
+                timer.Tick += (sender, e) =>
+                {
+                    if (Application.OpenForms.Count == 0) return;
+                    opened++;
+                    Application.OpenForms[Application.OpenForms.Count - 1].Dispose();
+                };
+                timer.Start();
+                host.ScriptDialog.UserLoggedIn("Test", document);
+            }
+            Assert.Equal(0, opened);
+            return host;
         }
     }
 }

@@ -5,10 +5,6 @@ using System.Threading;
 using System.Windows.Forms;
 using BetulaWrapperLib;
 using LanriNia.Communicator.Audio;
-using LanriNia.Communicator.DeviceAccess;
-using LanriNia.Communicator.DeviceAccess.CustomActions;
-using ISwitchHandler = LanriNia.Communicator.DeviceAccess.Interop.ISwitchHandler;
-using ITemperatureHandler = LanriNia.Communicator.DeviceAccess.Interop.ITemperatureHandler;
 using LanriNia.Communicator.GSM.BetulaEngine;
 using LanriNia.Communicator.GSM.BetulaEngine.GsmProvider;
 using LanriNia.Communicator.GSMContracts;
@@ -19,34 +15,6 @@ namespace Tests.GsmBetulaEngine
 {
     public class EngineTests
     {
-        /// <summary>A device with a Bluetooth radio that is on, put where the program finds its device.</summary>
-        private sealed class RadioDevice : IDevice, IBlueTooth, IEchoCancellationController
-        {
-            public event EventHandler EnabledChanging;
-            public event EventHandler EnabledChanged;
-            public event Action<bool> IsAvailableChanged;
-            public DeviceType Type => DeviceType.GenericPc;
-            public ILcdBacklight LcdBacklight => null;
-            public IWLan WLan => null;
-            public ISettingsDialog SettingsDialog => null;
-            public ICustomActionsHandler CustomActionsHandler => null;
-            public IAudioLoopback AudioLoopback => null;
-            public IBlueTooth BlueTooth => this;
-            public IEchoCancellationController EchoCancellationController => this;
-            public ISwitchHandler SwitchHandler => null;
-            public ITemperatureHandler TemperatureHandler => null;
-            public IAudioJack AudioJack => null;
-            public bool Enabled { get; set; }
-            public bool IsAvailable => true;
-            public bool IsAvailableForDisconnect => true;
-            public bool IsFeatureEnabled(Feature feature) => false;
-            public void Disconnect() { }
-            public void InitializeCallbackThread() { }
-            public void Dispose() { }
-        }
-
-        private static readonly FieldInfo DeviceInstance = typeof(Device).GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static);
-
         private static T Private<T>(object owner, string field)
         {
             return (T)owner.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
@@ -69,7 +37,7 @@ namespace Tests.GsmBetulaEngine
         {
             // As the plug-in handler does on the host's window thread.
             InvokeHelper.Initialize();
-            DeviceInstance.SetValue(null, new RadioDevice());
+            RadioDevice.Use(new RadioDevice());
             string settings = Path.Combine(Path.GetTempPath(), "Tests.GsmBetulaEngine." + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(settings);
             var app = new BetulaApplication { SettingsFilePath = settings };
@@ -116,7 +84,7 @@ namespace Tests.GsmBetulaEngine
             {
                 app.Deactivate();
                 app.Dispose();
-                DeviceInstance.SetValue(null, null);
+                RadioDevice.Use(null);
                 ((IDisposable)SynchronizationContext.Current).Dispose();
                 SynchronizationContext.SetSynchronizationContext(null);
                 Directory.Delete(settings, true);

@@ -94,8 +94,8 @@ namespace LanriNia.Communicator.GSMPlugin.Forms
 
             _document = document;
 
-            // The result is kept in a field because CloseDialog needs the same branch to undo what
-            // SetUpTamarin hooked.
+            // The result is kept in a field because ConfigureDialogFormClosed needs the same branch
+            // to undo what SetUpTamarin hooked.
             _isTamarin = _document.GetIsTamarin();
 
             if (_isTamarin)
@@ -142,8 +142,8 @@ namespace LanriNia.Communicator.GSMPlugin.Forms
         {
             if (Device.Instance.BlueTooth != null)
             {
-                // This subscription is on a long-lived device object. CloseDialog removes it
-                // again, which keeps the handler from running against a closed form.
+                // This subscription is on a long-lived device object. ConfigureDialogFormClosed
+                // removes it again, which keeps the handler from running against a closed form.
                 Device.Instance.BlueTooth.IsAvailableChanged += OnBluetoothAvailabilityChanged;
                 UpdateBluetoothEnabledDiabled(Device.Instance.BlueTooth.IsAvailable);
             }
@@ -520,10 +520,18 @@ namespace LanriNia.Communicator.GSMPlugin.Forms
         }
 
         /// <summary>
-        /// OK and Cancel both end here. Every path that closes through these buttons runs the same
-        /// cleanup.
+        /// OK and Cancel both end here.
         /// </summary>
         private void CloseDialog()
+        {
+            Close();
+        }
+
+        /// <summary>
+        /// Every way of closing the dialog (OK, Cancel, the window's close box) runs the same
+        /// cleanup.
+        /// </summary>
+        private void ConfigureDialogFormClosed(object sender, FormClosedEventArgs e)
         {
             if (_isTamarin)
             {
@@ -536,7 +544,6 @@ namespace LanriNia.Communicator.GSMPlugin.Forms
                 // This pairs with Initialize in SetUpTamarin.
                 _betulaConnectionStatusUserControl.Uninitialize();
             }
-            Close();
         }
 
         private void HwOptionsBtnClick(object sender, EventArgs e)
@@ -1115,6 +1122,7 @@ namespace LanriNia.Communicator.GSMPlugin.Forms
             resources.ApplyResources(this, "$this");
             this.Controls.Add(this._settingsTabs);
             this.Name = "ConfigureDialog";
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.ConfigureDialogFormClosed);
             this.Controls.SetChildIndex(this._okButton, 0);
             this.Controls.SetChildIndex(this._cancelButton, 0);
             this.Controls.SetChildIndex(this._settingsTabs, 0);

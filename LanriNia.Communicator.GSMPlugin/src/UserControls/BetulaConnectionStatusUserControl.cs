@@ -145,9 +145,8 @@ namespace LanriNia.Communicator.GSMPlugin.UserControls
         
         public void Uninitialize()
         {
-            // Only StateChange is removed here. If the last state was connected, the
-            // SignalQualityChanged handler stays attached.
             _gsmApplication.StateChange -= UpdateApplicationStateChanged;
+            _gsmApplication.SignalQualityChanged -= SignalQualityChanged;
         }
 
         private void ForgetPhoneButtonClick(object sender, EventArgs e)

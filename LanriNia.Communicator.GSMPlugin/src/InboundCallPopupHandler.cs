@@ -6,8 +6,8 @@ using VSCommunicatorLib;
 namespace LanriNia.Communicator.GSMPlugin
 {
     /// <summary>
-    /// Opens the incoming-call popup while a call rings and closes it once the call is no longer
-    /// incoming, acting only on a timer tick rather than in the call-state event.
+    /// Opens the incoming-call popup while a call rings in and closes it once it no longer rings,
+    /// acting only on a timer tick rather than in the call-state event.
     /// </summary>
     class InboundCallPopupHandler
     {
@@ -102,9 +102,9 @@ namespace LanriNia.Communicator.GSMPlugin
         {
             if (info.Info.State == DialState.Initializing && info.Info.Direction == DialDirection.InBound)
                 _closeOrOpen = CloseOrOpen.Open;
-            // Any outgoing call state asks for a close, even when no popup is open; ClosePopup
-            // then does nothing.
-            if (info.Info.Direction != DialDirection.InBound)
+            // Any other state (an incoming call answered or ended, an outgoing call) asks for a
+            // close, even when no popup is open; ClosePopup then does nothing.
+            if (info.Info.State != DialState.Initializing || info.Info.Direction != DialDirection.InBound)
                 _closeOrOpen = CloseOrOpen.Close;
         }
 

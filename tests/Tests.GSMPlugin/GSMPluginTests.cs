@@ -1,9 +1,13 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
+using Thread = System.Threading.Thread;
 using System.Windows.Forms;
 using Application = System.Windows.Forms.Application;
 using LanriNia.Communicator.DeviceAccess;
+using LanriNia.Communicator.GSM.BetulaEngine;
+using LanriNia.Communicator.GSMContracts;
 using VSCommunicatorLib;
 using Xunit;
 
@@ -91,6 +95,46 @@ namespace Tests.GSMPlugin
 
                 Assert.Single(host.Dialogs);
                 Assert.Equal(listeners, device.AvailabilityListeners);
+                host.ScriptDialog.PrepareSwitchUser();
+                Directory.Delete(folder, true);
+            }
+            finally
+            {
+                Tests.RadioDevice.Use(null);
+            }
+        }
+
+        // On a Bluetooth device a call that rings in opens the incoming-call popup; answered, it closes.
+        [Fact]
+        public void IncomingCallPopupClosesOnceTheCallIsAnswered()
+        {
+            Tests.RadioDevice.Use(new Tests.RadioDevice(DeviceType.ISeries));
+            try
+            {
+                string folder;
+                var host = LogIn(out folder);
+                NavigationHandler navigation = host.Document.Application.Tools.NavigationHandler;
+                // The stand-in closes a popup only while a popup page is open.
+                navigation.OpenPopupPage("Page 1");
+                object command = host.ScriptDialog.GetCommand(ConfigureCommandId);
+                object document = command.GetType().GetProperty("Document").GetValue(command);
+                var phone = (BetulaApplication)document.GetType().GetProperty("GsmApplication", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(document);
+                var call = new DialerInfo();
+                call.SetDirection(DialDirection.InBound);
+                call.SetPhoneNumber("+4712345678");
+                Func<DialState, int> openPopupsAfter = state =>
+                {
+                    call.SetState(state);
+                    phone.UpdateDialerInfoChanged(new DialerInfo(call));
+                    for (DateTime end = DateTime.Now.AddMilliseconds(1000); DateTime.Now < end; Thread.Sleep(10))
+                    {
+                        Application.DoEvents();
+                    }
+                    return Enumerable.Range(1, 10).Count(navigation.IsGlobalPopupOpen);
+                };
+
+                Assert.Equal(1, openPopupsAfter(DialState.Initializing));
+                Assert.Equal(0, openPopupsAfter(DialState.InProgress));
                 host.ScriptDialog.PrepareSwitchUser();
                 Directory.Delete(folder, true);
             }

@@ -102,16 +102,16 @@ namespace LanriNia.Communicator.SkypePlugin
         {
             var call = CallManager.Value.GetPendingCall();
 
-             // Any status other than in progress ends the incoming ring loop.
-             if (call.Status != CallStatus.InProgress)
+             // Any status other than ringing ends the incoming ring loop.
+             if (call.Status != CallStatus.Ringing)
                 {
                     AudioHandlerSingleton.Instance.NotificationAudio.StopPlayback(_incomingCallRequestId);
                     _currentSound = null;
                 }
 
-             // Ringing here starts the looping dial tone; returning keeps the check below from
-             // stopping it straight away.
-             if (call.Status == CallStatus.Ringing)
+             // Dialing (an outgoing call) starts the looping dial tone; returning keeps the check
+             // below from stopping it straight away.
+             if (call.Status == CallStatus.Connecting)
              {
                  _dialingRequestId = AudioHandlerSingleton.Instance.NotificationAudio.PlayFile(
                      _dialingAudioItem,

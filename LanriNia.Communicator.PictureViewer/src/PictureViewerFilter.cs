@@ -222,8 +222,9 @@ namespace LanriNia.Communicator.PictureViewer
         }
 
         /// <summary>
-        /// The binary search assumes _outputItems is sorted by comparer. A miss gives a negative
-        /// index, which is passed on unchanged.
+        /// Sets the viewer to the selected item's place among the pictures, as SetViewer filled it;
+        /// a search by comparer would count groups and could land on another picture of the same
+        /// order. An item that is not found gives -1.
         /// </summary>
         protected void UpdateSelectedInViewer(Item selected, IComparer<Item> comparer)
         {
@@ -231,7 +232,7 @@ namespace LanriNia.Communicator.PictureViewer
             {
                 SetViewer();
             }
-            int index = _outputItems.Items.BinarySearch(selected, comparer);
+            int index = GetWithoutGroupsNum(selected);
             _pictureLibrary.Viewer.SetSpecific(index);
         }
 

@@ -26,6 +26,8 @@ namespace Tests.PictureViewer
         const string BeginCreateNewAlbum = "{52AC24C3-2ACE-466f-9964-479C6E5718A3}";
         const string AcceptAlbumName = "{F4A6F8DD-0EB6-4e19-906A-EC8B7A5C1ABB}";
         const string InsertSelectedToAlbum = "{C1523E67-827B-453c-AF2F-7F8782F63EDA}";
+        const string ChangeViewMode = "{56288EFC-EAF9-42dd-94A6-CAD6F9ABB7E7}";
+        const string LatelyAddedFilter = "{0BD2EB33-AB82-4b26-AF68-72A179C79D5E}";
 
         readonly string folder = Path.Combine(Path.GetTempPath(), "Tests.PictureViewer", Guid.NewGuid().ToString("N"));
         readonly DisplayDocument document = new DisplayDocument();
@@ -129,6 +131,31 @@ namespace Tests.PictureViewer
             Draw(AlbumSelectedIndex, 5);
 
             Assert.Equal(new[] { "1 - 2 of 2", "1 of 1" }, buttons.Skip(3).Select(b => b.TextObject.Text));
+            Close();
+        }
+
+        // a and b were added at the same moment (the library's cache holds their added time): in the lately
+        // added view, pressing b's thumbnail shows b in the viewer.
+        [Fact]
+        public void APressedPictureOfTheLatelyAddedViewGoesToTheViewer()
+        {
+            string pictures = Path.Combine(folder, "Pictures");
+            string added = DateTime.Now.Ticks.ToString();
+            Directory.CreateDirectory(Path.Combine(folder, "Settings", PictureViewerPlugin.SettingsFolder));
+            System.IO.File.WriteAllLines(Path.Combine(folder, "Settings", PictureViewerPlugin.SettingsFolder, "PictureLibrary.txt"), new[]
+                { "2", Path.Combine(pictures, "a.png"), added, added, "1", "", Path.Combine(pictures, "b.png"), added, added, "1", "" });
+            OpenBrowser(Viewer);
+            // The viewer is filled once the library has loaded.
+            DateTime end = DateTime.Now.AddSeconds(20);
+            while (Draw(Viewer, 4) == null && DateTime.Now < end)
+            {
+                Application.DoEvents();
+            }
+            plugin.Commands.Single(c => c.ID == ChangeViewMode).Execute(new List<IProperty> { new PropertyClass("FilterID", LatelyAddedFilter) });
+
+            document.PressedButton = buttons[1];
+            Run(SelectThumbnail);
+            Assert.Equal(Path.Combine(pictures, "b.png"), Draw(Viewer, 4));
             Close();
         }
     }

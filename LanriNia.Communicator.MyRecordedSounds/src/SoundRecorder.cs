@@ -101,6 +101,11 @@ namespace LanriNia.Communicator.MyRecordedSounds {
             set { this._soundDurationText = value; }
         }
 
+        public string SoundFilePath {
+            get { return this._soundFilePath; }
+            set { this._soundFilePath = value; }
+        }
+
         //Find out if a file path has been selected and if the sound can be loaded from it
         public void CheckForValidFile() {
             if (System.IO.File.Exists(this._soundFilePath)) {

@@ -41,8 +41,8 @@ namespace LanriNia.Communicator.MyRecordedSounds
             _parent = parent;
             _nameCoder = nameCoder;
 
-            // SoundPath is passed as a value here. It is built from the name box while that box is
-            // still empty from InitializeComponent.
+            // SoundPath is passed as a value here, built from the still empty name box; each change
+            // of the name hands the recorder the new path (SoundNameTextBoxTextChanged).
             _soundRecorder = new SoundRecorder(outputDeviceId, deviceType, balance, SoundPath);
             _recordAndPlayButtonHandler = new RecordAndPlayButtonHandler(_soundRecorder);
 
@@ -168,6 +168,7 @@ namespace LanriNia.Communicator.MyRecordedSounds
         /// </summary>
         private void SoundNameTextBoxTextChanged(object sender, EventArgs e)
         {
+            _soundRecorder.SoundFilePath = SoundPath;
             _soundRecorder.CheckForValidFile();
         }
 

@@ -113,6 +113,30 @@ namespace Tests.MyRecordedSounds
             Assert.Equal(file, audio.GetSoundPath("mine", "yes/no?"));
         }
 
+        // The wizard opened to record a sound anew that the library has: its recording page shows
+        // the sound's length and plays it.
+        [Fact]
+        public void RecordingPageOfAnExistingSoundShowsItsLengthAndPlaysIt()
+        {
+            Directory.CreateDirectory(_folder);
+            WriteWave(Path.Combine(_folder, "Hello&colon; you.wav"), 1.0);
+            string length = null;
+            var played = false;
+
+            User(
+                () =>
+                {
+                    length = Find<TextBox>(Top<RecordNewSound>(), "_soundLengthTextBox").Text;
+                    played = Click(Top<RecordNewSound>(), "_playButton");
+                    return true;
+                },
+                () => Click(Top<RecordNewSound>(), "_cancelButton"));
+            new MyRecordedSoundsHandler().ShowRecordNewSoundDialog(_folder, "Hello: you", "", DefaultDevice, Center);
+
+            Assert.Contains("00:01", length);
+            Assert.True(played);
+        }
+
         [Fact]
         public void LibraryDialogListsRenamesPlaysAndDeletes()
         {

@@ -86,8 +86,8 @@ namespace LanriNia.Communicator.PictureViewer.ButtonTypes
             }
         }
         /// <summary>
-        /// Unlike the date lists, this one highlights by the picture at the index being selected in
-        /// the current album, so several entries can be highlighted at once.
+        /// Highlights by the picture at the index being selected in the current album, so several
+        /// entries can be highlighted at once.
         /// </summary>
         protected override bool IsSelected(int index)
         {

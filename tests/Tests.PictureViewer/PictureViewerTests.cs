@@ -26,6 +26,8 @@ namespace Tests.PictureViewer
         const string BeginCreateNewAlbum = "{52AC24C3-2ACE-466f-9964-479C6E5718A3}";
         const string AcceptAlbumName = "{F4A6F8DD-0EB6-4e19-906A-EC8B7A5C1ABB}";
         const string InsertSelectedToAlbum = "{C1523E67-827B-453c-AF2F-7F8782F63EDA}";
+        const string AlbumPictureAdded = "{321BF59C-6DE0-44cc-9C82-B53F282133CF}";
+        const string AlbumPictureCreated = "{6A168856-09EA-403d-8A58-3B7CF1238FD1}";
         const string ChangeViewMode = "{56288EFC-EAF9-42dd-94A6-CAD6F9ABB7E7}";
         const string LatelyAddedFilter = "{0BD2EB33-AB82-4b26-AF68-72A179C79D5E}";
 
@@ -131,6 +133,31 @@ namespace Tests.PictureViewer
             Draw(AlbumSelectedIndex, 5);
 
             Assert.Equal(new[] { "1 - 2 of 2", "1 of 1" }, buttons.Skip(3).Select(b => b.TextObject.Text));
+            Close();
+        }
+
+        // The album holds a and b, b is its selected picture: the added and created dates of b (list index 1)
+        // are drawn highlighted (the default grey background), those of a are not.
+        [Fact]
+        public void TheAlbumsDateListsHighlightTheSelectedPicture()
+        {
+            OpenBrowser(AlbumPictureAdded, AlbumPictureAdded, AlbumPictureCreated, AlbumPictureCreated);
+            buttons[4].ButtonType.ListIndex = buttons[6].ButtonType.ListIndex = 1;
+            Run(BeginCreateNewAlbum);
+            Run(AcceptAlbumName);
+            foreach (DisplayButton thumbnail in buttons.Take(2))
+            {
+                document.PressedButton = thumbnail;
+                Run(SelectThumbnail);
+                Run(InsertSelectedToAlbum);
+            }
+            foreach (DisplayButton button in buttons.Skip(3))
+            {
+                Draw(button.ButtonType.ButtonTypeID, button.ID);
+            }
+
+            int grey = ColorTranslator.ToWin32(Color.Gray);
+            Assert.Equal(new[] { false, true, false, true }, buttons.Skip(3).Select(b => b.BackgroundColor == grey));
             Close();
         }
 

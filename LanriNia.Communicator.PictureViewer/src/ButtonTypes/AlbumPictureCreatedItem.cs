@@ -77,16 +77,15 @@ namespace LanriNia.Communicator.PictureViewer.ButtonTypes
             }
         }
         /// <summary>
-        /// Selection compares the album at this index with the current album, not the picture at
-        /// this index.
+        /// True only when there is a current album and the picture at this index is selected in it.
         /// </summary>
         protected override bool IsSelected(int index)
         {
             PictureAlbum album = Document.PictureLibrary.AlbumManager.CurrentAlbum;
             if (album != null)
             {
-                PictureAlbum at = Document.PictureLibrary.AlbumManager.GetAt(index, Document.DisplayDocument);
-                if (at != null && at == album)
+                Picture at = album.GetAtUi(index, Document.DisplayDocument);
+                if (at != null && album.IsPictureSelected(at.ID))
                 {
                     return true;
                 }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -59,26 +60,13 @@ namespace Tests.MusicPlayer
         public void PlaysPausesResumesAndStepsThroughTheSongsOfTheMusicFolder()
         {
             string folder = Path.Combine(Path.GetTempPath(), "Tests.MusicPlayer." + Guid.NewGuid().ToString("N"));
-            string music = Directory.CreateDirectory(Path.Combine(folder, "Music")).FullName;
+            string music = MusicPlayerTests.User(_document, folder);
             WriteMp3(Path.Combine(music, "rain.mp3"), "Rain", "Ann");
             WriteMp3(Path.Combine(music, "sun.mp3"), "Sun", "Bo");
             MusicPlayerTests.WriteWave(Path.Combine(music, "bell.wav"), 5);
-            string xdg = Directory.CreateDirectory(Path.Combine(folder, "xdg")).FullName;
-            File.WriteAllText(Path.Combine(xdg, "user-dirs.dirs"), "XDG_MUSIC_DIR=\"" + music + "\"\n");
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", xdg);
-            foreach (UserFolder userFolder in Enum.GetValues(typeof(UserFolder)))
-            {
-                _document.Application.ActiveUser.SetFolder(userFolder, Path.Combine(folder, userFolder.ToString()));
-            }
-            _document.Application.ActiveUser.UserInformation.Name = "Test";
-            _document.Display.Pages.Add("Page 1");
             DisplayButton[] library = Enumerable.Range(0, 3).Select(i => Add(1 + i, LibraryListButtonTypeId, i)).ToArray();
             DisplayButton name = Add(4, SongNameButtonTypeId), length = Add(5, SongLengthButtonTypeId), time = Add(6, SongTimeButtonTypeId);
-            PluginFinder.DeleteAvailablePluginsCache();
-            _dialog.Initialize(folder, folder);
-            _dialog.SetSettingsFolder(folder);
-            _dialog.SetDisplayDocument(_document);
-            _dialog.UserLoggedIn("Test", _document);
+            MusicPlayerTests.LogIn(_dialog, _document, folder);
 
             Assert.Equal("Rain - Ann", Draw(library[0], t => t != ""));
             Assert.Equal(new[] { "Sun - Bo", "bell.wav - Unknown" }, library.Skip(1).Select(b => Draw(b)));
@@ -102,6 +90,41 @@ namespace Tests.MusicPlayer
             Run(ControlId, "3");
             Assert.Equal("bell.wav", Draw(name, t => t != "Sun"));
             Assert.Equal("00:05", Draw(length));
+        }
+
+        // "Add all songs" pressed again and again while the library of a large music folder is read
+        // from its cache adds the songs read so far, and shows no error.
+        [Fact]
+        public void AddingAllSongsWhileTheLibraryLoadsShowsNoError()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "Tests.MusicPlayer." + Guid.NewGuid().ToString("N"));
+            string music = MusicPlayerTests.User(_document, folder);
+            // The cache lists many songs, so it takes a while to read; only the first one is played.
+            string[] paths = Enumerable.Range(0, 3000).Select(i => Path.Combine(music, "song" + i + ".wav")).ToArray();
+            MusicPlayerTests.WriteWave(paths[0], 30);
+            foreach (string path in paths.Skip(1))
+            {
+                File.WriteAllBytes(path, new byte[0]);
+            }
+            string cache = Path.Combine(Directory.CreateDirectory(Path.Combine(folder, "DefaultFolder_Plugins", "Music Player")).FullName, "MusicLibrary.xml");
+            File.WriteAllText(cache, "<PlayList version=\"3\">" + string.Concat(paths.Select(path => "<Song><Title>" + Path.GetFileName(path)
+                + "</Title><Artist>A</Artist><Album>B</Album><Path>" + path + "</Path><length>00:01</length><trackNumber>1</trackNumber></Song>")) + "</PlayList>");
+            DateTime written = File.GetLastWriteTimeUtc(cache);
+            MusicPlayerTests.LogIn(_dialog, _document, folder);
+
+            var errors = new List<ShownDialog>();
+            var watch = Stopwatch.StartNew();
+            while (watch.Elapsed < TimeSpan.FromSeconds(1))
+            {
+                errors.Add(ShownDialog.Of(() => Run(AddAllSongsId)));
+            }
+            // The built library is saved again; the test ends after that, not during the build.
+            while (File.GetLastWriteTimeUtc(cache) == written && watch.Elapsed < TimeSpan.FromSeconds(60))
+            {
+                Thread.Sleep(100);
+            }
+            Directory.Delete(folder, true);
+            Assert.All(errors, Assert.Null);
         }
 
         /// <summary>A silent MP3 of 30.4 s (MPEG-1 layer III frames of 104 bytes, 32 kbit/s), long enough not to end during the test,, with its title and artist tagged.</summary>

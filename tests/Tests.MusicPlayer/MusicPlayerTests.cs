@@ -26,28 +26,10 @@ namespace Tests.MusicPlayer
         public MusicPlayerTests()
         {
             string folder = Path.Combine(Path.GetTempPath(), "Tests.MusicPlayer." + Guid.NewGuid().ToString("N"));
-            string music = Path.Combine(folder, "Music");
-            Directory.CreateDirectory(music);
-            WriteWave(Path.Combine(music, "Song.wav"), 30);
-            // The personal music folder, as the system names it, is the default music folder.
-            string xdg = Path.Combine(folder, "xdg");
-            Directory.CreateDirectory(xdg);
-            File.WriteAllText(Path.Combine(xdg, "user-dirs.dirs"), "XDG_MUSIC_DIR=\"" + music + "\"\n");
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", xdg);
-
-            foreach (UserFolder userFolder in Enum.GetValues(typeof(UserFolder)))
-            {
-                _document.Application.ActiveUser.SetFolder(userFolder, Path.Combine(folder, userFolder.ToString()));
-            }
-            _document.Application.ActiveUser.UserInformation.Name = "Test";
-            _document.Display.Pages.Add("Page 1");
+            WriteWave(Path.Combine(User(_document, folder), "Song.wav"), 30);
             _listButton.ButtonType.ButtonTypeID = LibraryListButtonTypeId;
             _document.Display.ActivePage.DisplayObjects.Add(_listButton);
-            PluginFinder.DeleteAvailablePluginsCache();
-            _dialog.Initialize(folder, folder);
-            _dialog.SetSettingsFolder(folder);
-            _dialog.SetDisplayDocument(_document);
-            _dialog.UserLoggedIn("Test", _document);
+            LogIn(_dialog, _document, folder);
 
             // The library is built in the background: the list button is drawn until it shows the song.
             var watch = Stopwatch.StartNew();
@@ -89,6 +71,33 @@ namespace Tests.MusicPlayer
         public void ClickToAddPutsTheSongOnThePlayList()
         {
             Assert.Equal("Song.wav", Press(ClickToAddId, PlayListButtonTypeId).TextObject.Text);
+        }
+
+        /// <summary>The user "Test", whose folders are in the folder, with the page "Page 1"; gives the user's
+        /// music folder (the personal music folder, as the system names it, is the default music folder).</summary>
+        internal static string User(DisplayDocument document, string folder)
+        {
+            string music = Directory.CreateDirectory(Path.Combine(folder, "Music")).FullName;
+            string xdg = Directory.CreateDirectory(Path.Combine(folder, "xdg")).FullName;
+            File.WriteAllText(Path.Combine(xdg, "user-dirs.dirs"), "XDG_MUSIC_DIR=\"" + music + "\"\n");
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", xdg);
+            foreach (UserFolder userFolder in Enum.GetValues(typeof(UserFolder)))
+            {
+                document.Application.ActiveUser.SetFolder(userFolder, Path.Combine(folder, userFolder.ToString()));
+            }
+            document.Application.ActiveUser.UserInformation.Name = "Test";
+            document.Display.Pages.Add("Page 1");
+            return music;
+        }
+
+        /// <summary>The host loads the plug-ins and logs the user in.</summary>
+        internal static void LogIn(ScriptDialog dialog, DisplayDocument document, string folder)
+        {
+            PluginFinder.DeleteAvailablePluginsCache();
+            dialog.Initialize(folder, folder);
+            dialog.SetSettingsFolder(folder);
+            dialog.SetDisplayDocument(document);
+            dialog.UserLoggedIn("Test", document);
         }
 
         /// <summary>A silent mono 8 kHz 8-bit WAV of the given length.</summary>

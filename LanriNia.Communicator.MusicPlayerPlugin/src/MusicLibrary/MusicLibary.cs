@@ -236,13 +236,16 @@ namespace LanriNia.Communicator.MusicPlayerPlugin.MusicLibrary {
         /// <param name="playList">The PlayList.</param>
         public void GetFullPlayList(ref PlayList playList) {
             // Starts a load if needed but copies whatever is in the library now, so during a build
-            // the copy may be partial or empty.
+            // the copy may be partial or empty. The lock keeps the builder thread from adding to or
+            // sorting the library while it is copied.
             if (!_libaryLoaded && _libaryReady) {
                 LoadLibary(false);
             }
             playList.Clear();
-            foreach (Song songInfo in _fullList.Songs) {
-                playList.AddSong(songInfo);
+            lock (_fullList.Songs) {
+                foreach (Song songInfo in _fullList.Songs) {
+                    playList.AddSong(songInfo);
+                }
             }
         }
 
@@ -283,12 +286,14 @@ namespace LanriNia.Communicator.MusicPlayerPlugin.MusicLibrary {
             if (!add) {
                 pl.Clear();
             }
-            foreach (Song songInfo in _fullList.Songs) {
-                // Only the first song whose title matches exactly is added, even when several
-                // songs share that title.
-                if (string.Compare(songInfo.Title, songName) == 0) {
-                    pl.AddSong(songInfo);
-                    break;
+            lock (_fullList.Songs) {
+                foreach (Song songInfo in _fullList.Songs) {
+                    // Only the first song whose title matches exactly is added, even when several
+                    // songs share that title.
+                    if (string.Compare(songInfo.Title, songName) == 0) {
+                        pl.AddSong(songInfo);
+                        break;
+                    }
                 }
             }
         }

@@ -78,10 +78,13 @@ namespace LanriNia.Communicator.MusicPlayerPlugin.MusicLibrary
         /// <returns>Song album name.</returns>
         public string GetSongAlbum(string name)
         {
-            foreach (Song s in _songs)
+            lock (_songs)
             {
-                if (s.Title.Equals(name))
-                    return s.Album;
+                foreach (Song s in _songs)
+                {
+                    if (s.Title.Equals(name))
+                        return s.Album;
+                }
             }
 
             return String.Empty;
@@ -182,7 +185,8 @@ namespace LanriNia.Communicator.MusicPlayerPlugin.MusicLibrary
         /// <param name="song">Song to add.</param>
         public void AddSong(Song song)
         {
-            _songs.Add(song);
+            lock (_songs)
+                _songs.Add(song);
         }
 
         /// <summary>
@@ -201,7 +205,7 @@ namespace LanriNia.Communicator.MusicPlayerPlugin.MusicLibrary
         {
             // Orders by album, then track number, then path, so songs with the same album and
             // track still get a fixed order.
-            _songs.Sort(delegate(Song s1, Song s2)
+            lock (_songs) _songs.Sort(delegate(Song s1, Song s2)
             {
                 int compare1 = s1.Album.CompareTo(s2.Album);
                 if (compare1 == 0)
@@ -230,7 +234,7 @@ namespace LanriNia.Communicator.MusicPlayerPlugin.MusicLibrary
         {
             // Orders by artist, album, track number and path. A null artist or album on the
             // left-hand song throws.
-            _songs.Sort(delegate(Song s1, Song s2)
+            lock (_songs) _songs.Sort(delegate(Song s1, Song s2)
             {
                 int compare1 = s1.Artist.CompareTo(s2.Artist);
 
@@ -280,7 +284,7 @@ namespace LanriNia.Communicator.MusicPlayerPlugin.MusicLibrary
         /// </summary>
         public void SortOnPath()
         {
-            _songs.Sort(delegate(Song s1, Song s2)
+            lock (_songs) _songs.Sort(delegate(Song s1, Song s2)
             {
                 return s1.Path.CompareTo(s2.Path);
             });

@@ -26,6 +26,12 @@ namespace LanriNia.Communicator.Audio.Recording
 
         private readonly AudioBufferCache _audioBufferCache;
         private readonly Timer _sendAudioBufferTimer;
+        /// <summary>
+        /// Each add and each send runs after the one before it, so the blocks keep the recorder's
+        /// order in the cache and in AudioBufferReceived.
+        /// </summary>
+        private Task _addAudioBuffersTask = Task.FromResult(0);
+        private Task _sendAudioBuffersTask = Task.FromResult(0);
 
         private static readonly object locker = new object();
 
@@ -110,7 +116,7 @@ namespace LanriNia.Communicator.Audio.Recording
 
         private void AddAudioBuffersAsync(byte[] buffer)
         {
-            Task.Factory.StartNew(() =>
+            _addAudioBuffersTask = _addAudioBuffersTask.ContinueWith(task =>
             {
                 _audioBufferCache.AddBuffer(buffer);
             });
@@ -118,7 +124,7 @@ namespace LanriNia.Communicator.Audio.Recording
 
         private void SendAudioBuffersAsync()
         {
-            Task.Factory.StartNew(() =>
+            _sendAudioBuffersTask = _sendAudioBuffersTask.ContinueWith(task =>
             {
                 // Drains everything cached at this moment; an empty result is still sent if
                 // another task drained it first.

@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
+using System.Threading.Tasks;
 using System.Timers;
 using ZalreRia.Redbox.FrameworkAbstraction.EyeTrackingExtensions;
 using ZalreRia.Redbox.FrameworkAbstraction.Eyetracking;
@@ -252,22 +253,33 @@ namespace ZalreRia.Redbox.FrameworkAbstraction.SettingsHost
             // Subscribes before the command is issued so a change that arrives quickly is still
             // caught and sets the handle.
             _eyeXProfilesState.Changed += OnProfilesChanged;
+            Task command;
             // When basedOn names an existing profile, that profile is renamed to the new name. A
             // null or unknown basedOn creates a fresh profile instead.
             if (basedOn == null || !GetEyeTrackingProfiles().Contains(basedOn))
             {
-                EyeXHost.Commands.Profile.CreateAsync(profileName);
+                command = EyeXHost.Commands.Profile.CreateAsync(profileName);
             }
             else
             {
-                EyeXHost.Commands.Profile.RenameAsync(basedOn, profileName);
+                command = EyeXHost.Commands.Profile.RenameAsync(basedOn, profileName);
             }
 
+            // A failed or cancelled command brings no change, so it sets the handle too.
+            command.ContinueWith(_ => waitHandle.Set(), TaskContinuationOptions.NotOnRanToCompletion);
+
             // Blocks the calling thread, with no timeout, until the profiles state reports any
-            // change. The wait ends on the first change, whichever profile it concerns.
+            // change or the command fails. The wait ends on the first change, whichever profile it
+            // concerns.
             waitHandle.WaitOne();
 
             _eyeXProfilesState.Changed -= OnProfilesChanged;
+
+            // A failed command throws here, as a failed delete does in RemoveProfile.
+            if (command.IsFaulted || command.IsCanceled)
+            {
+                command.Wait();
+            }
 
             UpdateProfileList();
             EyeTrackingProfileListChanged?.Invoke();

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using LanriNia.Communicator.PluginBase;
 using VSCommunicatorLib;
 using Xunit;
@@ -49,6 +50,24 @@ namespace Tests.WebCamPlugin
             Assert.True(webCam.IsShowingWebCam());
             Assert.Same(document.Display.GetButtonFromID(4), webCam.PreviewButton);
             Assert.True(webCam.IsTheSelectedWebCam(1));
+        }
+
+        [Fact]
+        public void ButtonSetupKeepsTheButtonsFixedCamera()
+        {
+            var document = new DisplayDocument();
+            document.Application.Tools.WebCam.AddDevice("Front camera", "usb#front");
+            document.Application.Tools.WebCam.AddDevice("Back camera", "usb#back");
+            IPlugin plugin = new LanriNia.Communicator.WebCamPlugin.WebCamPlugin();
+            plugin.SetDisplayDocument(document);
+            IPluginButtonType buttonType = plugin.GetButtonTypeByID(WebCamButtonType);
+
+            using (var form = new Form())
+            {
+                form.Controls.Add(buttonType.StartEdit(new List<IProperty> { new PropertyClass("deviceIndexProperty", "usb#back") }));
+                form.Show();
+                Assert.Equal("usb#back", buttonType.StopEdit().Single().Value);
+            }
         }
     }
 }

@@ -11,6 +11,7 @@ namespace LanriNia.Communicator.WebCamPlugin.UserControls
     public partial class WebCamButtonUserControl : ButtonPropertiesUserControl
     {
         private readonly DisplayDocument _dispDoc;
+        private string _selectedDevice;
 
         /// <summary>
         /// Initializes a new instance of the <see cref="WebCamButtonUserControl"/> class.
@@ -22,13 +23,14 @@ namespace LanriNia.Communicator.WebCamPlugin.UserControls
         }
         /// <summary>
         /// Write-only use: setting a non-empty name checks "always show this" and selects the
-        /// matching camera; reading returns the unique name only when that option is checked,
-        /// otherwise empty.
+        /// matching camera (again in Load, when set before the list is filled); reading returns
+        /// the unique name only when that option is checked, otherwise empty.
         /// </summary>
         public string SelectedDevice
         {
             set
             {
+                _selectedDevice = value;
                 if(!value.Equals("") )
                 {
                     _deviceComboBox.Enabled = true;
@@ -86,6 +88,10 @@ namespace LanriNia.Communicator.WebCamPlugin.UserControls
             if (_deviceComboBox.Items.Count > 0)
             {
                 _deviceComboBox.SelectedIndex = 0;
+                if (_selectedDevice != null)
+                {
+                    SelectedDevice = _selectedDevice;
+                }
             }
             else
             {

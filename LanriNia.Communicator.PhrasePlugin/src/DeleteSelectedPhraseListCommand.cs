@@ -35,12 +35,13 @@ namespace LanriNia.Communicator.PhrasePlugin
                     Document.Handler.SelectedPhraseList = ((IPhraseListCollection)phraseListCollection).Count - 1;
                 }
 
-                // Buttons for lists, scroll state and the selected phrase are redrawn. The
-                // selected phrase index itself is left as it was.
+                // Buttons for lists, scroll state, the selected list and the selected phrase are
+                // redrawn. The selected phrase index itself is left as it was.
                 ButtonTypeHandler buttonTypeHandler = doc.Application.Tools.ButtonTypeHandler;
                 ((IButtonTypeHandler)buttonTypeHandler).UpdateButtonsByType(PhraseListButtonType.ButtonTypeID);
                 ((IButtonTypeHandler)buttonTypeHandler).UpdateButtonsByType("{18433AF0-F2B0-4b34-BD5A-F6BB5396F158}");
                 ((IButtonTypeHandler)buttonTypeHandler).UpdateButtonsByType(PhraseListScrollStatusButtonType.ButtonTypeID);
+                ((IButtonTypeHandler)buttonTypeHandler).UpdateButtonsByType(SelectedPhraseListButtonType.ButtonTypeID);
                 ((IButtonTypeHandler)buttonTypeHandler).UpdateButtonsByType(SelectedPhraseButtonType.ButtonTypeID);
 
             }

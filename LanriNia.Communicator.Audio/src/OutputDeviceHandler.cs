@@ -90,6 +90,11 @@ namespace LanriNia.Communicator.Audio
       _dependentAudioDjWrappers.Add( audioDjWrapper );
     }
 
+    public void RemoveDependentAudioDjWrapper( AudioDjWrapper audioDjWrapper )
+    {
+      _dependentAudioDjWrappers.Remove( audioDjWrapper );
+    }
+
     public int GetOutputDeviceCount()
     {
       return _outputDeviceNames.Count;

@@ -223,8 +223,13 @@ namespace LanriNia.Communicator.MyRecordedSounds
             _mediaPlayer = new AudioDjWrapper(audioDjStudio1, AudioHandlerSingleton.Instance.OutputDeviceHandler);
             _mediaPlayer.SetOutputDeviceFromSettings(_deviceType, _outputDeviceId, _outputDeviceBalance);
             // Registers the wrapper with the shared output-device handler so that device changes
-            // made elsewhere also reach this dialog's player.
+            // made elsewhere also reach this dialog's player, until the dialog closes.
             AudioHandlerSingleton.Instance.OutputDeviceHandler.AddDependentAudioDjWrapper(_mediaPlayer);
+        }
+
+        private void SoundsLibraryDialogFormClosed(object sender, FormClosedEventArgs e)
+        {
+            AudioHandlerSingleton.Instance.OutputDeviceHandler.RemoveDependentAudioDjWrapper(_mediaPlayer);
         }
 
         private void ListBox1SelectedIndexChanged(object sender, EventArgs e)
@@ -624,6 +629,7 @@ namespace LanriNia.Communicator.MyRecordedSounds
             Name = "SoundsLibraryDialog";
             ShowInTaskbar = false;
             Load += SoundsLibraryDialogLoad;
+            FormClosed += SoundsLibraryDialogFormClosed;
             ResumeLayout(false);
             PerformLayout();
         }

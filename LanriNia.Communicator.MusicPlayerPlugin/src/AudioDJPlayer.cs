@@ -71,8 +71,9 @@ namespace LanriNia.Communicator.MusicPlayerPlugin
                     this._mediaPlayer.SetOutputDeviceFromSettings(device.Type, device.SystemDeviceId, device.Balance);
                 }
 
-                // Registering lets the device handler reset this player. MediaPlayerIncomingReset
-                // and MediaPlayerPlayerReset handle the before and after sides.
+                // Registering lets the device handler reset this player until Close.
+                // MediaPlayerIncomingReset and MediaPlayerPlayerReset handle the before and after
+                // sides.
                 AudioHandlerSingleton.Instance.OutputDeviceHandler.AddDependentAudioDjWrapper(this._mediaPlayer);
                 AudioHandlerSingleton.Instance.SelectedOutputDeviceManager.SelectedOutputDeviceChanged += new EventHandler<SelectedOutputDeviceChangedEventArgs>(this.Instance_OnOutputDeviceSettingChanged);
             }
@@ -457,8 +458,8 @@ namespace LanriNia.Communicator.MusicPlayerPlugin
         }
 
         /// <summary>
-        /// Creates the player first if it was never used, then stops and drops it. With _playList
-        /// null, the instance cannot play again.
+        /// Creates the player first if it was never used, then stops it, takes it off the output
+        /// device handler and drops it. With _playList null, the instance cannot play again.
         /// </summary>
         public void Close()
         {
@@ -472,6 +473,7 @@ namespace LanriNia.Communicator.MusicPlayerPlugin
                 {
                     this._mediaPlayer.IncomingReset -= new Action(MediaPlayerIncomingReset);
                     this._mediaPlayer.PlayerReset -= new EventHandler(MediaPlayerPlayerReset);
+                    AudioHandlerSingleton.Instance.OutputDeviceHandler.RemoveDependentAudioDjWrapper(this._mediaPlayer);
                 }
                 AudioHandlerSingleton.Instance.SelectedOutputDeviceManager.SelectedOutputDeviceChanged -= new EventHandler<SelectedOutputDeviceChangedEventArgs>(this.Instance_OnOutputDeviceSettingChanged);
                 _audioPlayer.StopSound(0);

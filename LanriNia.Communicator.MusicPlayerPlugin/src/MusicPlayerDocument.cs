@@ -798,14 +798,15 @@ namespace LanriNia.Communicator.MusicPlayerPlugin
         }
 
         /// <summary>
-        /// The player is set to null only when it was initialized; later calls that use
-        /// _audioPlayer would fail after this.
+        /// The player is closed and set to null only when it was initialized; later calls that
+        /// use _audioPlayer would fail after this.
         /// </summary>
         public void Close()
         {
             if (_audioPlayer != null && GetIsAudioPlayerInitialized())
             {
                 _audioPlayer.Stop();
+                _audioPlayer.Close();
                 _audioPlayer = null;
             }
 

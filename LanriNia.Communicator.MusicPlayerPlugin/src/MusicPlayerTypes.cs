@@ -150,5 +150,10 @@ namespace LanriNia.Communicator.MusicPlayerPlugin
         /// </summary>
         /// <returns>True if initialized.</returns>
         bool IsInitialized();
+
+        /// <summary>
+        /// Stops and releases the player.
+        /// </summary>
+        void Close();
     }
 }

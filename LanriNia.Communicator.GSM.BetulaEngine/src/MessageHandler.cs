@@ -268,9 +268,9 @@ namespace LanriNia.Communicator.GSM.BetulaEngine
 
         private void NewMessageArrivedHandler(object sender, EventArgs e)
         {
-            // Skips only during the first download after connect. At other times, even while
-            // sending, a download is scheduled after the delay.
-            if (_isBusy && _firstDownloadAfterConnect)
+            // Skips while a download or the outbox send is running (_isBusy), so no download runs
+            // in the middle of a send. At other times a download is scheduled after the delay.
+            if (_isBusy)
             {
                 LogEvent("NewMessageArrivedHandler", "Message received while downloading");
                 return;

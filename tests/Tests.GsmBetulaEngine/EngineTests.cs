@@ -92,6 +92,56 @@ namespace Tests.GsmBetulaEngine
         }
 
         [Fact]
+        public void MessageArrivingWhileTheOutboxIsSentStartsNoDownloadDuringTheSend()
+        {
+            InvokeHelper.Initialize();
+            RadioDevice.Use(new RadioDevice());
+            string settings = Path.Combine(Path.GetTempPath(), "Tests.GsmBetulaEngine." + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(settings);
+            var app = new BetulaApplication { SettingsFilePath = settings };
+            try
+            {
+                var connected = new ManualResetEventSlim();
+                var inboxRead = new ManualResetEventSlim();
+                var sent = new ManualResetEventSlim();
+                var phone = Private<Betula>(Private<object>(app, "_gsmProvider"), "_betula");
+                var foldersRead = new System.Collections.Generic.List<string>();
+                app.StateChange += s => { if (s == GSMApplicationStateType.Connected) connected.Set(); };
+                app.MessageFolderChanged += f => { foldersRead.Add(phone.MessageHandler.CurrentFolder); inboxRead.Set(); };
+                app.SendOutboxResult += (m, r) => sent.Set();
+                app.DeviceStateChanged += (s, t, i, d) => { };
+                app.DialerInfoChanged += d => { };
+                app.UserNotification += (m, d) => { };
+                new AudioHandler().SetSoundOutputDevice((int)SoundType.CallsSound, (int)OutputDeviceType.Default, string.Empty, (int)OutputDeviceBalance.Center);
+                phone.DeviceSearchHandler.FoundDevices.Add(new BetulaSearchableDevice { DeviceName = "Phone", SupportedProfile = ProfileSupport.HFPandMAP, IsValideDevice = true });
+                phone.ConnectionHandler.BondWithDevice(0);
+                app.Activate();
+                app.Connect();
+                Assert.True(PumpUntil(connected, 20000), "not connected");
+                Assert.True(PumpUntil(inboxRead, 10000), "inbox not read after connecting");
+                foldersRead.Clear();
+
+                app.MessageStore.MoveNewMessageToOutbox(new SMSMessage { ID = "1", PhoneNumber = "+4712345678", Text = "Hello" });
+                app.SendOutbox();
+                // The phone tells of a new message while it is switched to its outbox for the send.
+                ((Delegate)typeof(Betula).GetField("OnMapNewMessageArrived", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(phone)).DynamicInvoke();
+                Thread.Sleep(2500);
+
+                Assert.True(PumpUntil(sent, 10000), "no send result");
+                Assert.DoesNotContain("outbox", foldersRead);
+            }
+            finally
+            {
+                app.Deactivate();
+                app.Dispose();
+                RadioDevice.Use(null);
+                ((IDisposable)SynchronizationContext.Current).Dispose();
+                SynchronizationContext.SetSynchronizationContext(null);
+                Directory.Delete(settings, true);
+            }
+        }
+
+        [Fact]
         public void ConnectionStatusFollowsTheControlAndBothProfiles()
         {
             ConnectionState Status(BetulaControlState control, HfpConStatus hfp, MapConStatus map)

@@ -66,16 +66,19 @@ namespace LanriNia.Communicator.GSM
 		public void Save(string folderPath)
 		{
 			_folderPath = folderPath;
-			try
+			// Each folder is saved on its own: a folder that cannot be written is logged, as a
+			// failed autosave is, and does not keep the folders after it from being saved.
+			foreach (Folder folder in new Folder[] { _inbox, _outbox, _sent, _drafts, _deleted, _sync, _deletedCompletely })
 			{
-				_inbox.Save(folderPath);
-				_outbox.Save(folderPath);
-				_sent.Save(folderPath);
-				_drafts.Save(folderPath);
-				_deleted.Save(folderPath);
-				_sync.Save(folderPath);
-				_deletedCompletely.Save(folderPath);
-			}catch{}
+				try
+				{
+					folder.Save(folderPath);
+				}
+				catch (Exception ex)
+				{
+					LogFactory.RaiseLogEvent("MessageStore.Save", "Exception for type :" + folder.Type.ToString(), ex.Message, LogLevel.Error);
+				}
+			}
 		}
 
 		public void Load(string folderPath)

@@ -78,6 +78,23 @@ namespace Tests.GSM
             Assert.Equal("See you at eight", saved.GetMessageInFolderByIndex(FolderType.Drafts, 0).Text);
         }
 
+        // A folder whose file cannot be written (here a directory stands in its place) does not
+        // keep the folders after it from being saved.
+        [Fact]
+        public void FoldersAfterOneThatCannotBeWrittenAreStillSaved()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "Tests.GSM", Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
+            Directory.CreateDirectory(folder + "Inbox.xml");
+            var store = new MessageStore(false);
+            store.AddMessageToFolder(FolderType.Drafts, "See you at eight", "+4712345678");
+
+            store.Save(folder);
+
+            var saved = new MessageStore(false);
+            saved.Load(folder);
+            Assert.Equal(1, saved.Count(FolderType.Drafts));
+        }
+
         // A sender such as an operator shows a name, packed as 7-bit text in the address field.
         [Fact]
         public void AlphanumericSenderIsReadAsItsName()

@@ -132,9 +132,9 @@ namespace LanriNia.Communicator.GSMPlugin
 
         private void OpenPopup()
         {
-            // Guards against re-entry while a popup is being opened; a returned id of 0 is treated
-            // as not open.
-            if (_popupId <= 0 && _blockOpenPopup == false)
+            // Guards against re-entry while a popup is being opened, and opens none while one is
+            // open (any id of 0 or more, as ClosePopup treats it).
+            if (_popupId < 0 && _blockOpenPopup == false)
             {
                 _blockOpenPopup = true;
                 try

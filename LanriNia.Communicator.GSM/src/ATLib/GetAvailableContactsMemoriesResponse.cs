@@ -10,7 +10,7 @@ namespace LanriNia.Communicator.GSM.ATLib
     {
         List<string> _memories = new List<string>();
 
-        IEnumerator<string> Memories 
+        public IEnumerator<string> Memories 
             {
             get { return _memories.GetEnumerator(); }
             }

@@ -57,6 +57,18 @@ namespace Tests.GSM
             Assert.Equal(1, part.MessagePartNumber);
         }
 
+        [Fact]
+        public void PhonebookMemoriesAreReadFromTheModemReply()
+        {
+            object response = Create("LanriNia.Communicator.GSM.ATLib.GetAvailableContactsMemoriesResponse");
+            Call(response, "Parse", new object[] { new[] { "+CPBS: (\"SM\",\"ME\")" } });
+            var memories = (IEnumerator<string>)response.GetType().GetProperty("Memories").GetValue(response);
+
+            var names = new List<string>();
+            while (memories.MoveNext()) names.Add(memories.Current);
+            Assert.Equal(new[] { "SM", "ME" }, names);
+        }
+
         // With autosave on, a message put into a folder is saved at once in the folder the store was
         // loaded from.
         [Fact]

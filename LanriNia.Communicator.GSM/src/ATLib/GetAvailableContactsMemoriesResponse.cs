@@ -19,13 +19,13 @@ namespace LanriNia.Communicator.GSM.ATLib
         {
             try
             {
-                string parameters = GetLineAfterHeader ("+CPBS: ", lines);
-                // For +CPBS: ("SM","ME") this gives the bracket contents; the names are stored as
-                // returned, without removing quotes.
+                string parameters = GetParameters ("+CPBS: ", lines);
+                // For +CPBS: ("SM","ME") this gives the bracket contents; quotes are removed and
+                // the list split, so the names stored are SM and ME.
                 string[] memories = ExtractFirstLevelBracketContent (parameters, '(', ')');
                 foreach (string s in memories)
                 {
-                    _memories.Add(s);
+                    _memories.AddRange(s.Replace("\"", "").Split(','));
                 }
             }
             catch (Exception)

@@ -48,9 +48,11 @@ namespace Tests.GsmBetulaEngine
                 var sent = new ManualResetEventSlim();
                 ISMSMessage[] sentMessages = null;
                 bool[] results = null;
+                var phone = Private<Betula>(Private<object>(app, "_gsmProvider"), "_betula");
+                var foldersRead = new System.Collections.Generic.List<string>();
                 // The plug-in listens to all of these.
                 app.StateChange += s => { if (s == GSMApplicationStateType.Connected) connected.Set(); };
-                app.MessageFolderChanged += f => inboxRead.Set();
+                app.MessageFolderChanged += f => { foldersRead.Add(phone.MessageHandler.CurrentFolder); inboxRead.Set(); };
                 app.SendOutboxResult += (m, r) => { sentMessages = m; results = r; sent.Set(); };
                 app.DeviceStateChanged += (s, t, i, d) => { };
                 app.DialerInfoChanged += d => { };
@@ -59,7 +61,6 @@ namespace Tests.GsmBetulaEngine
                 // The call sound's output device, as the host sets the sound settings.
                 new AudioHandler().SetSoundOutputDevice((int)SoundType.CallsSound, (int)OutputDeviceType.Default, string.Empty, (int)OutputDeviceBalance.Center);
                 // A phone paired in an earlier session.
-                var phone = Private<Betula>(Private<object>(app, "_gsmProvider"), "_betula");
                 phone.DeviceSearchHandler.FoundDevices.Add(new BetulaSearchableDevice { DeviceName = "Phone", SupportedProfile = ProfileSupport.HFPandMAP, IsValideDevice = true });
                 phone.ConnectionHandler.BondWithDevice(0);
 
@@ -69,9 +70,15 @@ namespace Tests.GsmBetulaEngine
                 Assert.True(PumpUntil(inboxRead, 10000), "inbox not read after connecting");
 
                 app.MessageStore.MoveNewMessageToOutbox(new SMSMessage { ID = "1", PhoneNumber = "+4712345678", Text = "Hello" });
+                foldersRead.Clear();
                 app.SendOutbox();
+                // The phone tells of a new message while it is switched to its outbox for the send:
+                // no download starts in the middle of the send.
+                ((Delegate)typeof(Betula).GetField("OnMapNewMessageArrived", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(phone)).DynamicInvoke();
+                Thread.Sleep(2500);
 
                 Assert.True(PumpUntil(sent, 10000), "no send result");
+                Assert.DoesNotContain("outbox", foldersRead);
                 Assert.Equal(new[] { true }, results);
                 Assert.Equal("Hello", sentMessages[0].Text);
                 Assert.Equal(0, app.MessageStore.Count(FolderType.Outbox));
@@ -79,56 +86,6 @@ namespace Tests.GsmBetulaEngine
                 BetulaMessage onPhone = Assert.Single(phone.MessageHandler.GetFolder("sent"));
                 Assert.Equal("+4712345678", onPhone.PhoneNumber);
                 Assert.Equal("Hello", onPhone.Body);
-            }
-            finally
-            {
-                app.Deactivate();
-                app.Dispose();
-                RadioDevice.Use(null);
-                ((IDisposable)SynchronizationContext.Current).Dispose();
-                SynchronizationContext.SetSynchronizationContext(null);
-                Directory.Delete(settings, true);
-            }
-        }
-
-        [Fact]
-        public void MessageArrivingWhileTheOutboxIsSentStartsNoDownloadDuringTheSend()
-        {
-            InvokeHelper.Initialize();
-            RadioDevice.Use(new RadioDevice());
-            string settings = Path.Combine(Path.GetTempPath(), "Tests.GsmBetulaEngine." + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(settings);
-            var app = new BetulaApplication { SettingsFilePath = settings };
-            try
-            {
-                var connected = new ManualResetEventSlim();
-                var inboxRead = new ManualResetEventSlim();
-                var sent = new ManualResetEventSlim();
-                var phone = Private<Betula>(Private<object>(app, "_gsmProvider"), "_betula");
-                var foldersRead = new System.Collections.Generic.List<string>();
-                app.StateChange += s => { if (s == GSMApplicationStateType.Connected) connected.Set(); };
-                app.MessageFolderChanged += f => { foldersRead.Add(phone.MessageHandler.CurrentFolder); inboxRead.Set(); };
-                app.SendOutboxResult += (m, r) => sent.Set();
-                app.DeviceStateChanged += (s, t, i, d) => { };
-                app.DialerInfoChanged += d => { };
-                app.UserNotification += (m, d) => { };
-                new AudioHandler().SetSoundOutputDevice((int)SoundType.CallsSound, (int)OutputDeviceType.Default, string.Empty, (int)OutputDeviceBalance.Center);
-                phone.DeviceSearchHandler.FoundDevices.Add(new BetulaSearchableDevice { DeviceName = "Phone", SupportedProfile = ProfileSupport.HFPandMAP, IsValideDevice = true });
-                phone.ConnectionHandler.BondWithDevice(0);
-                app.Activate();
-                app.Connect();
-                Assert.True(PumpUntil(connected, 20000), "not connected");
-                Assert.True(PumpUntil(inboxRead, 10000), "inbox not read after connecting");
-                foldersRead.Clear();
-
-                app.MessageStore.MoveNewMessageToOutbox(new SMSMessage { ID = "1", PhoneNumber = "+4712345678", Text = "Hello" });
-                app.SendOutbox();
-                // The phone tells of a new message while it is switched to its outbox for the send.
-                ((Delegate)typeof(Betula).GetField("OnMapNewMessageArrived", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(phone)).DynamicInvoke();
-                Thread.Sleep(2500);
-
-                Assert.True(PumpUntil(sent, 10000), "no send result");
-                Assert.DoesNotContain("outbox", foldersRead);
             }
             finally
             {

@@ -43,17 +43,20 @@ namespace LanriNia.Communicator.PictureViewer
 
             // Scans the whole library and ignores inList, which is why callers pass null.
             _outputItems.Items.Clear();
-            foreach (Item pic in _pictureLibrary.Pictures)
+            lock (_pictureLibrary.Pictures.Items)
             {
-                DateTime now = DateTime.Now;
-                // Every library item must be a Picture or the cast throws. Example: an item added
-                // 6.5 days ago is kept, one added exactly 7 days ago is dropped, and a future
-                // Added gives a negative span and is kept.
-                TimeSpan difference = new TimeSpan(now.Ticks - ((Picture)pic).Added.Ticks);
+                foreach (Item pic in _pictureLibrary.Pictures)
+                {
+                    DateTime now = DateTime.Now;
+                    // Every library item must be a Picture or the cast throws. Example: an item added
+                    // 6.5 days ago is kept, one added exactly 7 days ago is dropped, and a future
+                    // Added gives a negative span and is kept.
+                    TimeSpan difference = new TimeSpan(now.Ticks - ((Picture)pic).Added.Ticks);
 
-                if (difference.TotalDays < 7)
-                    _outputItems.Items.Add(pic);
+                    if (difference.TotalDays < 7)
+                        _outputItems.Items.Add(pic);
 
+                }
             }
             /// Ordenar la lista
             _outputItems.Items.Sort(new LastAddedComparer());

@@ -180,9 +180,12 @@ namespace LanriNia.Communicator.PictureViewer
         {
             if (toSearch != null)
             {
-                int position = this._pictures.Items.BinarySearch(toSearch, new ItemComparerById());
-                if (position >= 0 && position < this._pictures.Items.Count)
-                    return this._pictures.Items[position];
+                lock (this._pictures.Items)
+                {
+                    int position = this._pictures.Items.BinarySearch(toSearch, new ItemComparerById());
+                    if (position >= 0 && position < this._pictures.Items.Count)
+                        return this._pictures.Items[position];
+                }
             }
 
             return null;
@@ -213,7 +216,7 @@ namespace LanriNia.Communicator.PictureViewer
             }
 
             // The builder fills this same collection instance on its own thread while the UI reads
-            // it.
+            // it; both take the list's lock for each read or change.
             _builderThread = new LibraryBuilderThread(ref _pictures, _roots, _userLibPath);
             _builderThread.OnLoaded += new OnLibraryLoadedEventHandler(PictureLibraryBuilderThread_Loaded);
             this._libraryLoaded = false;
@@ -269,7 +272,7 @@ namespace LanriNia.Communicator.PictureViewer
         {
             _libraryLoaded = false;
             _libraryReady = false;
-            _pictures.Items.Clear();
+            lock (_pictures.Items) _pictures.Items.Clear();
             _lastSelectedItems.Clear();
             _albumManager.CloseUserSession();
             _viewer.Clear();
@@ -289,12 +292,15 @@ namespace LanriNia.Communicator.PictureViewer
                     continue;
                 // Uses the default comparer of Item, while QuickFind uses ItemComparerById. Both
                 // must give the same order for the list to stay searchable.
-                int index = this._pictures.Items.BinarySearch(item);
-                if (index < 0)
+                lock (this._pictures.Items)
                 {
-                    // ~index is the insertion point that keeps the list sorted.
-                    this._pictures.Items.Insert(~index, item);
-                    added.Add(item);
+                    int index = this._pictures.Items.BinarySearch(item);
+                    if (index < 0)
+                    {
+                        // ~index is the insertion point that keeps the list sorted.
+                        this._pictures.Items.Insert(~index, item);
+                        added.Add(item);
+                    }
                 }
             }
 
@@ -348,7 +354,7 @@ namespace LanriNia.Communicator.PictureViewer
             List<Picture> list = new List<Picture>();
             list.Add((Picture)pic);
             _albumManager.Remove(list);
-            this._pictures.Items.Remove(QuickFind(pic));
+            lock (this._pictures.Items) this._pictures.Items.Remove(QuickFind(pic));
 
             List<Item> deleted = new List<Item>();
             deleted.Add(pic);
@@ -372,7 +378,7 @@ namespace LanriNia.Communicator.PictureViewer
                     _document.DisplayDocument.PictureCollection.RemovePictureCache(item.ID);
                     System.IO.File.Delete(item.ID);
                     deletedPics.Add((Picture)item);
-                    this._pictures.Items.Remove(QuickFind(item));
+                    lock (this._pictures.Items) this._pictures.Items.Remove(QuickFind(item));
 
                     deleted.Add(item);
                 }
@@ -402,7 +408,7 @@ namespace LanriNia.Communicator.PictureViewer
             // The list is cleared before parsing, so entries read before an error remain while the
             // rest are lost.
             _libraryReady = false;
-            pictures.Items.Clear();
+            lock (pictures.Items) pictures.Items.Clear();
             try
             {
                 FileStream fs1 = new FileStream(userLibPath, FileMode.Open, FileAccess.Read);
@@ -429,7 +435,7 @@ namespace LanriNia.Communicator.PictureViewer
                         // dropped without a message.
                         if (System.IO.File.Exists(p) && Library.IsInUserFolders(p))
                         {
-                            pictures.Items.Add(new Picture(p, descr, new DateTime(created), new DateTime(ticksC)));
+                            lock (pictures.Items) pictures.Items.Add(new Picture(p, descr, new DateTime(created), new DateTime(ticksC)));
                         }
                     }
                 }
@@ -463,21 +469,24 @@ namespace LanriNia.Communicator.PictureViewer
 
             FileStream fs1 = new FileStream(userLibPath, FileMode.Create, FileAccess.Write);
             StreamWriter sw = new StreamWriter(fs1);
-            sw.WriteLine(pictures.Items.Count.ToString());
-            // The cast means every item in the list must be a Picture. Add and the builder only
-            // ever insert Pictures.
-            foreach (Picture pic in pictures.Items)
+            lock (pictures.Items)
             {
-                sw.WriteLine(pic.Path);
-                sw.WriteLine(pic.Added.Ticks.ToString());
-                sw.WriteLine(pic.Created.Ticks.ToString());
-                // Splitting on '\n' mirrors the join in LoadLibraryFromFile. An empty description
-                // writes one empty line with the count 1.
-                string[] split = pic.Description.Split('\n');
-                sw.WriteLine(split.Length.ToString());
-                for (int i = 0; i < split.Length; i++)
+                sw.WriteLine(pictures.Items.Count.ToString());
+                // The cast means every item in the list must be a Picture. Add and the builder only
+                // ever insert Pictures.
+                foreach (Picture pic in pictures.Items)
                 {
-                    sw.WriteLine(split[i]);
+                    sw.WriteLine(pic.Path);
+                    sw.WriteLine(pic.Added.Ticks.ToString());
+                    sw.WriteLine(pic.Created.Ticks.ToString());
+                    // Splitting on '\n' mirrors the join in LoadLibraryFromFile. An empty description
+                    // writes one empty line with the count 1.
+                    string[] split = pic.Description.Split('\n');
+                    sw.WriteLine(split.Length.ToString());
+                    for (int i = 0; i < split.Length; i++)
+                    {
+                        sw.WriteLine(split[i]);
+                    }
                 }
             }
             sw.Close();

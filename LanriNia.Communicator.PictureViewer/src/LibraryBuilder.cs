@@ -66,7 +66,8 @@ namespace LanriNia.Communicator.PictureViewer
                     if (file.Name[0] == '.')
                         continue;
 
-                    this.SortingInsert(ref list, file);
+                    // The list's lock keeps the UI from reading or changing the list mid-insert.
+                    lock (list.Items) this.SortingInsert(ref list, file);
                 }
             }
         }

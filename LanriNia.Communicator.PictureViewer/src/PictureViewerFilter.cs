@@ -54,11 +54,16 @@ namespace LanriNia.Communicator.PictureViewer
         /// </summary>
         public void SelectOnlyPictures()
         {
-            foreach (Item item in _outputItems)
+            // The output can be the library's own list, which the builder thread fills under its
+            // lock.
+            lock (_outputItems.Items)
             {
-                if (!item.IsGroup && !item.IsSelected)
+                foreach (Item item in _outputItems)
                 {
-                    SelectPicture(item, SelectionType.Multi);
+                    if (!item.IsGroup && !item.IsSelected)
+                    {
+                        SelectPicture(item, SelectionType.Multi);
+                    }
                 }
             }
             SetViewer();
@@ -71,11 +76,14 @@ namespace LanriNia.Communicator.PictureViewer
         /// </summary>
         public void DeselectPictures()
         {
-            foreach (Item item in _outputItems)
+            lock (_outputItems.Items)
             {
-                if (!item.IsGroup && item.IsSelected)
+                foreach (Item item in _outputItems)
                 {
-                    SelectPicture(item, SelectionType.Multi);
+                    if (!item.IsGroup && item.IsSelected)
+                    {
+                        SelectPicture(item, SelectionType.Multi);
+                    }
                 }
             }
             SetViewer();
@@ -259,15 +267,18 @@ namespace LanriNia.Communicator.PictureViewer
             if (Selected != null)
             {
                 int i = 0;
-                foreach (Item item in _outputItems)
+                lock (_outputItems.Items)
                 {
-                    if (!item.IsGroup)
+                    foreach (Item item in _outputItems)
                     {
-                        if (item.ID == Selected.ID)
+                        if (!item.IsGroup)
                         {
-                            return i;
+                            if (item.ID == Selected.ID)
+                            {
+                                return i;
+                            }
+                            i++;
                         }
-                        i++;
                     }
                 }
             }

@@ -161,6 +161,37 @@ namespace Tests.PictureViewer
             Close();
         }
 
+        // A large picture folder is scanned on the builder thread while the user presses thumbnails again and
+        // again: no press fails.
+        [Fact]
+        public void PressingThumbnailsWhileALargeLibraryIsBuiltShowsNoError()
+        {
+            string pictures = Directory.CreateDirectory(Path.Combine(folder, "Pictures")).FullName;
+            foreach (int i in Enumerable.Range(0, 3000))
+            {
+                System.IO.File.WriteAllBytes(Path.Combine(pictures, "p" + i + ".jpg"), new byte[0]);
+            }
+            OpenBrowser(Viewer);
+            string cache = Path.Combine(folder, "Settings", PictureViewerPlugin.SettingsFolder, "PictureLibrary.txt");
+
+            // The library is saved once it is built; then the viewer shows a picture, and the library's
+            // handlers, on the builder thread, are given a moment to end before the page closes.
+            var errors = new List<Exception>();
+            DateTime end = DateTime.Now.AddSeconds(60);
+            while (!System.IO.File.Exists(cache) && DateTime.Now < end)
+            {
+                document.PressedButton = buttons[errors.Count % 3];
+                errors.Add(Record.Exception(() => Run(SelectThumbnail)));
+            }
+            while (Draw(Viewer, 4) == null && DateTime.Now < end)
+            {
+                Application.DoEvents();
+            }
+            System.Threading.Thread.Sleep(1000);
+            Close();
+            Assert.All(errors, Assert.Null);
+        }
+
         // a and b were added at the same moment (the library's cache holds their added time): in the lately
         // added view, pressing b's thumbnail shows b in the viewer.
         [Fact]
